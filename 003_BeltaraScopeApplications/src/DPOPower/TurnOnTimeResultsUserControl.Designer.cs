@@ -1,0 +1,108 @@
+namespace Beltara.Scope.Applications.DPOPower
+{
+    partial class TurnOnTimeResultsUserControl
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+            this.MeasurementName = new Zalrotor.Scope.UI.CommonControls.BeltaraLabel();
+            this.mTurnOnTimeResultsTable = new System.Windows.Forms.DataGridView();
+            this.mMainPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.mTurnOnTimeResultsTable)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // mMainPanel
+            // 
+            this.mMainPanel.Controls.Add(this.mTurnOnTimeResultsTable);
+            this.mMainPanel.Controls.Add(this.MeasurementName);
+            this.mMainPanel.Controls.SetChildIndex(this.beltaraLabel1, 0);
+            this.mMainPanel.Controls.SetChildIndex(this.MeasurementName, 0);
+            this.mMainPanel.Controls.SetChildIndex(this.mTurnOnTimeResultsTable, 0);
+            // 
+            // beltaraLabel1
+            // 
+            this.beltaraLabel1.Location = new System.Drawing.Point(223, 114);
+            // 
+            // MeasurementName
+            // 
+            this.MeasurementName.Arrow = false;
+            this.MeasurementName.AutoSize = true;
+            this.MeasurementName.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.MeasurementName.Invert = false;
+            this.MeasurementName.LineWidth = ((short)(1));
+            this.MeasurementName.Location = new System.Drawing.Point(260, 18);
+            this.MeasurementName.Name = "MeasurementName";
+            this.MeasurementName.Size = new System.Drawing.Size(119, 15);
+            this.MeasurementName.TabIndex = 24;
+            this.MeasurementName.Text = "MeasurementName";
+            this.MeasurementName.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // mTurnOnTimeResultsTable
+            // 
+            this.mTurnOnTimeResultsTable.AllowUserToAddRows = false;
+            this.mTurnOnTimeResultsTable.AllowUserToDeleteRows = false;
+            this.mTurnOnTimeResultsTable.AllowUserToResizeRows = false;
+            this.mTurnOnTimeResultsTable.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.mTurnOnTimeResultsTable.BackgroundColor = System.Drawing.Color.Gainsboro;
+            dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.ActiveCaption;
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
+            dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.mTurnOnTimeResultsTable.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
+            this.mTurnOnTimeResultsTable.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.mTurnOnTimeResultsTable.EnableHeadersVisualStyles = false;
+            this.mTurnOnTimeResultsTable.GridColor = System.Drawing.SystemColors.GradientActiveCaption;
+            this.mTurnOnTimeResultsTable.Location = new System.Drawing.Point(23, 60);
+            this.mTurnOnTimeResultsTable.MultiSelect = false;
+            this.mTurnOnTimeResultsTable.Name = "mTurnOnTimeResultsTable";
+            this.mTurnOnTimeResultsTable.ReadOnly = true;
+            this.mTurnOnTimeResultsTable.RowHeadersVisible = false;
+            this.mTurnOnTimeResultsTable.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.mTurnOnTimeResultsTable.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.mTurnOnTimeResultsTable.Size = new System.Drawing.Size(616, 116);
+            this.mTurnOnTimeResultsTable.TabIndex = 32;
+            // 
+            // TurnOnTimeResultsUserControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.Name = CLASS_NAME;
+            this.mMainPanel.ResumeLayout(false);
+            this.mMainPanel.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.mTurnOnTimeResultsTable)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private Zalrotor.Scope.UI.CommonControls.BeltaraLabel MeasurementName;
+        private System.Windows.Forms.DataGridView mTurnOnTimeResultsTable;
+    }
+}
