@@ -8,7 +8,7 @@ namespace CodeProject.Win32
     /// Component that registers a system-wide hot key (for example Alt+1) and raises Pressed when it
     /// is hit. The key arrives as WM_HOTKEY at a hidden window. Where the Win32 hot key calls are not
     /// available (not Windows, or user32 missing, as under Mono), no key is registered and Pressed
-    /// is never raised; IsRegistered tells which.
+    /// is never raised.
     /// </summary>
     public class SystemHotkey : Component, IDisposable
     {
@@ -28,11 +28,6 @@ namespace CodeProject.Win32
         /// </summary>
         public event EventHandler Pressed;
 
-        /// <summary>
-        /// Raised when the hot key could not be registered.
-        /// </summary>
-        public event EventHandler Error;
-
         public SystemHotkey(IContainer container)
         {
             if (container != null)
@@ -43,14 +38,6 @@ namespace CodeProject.Win32
 
         public SystemHotkey()
         {
-        }
-
-        /// <summary>
-        /// True while the hot key is registered with the system.
-        /// </summary>
-        public bool IsRegistered
-        {
-            get { return m_IsRegistered; }
         }
 
         /// <summary>
@@ -67,9 +54,9 @@ namespace CodeProject.Win32
                 }
                 UnregisterHotkey();
                 m_HotKey = value;
-                if (m_HotKey != Shortcut.None && !RegisterHotkey(m_HotKey))
+                if (m_HotKey != Shortcut.None)
                 {
-                    OnError();
+                    RegisterHotkey(m_HotKey);
                 }
             }
         }
@@ -144,14 +131,6 @@ namespace CodeProject.Win32
                 {
                     Pressed(this, EventArgs.Empty);
                 }
-            }
-        }
-
-        private void OnError()
-        {
-            if (Error != null)
-            {
-                Error(this, EventArgs.Empty);
             }
         }
 
