@@ -166,6 +166,7 @@ namespace Beltara.Scope.Applications.Common.Framework.UI
 
         private void maskGridView_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
         {
+            mMaskTable.AcceptChanges();
             mIsMaskEdited = true;
             ShowMaskPlot();
         }
