@@ -209,9 +209,19 @@ namespace Beltara.Scope.Applications.Common.Plots
             {
                 return false;
             }
+            // A measurement may report its own plot info (e.g. a shared overlay); the added plot
+            // then takes its title, so that removing the plot finds the shown one.
             if (string.IsNullOrEmpty(plotInfo.PlotTitle))
             {
                 plotInfo.PlotTitle = addedPlotInfo.PlotTitle;
+            }
+            else if (addedPlotInfo != plotInfo && addedPlotInfo.PlotTitle != plotInfo.PlotTitle)
+            {
+                lock (mLock)
+                {
+                    mPlots.Remove(addedPlotInfo.PlotTitle);
+                }
+                addedPlotInfo.PlotTitle = plotInfo.PlotTitle;
             }
 
             IPlot plot = SetupPlotComponent(plotInfo, false);
