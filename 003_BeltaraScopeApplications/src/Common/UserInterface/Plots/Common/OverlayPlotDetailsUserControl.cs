@@ -20,7 +20,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
         public OverlayPlotDetailsUserControl(IConfiguration plotDetailsconfig) : base(plotDetailsconfig)
         {
             Initialize(false, false, false, false);
-            this.Size = new System.Drawing.Size(611, 40);
+            this.Size = new System.Drawing.Size(1000, 60);
         }
     }
 }
