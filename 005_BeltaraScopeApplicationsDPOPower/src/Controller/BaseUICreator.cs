@@ -107,6 +107,10 @@ namespace Beltara.Scope.Applications.DPOPower.Controller
                 case ResultsType.IvsIntResults:
                     panel = new DefaultResultsUserControl(panelconfigdata);
                     break;
+                case ResultsType.DetailedResults_LR://line ripple
+                case ResultsType.DetailedResults_SR://switching ripple
+                    panel = new RippleResultsUserControl(panelconfigdata);
+                    break;
             }
 
             return panel;
