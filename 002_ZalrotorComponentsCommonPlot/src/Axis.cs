@@ -538,23 +538,23 @@ namespace Zalrotor.Components.Common.Plot
 				{
 					case DataCursorAlignment.Left:
 						return new System.Drawing.RectangleF(_dataCursor.Position.X, _dataCursor.Position.Y,
-							this.plot.PlotArea.Width, _dataCursor.Thickness);
+							this.plot.PlotArea.Width, (float)_dataCursor.Thickness);
 
 					case DataCursorAlignment.Right:
 						// Right-aligned cursors extend leftward by the plot width from their
 						// position.
 						return new System.Drawing.RectangleF(_dataCursor.Position.X - this.plot.PlotArea.Width, _dataCursor.Position.Y,
-							this.plot.PlotArea.Width, _dataCursor.Thickness);
+							this.plot.PlotArea.Width, (float)_dataCursor.Thickness);
 
 					case DataCursorAlignment.Top:
 						return new System.Drawing.RectangleF(_dataCursor.Position.X, _dataCursor.Position.Y,
-							_dataCursor.Thickness, this.plot.PlotArea.Height);
+							(float)_dataCursor.Thickness, this.plot.PlotArea.Height);
 
 					case DataCursorAlignment.Bottom:
 						// Bottom-aligned cursors extend upward by the plot height from their
 						// position.
 						return new System.Drawing.RectangleF(_dataCursor.Position.X, _dataCursor.Position.Y - this.plot.PlotArea.Height,
-							_dataCursor.Thickness, this.plot.PlotArea.Height);
+							(float)_dataCursor.Thickness, this.plot.PlotArea.Height);
 				}
 			}
 			return System.Drawing.RectangleF.Empty;

@@ -11,5 +11,6 @@ namespace Zalrotor.Components.Common.Plot
         PAN,                    // Used to pan the waveform or mask coordinates.
         SELECTZOOM,             // Used to select a rectangular area to zoom in.
         CUSTOM,                 // Application defined usage.
+        NONE,                   // Neither pan nor select zoom is chosen.
     }
 }

@@ -120,8 +120,8 @@ namespace Zalrotor.Components.Common.Plot
                         rect.Y = seriesCounter * rectHeight;
                         // Bands are stacked upward from the bottom of the y axis, so series 0 is
                         // the lowest band.
-                        rect.Y = plot.YAxis.BoundingBox.Bottom - rect.Y + plot.YAxis.PixelMin +
-                            plot.YAxis.Scale.PixelOffset;
+                        rect.Y = (float)(plot.YAxis.BoundingBox.Bottom - rect.Y + plot.YAxis.PixelMin +
+                            plot.YAxis.Scale.PixelOffset);
 
                         bgBrush.Color = colorMap.GetColor(series.YDataMin, plot.DataSource.YDataMax, 
                             plot.DataSource.YDataMin);
