@@ -68,9 +68,9 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 if (mSupportedConfigurations != null)
                 {
-                    mSupportedConfigurations.Add(ConfigurationType.EdgeConfig);
-                    mSupportedConfigurations.Add(ConfigurationType.VoltageOptions);
-                    mSupportedConfigurations.Add(ConfigurationType.GlobalConfig);
+                    mSupportedConfigurations.Add(ConfigurationType.FrequencyEdge);
+                    mSupportedConfigurations.Add(ConfigurationType.FrequencyOptions);
+                    mSupportedConfigurations.Add(ConfigurationType.Global);
                 }
                 #region Load Default Configurations
 
@@ -78,7 +78,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     // edge settings at 1.
                     if (MeasConfigurationData != null)
                     {
-                        MeasConfigurationData.Add(new OptionConfig(ConfigurationType.VoltageOptions));
+                        MeasConfigurationData.Add(new OptionConfig(ConfigurationType.FrequencyOptions));
                         MeasConfigurationData.Add(new ModulationAnalysisEdgeConfig());
                     }
 
@@ -161,10 +161,10 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     switch (configType)
                     {
-                        // None is treated the same as VoltageOptions, so the options panel is the
+                        // Default is treated the same as FrequencyOptions, so the options panel is the
                         // default.
-                        case ConfigurationType.None:
-                        case ConfigurationType.VoltageOptions:
+                        case ConfigurationType.Default:
+                        case ConfigurationType.FrequencyOptions:
                             // The panel is built once from its configuration and rebuilt from the
                             // stored control lists on later calls. The index into
                             // MeasConfigurationData must match the order added in the constructor.
@@ -175,14 +175,14 @@ namespace Beltara.Scope.Applications.DPOPower
                             retConfigPanel = mOptionsUC;
                             break;
 
-                        case ConfigurationType.EdgeConfig:
+                        case ConfigurationType.FrequencyEdge:
                             if (mEdgeUC == null)
                                 mEdgeUC = mconfigpanelCreator.CreateConfigpanelUI(configType, MeasConfigurationData[1], ref mEdgeUC, ref mlistEdgeTypePanelControls, ref mHandleEdgeTypeConfigPanel);
                             else
                                 mEdgeUC = mconfigpanelCreator.RecreateConfigPanelUI(ref mEdgeUC, ref mlistEdgeTypePanelControls, ref mHandleEdgeTypeConfigPanel);
                             retConfigPanel = mEdgeUC;
                             break;
-                        case ConfigurationType.GlobalConfig:
+                        case ConfigurationType.Global:
                             retConfigPanel = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                             break;
                     }

@@ -60,8 +60,8 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if (mSupportedConfigurations != null)
             {
-                mSupportedConfigurations.Add(ConfigurationType.Line);
-                mSupportedConfigurations.Add(ConfigurationType.GlobalConfig);
+                mSupportedConfigurations.Add(ConfigurationType.DiDtOptions);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
             if (mSupportedResults != null)
@@ -73,7 +73,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if (this.MeasConfigurationData != null)
             {
-                this.MeasConfigurationData.Add(new OptionConfigWithRefHighAndLow(ConfigurationType.Line));
+                this.MeasConfigurationData.Add(new OptionConfigWithRefHighAndLow(ConfigurationType.DiDtOptions));
             }
 
             if (this.MeasResultData != null)
@@ -157,8 +157,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (configType)
                 {
-                    case ConfigurationType.Stdconfig:
-                    case  ConfigurationType.Line:
+                    case  ConfigurationType.DiDtOptions:
                   
                     // The panel is built once and rebuilt from the cached controls on later calls.
                     if (_mDiDtUc == null)
@@ -172,7 +171,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     uc = _mDiDtUc;
                     break;
 
-                        case ConfigurationType.GlobalConfig:
+                        case ConfigurationType.Global:
                         uc = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
 

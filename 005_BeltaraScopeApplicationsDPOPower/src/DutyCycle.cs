@@ -132,7 +132,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 this.MeasConfigurationData.Add(new ModulationAnalysisEdgeConfig());
 
                 // Creates an instance of modulation option config panel.
-                OptionConfig dutyCycleConfig = new OptionConfig(ConfigurationType.DutyCycleOption);
+                OptionConfig dutyCycleConfig = new OptionConfig(ConfigurationType.DutyCycleOptions);
                 // Defaults use percentage units: 50 % reference with 5 % hysteresis; the absolute
                 // pair, 0 reference and 6 hysteresis, only applies when the unit is switched to
                 // absolute.
@@ -151,8 +151,8 @@ namespace Beltara.Scope.Applications.DPOPower
                 // ActiveConfigIndex is taken from the position in this list, so the order here
                 // sets the index each panel reports.
                 this.mSupportedConfigurations.Add(ConfigurationType.DutyCycleEdge);
-                this.mSupportedConfigurations.Add(ConfigurationType.DutyCycleOption);
-                this.mSupportedConfigurations.Add(ConfigurationType.GlobalConfig);
+                this.mSupportedConfigurations.Add(ConfigurationType.DutyCycleOptions);
+                this.mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
             // Adding the supported Result types
@@ -214,7 +214,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         break;
 
                     // Duty Cycle Option Panel is created when the measurement is first initiated
-                    case ConfigurationType.DutyCycleOption:
+                    case ConfigurationType.DutyCycleOptions:
                         if (this.m_dutyCycleOptionsPanel == null)
                         {
                             this.m_dutyCycleOptionsPanel = this.mconfigpanelCreator.CreateConfigpanelUI(configType, this.MeasConfigurationData[1], ref this.m_dutyCycleOptionsPanel, ref this.m_dutyCycleOptionsPanelControlsList, ref this.m_dutyCycleOptionsPanelControl);
@@ -228,7 +228,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         break;
 
                     // Global configuration Panel is created when the measurement is first initiated
-                    case ConfigurationType.GlobalConfig:
+                    case ConfigurationType.Global:
                         configUIPanel = this.mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
 

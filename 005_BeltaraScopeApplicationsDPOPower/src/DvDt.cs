@@ -71,7 +71,7 @@ namespace Beltara.Scope.Applications.DPOPower
              */
             if (mSupportedConfigurations != null)
             {
-                mSupportedConfigurations.Add(ConfigurationType.Standard);
+                mSupportedConfigurations.Add(ConfigurationType.DvDtOptions);
                 mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
@@ -79,7 +79,7 @@ namespace Beltara.Scope.Applications.DPOPower
              * Addition of configuration data based on the supported configuration tabs
              */
             if (this.MeasConfigurationData != null)
-                this.MeasConfigurationData.Add(new OptionConfigWithRefHighAndLow(ConfigurationType.Standard));
+                this.MeasConfigurationData.Add(new OptionConfigWithRefHighAndLow(ConfigurationType.DvDtOptions));
 
             /*
              * Select the number of result tabs required --
@@ -154,8 +154,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (configType)
                 {
-                    case ConfigurationType.Standard:
-                    case ConfigurationType.More:
+                    case ConfigurationType.DvDtOptions:
 
                         // The panel is built once and then recreated from the same controls, so
                         // user edits stay bound to the same configuration object.

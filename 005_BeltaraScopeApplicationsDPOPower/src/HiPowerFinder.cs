@@ -73,14 +73,14 @@ namespace Beltara.Scope.Applications.DPOPower
                 // this class.
                 base.MeasConfigurationData.Add(new HiPowerFinderPWMTypeConfig());
                 base.MeasConfigurationData.Add(new HiPowerFinderOnOffLevelConfig());
-                base.MeasConfigurationData.Add(new OptionConfig(ConfigurationType.EdgeSource));
+                base.MeasConfigurationData.Add(new OptionConfig(ConfigurationType.Edges));
             }
 
             if (mSupportedConfigurations != null)
             {
-                mSupportedConfigurations.Add(ConfigurationType.HiPowerFinder);
-                mSupportedConfigurations.Add(ConfigurationType.HiPowerFinder_OnOffLevels);
-                mSupportedConfigurations.Add(ConfigurationType.EdgeSource);
+                mSupportedConfigurations.Add(ConfigurationType.PWMType);
+                mSupportedConfigurations.Add(ConfigurationType.OnOffLevel);
+                mSupportedConfigurations.Add(ConfigurationType.Edges);
                 mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
@@ -201,7 +201,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (configType)
                 {
-                    case ConfigurationType.HiPowerFinder:                        
+                    case ConfigurationType.PWMType:                        
                         // The first request builds the panel from its configuration; later
                         // requests rebuild it from the saved control list and handle, so the same
                         // UserControl instance is reused.
@@ -216,7 +216,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         ret = mPwmTypeUC;
                         break;
 
-                    case ConfigurationType.HiPowerFinder_OnOffLevels:                        
+                    case ConfigurationType.OnOffLevel:                        
                         if (mOnOffLevelUC == null)
                         {
                             mOnOffLevelUC = this.mconfigpanelCreator.CreateConfigpanelUI(configType, base.MeasConfigurationData[1], ref mOnOffLevelUC, ref mlistOnOffLevelPanelControls, ref mHandleOnOffLevelConfigPanel);
@@ -228,7 +228,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         ret = mOnOffLevelUC;
                         break;
 
-                    case ConfigurationType.EdgeSource:                        
+                    case ConfigurationType.Edges:                        
                         if (mEdgeSourceUC == null)
                         {
                             mEdgeSourceUC = this.mconfigpanelCreator.CreateConfigpanelUI(configType, base.MeasConfigurationData[2], ref mEdgeSourceUC, ref mlistEdgeSourcePanelControls, ref mHandleEdgeSourceConfigPanel);

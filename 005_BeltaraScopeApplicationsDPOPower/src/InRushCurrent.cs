@@ -85,8 +85,8 @@ namespace Beltara.Scope.Applications.DPOPower
 			#region Configuration Options 	1.Adds all the supported configuration options
 			if (null != mSupportedConfigurations)
 			{
-				mSupportedConfigurations.Add(ConfigurationType.OPTIONS);
-				mSupportedConfigurations.Add(ConfigurationType.GLOBAL);
+				mSupportedConfigurations.Add(ConfigurationType.InRushCurrent);
+				mSupportedConfigurations.Add(ConfigurationType.Global);
 			}
 			if (null != mSupportedResults)
 			{
@@ -97,7 +97,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			{
 				// Index 0 of MeasConfigurationData must stay the InRushCurrentConfig, because
 				// GetConfigPanel, Execute and PreExecute all read it by position.
-				MeasConfigurationData.Add(new InRushCurrentConfig(ConfigurationType.OPTIONS));
+				MeasConfigurationData.Add(new InRushCurrentConfig(ConfigurationType.InRushCurrent));
 			}
 			#endregion
 
@@ -147,10 +147,9 @@ namespace Beltara.Scope.Applications.DPOPower
 			{
 				switch (configType)
 				{
-					case ConfigurationType.MEASUREMENT_SPECIFIC:
-					// MEASUREMENT_SPECIFIC and OPTIONS share one cached panel, so the first call
-					// builds it and later calls only rebuild its controls.
-					case ConfigurationType.OPTIONS:
+					// The panel is cached, so the first call builds it and later calls only
+					// rebuild its controls.
+					case ConfigurationType.InRushCurrent:
 						// Check if the panel is not yet created.
 						if (null == _mInRushCurrentUc)
 						{
@@ -171,7 +170,7 @@ namespace Beltara.Scope.Applications.DPOPower
 						// Return the created/recreated panel.
 						panelToReturn = _mInRushCurrentUc;
 						break;
-					case ConfigurationType.GLOBAL:
+					case ConfigurationType.Global:
 						// The global panel is created fresh on every call and is not cached.
 						panelToReturn = mconfigpanelCreator.CreateGlobalConfigpanelUI();
 						break;

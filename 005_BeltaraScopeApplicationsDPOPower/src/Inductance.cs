@@ -55,7 +55,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			if( mSupportedConfigurations != null )
 			{
  				mSupportedConfigurations.Add( ConfigurationType.TypeAndEdgeSource ) ;
- 				mSupportedConfigurations.Add( ConfigurationType.Inductance ) ;
+ 				mSupportedConfigurations.Add( ConfigurationType.InductanceOptions ) ;
   				mSupportedConfigurations.Add( ConfigurationType.Global ) ;
 			}
 			if( MeasResultData != null )
@@ -74,7 +74,7 @@ namespace Beltara.Scope.Applications.DPOPower
 				// Order matters: index 0 must stay the edge source config and index 1 the option
 				// config, because GetConfigPanel, SetSource and Execute read them by position.
 				MeasConfigurationData.Add( new EdgeSourceSelectionConfig() ) ;
- 				MeasConfigurationData.Add( new OptionConfig( ConfigurationType.Inductance ) ) ;
+ 				MeasConfigurationData.Add( new OptionConfig( ConfigurationType.InductanceOptions ) ) ;
    			}
 			mconfigpanelCreator = new BaseUICreator() ;
 			mlistOptionPanelControls = new List<Control>() ;
@@ -105,7 +105,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			{
 				switch( configType )
 				{
-					case ConfigurationType.Inductance :
+					case ConfigurationType.InductanceOptions :
 						if( mOptionsUC == null )
 						{
 							// The first request builds the panel from MeasConfigurationData[1].

@@ -102,7 +102,7 @@ namespace Beltara.Scope.Applications.DPOPower
             if (this.mSupportedConfigurations != null)
             {
                 this.mSupportedConfigurations.Add(ConfigurationType.InRushCurrent);
-                this.mSupportedConfigurations.Add(ConfigurationType.GlobalConfiguration);
+                this.mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
             //Results
@@ -162,11 +162,10 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (configType)
                 {
-                    case ConfigurationType.GlobalConfiguration:
+                    case ConfigurationType.Global:
                         retVal = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
 
-                    case ConfigurationType.Common:
                     case ConfigurationType.InRushCurrent:
                         // The configuration panel is built once and then recreated from the stored
                         // control list and handle on later requests.

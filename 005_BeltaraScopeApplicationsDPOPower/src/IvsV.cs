@@ -81,7 +81,7 @@ namespace Beltara.Scope.Applications.DPOPower
             mconfigpanelCreator = new BaseUICreator();
             // GLOBAL is the only configuration type added, since this measurement has no options
             // panel of its own.
-            mSupportedConfigurations.Add(ConfigurationType.GLOBAL);
+            mSupportedConfigurations.Add(ConfigurationType.Global);
             #endregion
 			#region Add supported result types
 			if ( null != mSupportedResults )
@@ -118,10 +118,8 @@ namespace Beltara.Scope.Applications.DPOPower
 			System.Windows.Forms.UserControl panelToReturn = null;
 			switch ( configType )
 			{
-				// Both cases return a newly created global panel. MEASUREMENT_SPECIFIC has no
-				// panel of its own.
-				case ConfigurationType.GLOBAL:
-				case ConfigurationType.MEASUREMENT_SPECIFIC:
+				// Global returns a newly created global panel; there is no panel of its own.
+				case ConfigurationType.Global:
 					{
 						panelToReturn = mconfigpanelCreator.CreateGlobalConfigpanelUI();
 					}

@@ -68,8 +68,8 @@ namespace Beltara.Scope.Applications.DPOPower
             //Populate Supported Configurations
             if (mSupportedConfigurations != null)
             {
-                mSupportedConfigurations.Add(ConfigurationType.LineRipple);
-                mSupportedConfigurations.Add(ConfigurationType.GlobalConfig);
+                mSupportedConfigurations.Add(ConfigurationType.LineRippleFreq);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
             //Add Measurement results to list.
@@ -182,14 +182,14 @@ namespace Beltara.Scope.Applications.DPOPower
 
             switch (configType)
             {
-                case ConfigurationType.GlobalConfig:
+                case ConfigurationType.Global:
                     {
                         //Return the Global Configurations Panel UI
                         myVoltShuntUc = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
                     }
 
-                case ConfigurationType.LineRipple:
+                case ConfigurationType.LineRippleFreq:
                     {
                         //If configurationPanel is null then create an instance of configurationPanel or
                         //Let the user group the controls again to get back the UI Bundle

@@ -69,10 +69,9 @@ namespace Beltara.Scope.Applications.DPOPower
             UserControl d = null;
             switch (configType)
             {
-                case ConfigurationType.Local:
                 case ConfigurationType.Global:
                 {
-                    // Local and Global both return the global panel. Any other type returns null,
+                    // Global returns the global panel. Any other type returns null,
                     // and ActiveConfigIndex is still set from the list (-1 for a type not in it).
                     d = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                     break;

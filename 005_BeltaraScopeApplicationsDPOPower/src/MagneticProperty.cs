@@ -86,9 +86,9 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                
                 this.mSupportedConfigurations.Add(ConfigurationType.Source);
-                this.mSupportedConfigurations.Add(ConfigurationType.PhysicalChar1);
-                this.mSupportedConfigurations.Add(ConfigurationType.PhysicalChar2);
-                this.mSupportedConfigurations.Add(ConfigurationType.Options);
+                this.mSupportedConfigurations.Add(ConfigurationType.PhysicalChars1);
+                this.mSupportedConfigurations.Add(ConfigurationType.PhysicalChars2);
+                this.mSupportedConfigurations.Add(ConfigurationType.MagneticPropertyOptions);
                 this.mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
@@ -104,7 +104,7 @@ namespace Beltara.Scope.Applications.DPOPower
                  // This handler is detached in Dispose by looking the config up at index 2.
                  magConfigPhysicalChar2.PropertyChanged += new PropertyChangedEventHandler(HandlePhyChar2ConfigPropertyChanged);
 
-                this.MeasConfigurationData.Add(new OptionConfig(ConfigurationType.Options));
+                this.MeasConfigurationData.Add(new OptionConfig(ConfigurationType.MagneticPropertyOptions));
             }
 
             if (this.mSupportedResults != null)
@@ -168,7 +168,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (configType)
                 {
-                    case ConfigurationType.Options:
+                    case ConfigurationType.MagneticPropertyOptions:
                         if (mOptionsUC == null)
                         {
                             mOptionsUC = mconfigpanelCreator.CreateConfigpanelUI(configType, this.MeasConfigurationData[3], ref mOptionsUC, ref mListOptionsPanelControls, ref mHandleOptionsConfigPanel);
@@ -191,7 +191,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         userControl = mSourceUC;
                         break;
-                    case ConfigurationType.PhysicalChar1:
+                    case ConfigurationType.PhysicalChars1:
                         if (mPhysicalChar1UC == null)
                         {
                             mPhysicalChar1UC = mconfigpanelCreator.CreateConfigpanelUI(configType, this.MeasConfigurationData[1], ref mPhysicalChar1UC, ref mListPhysicalChar1PanelControls, ref mHandlePhysicalChar1ConfigPanel);
@@ -204,7 +204,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         userControl = mPhysicalChar1UC;
                         break;
 
-                    case ConfigurationType.PhysicalChar2:
+                    case ConfigurationType.PhysicalChars2:
                         if (mPhysicalChar2UC == null)
                         {
                             mPhysicalChar2UC = mconfigpanelCreator.CreateConfigpanelUI(configType, this.MeasConfigurationData[2], ref mPhysicalChar2UC, ref mListPhysicalChar2PanelControls, ref mHandlePhysicalChar2ConfigPanel);

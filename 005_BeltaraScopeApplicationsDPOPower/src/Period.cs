@@ -96,7 +96,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 // Add order fixes the indexes that GetConfigPanel and Execute read: edge settings
                 // at 0, period options at 1.
                 MeasConfigurationData.Add(new ModulationAnalysisEdgeConfig());
-                OptionConfig optionConfig = new OptionConfig(ConfigurationType.PeriodSettings);
+                OptionConfig optionConfig = new OptionConfig(ConfigurationType.PeriodOptions);
 
                 // Both the percentage and absolute pairs are stored. EdgeSourceUnit selects which
                 // pair applies, as the report identifier in PropertyValuesToString shows.
@@ -116,9 +116,9 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 // IndexOf on this list becomes ActiveConfigIndex in GetConfigPanel, so reordering
                 // these entries changes the index reported for each panel.
-                mSupportedConfigurations.Add(ConfigurationType.ModulationAnalysisEdgeOptions);
-                mSupportedConfigurations.Add(ConfigurationType.PeriodSettings);
-                mSupportedConfigurations.Add(ConfigurationType.GlobalOptions);
+                mSupportedConfigurations.Add(ConfigurationType.PeriodEdge);
+                mSupportedConfigurations.Add(ConfigurationType.PeriodOptions);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
             // Measurement result tells about information on Detail Result and Statistical Result support.
@@ -160,7 +160,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (configType)
                 {
-                    case Beltara.Scope.Applications.Common.ConfigurationType.ModulationAnalysisEdgeOptions:
+                    case Beltara.Scope.Applications.Common.ConfigurationType.PeriodEdge:
                         // Create Configuration panels
                         if (null == m_dutyCycleEdgePanel)
                         {
@@ -182,7 +182,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         configUserControl = m_dutyCycleEdgePanel;
                         break;
 
-                    case Beltara.Scope.Applications.Common.ConfigurationType.PeriodSettings:
+                    case Beltara.Scope.Applications.Common.ConfigurationType.PeriodOptions:
                         if (null == m_dutyCycleOptionsPanel)
                         {
                             m_dutyCycleOptionsPanel = mconfigpanelCreator.CreateConfigpanelUI(configType,
@@ -200,7 +200,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         configUserControl = m_dutyCycleOptionsPanel;
                         break;
 
-                    case Beltara.Scope.Applications.Common.ConfigurationType.GlobalOptions:
+                    case Beltara.Scope.Applications.Common.ConfigurationType.Global:
                         // The global options panel is built anew on each request rather than
                         // cached.
                         configUserControl = base.mconfigpanelCreator.CreateGlobalConfigpanelUI();

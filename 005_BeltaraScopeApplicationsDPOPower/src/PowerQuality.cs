@@ -77,7 +77,7 @@ namespace Beltara.Scope.Applications.DPOPower
             //Populate Supported Configurations
             if (mSupportedConfigurations != null)
             {
-                mSupportedConfigurations.Add(ConfigurationType.GlobalConfig);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
             }
             #endregion
             #region "Set Results"
@@ -117,16 +117,10 @@ namespace Beltara.Scope.Applications.DPOPower
             
             switch (configType)
             {
-                case ConfigurationType.GlobalConfig:
+                case ConfigurationType.Global:
                     {
                         //Return the Global Configurations Panel UI
                         myVoltShuntUc = mconfigpanelCreator.CreateGlobalConfigpanelUI();                        
-                        break;
-                    }
-                case ConfigurationType.SingleSource:
-                    {
-                        //Return the Global Configurations Panel UI
-                        myVoltShuntUc = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
                     }
 

@@ -112,7 +112,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 // The add order fixes the indexes that Execute and GetConfigPanel use: edge config
                 // at 0, option config at 1.
                 MeasConfigurationData.Add(new ModulationAnalysisEdgeConfig());
-                OptionConfig optionconfig = new OptionConfig(ConfigurationType.PulseWidthOption);
+                OptionConfig optionconfig = new OptionConfig(ConfigurationType.PulseWidthOptions);
                 optionconfig.EdgeSourceUnit = "Percentage";
                 // Default is a 50 percent reference level with 5 percent hysteresis. The absolute
                 // values are only used when EdgeSourceUnit is set to Absolute.
@@ -126,8 +126,8 @@ namespace Beltara.Scope.Applications.DPOPower
             if (mSupportedConfigurations != null)
             {
                 mSupportedConfigurations.Add(ConfigurationType.PulseWidthEdge);
-                mSupportedConfigurations.Add(ConfigurationType.PulseWidthOption);
-                mSupportedConfigurations.Add(ConfigurationType.GlobalSource);
+                mSupportedConfigurations.Add(ConfigurationType.PulseWidthOptions);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
 
             }
             #endregion Adding Configuration
@@ -181,7 +181,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         panel = m_pulseWidthEdgePanel;
                         break;
-                    case ConfigurationType.PulseWidthOption:
+                    case ConfigurationType.PulseWidthOptions:
                         if (null == m_pulseWidthOptionsPanel)
                         {
                             m_pulseWidthOptionsPanel = this.mconfigpanelCreator.CreateConfigpanelUI(configType,
@@ -193,7 +193,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         panel = m_pulseWidthOptionsPanel;
                         break;
-                    case ConfigurationType.GlobalSource:
+                    case ConfigurationType.Global:
                         panel = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
                 }

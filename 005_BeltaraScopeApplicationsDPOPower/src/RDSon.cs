@@ -50,7 +50,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if (mSupportedConfigurations != null)
             {
-                mSupportedConfigurations.Add(ConfigurationType.Resistance);
+                mSupportedConfigurations.Add(ConfigurationType.RDSOnMethod);
                 mSupportedConfigurations.Add(ConfigurationType.Global);
             }
             if (mSelectedSources != null)
@@ -207,7 +207,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             switch (configType)
             {
-                case ConfigurationType.Resistance:
+                case ConfigurationType.RDSOnMethod:
                     {
                         if (m_methodPanel == null)
                         {

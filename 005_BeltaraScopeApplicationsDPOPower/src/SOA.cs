@@ -88,7 +88,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if (mSupportedConfigurations != null)
             {
-                mSupportedConfigurations.Add(ConfigurationType.Mask);
+                mSupportedConfigurations.Add(ConfigurationType.MaskConfig);
                 mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
@@ -200,7 +200,7 @@ namespace Beltara.Scope.Applications.DPOPower
             switch (configType)
             {
                 case default(ConfigurationType):
-                case ConfigurationType.Mask:
+                case ConfigurationType.MaskConfig:
                     if (null == m_maskPanel)
                     {
                         m_maskPanel = mconfigpanelCreator.CreateConfigpanelUI(configType,

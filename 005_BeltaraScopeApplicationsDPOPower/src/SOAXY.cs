@@ -129,7 +129,6 @@ namespace Beltara.Scope.Applications.DPOPower
             switch (configType)
             {
                 case ConfigurationType.Global:
-                case ConfigurationType.Single:
                     configUC = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                     break;
             }

@@ -162,7 +162,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             if (mSupportedConfigurations != null)
             {
-                mSupportedConfigurations.Add(ConfigurationType.Input);
+                mSupportedConfigurations.Add(ConfigurationType.SpectralAnalysisInput);
                 mSupportedConfigurations.Add(ConfigurationType.Global);
             }
             if (MeasConfigurationData != null)
@@ -298,7 +298,7 @@ namespace Beltara.Scope.Applications.DPOPower
                             retUI = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         }
                         break;
-                    case ConfigurationType.Input:
+                    case ConfigurationType.SpectralAnalysisInput:
                         {
                             // The Input panel is built once and rebuilt from the stored controls
                             // on later calls, so its handles stay the same.

@@ -93,10 +93,10 @@ namespace Beltara.Scope.Applications.DPOPower
             //Supported configurations
             if (null != mSupportedConfigurations)
             {
-                mSupportedConfigurations.Add(ConfigurationType.PWMDeviceType);
-                mSupportedConfigurations.Add(ConfigurationType.OnOffLevel);
-                mSupportedConfigurations.Add(ConfigurationType.SignalOption);
-                mSupportedConfigurations.Add(ConfigurationType.GlobalConfig);
+                mSupportedConfigurations.Add(ConfigurationType.PwmDeviceUserProfile);
+                mSupportedConfigurations.Add(ConfigurationType.SWLOnOffLevel);
+                mSupportedConfigurations.Add(ConfigurationType.SwitchingLossOptions);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
 
             }
 
@@ -272,7 +272,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (configType)
                 {
-                    case ConfigurationType.PWMDeviceType:
+                    case ConfigurationType.PwmDeviceUserProfile:
                         if (this.m_typePanel == null)
                         {
                             this.m_typePanel = this.mconfigpanelCreator.CreateConfigpanelUI(configType,
@@ -287,7 +287,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         retVal = this.m_typePanel;
                         break;
-                    case ConfigurationType.OnOffLevel:
+                    case ConfigurationType.SWLOnOffLevel:
                         if (this.m_OnOffLevelPanel == null)
                         {
                             this.m_OnOffLevelPanel = this.mconfigpanelCreator.CreateConfigpanelUI(configType,
@@ -302,7 +302,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         retVal = this.m_OnOffLevelPanel;
                         break;
-                    case ConfigurationType.SignalOption:
+                    case ConfigurationType.SwitchingLossOptions:
                         if (this.m_pulseWidthOptionsPanel == null)
                         {
                             this.m_pulseWidthOptionsPanel = this.mconfigpanelCreator.CreateConfigpanelUI(configType,
@@ -319,7 +319,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         retVal = this.m_pulseWidthOptionsPanel;
                         break;
 
-                    case ConfigurationType.GlobalConfig:
+                    case ConfigurationType.Global:
                         retVal = this.mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
 

@@ -72,8 +72,8 @@ namespace Beltara.Scope.Applications.DPOPower
             // Supported configurations.
             if (mSupportedConfigurations!= null)
             {
-                mSupportedConfigurations.Add(ConfigurationType.MeasConfig);
-                mSupportedConfigurations.Add(ConfigurationType.GlobalConfig);
+                mSupportedConfigurations.Add(ConfigurationType.SwitchingRippleFreq);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
             // Supported results.
@@ -126,13 +126,12 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (configType)
                 {
-                    case ConfigurationType.GlobalConfig:
+                    case ConfigurationType.Global:
                         {
                             uc = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                             break;
                         }
-                    case ConfigurationType.MeasConfig:
-                    case ConfigurationType.PanelConfig:
+                    case ConfigurationType.SwitchingRippleFreq:
                         {
                             if (_mSwitchingRippleUc == null)
                             {

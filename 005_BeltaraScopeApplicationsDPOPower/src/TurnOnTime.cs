@@ -63,9 +63,9 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if(mSupportedConfigurations!=null)
             {
-                mSupportedConfigurations.Add(ConfigurationType.InputConfig);
-                mSupportedConfigurations.Add(ConfigurationType.OutputConfig);
-                mSupportedConfigurations.Add(ConfigurationType.GlobalConfig);
+                mSupportedConfigurations.Add(ConfigurationType.Input);
+                mSupportedConfigurations.Add(ConfigurationType.Output);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
             if(this.MeasConfigurationData!=null)
@@ -119,7 +119,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 switch (configType)
                 {
                     //Config1
-                    case ConfigurationType.InputConfig:
+                    case ConfigurationType.Input:
                         if (mInputUC == null)
                         {
                             // Index 0 is TOTInputConfig and index 1 is TOTOutputConfig, in the
@@ -134,7 +134,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         break;
 
                     //Config2
-                    case ConfigurationType.OutputConfig:
+                    case ConfigurationType.Output:
                         if (mOutputUC == null)
                         {
                             mOutputUC = mconfigpanelCreator.CreateConfigpanelUI((ConfigurationType)configType, this.MeasConfigurationData[1], ref mOutputUC, ref mListOutputPanelControls, ref mHandleOutputConfigPanel);
@@ -146,7 +146,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         retUC = mOutputUC;
                         break;
 
-                    case ConfigurationType.GlobalConfig:
+                    case ConfigurationType.Global:
                         retUC = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
                 }

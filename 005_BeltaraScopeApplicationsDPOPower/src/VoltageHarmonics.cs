@@ -83,8 +83,8 @@ namespace Beltara.Scope.Applications.DPOPower
 
             }
             mSupportedConfigurations.Clear();
-            mSupportedConfigurations.Add(ConfigType.ControllerConfigInputMeasurement);
-            mSupportedConfigurations.Add(ConfigType.GlobalConfigurations);
+            mSupportedConfigurations.Add(ConfigType.LineFrequencyConfig);
+            mSupportedConfigurations.Add(ConfigType.Global);
           
             if (MeasResultData != null)
             {
@@ -560,10 +560,10 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (configType)
                 {
-                    case ConfigType.GlobalConfigurations:
+                    case ConfigType.Global:
                         configPanel = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
-                    case ConfigType.ControllerConfigInputMeasurement:
+                    case ConfigType.LineFrequencyConfig:
                         if (m_LineFreqUC == null)
                         {
                             m_LineFreqUC = (UserControl)mconfigpanelCreator.CreateConfigpanelUI(configType, MeasConfigurationData[0], ref m_LineFreqUC,

@@ -48,54 +48,53 @@ namespace Beltara.Scope.Applications.DPOPower
             // this list.
             this.Add(ConfigurationType.Default, "Default");
             this.Add(ConfigurationType.Global, "Global");
-			this.Add(ConfigurationType.LDCOptions, "LineRippleFreq");
-			this.Add(ConfigurationType.LDCMethod, "Ripple Freq");
-            this.Add(ConfigurationType.SEParameter, "Type");
-            this.Add(ConfigurationType.SEOptions, "Edges");
+			this.Add(ConfigurationType.LineRippleFreq, "LineRippleFreq");
+			this.Add(ConfigurationType.SwitchingRippleFreq, "Ripple Freq");
+            this.Add(ConfigurationType.Type, "Type");
+            this.Add(ConfigurationType.Edges, "Edges");
 
             // Different types share titles such as "Options" or "Edges", so a title cannot be used
             // to find its type.
-            this.Add(ConfigurationType.PKOptions, "Options");
-            this.Add(ConfigurationType.CROptions, "Options");
+            this.Add(ConfigurationType.InductanceOptions, "Options");
+            this.Add(ConfigurationType.DvDtOptions, "Options");
             this.Add(ConfigurationType.AmplitudeOptions, "Options");
 
-            this.Add(ConfigurationType.InAmpEdge, "Input");
-            this.Add(ConfigurationType.OutAmpEdge, "Output");
-            this.Add(ConfigurationType.FrequencyEdge, "Spectral Config");
+            this.Add(ConfigurationType.Input, "Input");
+            this.Add(ConfigurationType.Output, "Output");
+            this.Add(ConfigurationType.SpectralAnalysisInput, "Spectral Config");
 
-            // SSSource maps to "Options" and SSOptions to "Source"; each title is returned for its
-            // type exactly as listed here.
-            this.Add(ConfigurationType.SSSource, "Options");
-	        this.Add(ConfigurationType.SSOptions, "Source");
+            // Each title is returned for its type exactly as listed here.
+            this.Add(ConfigurationType.DiDtOptions, "Options");
+	        this.Add(ConfigurationType.Source, "Source");
 
-            this.Add(ConfigurationType.PCOptions1, "Physical Chars1");
-            this.Add(ConfigurationType.PCOptions2, "Physical Chars2");
-	        this.Add(ConfigurationType.TROptions, "Options");
-            this.Add(ConfigurationType.TRParameter, "Type");
-			this.Add(ConfigurationType.OnLevelOptions, "OnOffLevel");
-			this.Add(ConfigurationType.OffLevelOptions, "OnOffLevel");
-            this.Add(ConfigurationType.LineFreq,"Edges");
+            this.Add(ConfigurationType.PhysicalChars1, "Physical Chars1");
+            this.Add(ConfigurationType.PhysicalChars2, "Physical Chars2");
+	        this.Add(ConfigurationType.MagneticPropertyOptions, "Options");
+            this.Add(ConfigurationType.PWMType, "Type");
+			this.Add(ConfigurationType.OnOffLevel, "OnOffLevel");
+			this.Add(ConfigurationType.SWLOnOffLevel, "OnOffLevel");
+            this.Add(ConfigurationType.TypeAndEdgeSource,"Edges");
             this.Add(ConfigurationType.Standard, "Standard");
-            this.Add(ConfigurationType.ProbeImpedance, "I-Probe Impedance");
-            this.Add(ConfigurationType.Harmonics, "Harmonics Table");
-            this.Add(ConfigurationType.SPOptions, "Options");
-            this.Add(ConfigurationType.SPEdges, "Edges");
-            this.Add(ConfigurationType.RDPOptions, "Edges");
-            this.Add(ConfigurationType.RTOptions, "Edges");
-            this.Add(ConfigurationType.HRTOptions, "Edges");
-            this.Add(ConfigurationType.ImpulseResponse, "Options");
-            this.Add(ConfigurationType.Load, "Options");
-            this.Add(ConfigurationType.TPOptions, "Options");
-            this.Add(ConfigurationType.LoadParam, "Type");
-            this.Add(ConfigurationType.TPMask, "Options");
-            this.Add(ConfigurationType.Mask, "Mask Editor");
-            this.Add(ConfigurationType.ATMethod, "Method");
-            this.Add(ConfigurationType.ATEdge, "Edge");
-            this.Add(ConfigurationType.ATOptions, "Options");
-            this.Add(ConfigurationType.VTEdge, "Edge");
-            this.Add(ConfigurationType.VTOptions, "Options");
-            this.Add(ConfigurationType.LPMethod, "Signal Type");
-            this.Add(ConfigurationType.LineFrequency, "Line Frequency");
+            this.Add(ConfigurationType.IProbeImpedance, "I-Probe Impedance");
+            this.Add(ConfigurationType.HarmonicsTable, "Harmonics Table");
+            this.Add(ConfigurationType.SwitchingLossOptions, "Options");
+            this.Add(ConfigurationType.FrequencyEdge, "Edges");
+            this.Add(ConfigurationType.DutyCycleEdge, "Edges");
+            this.Add(ConfigurationType.PeriodEdge, "Edges");
+            this.Add(ConfigurationType.PulseWidthEdge, "Edges");
+            this.Add(ConfigurationType.FrequencyOptions, "Options");
+            this.Add(ConfigurationType.DutyCycleOptions, "Options");
+            this.Add(ConfigurationType.PeriodOptions, "Options");
+            this.Add(ConfigurationType.PwmDeviceUserProfile, "Type");
+            this.Add(ConfigurationType.PulseWidthOptions, "Options");
+            this.Add(ConfigurationType.MaskConfig, "Mask Editor");
+            this.Add(ConfigurationType.RDSOnMethod, "Method");
+            this.Add(ConfigurationType.SkewEdge, "Edge");
+            this.Add(ConfigurationType.SkewOptions, "Options");
+            this.Add(ConfigurationType.AmplitudeEdge, "Edge");
+            this.Add(ConfigurationType.InRushCurrent, "Options");
+            this.Add(ConfigurationType.SignalType, "Signal Type");
+            this.Add(ConfigurationType.LineFrequencyConfig, "Line Frequency");
         }
 
         /// <summary>

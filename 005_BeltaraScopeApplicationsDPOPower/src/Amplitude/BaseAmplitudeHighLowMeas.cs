@@ -70,7 +70,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
 
 
                 //Second Configuration Panel
-                OptionConfig optConfig = new OptionConfig(Common.ConfigurationType.Options);
+                OptionConfig optConfig = new OptionConfig(Common.ConfigurationType.AmplitudeOptions);
 
                 // The report reads this value to decide which reference and hysteresis pair to
                 // print. "Percentage" and "Absolute" are the only values it handles.
@@ -91,7 +91,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             if (mSupportedConfigurations != null)
             {
                 mSupportedConfigurations.Add (ConfigurationType.AmplitudeEdge);
-                mSupportedConfigurations.Add(ConfigurationType.Options);
+                mSupportedConfigurations.Add(ConfigurationType.AmplitudeOptions);
                 mSupportedConfigurations.Add(ConfigurationType.Global);
                 
             }
@@ -230,7 +230,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                             myPanel = m_amplitudeEdgePanel;
                             break;
                         }   
-                    case ConfigurationType.Options:
+                    case ConfigurationType.AmplitudeOptions:
                         {
                             if(m_amplitudeOptionsPanel == null)
                             {

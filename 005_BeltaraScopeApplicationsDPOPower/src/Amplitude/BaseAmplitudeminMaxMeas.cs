@@ -96,7 +96,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
 
 
                 //Second Configuration Panel
-                OptionConfig optConfig = new OptionConfig(Common.ConfigurationType.Options);
+                OptionConfig optConfig = new OptionConfig(Common.ConfigurationType.AmplitudeOptions);
 
                 // The option defaults match the high/low base: a 50 percent reference with 5
                 // percent hysteresis, plus an absolute pair of 0.0 and 1.0.
@@ -114,7 +114,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             if (mSupportedConfigurations != null)
             {
                 mSupportedConfigurations.Add(Common.ConfigurationType.SignalType);
-                mSupportedConfigurations.Add(ConfigurationType.Options);
+                mSupportedConfigurations.Add(ConfigurationType.AmplitudeOptions);
                 mSupportedConfigurations.Add(ConfigurationType.Global);
 
             }
@@ -170,7 +170,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                             myPanel = m_amplitudeSignalTypePanel;
                             break;
                         }
-                    case ConfigurationType.Options:
+                    case ConfigurationType.AmplitudeOptions:
                         {
                             if (m_amplitudeOptionsPanel == null)
                             {

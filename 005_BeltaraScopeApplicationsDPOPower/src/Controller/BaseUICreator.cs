@@ -114,8 +114,7 @@ namespace Beltara.Scope.Applications.DPOPower.Controller
 
       
         /// <summary>
-        /// Maps a configuration type to its panel. Ripple and line ripple frequency share one
-        /// control, and unlisted types return null.
+        /// Maps a configuration type to its panel; unlisted types return null.
         /// </summary>
         private UserControl CreateConfigPanel(ConfigurationType configType, IConfiguration panelconfigdata)
         {
@@ -125,68 +124,67 @@ namespace Beltara.Scope.Applications.DPOPower.Controller
             
             switch (configType)
             {
-                case ConfigurationType.RippleFrequency:
-                case ConfigurationType.LineRippleFrequency:
+                case ConfigurationType.LineRippleFreq:
                     panel = new LineRippleFreqUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.SwitchingFrequency:
+                case ConfigurationType.SwitchingRippleFreq:
                     panel = new SwitchingRippleFreqUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.GlobalMeasurement:
+                case ConfigurationType.Global:
                     panel = new GlobalConfigUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.DvDtConfiguration:
+                case ConfigurationType.DvDtOptions:
                     panel = new DvDtOptionsUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.InductanceConfiguration:
+                case ConfigurationType.InductanceOptions:
                     panel = new InductanceOptionsUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.DidtConfig:
+                case ConfigurationType.DiDtOptions:
                     panel = new DiDtOptionsUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.InductanceEdgeSource:
+                case ConfigurationType.TypeAndEdgeSource:
                     panel = new InductanceEdgeSourceUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.TOTInput:
+                case ConfigurationType.Input:
                     panel = new TOTInputUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.TOTOutput:
+                case ConfigurationType.Output:
                     panel = new TOTOutputUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.SpectralAnalysis:
+                case ConfigurationType.SpectralAnalysisInput:
                     panel = new SpectralAnalysisUserControl(panelconfigdata);
                     break;
                 case ConfigurationType.MagneticPropertyOptions:
                     panel = new MagneticPropertyOptionsUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.MagneticFieldPropertySource:
+                case ConfigurationType.Source:
                     panel = new MagneticPropertySourceUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.PhysicalCharacteristics:
+                case ConfigurationType.PhysicalChars1:
                     panel = new PhysicalChar1UserControl(panelconfigdata);
                     break;
-                case ConfigurationType.PhysicalCharacteristics2:
+                case ConfigurationType.PhysicalChars2:
                     panel = new PhysicalChar2UserControl(panelconfigdata);
                     break;
-                case ConfigurationType.InRushCurrentOptions:
+                case ConfigurationType.InRushCurrent:
                     panel = new InRushCurrentUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.HiPowerFinderPWMType:
+                case ConfigurationType.PWMType:
                     panel = new HiPowerFinderPWMTypeUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.HiPowerFinderOnOffLevel:
+                case ConfigurationType.OnOffLevel:
                     panel = new HiPowerFinderOnOffLevelUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.SwitchingLossOnOffLevel:
+                case ConfigurationType.SWLOnOffLevel:
                     panel = new SWLOnOffLevelUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.HiPowerFinderSource:
+                case ConfigurationType.Edges:
                     panel = new HiPowerFinderEdgeSourceUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.StandardConfiguration://Harmonics general options
+                case ConfigurationType.Standard://Harmonics general options
                     panel = new StandardUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.ProbeImpedance:
+                case ConfigurationType.IProbeImpedance:
                     panel = new IProbeImpedanceUserControl(panelconfigdata);
                     break;                
                 case ConfigurationType.HarmonicsTable:
@@ -195,55 +193,55 @@ namespace Beltara.Scope.Applications.DPOPower.Controller
                 case ConfigurationType.FrequencyOptions:
                     panel = new FrequencyOptionsUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.FrequncyEdgeSource:
+                case ConfigurationType.FrequencyEdge:
                     panel = new FrequencyEdgeTypeUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.DutyCycleEdgeSource:
+                case ConfigurationType.DutyCycleEdge:
                     panel = new DutyCycleEdgeUserControl(panelconfigdata);
                     break;
                 case ConfigurationType.DutyCycleOptions:
                     panel = new DutyCycleOptionsUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.PeriodEdgeSource:
+                case ConfigurationType.PeriodEdge:
                     panel = new PeriodEdgeUserControl(panelconfigdata);
                     break;
                 case ConfigurationType.PeriodOptions:
                     panel = new PeriodOptionsUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.PulseWidthEdgeSource:
+                case ConfigurationType.PulseWidthEdge:
                     panel = new PulseWidthEdgeUserControl(panelconfigdata);
                     break;
                 case ConfigurationType.PulseWidthOptions:
                     panel = new PulseWidthOptionsUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.PwmDeviceUserProfileType:
+                case ConfigurationType.PwmDeviceUserProfile:
                     panel = new PwmDeviceUserProfileTypeUserControl(panelconfigdata);
                     break;
                 case ConfigurationType.SwitchingLossOptions:
                     panel = new SwichingLossOptionsUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.MaskConfiguration:
+                case ConfigurationType.MaskConfig:
                     panel = new MaskConfigUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.RdsOnMethods:
+                case ConfigurationType.RDSOnMethod:
                     panel = new RDSOnMethodConfigPanel(panelconfigdata);
                     break;
-                case ConfigurationType.SkewEdgeSource:
+                case ConfigurationType.SkewEdge:
                     panel = new SkewEdgeUserControl(panelconfigdata);
                     break;
                 case ConfigurationType.SkewOptions:
                     panel = new SkewOptionsUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.AmplitudeEdgeSource:
+                case ConfigurationType.AmplitudeEdge:
                     panel = new AmplitudeEdgeUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.AmplitueOptions:
+                case ConfigurationType.AmplitudeOptions:
                     panel = new AmplitudeOptionsUserControl(panelconfigdata);
                     break;
                 case ConfigurationType.SignalType:
                     panel = new SignalTypeUserControl(panelconfigdata);
                     break;
-                case ConfigurationType.LineFrequencyType:
+                case ConfigurationType.LineFrequencyConfig:
                     panel = new LineFrequencyUserControl(panelconfigdata);
                     break;
 
@@ -274,7 +272,7 @@ namespace Beltara.Scope.Applications.DPOPower.Controller
         public UserControl CreateConfigpanelUI(ConfigurationType configType, IConfiguration panelconfigdata, ref UserControl panelctrl, ref List<Control> PanelControls, ref Control ConfigPanel)
         {
             panelctrl = CreateConfigPanel(configType, panelconfigdata);
-            if (configType != ConfigurationType.GlobalMeasurement)
+            if (configType != ConfigurationType.Global)
             {
                 // The saved list is created only when there are children, so a panel with none
                 // leaves PanelControls as it was, possibly null.
@@ -298,7 +296,7 @@ namespace Beltara.Scope.Applications.DPOPower.Controller
             if (_mGlobalConfigPanel == null)
             {
                 IConfiguration config = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
-                _mGlobalConfigPanel = CreateConfigPanel(ConfigurationType.GlobalMeasurement, config);
+                _mGlobalConfigPanel = CreateConfigPanel(ConfigurationType.Global, config);
 
                 foreach (Control ctrl in _mGlobalConfigPanel.Controls[0].Controls)
                 {

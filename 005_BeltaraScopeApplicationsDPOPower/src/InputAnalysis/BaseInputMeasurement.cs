@@ -55,10 +55,10 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
             {
                 // ActiveConfigIndex comes from this list's order, so the order here defines the
                 // configuration tab indices.
-                mSupportedConfigurations.Add(ConfigurationType.CURRENT_COMMON_CONFIG);
-                mSupportedConfigurations.Add(ConfigurationType.CURRENT_IMPEDANCE_CONFIG);
-                mSupportedConfigurations.Add(ConfigurationType.CURRENT_HARMONIC_CONFIG);
-                mSupportedConfigurations.Add(ConfigurationType.GLOBAL_CONFIG);
+                mSupportedConfigurations.Add(ConfigurationType.Standard);
+                mSupportedConfigurations.Add(ConfigurationType.IProbeImpedance);
+                mSupportedConfigurations.Add(ConfigurationType.HarmonicsTable);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
 
@@ -163,7 +163,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
             {
                 switch (configType)
                 {
-                    case ConfigurationType.CURRENT_COMMON_CONFIG:
+                    case ConfigurationType.Standard:
                         {
                             if (this.m_StandardUC == null)
                             {
@@ -179,7 +179,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                             panelToDisplay = this.m_StandardUC;
                         }
                         break;
-                    case ConfigurationType.CURRENT_IMPEDANCE_CONFIG:
+                    case ConfigurationType.IProbeImpedance:
                         {
 
                             if (this.m_IProbeImpedanceUC == null)
@@ -197,7 +197,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                         break;
 
 
-                    case ConfigurationType.CURRENT_HARMONIC_CONFIG:
+                    case ConfigurationType.HarmonicsTable:
                         {
                             if (this.m_HarmonicUC == null)
                             {
@@ -212,7 +212,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                             panelToDisplay = this.m_HarmonicUC;
                         }
                         break;
-                    case ConfigurationType.GLOBAL_CONFIG:
+                    case ConfigurationType.Global:
                         panelToDisplay = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
                 }

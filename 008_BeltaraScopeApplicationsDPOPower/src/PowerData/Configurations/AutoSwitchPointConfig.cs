@@ -95,35 +95,35 @@ public class OptionConfig : BaseMeasurementConfiguration
     protected virtual void RestoreToDefaults(ConfigurationType configuration)
     {
         switch (configuration) {
-            case ConfigurationType.ON_DELAYCF1:
+            case ConfigurationType.DvDtOptions:
 				m_strEdgeSourceUnit = "Percentage";
 				m_dHysteresisPercentage = 5;
 				m_dHysteresisAbsolute = 0;
 				m_dRefLevelPercentage = 50;
 				m_dRefLevelAbsolute = 0;
 				break;
-            case ConfigurationType.ON_DELAYCF0:
+            case ConfigurationType.DiDtOptions:
 				m_strEdgeSourceUnit = "Percentage";
 				m_dHysteresisPercentage = 5;
 				m_dHysteresisAbsolute = 0;
 				m_dRefLevelPercentage = 50;
 				m_dRefLevelAbsolute = 0;
 				break;
-            case ConfigurationType.ONVOLTAGESAT1:
+            case ConfigurationType.FrequencyOptions:
 				m_strEdgeSourceUnit = "Percentage";
 				m_dHysteresisPercentage = 10;
 				m_dHysteresisAbsolute = 5;
 				m_dRefLevelPercentage = 50;
 				m_dRefLevelAbsolute = 50;
 				break;
-            case ConfigurationType.ONVOLTAGESAT0:
+            case ConfigurationType.PeriodOptions:
 				m_strEdgeSourceUnit = "Percentage";
 				m_dHysteresisPercentage = 10;
 				m_dHysteresisAbsolute = 10;
 				m_dRefLevelPercentage = 50;
 				m_dRefLevelAbsolute = 50;
 				break;
-            case ConfigurationType.INDUCTANCEMOVINGAVERAGE:
+            case ConfigurationType.InductanceOptions:
 				m_strEdgeSourceUnit = "Percentage";
 				m_dHysteresisPercentage = 5;
 				m_dHysteresisAbsolute = 0;
@@ -131,14 +131,14 @@ public class OptionConfig : BaseMeasurementConfiguration
 				m_dRefLevelAbsolute = 0;
 				m_boolFilterCurr = true;
 				break;
-            case ConfigurationType.INDUCTANCEBYINTEGRAL:
+            case ConfigurationType.MagneticPropertyOptions:
 				m_strEdgeSourceUnit = "Percentage";
 				m_dHysteresisPercentage = 5;
 				m_dHysteresisAbsolute = 6;
 				m_dRefLevelPercentage = 50;
 				m_dRefLevelAbsolute = 0;
 				break;
-            case ConfigurationType.SWITCHINGLOSS1:
+            case ConfigurationType.Edges:
 				m_strEdgeSourceUnit = "Percentage";
 				m_dHysteresisPercentage = 5;
 				m_dHysteresisAbsolute = 0;
@@ -273,13 +273,13 @@ public class OptionConfigWithRefHighAndLow : OptionConfig
     {
         base.RestoreToDefaults(configuration);
         switch (configuration) {
-            case ConfigurationType.ON_DELAYCF1:
+            case ConfigurationType.DvDtOptions:
                 m_dRefHighPercentage = 90;
                 m_dRefHighAbsolute = 10;
                 m_dRefLowPercentage = 10;
                 m_dRefLowAbsolute = 1;
                 break;
-            case ConfigurationType.ON_DELAYCF0:
+            case ConfigurationType.DiDtOptions:
                 m_dRefHighPercentage = 90;
                 m_dRefHighAbsolute = 5;
                 m_dRefLowPercentage = 10;

@@ -109,7 +109,7 @@ namespace Beltara.Scope.Applications.DPOPower {
             // ToString, so this key becomes "Switching LossSourceConfig". The literal keys below
             // must be spelled the same way to be found by FindContextID(string,
             // ConfigurationType).
-            m_objConfigureTable.Add("Switching Loss" + Beltara.Scope.Applications.Common.ConfigurationType.SourceConfig, "Power_Dissipation_Switching_Loss_Type.htm");
+            m_objConfigureTable.Add("Switching Loss" + Beltara.Scope.Applications.Common.ConfigurationType.PwmDeviceUserProfile, "Power_Dissipation_Switching_Loss_Type.htm");
 
             m_objConfigureTable.Add("Global", "Configuring_global_settings.htm");
 
