@@ -114,7 +114,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 if (mSupportedResults != null)
                 {
-                    mSupportedResults.Add(ResultsType.Detail);
+                    mSupportedResults.Add(ResultsType.DetailedResults);
                     mSupportedResults.Add(ResultsType.More);
                 }
                 #region Load Default Results
@@ -211,11 +211,11 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (resultsType)
                 {
-                    case ResultsType.Detail:
+                    case ResultsType.DetailedResults:
                         // The detail panel is created with the FrequencyDetail layout rather than
                         // the plain Detail type that was requested.
                         if (mMeasDetailResUC == null)
-                            mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.FrequencyDetail, MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
+                            mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_MA, MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                         else
                         {
                             if (mHandleDetailResultsPanel != null && mlistDetailResultsPanelControls != null)

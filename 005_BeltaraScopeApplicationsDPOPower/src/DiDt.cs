@@ -66,8 +66,8 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.SimpleResults);
                 mSupportedResults.Add(ResultsType.DetailedResults);
+                mSupportedResults.Add(ResultsType.More);
                  
             }
 
@@ -196,7 +196,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (resultsType)
                 {
-                    case ResultsType.DetailedResults:
+                    case ResultsType.More:
 
                         if (mMeasResMoreUC == null)
                         {
@@ -210,7 +210,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         uc = mMeasResMoreUC;
                         break;
 
-                        case ResultsType.SimpleResults:
+                        case ResultsType.DetailedResults:
                         if (mMeasResUC == null)
                         {
                             mMeasResUC = mconfigpanelCreator.CreateResultspanelUI(resultsType, MeasResultData[0], ref mMeasResUC, ref this.listResultsPanelControls, ref this._mHandleResultsPanel);

@@ -158,8 +158,8 @@ namespace Beltara.Scope.Applications.DPOPower
             // Adding the supported Result types
             if (this.mSupportedResults != null)
             {
-                this.mSupportedResults.Add(ResultsType.Details);
-                this.mSupportedResults.Add(ResultsType.MoreResults);
+                this.mSupportedResults.Add(ResultsType.DetailedResults);
+                this.mSupportedResults.Add(ResultsType.More);
             }
 
             // Adding the Results Information
@@ -260,11 +260,11 @@ namespace Beltara.Scope.Applications.DPOPower
                 switch (resultsType)
                 {
                     // Details tab, which is by default visible when the Results tab is selected
-                    case ResultsType.Details:
+                    case ResultsType.DetailedResults:
                         if (this.mMeasDetailResUC == null)
                         {
                             // For the first time user control has to be created
-                            this.mMeasDetailResUC = this.mconfigpanelCreator.CreateResultspanelUI(ResultsType.ModulationDetails, this.MeasResultData[0], ref this.mMeasDetailResUC, ref this.mlistDetailResultsPanelControls, ref this.mHandleDetailResultsPanel);
+                            this.mMeasDetailResUC = this.mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_MA, this.MeasResultData[0], ref this.mMeasDetailResUC, ref this.mlistDetailResultsPanelControls, ref this.mHandleDetailResultsPanel);
                         }
                         else
                         {
@@ -283,7 +283,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         break;
 
                     // More results tab shows all results and minimum and maximum values
-                    case ResultsType.MoreResults:
+                    case ResultsType.More:
                         if (this.mMeasMoreResUC == null)
                         {
                             // For the first time user control has to be created

@@ -86,7 +86,7 @@ namespace Beltara.Scope.Applications.DPOPower
              */
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.Standard);
+                mSupportedResults.Add(ResultsType.DetailedResults);
                 mSupportedResults.Add(ResultsType.More);
             }
             if (this.MeasResultData != null)
@@ -214,7 +214,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                         break;
 
-                    case ResultsType.Standard:
+                    case ResultsType.DetailedResults:
 
                         if (mMeasResUC == null)
                         {

@@ -87,7 +87,7 @@ namespace Beltara.Scope.Applications.DPOPower
             if (mSupportedResults != null)
             {
                 mSupportedResults.Add(ResultsType.DetailedResults);
-                mSupportedResults.Add(ResultsType.MoreDetailedResults);
+                mSupportedResults.Add(ResultsType.More);
             }
 
             if (base.MeasResultData != null)
@@ -270,7 +270,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     case ResultsType.DetailedResults:
                         if (mMeasDetailResUC == null)
                         {
-                            mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.HiPowerFinderDetailedResults, MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
+                            mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_HPF0, MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                         }
                         else
                         {
@@ -284,10 +284,10 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         ret = mMeasDetailResUC;
                         break;
-                    case ResultsType.MoreDetailedResults:
+                    case ResultsType.More:
                         if (mMeasMoreResUC == null)
                         {
-                            mMeasMoreResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.HiPowerFinderMoreDetailedResults, MeasResultData[0], ref mMeasMoreResUC, ref mlistMoreResultsPanelControls, ref mHandleMoreResultsPanel);
+                            mMeasMoreResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_HPF1, MeasResultData[0], ref mMeasMoreResUC, ref mlistMoreResultsPanelControls, ref mHandleMoreResultsPanel);
                         }
                         else
                         {

@@ -90,8 +90,8 @@ namespace Beltara.Scope.Applications.DPOPower
 			}
 			if (null != mSupportedResults)
 			{
-				mSupportedResults.Add(ResultsType.GENERAL);
-				mSupportedResults.Add(ResultsType.DETAILED);
+				mSupportedResults.Add(ResultsType.DetailedResults);
+				mSupportedResults.Add(ResultsType.More);
 			}
 			if (null != MeasConfigurationData)
 			{
@@ -110,8 +110,8 @@ namespace Beltara.Scope.Applications.DPOPower
 			#region Add supported result types
 			if (null != mSupportedResults)
 			{
-				mSupportedResults.Add(ResultsType.GENERAL);
-				mSupportedResults.Add(ResultsType.DETAILED);
+				mSupportedResults.Add(ResultsType.DetailedResults);
+				mSupportedResults.Add(ResultsType.More);
 			}
 			if (null != MeasResultData)
 			{
@@ -207,13 +207,13 @@ namespace Beltara.Scope.Applications.DPOPower
 			switch (resultsType)
 			{
 				#region GENERAL
-				case ResultsType.GENERAL: // General results panel
+				case ResultsType.DetailedResults: // General results panel
 					{
 						// Check if the panel is not yet created.
 						if (null == mMeasDetailResUC)
 						{
 							// Create the panel.
-							mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.INRUSH_CURRENT,
+							mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_IRC,
 																	MeasResultData[0],
 																	ref mMeasDetailResUC,
 																	ref mlistDetailResultsPanelControls,
@@ -240,7 +240,7 @@ namespace Beltara.Scope.Applications.DPOPower
 					break;
 				#endregion GENERAL
 				#region DETAILED
-				case ResultsType.DETAILED: // Normal detail results panel
+				case ResultsType.More: // Normal detail results panel
 					{
 						// Check if panel is not yet created.
 						if (null == mMeasMoreResUC)

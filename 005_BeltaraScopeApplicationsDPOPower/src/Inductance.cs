@@ -66,8 +66,8 @@ namespace Beltara.Scope.Applications.DPOPower
 			}
 			if( mSupportedResults != null )
 			{
-  				mSupportedResults.Add( ResultsType.MeasResults ) ;
-				mSupportedResults.Add( ResultsType.ResultsMore ) ;
+  				mSupportedResults.Add( ResultsType.DetailedResults ) ;
+				mSupportedResults.Add( ResultsType.More ) ;
 			}
  			if( MeasConfigurationData != null )
 			{
@@ -178,12 +178,12 @@ namespace Beltara.Scope.Applications.DPOPower
 			{
  				switch( resultsType )
 				{
-					case ResultsType.MeasResults:
+					case ResultsType.DetailedResults:
 					// Both result types share one panel, which is always built as ResultsMore.
-					case ResultsType.ResultsMore:
+					case ResultsType.More:
 						if( mMeasResMoreUC == null )
 						{
-							mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI( ResultsType.ResultsMore, MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel )    ;
+							mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI( ResultsType.More, MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel )    ;
 						}
 						else
 						{

@@ -109,7 +109,7 @@ namespace Beltara.Scope.Applications.DPOPower
             if (this.mSupportedResults != null)
             {
                 this.mSupportedResults.Add(ResultsType.DetailedResults);
-                this.mSupportedResults.Add(ResultsType.MoreResults);
+                this.mSupportedResults.Add(ResultsType.More);
             }
             //Adding configuration info
             if (this.MeasConfigurationData != null)
@@ -126,7 +126,7 @@ namespace Beltara.Scope.Applications.DPOPower
             if (this.mSupportedResults != null)
             {
                 this.mSupportedResults.Add(ResultsType.DetailedResults);
-                this.mSupportedResults.Add(ResultsType.MoreResults);
+                this.mSupportedResults.Add(ResultsType.More);
             }
             // Create Results info class
             if (this.MeasResultData != null)
@@ -222,7 +222,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         if (this.mMeasDetailResUC == null)
                         {
                             this.mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(
-                                    ResultsType.InrushDetailedResults,
+                                    ResultsType.DetailedResults_IRC,
                                     this.MeasResultData[0],
                                     ref this.mMeasDetailResUC,
                                     ref this.mlistDetailResultsPanelControls,
@@ -249,7 +249,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         break;
 
                     // More results
-                    case ResultsType.MoreResults:
+                    case ResultsType.More:
                         if (this.mMeasMoreResUC == null)
                         {
                             this.mMeasMoreResUC = mconfigpanelCreator.CreateResultspanelUI(

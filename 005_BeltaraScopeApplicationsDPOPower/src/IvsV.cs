@@ -86,8 +86,8 @@ namespace Beltara.Scope.Applications.DPOPower
 			#region Add supported result types
 			if ( null != mSupportedResults )
 			{
-				mSupportedResults.Add ( ResultsType.GENERAL );
-				mSupportedResults.Add ( ResultsType.DETAILED );
+				mSupportedResults.Add ( ResultsType.DetailedResults );
+				mSupportedResults.Add ( ResultsType.More );
 			}
 
 			if ( null != MeasResultData )
@@ -172,14 +172,14 @@ namespace Beltara.Scope.Applications.DPOPower
 				#region GENERAL and DETAILED
 				// GENERAL and DETAILED share one cached panel, which is always built with the
 				// DETAILED layout.
-				case ResultsType.GENERAL: // General results panel
-				case ResultsType.DETAILED: // Detailed results panel
+				case ResultsType.DetailedResults: // General results panel
+				case ResultsType.More: // Detailed results panel
 					{
 						// Check if panel is not yet created.
 						if ( null == mMeasResMoreUC )
 						{
 							// Create the panel.
-							mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI ( ResultsType.DETAILED,
+							mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI ( ResultsType.More,
 								MeasResultData[0],
 								ref mMeasResMoreUC, 
 								ref listResultsPanelControlsMore,

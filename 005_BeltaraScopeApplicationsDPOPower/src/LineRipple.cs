@@ -81,8 +81,8 @@ namespace Beltara.Scope.Applications.DPOPower
             //Populate Supported ResultPannel type
             if (mSupportedResults != null)
             {                
-                mSupportedResults.Add(ResultsType.StandardResults);
-                mSupportedResults.Add(ResultsType.VIResults);
+                mSupportedResults.Add(ResultsType.DetailedResults);
+                mSupportedResults.Add(ResultsType.More);
             }
 
             //Add Measurement configurations to list.
@@ -125,11 +125,11 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (resultsType)
                 {
-                    case ResultsType.StandardResults:
+                    case ResultsType.DetailedResults:
                         {
                             if (mMeasDetailResUC == null)
                             {
-                                mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.LineRipple, MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
+                                mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_LR, MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                             }
                             else
                             {
@@ -147,7 +147,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                             break;
                         }
-                    case ResultsType.VIResults:
+                    case ResultsType.More:
                         {
                             // Measurement voltage and current results
                             if (mMeasResMoreUC == null)

@@ -50,7 +50,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.Main);
+                mSupportedResults.Add(ResultsType.DetailedResults);
                 mSupportedResults.Add(ResultsType.More);
             }
 
@@ -91,7 +91,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (resultsType)
                 {
-                    case ResultsType.Main:
+                    case ResultsType.DetailedResults:
                     case ResultsType.More:
                         // The More panel is built once and then recreated in place on later calls,
                         // reusing the same control list and handle. Main and More therefore share

@@ -109,8 +109,8 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if (this.mSupportedResults != null)
             {
-                this.mSupportedResults.Add(ResultsType.Percycle);
-                this.mSupportedResults.Add((ResultsType)ExtendedResultsType.MagneticPropertySummary);
+                this.mSupportedResults.Add(ResultsType.DetailedResults);
+                this.mSupportedResults.Add(ResultsType.More);
             }
 
             if (this.MeasResultData != null)
@@ -235,12 +235,12 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (resultsType)
                 {
-                    case ResultsType.Percycle:
+                    case ResultsType.DetailedResults:
                         if (mMeasResUC == null)
                         {
                             // The per-cycle panel is built with the Stats1 layout, and both result
                             // panels are bound to the same result object.
-                            mMeasResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.Stats1, this.MeasResultData[0], ref mMeasResUC, ref listResultsPanelControls, ref _mHandleResultsPanel);
+                            mMeasResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_MP0, this.MeasResultData[0], ref mMeasResUC, ref listResultsPanelControls, ref _mHandleResultsPanel);
                         }
                         else
                         {
@@ -251,7 +251,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         userControl = mMeasResUC;
                         break;
 
-                    case (ResultsType)ExtendedResultsType.MagneticPropertySummary:
+                    case ResultsType.More:
                         if (mMeasResMoreUC == null)
                         {
                             mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI(resultsType, this.MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel);

@@ -124,8 +124,8 @@ namespace Beltara.Scope.Applications.DPOPower
             // Measurement result tells about information on Detail Result and Statistical Result support.
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.Detail);
-                mSupportedResults.Add(ResultsType.Statistics);
+                mSupportedResults.Add(ResultsType.DetailedResults);
+                mSupportedResults.Add(ResultsType.More);
             }
 
             if (MeasResultData != null)
@@ -225,14 +225,14 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (resultsType)
                 {
-                    case ResultsType.Detail:
+                    case ResultsType.DetailedResults:
                         
                         if (null == mMeasDetailResUC)
                         {
                             // The detail panel is built with the ModulationDetail layout, not the
                             // plain Detail type that was requested.
                             mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(
-                                                                        ResultsType.ModulationDetail,
+                                                                        ResultsType.DetailedResults_MA,
                                                                         MeasResultData[0],
                                                                         ref this.mMeasDetailResUC,
                                                                         ref this.mlistDetailResultsPanelControls,
@@ -252,7 +252,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         resultUserControl = this.mMeasDetailResUC;
                         break;
-                    case ResultsType.Statistics:
+                    case ResultsType.More:
 
                         if (null == mMeasMoreResUC)
                         {

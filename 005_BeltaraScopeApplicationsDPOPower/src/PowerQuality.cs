@@ -84,8 +84,8 @@ namespace Beltara.Scope.Applications.DPOPower
             //Populate Supported Result Pannel type
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.StandardResults);
-                mSupportedResults.Add(ResultsType.VIResults);
+                mSupportedResults.Add(ResultsType.DetailedResults);
+                mSupportedResults.Add(ResultsType.More);
             }
             if (MeasResultData != null)
             {
@@ -151,7 +151,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (resultsType)
                 {
-                    case ResultsType.VIResults:
+                    case ResultsType.More:
                         {
                             // The first call builds the panel from MeasResultData[0]. Later calls
                             // rebuild it from the controls and handle kept by reference, so both
@@ -167,13 +167,13 @@ namespace Beltara.Scope.Applications.DPOPower
                             measResUC = mMeasResMoreUC;
                             break;
                         }
-                    case ResultsType.StandardResults:
+                    case ResultsType.DetailedResults:
                         {
                             if (mMeasResUC == null)
                             {
                                 // The standard results panel is built with the Measurements
                                 // layout, not with StandardResults.
-                                mMeasResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.Measurements, MeasResultData[0], ref mMeasResUC, ref listResultsPanelControls, ref _mHandleResultsPanel);
+                                mMeasResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_PQ0, MeasResultData[0], ref mMeasResUC, ref listResultsPanelControls, ref _mHandleResultsPanel);
                             }
                             else
                             {

@@ -135,8 +135,8 @@ namespace Beltara.Scope.Applications.DPOPower
             #region Adding Results
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.DetailResults);
-                mSupportedResults.Add(ResultsType.Statistics);
+                mSupportedResults.Add(ResultsType.DetailedResults);
+                mSupportedResults.Add(ResultsType.More);
             }
             if (MeasResultData != null)
             {
@@ -216,10 +216,10 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (resultsType)
                 {
-                    case ResultsType.DetailResults:
+                    case ResultsType.DetailedResults:
                         if (mMeasDetailResUC == null)
                         {
-                            mMeasDetailResUC = this.mconfigpanelCreator.CreateResultspanelUI((ResultsType)CustomResultsType.PulseWidthDetailed,
+                            mMeasDetailResUC = this.mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_MA,
                                 MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls,
                                 ref mHandleDetailResultsPanel);
                         }
@@ -236,7 +236,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         panel = mMeasDetailResUC;
                         break;
-                    case ResultsType.Statistics:
+                    case ResultsType.More:
 
                         if (mMeasMoreResUC == null)
                         {

@@ -118,7 +118,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.Visual);
+                mSupportedResults.Add(ResultsType.DetailedResults);
                 mSupportedResults.Add(ResultsType.More);
             }
 
@@ -240,10 +240,10 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (resultsType)
                 {
-                    case ResultsType.Visual:
+                    case ResultsType.DetailedResults:
                         if (null == mMeasDetailResUC)
                         {
-                            mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.SOA,
+                            mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_SOA,
                             MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
 
                             ((SOAResultsUserControl)mMeasDetailResUC).Initialize(this);

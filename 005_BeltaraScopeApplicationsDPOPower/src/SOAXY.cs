@@ -102,8 +102,8 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.Results);
-                mSupportedResults.Add(ResultsType.ResultsMore);
+                mSupportedResults.Add(ResultsType.DetailedResults);
+                mSupportedResults.Add(ResultsType.More);
             }
             if (MeasResultData != null)
             {
@@ -149,13 +149,13 @@ namespace Beltara.Scope.Applications.DPOPower
             switch (resultsType)
             {
 
-                case ResultsType.Results:
-                case ResultsType.ResultsMore:
+                case ResultsType.DetailedResults:
+                case ResultsType.More:
                     // The panel is created once and rebuilt on later requests. Both Results and
                     // ResultsMore share this single ResultsMore panel.
                     if (mMeasResMoreUC == null)
                     {
-                        mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.ResultsMore, MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel);
+                        mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.More, MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel);
                     }
                     else
                     {

@@ -177,7 +177,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.Global);
+                mSupportedResults.Add(ResultsType.DetailedResults);
                 mSupportedResults.Add(ResultsType.More);
             }
             if (MeasResultData != null)
@@ -341,12 +341,12 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (resultsType)
                 {
-                    case ResultsType.Global:
+                    case ResultsType.DetailedResults:
 
                         {
                             if (mMeasResUC == null)
                             {
-                                mMeasResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.Detailed, MeasResultData[0], ref mMeasResUC, ref listResultsPanelControls, ref _mHandleResultsPanel);
+                                mMeasResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_SA0, MeasResultData[0], ref mMeasResUC, ref listResultsPanelControls, ref _mHandleResultsPanel);
 
                             }
                             else

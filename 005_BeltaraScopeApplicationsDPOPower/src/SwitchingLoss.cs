@@ -119,7 +119,7 @@ namespace Beltara.Scope.Applications.DPOPower
             //Supported results
             if (null != mSupportedResults)
             {
-                mSupportedResults.Add(ResultsType.Detailed);
+                mSupportedResults.Add(ResultsType.DetailedResults);
                 mSupportedResults.Add(ResultsType.More);
             }
 
@@ -338,10 +338,10 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (resultsType)
                 {
-                    case ResultsType.Detailed:
+                    case ResultsType.DetailedResults:
                         if (mMeasDetailResUC == null)
                         {
-                            mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.SwitchingLossDetailed, MeasResultData[0],
+                            mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_SL, MeasResultData[0],
                             ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                         }
                         else

@@ -86,8 +86,8 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if (mSupportedResults!= null)
             {
-                mSupportedResults.Add(ResultsType.DetailReport);
-                mSupportedResults.Add(ResultsType.MoreResults);
+                mSupportedResults.Add(ResultsType.DetailedResults);
+                mSupportedResults.Add(ResultsType.More);
             }
 
             // Initialize default configurations.
@@ -174,11 +174,11 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (resultsType)
                 {
-                    case ResultsType.DetailReport:
+                    case ResultsType.DetailedResults:
                         {
                             if (mMeasDetailResUC == null)
                             {
-                                mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailResultsPanel, MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
+                                mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_SR, MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                             }
                             else
                             {
@@ -193,11 +193,11 @@ namespace Beltara.Scope.Applications.DPOPower
                             uc = mMeasDetailResUC;
                             break;
                         }
-                    case ResultsType.MoreResults:
+                    case ResultsType.More:
                         {
                             if (mMeasResMoreUC == null)
                             {
-                                mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.MoreResults, MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel);
+                                mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.More, MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel);
                             }
                             else
                             {

@@ -99,7 +99,7 @@ namespace Beltara.Scope.Applications.DPOPower
             //Define Results
             if(mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.Detailed);
+                mSupportedResults.Add(ResultsType.DetailedResults);
                 mSupportedResults.Add(ResultsType.More);
             }
         }
@@ -172,13 +172,13 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (resultsType)
                 {
-                    case ResultsType.Detailed:
+                    case ResultsType.DetailedResults:
                         if (this.mMeasDetailResUC == null)
                         {
-                            // The detailed results sit at the index given by ResultsType.Detailed,
+                            // The detailed results sit at the index given by ResultsType.DetailedResults,
                             // and the "More" panel uses entry 0. Both depend on the single
                             // TurnOnTimeResults added in the constructor.
-                            this.mMeasDetailResUC = this.mconfigpanelCreator.CreateResultspanelUI(ResultsType.TurnOnTimeDetailed, this.MeasResultData[(int)ResultsType.Detailed], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
+                            this.mMeasDetailResUC = this.mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_TOT, this.MeasResultData[(int)ResultsType.DetailedResults], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                         }
                         else
                         {
@@ -188,7 +188,7 @@ namespace Beltara.Scope.Applications.DPOPower
                             }
                             // The panel already exists, so it is told to refresh from the latest
                             // results.
-                            this.MeasResultData[(int)ResultsType.Detailed].ResultsUpdated();
+                            this.MeasResultData[(int)ResultsType.DetailedResults].ResultsUpdated();
                         }
 
                         retUC = this.mMeasDetailResUC;
@@ -645,7 +645,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         if (!double.IsNaN(results.Mean))
                         {
                             DebugTracer.WriteDebug(typeof(TurnOnTime).ToString(), "Execute", "Going to detailed");
-                            TurnOnTimeResults MURes = MeasResultData[(int)ResultsType.Detailed] as TurnOnTimeResults;
+                            TurnOnTimeResults MURes = MeasResultData[(int)ResultsType.DetailedResults] as TurnOnTimeResults;
                             MURes.ClearUpResults(ClearType.ResultRowInfo, this.MeasurementDisplayName);
                             MURes.MeasurementName = MeasurementDisplayName;
                             MURes.AddTurnOnTimesResults(lstResults);

@@ -139,11 +139,11 @@ namespace Beltara.Scope.Applications.DPOPower
                          }
                          resultPanel = mMeasResMoreUC;
                          break;
-                     case ResultsType.Basic:
+                     case ResultsType.DetailedResults:
                          if (mMeasDetailedResUC == null)
                          {
                              // The Basic request is served by the detailed results layout.
-                             mMeasDetailedResUC = (UserControl)mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults, MeasResultData[0],
+                             mMeasDetailedResUC = (UserControl)mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_VH, MeasResultData[0],
                                  ref mMeasDetailedResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                          }
                          else

@@ -58,54 +58,52 @@ namespace Beltara.Scope.Applications.DPOPower.Controller
             
             switch (resultsType)
             {
-                case ResultsType.Base:
+                case ResultsType.More:
                     panel = new BaseResultsUserControl(panelconfigdata);
                     break;
-                case ResultsType.Edge://edge measurement
+                case ResultsType.DetailedResults://edge measurement
                     panel = new EdgeResultsUserControl(panelconfigdata);
                     break;
-                case ResultsType.DV://DV measurement
-                case ResultsType.PowerQuality://PQ measurement
+                case ResultsType.DetailedResults_PQ1://DV measurement
+                case ResultsType.DetailedResults_PQ0://PQ measurement
                     panel = new PowerQualityResultsUserControl(panelconfigdata);
                     break;
-                case ResultsType.Harmonics:
+                case ResultsType.DetailedResults_CH:
                     panel = new HarmonicsResultsUserControl(panelconfigdata);
                     break;
-                case ResultsType.VHarmonics:
+                case ResultsType.DetailedResults_VH:
                     panel = new VHarmonicsResultsUserControl(panelconfigdata);
                     break;
-                case ResultsType.HighPowerFinderPeakFinder:
+                case ResultsType.DetailedResults_HPF0:
                     panel = new HPFPeakFinderResultsUserControl(panelconfigdata);
                     break;
-                case ResultsType.HighPowerFinderSwitchFinder:
+                case ResultsType.DetailedResults_HPF1:
                     panel = new HPFSwitchFinderResultsUserControl(panelconfigdata);
                     break;
-                case ResultsType.MagneticProperties://Magnetics measurement
+                case ResultsType.DetailedResults_MP0://Magnetics measurement
                     panel = new MagneticPropertyResultsUserControl(panelconfigdata);
                     break;
-                case ResultsType.SpectralAnalysis:
+                case ResultsType.DetailedResults_SA0:
                     panel = new SpectralAnalysisResultsUserControl(panelconfigdata);
                     break;
-                case ResultsType.SwitchingLoss:
+                case ResultsType.DetailedResults_SL:
                     panel = new SwitchingLossResultsUserControl(panelconfigdata);
                     break;
-                case ResultsType.Default:
+                case ResultsType.DetailedResults_MA:
                     panel = new DefaultResultsUserControl(panelconfigdata);
                     break;
-                case ResultsType.TurnOnTime:
+                case ResultsType.DetailedResults_TOT:
                     panel = new TurnOnTimeResultsUserControl(panelconfigdata);
                     break;
-                case ResultsType.InRushCurrentPanel:
+                case ResultsType.DetailedResults_IRC:
                     panel = new InRushCurrentResultsUserControl(panelconfigdata);
                     break;
-                case ResultsType.SOAResults:
+                case ResultsType.DetailedResults_SOA:
                     panel = new SOAResultsUserControl(panelconfigdata);
                     break;
-                case ResultsType.TotalPowerControlPanel:
-                    panel = new DefaultResultsUserControl(panelconfigdata);
-                    break;
-                case ResultsType.IvsIntResults:
-                    panel = new DefaultResultsUserControl(panelconfigdata);
+                case ResultsType.DetailedResults_LR:
+                case ResultsType.DetailedResults_SR:
+                    panel = new RippleResultsUserControl(panelconfigdata);
                     break;
             }
 
@@ -342,7 +340,7 @@ namespace Beltara.Scope.Applications.DPOPower.Controller
         }
 
         /// <summary>
-        /// Only Base and Edge results are cached: they are built on first use and re-attached
+        /// Only the More and DetailedResults (edge) results are cached: they are built on first use and re-attached
         /// afterwards. All other types return null.
         /// </summary>
         public UserControl GetResultsPanel(ResultsType resultsType, IMeasurementResult MeasResultsData, ref UserControl MeasResUC, 
@@ -351,8 +349,8 @@ namespace Beltara.Scope.Applications.DPOPower.Controller
             UserControl resultPanel = null;
             switch (resultsType)
             {
-                case ResultsType.Base:
-                case ResultsType.Edge:
+                case ResultsType.More:
+                case ResultsType.DetailedResults:
                     if (MeasResUC == null)
                     {
                         MeasResUC = this.CreateResultspanelUI(resultsType, MeasResultsData,

@@ -75,8 +75,8 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
 
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.INPUT_RESULTS);
-                mSupportedResults.Add(ResultsType.INPUT_RESULTS_MORE);
+                mSupportedResults.Add(ResultsType.DetailedResults);
+                mSupportedResults.Add(ResultsType.More);
 
             }
 
@@ -314,7 +314,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
             {
                 switch (resultsType)
                 {
-                    case ResultsType.INPUT_RESULTS_MORE:
+                    case ResultsType.More:
                         {
 
                             if (this.mMeasResMoreUC == null)
@@ -331,13 +331,13 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                         }
                         break;
 
-                    case ResultsType.INPUT_RESULTS:
+                    case ResultsType.DetailedResults:
                         {
                             if (this.mMeasDetailedResUC == null)
                             {
                                 // The INPUT_RESULTS request is built as the detailed harmonic
                                 // results panel.
-                                this.mMeasDetailedResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.HARMONIC_DETAILED_RESULTS, this.MeasResultData[0], ref this.mMeasDetailedResUC,
+                                this.mMeasDetailedResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_CH, this.MeasResultData[0], ref this.mMeasDetailedResUC,
                                      ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                             }
                             else
