@@ -393,7 +393,7 @@ namespace Beltara.Scope.Applications.Common
             }
 
             // Both tables are rebuilt with a single placeholder row for the given name.
-            if (clearType == ClearType.ClearSummaryandAccumulated)
+            if (clearType == ClearType.Clear)
             {
                 mAccumulatedResults = null;
                 mSummary = null;

@@ -329,7 +329,8 @@ namespace Beltara.Scope.Applications.Common
     {
         Clear,
         Remove,
-        ClearSummary
+        ClearSummary,
+        ToggleOverloadView
     }
 
     public enum ValueIndex

@@ -38,27 +38,27 @@ namespace Beltara.Scope.Applications.DPOPower
             // confirmed prompt.
             int id = 1841;
             string message = "";
-            if (autoZerostatus == ResultStatus.Successful)
+            if (autoZerostatus == ResultStatus.Success)
             {
-                status = ResultStatus.Successful;
+                status = ResultStatus.Success;
             }
-            else if (autoZerostatus == ResultStatus.Failed)
+            else if (autoZerostatus == ResultStatus.Fail)
             {
                 message = failedChannel;
-                status = ResultStatus.Failed;
+                status = ResultStatus.Fail;
             }
-            else if (autoZerostatus == ResultStatus.PerformanceFailure)
+            else if (autoZerostatus == ResultStatus.Fail)
             {
                 if (yesClicked)
                 {
                     message = failedChannel + ". Check the probe and autozero again";
                     id = 1021;
                 }
-                status = ResultStatus.Failed;
+                status = ResultStatus.Fail;
             }
             else
             {
-                status = ResultStatus.Successful;
+                status = ResultStatus.Success;
             }
             ScopeUtility.Notifier(id, message);
             // Restores timed notifications, which PerformAutoZero switches off while waiting for

@@ -62,7 +62,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
             IResultCollection results = new ResultCollection();
-            status = ResultStatus.Unexecuted;
+            status = ResultStatus.None;
 
             measObj = new CurrentHarmonicsAlgorithmClass();
             measObj.Cursor1Pos = global.Cursor1Position;
@@ -92,7 +92,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 measObj.dataObj = chDataModel;
                 measObj.Execute();
-                status = ResultStatus.Ok;
+                status = ResultStatus.Success;
             }
             catch (Exception ex)
             {
@@ -110,12 +110,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (chDataModel.Output == null || double.IsNaN(chDataModel.Output.Mean))
                 {
                     chDataModel.Output = new ResultCollection();
-                    status = ResultStatus.Unavailable;
+                    status = ResultStatus.NotAvailable;
                 }
                 else
                 {
                     DebugTracer.WriteDebug(GetType().Name, "Execute", "Updating detailed results");
-                    status = ResultStatus.Ok;
+                    status = ResultStatus.Success;
                 
                     CurrentHarmonicsResults harmResults = MeasResultData[0] as CurrentHarmonicsResults;
                     harmResults.MeasurementDisplayName = MeasurementDisplayName;
@@ -140,7 +140,7 @@ namespace Beltara.Scope.Applications.DPOPower
                             harmResults.AddDataTables(chDataModel.ResultTableDbAbs, chDataModel.ResultTableAmpAbs, chDataModel.ResultTableDbPct, chDataModel.ResultTableAmpPct, chDataModel.ResultTable);
                     }
                     else
-                        status = ResultStatus.Unavailable;
+                        status = ResultStatus.NotAvailable;
                 }
 
                 mMeasurementStatus = status;
@@ -148,12 +148,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (detailedStatus == null)
                     detailedStatus = new MeasurementResultStateDetails();
 
-                detailedStatus.Std = ResultStatus.NotSupported;
-                detailedStatus.PktoPk = ResultStatus.NotSupported;
+                detailedStatus.Std = ResultStatus.NotAvailable;
+                detailedStatus.PktoPk = ResultStatus.NotAvailable;
                 // Only the main result is supported. Minimum and maximum are also marked
                 // unsupported here, unlike in the magnetic loss measurement.
-                detailedStatus.Minimum = ResultStatus.NotSupported;
-                detailedStatus.Maximum = ResultStatus.NotSupported;
+                detailedStatus.Minimum = ResultStatus.NotAvailable;
+                detailedStatus.Maximum = ResultStatus.NotAvailable;
                 detailedStatus.Result = mMeasurementStatus;
 
                 DebugTracer.WriteDebug("CH meas UpdateExecutionResultSummary - entry","", " output Vertical units = " + mResult.VUnits);
@@ -193,7 +193,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     measObj.ClearResults();
                 }
-                mMeasurementStatus = ResultStatus.Unexecuted;
+                mMeasurementStatus = ResultStatus.None;
                 return true;
             }
             catch (Exception e)

@@ -207,7 +207,7 @@ namespace Beltara.Scope.Applications.DPOPower
             UserControl retMeasUC = null;
 
             // Result panels are built only after a passing run; otherwise, null is returned.
-            if ((mMeasurementStatus == ResultStatus.Pass))
+            if ((mMeasurementStatus == ResultStatus.Success))
             {
                 switch (resultsType)
                 {
@@ -295,7 +295,7 @@ namespace Beltara.Scope.Applications.DPOPower
             try
             {
                 measObj.Execute();
-                status = ResultStatus.Pass;
+                status = ResultStatus.Success;
             }
             catch (Exception e)
             {
@@ -325,7 +325,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
 
-                        status = ResultStatus.Pass;
+                        status = ResultStatus.Success;
                     }
 
                 #endregion
@@ -366,7 +366,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // Cursor linking applies only in cycle-by-cycle and whole-waveform sequence modes. In
             // any other mode, this call does nothing, including removing a link.
-            if (measSequnceMode == SequenceMode.CycleCycle || measSequnceMode == SequenceMode.WholeWfm)
+            if (measSequnceMode == SequenceMode.SingleRun || measSequnceMode == SequenceMode.FreeRun)
             {
                 // A removal request returns before the argument checks, which is why
                 // ClearScopeParameters can pass nulls. Zoom is turned off only if this class
@@ -484,7 +484,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (measObj != null)
                     measObj.ClearResults();
 
-                mMeasurementStatus = ResultStatus.Empty;
+                mMeasurementStatus = ResultStatus.NotAvailable;
                 return true;
             }
             catch (Exception ex)
@@ -512,7 +512,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 return ret;
             }
 
-            if (plotInfo != null && mMeasurementStatus == ResultStatus.Pass)
+            if (plotInfo != null && mMeasurementStatus == ResultStatus.Success)
             {
                 switch (plotInfo.PlotType)
                 {

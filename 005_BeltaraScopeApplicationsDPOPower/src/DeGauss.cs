@@ -34,26 +34,26 @@ namespace Beltara.Scope.Applications.DPOPower
             string probename;
             PerformDeGauss(out degaussstatus, out probename);
 
-            if (degaussstatus == ResultStatus.Successful)
+            if (degaussstatus == ResultStatus.Success)
             {
-                status = ResultStatus.Successful;
+                status = ResultStatus.Success;
             }
-            else if (degaussstatus == ResultStatus.Failed)
+            else if (degaussstatus == ResultStatus.Fail)
             {
-                status = ResultStatus.Failed;
+                status = ResultStatus.Fail;
             }
-            else if (degaussstatus == ResultStatus.PerformanceFailure)
+            else if (degaussstatus == ResultStatus.Fail)
             {
                 if (yesClicked)
                 {
                     string message = probename + ". Check the probe and degauss again";
                     ScopeUtility.Notifier(1021, message);
                 }
-                status = ResultStatus.Failed;
+                status = ResultStatus.Fail;
             }
             else
             {
-                status = ResultStatus.Successful;
+                status = ResultStatus.Success;
             }
             ScopeUtility.IsTimed(true);
             return null;
@@ -88,10 +88,10 @@ namespace Beltara.Scope.Applications.DPOPower
             for (int chan = 0; chan < availableChannel.Count(); chan++)
             {
                 int chNum = UtilityClass.GetChannelIndexForString(availableChannel[chan]);
-                // Indices above 3 lie outside the four probe slots queried from ISDBCLASS, so
+                // Indices above 3 lie outside the four probe slots queried from ISDBCLASSRef, so
                 // those channels are skipped.
                 if (chNum > 3) continue;
-                probeType = ISDBCLASS.GetProbeType(chNum);
+                probeType = ISDBCLASSRef.GetProbeType(chNum);
                 DebugTracer.WriteError(GetType().ToString(), "PerformDeGauss probename ", probeType);
                 DebugTracer.WriteError(GetType().ToString(), "PerformDeGauss probecount ", chan.ToString());
                 if (probeType.Contains("TCP"))
@@ -153,15 +153,15 @@ namespace Beltara.Scope.Applications.DPOPower
         private void DeGaussProbe(int chNum, string channel, out ResultStatus tempStatus, out string failedChannel)
         {            
             DebugTracer.WriteDebug(GetType().Name, "DeGaussProbe ", "Entry");
-            string DegaussState = ISDBCLASS.GetDegaussState(chNum);
+            string DegaussState = ISDBCLASSRef.GetDegaussState(chNum);
             DebugTracer.WriteDebug(GetType().Name, "DeGaussProbe degaussState on " + chNum.ToString(), DegaussState);
 
             failedChannel = "";
-            tempStatus = ResultStatus.Successful;
+            tempStatus = ResultStatus.Success;
             if (!DegaussState.Contains("OK"))
             {
                 DebugTracer.WriteDebug(GetType().Name, "DeGaussProbe ", "Looks like we need to degaus it :@");
-                ISDBCLASS.DegaussProbe(chNum);
+                ISDBCLASSRef.DegaussProbe(chNum);
                 var stopwatch = new System.Diagnostics.Stopwatch();
 
                 while (true)
@@ -170,7 +170,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     // iterations. Because the check follows each query, about 13 polls fit in the
                     // 60000 ms limit.
                     stopwatch.Start();
-                    DegaussState = ISDBCLASS.GetDegaussState(chNum);
+                    DegaussState = ISDBCLASSRef.GetDegaussState(chNum);
                     if (DegaussState.Contains("OK"))
                     {
                         DebugTracer.WriteDebug(GetType().Name, "DeGaussProbe ", "Aha we are done here");

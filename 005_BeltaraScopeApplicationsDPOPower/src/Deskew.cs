@@ -8,7 +8,7 @@ using Zalrotor.Scope.UI.Constants;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Utils;
 using Beltara.Scope.Applications.DPOPower.PowerData;
-using PowerConstants = Beltara.Scope.Applications.DPOPower.PowerConstants.PowerConstants;
+using PowerConstants = Beltara.Scope.Applications.DPOPower.PowerConstants.DPOPWRConstants;
 using Beltara.Scope.Applications.Common.Interfaces;
 using BeltaraVISANet;
 using ISDB = Zalrotor.Scope.ISDBClient;
@@ -355,7 +355,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 globalConfig.DeskewStaticConfig.SetProperty("DeskewValue", tempDeskewType + "Deskew " + skewValue.ToString());
             }
 
-            status = ResultStatus.OK;
+            status = ResultStatus.Success;
 
 
             return null;

@@ -192,7 +192,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             UserControl uc = null;
             // Results panels are only returned after a complete run; otherwise the result is null.
-            if (this.mMeasurementStatus == ResultStatus.Complete)
+            if (this.mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
@@ -234,7 +234,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // Cursor linking only runs in Single or Trend sequence mode; in any other mode the
             // call does nothing.
-            if (measSequnceMode == SequenceMode.Single || measSequnceMode == SequenceMode.Trend)
+            if (measSequnceMode == SequenceMode.SingleRun || measSequnceMode == SequenceMode.FreeRun)
             {
             // Removing a link turns the cursors off, and the zoom as well if this class turned it
             // on, then returns without placing new cursors.
@@ -458,11 +458,11 @@ namespace Beltara.Scope.Applications.DPOPower
 
                         if (IsStopRequested())
                         {
-                            status = ResultStatus.Cancelled;
+                            status = ResultStatus.Stopped;
                         }
                         else
                         {
-                            status = ResultStatus.Complete;
+                            status = ResultStatus.Success;
                         }
 
                         DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Results - " + this.IsStopRequested().ToString());
@@ -487,7 +487,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         // results are not refreshed.
                         if (rColl == null || Double.IsNaN(rColl.Mean))
                         {
-                            status = ResultStatus.NoResults;
+                            status = ResultStatus.NotAvailable;
                             rColl = new ResultCollection();
                             DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Measurement returned no results");
                         }
@@ -495,13 +495,13 @@ namespace Beltara.Scope.Applications.DPOPower
                         {
                             // In Continuous mode a stop request leaves the status as set in the
                             // try block, and the detailed edge results are not refreshed.
-                            if (measSequnceMode != SequenceMode.Continuous)
+                            if (measSequnceMode != SequenceMode.FreeRun)
                             {
                                 if (rColl.Count == 0)
                                 {
                                     rColl = new ResultCollection();
                                 }
-                                status = ResultStatus.Cancelled;
+                                status = ResultStatus.Stopped;
                                 this.detailedStatus.Result = status;
                             }
                         }
@@ -529,7 +529,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                             RiseFallEdgesResults rslt = MeasResultData[0] as RiseFallEdgesResults;
                             rslt.MeasurementName = this.MeasurementDisplayName;
-                            rslt.ClearUpResults(ClearType.AllResults, this.MeasurementDisplayName);
+                            rslt.ClearUpResults(ClearType.Clear, this.MeasurementDisplayName);
                             rslt.Units = "A/s";
 
                             for (int i = 0; i < measObj.risingEdgesValues.Length; i++)
@@ -554,9 +554,9 @@ namespace Beltara.Scope.Applications.DPOPower
 
                         mMeasurementStatus = status;
                         mResult = rColl;
-                        this.detailedStatus.Mean = ResultStatus.NA;
-                        this.detailedStatus.Std = ResultStatus.NA;
-                        this.detailedStatus.PktoPk = ResultStatus.NA;
+                        this.detailedStatus.Mean = ResultStatus.NotAvailable;
+                        this.detailedStatus.Std = ResultStatus.NotAvailable;
+                        this.detailedStatus.PktoPk = ResultStatus.NotAvailable;
                         this.detailedStatus.Result = status;
 
                         this.mMeasurementStatus = status;
@@ -612,7 +612,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // Plots need a completed run, because they read arrays from the latest algorithm
             // object.
-            if (plotInfo != null && this.mMeasurementStatus == ResultStatus.Complete)
+            if (plotInfo != null && this.mMeasurementStatus == ResultStatus.Success)
             {
                 switch (plotInfo.DisplayName)
                 {

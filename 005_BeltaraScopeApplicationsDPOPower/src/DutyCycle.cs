@@ -255,7 +255,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // Result panels are only given out after a valid run; for any other status null is
             // returned.
-            if (this.mMeasurementStatus == ResultStatus.ValidResult)
+            if (this.mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
@@ -358,11 +358,11 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 DebugTracer.WriteDebug(this.GetType().Name, "Execute", "doing measurement");
                 this.measObj.Execute();
-                status = ResultStatus.ValidResult;
+                status = ResultStatus.Success;
             }
             catch (Exception e)
             {
-                status = ResultStatus.ErrorinMeasurement;
+                status = ResultStatus.Error;
                 DebugTracer.WriteDebug(typeof(CurrentHarmonics).ToString(), "Execute", e.ToString());
                 // The exception message is parsed as an error code number; a message that is not a
                 // number throws again from inside the catch.
@@ -375,13 +375,13 @@ namespace Beltara.Scope.Applications.DPOPower
                 // collection, overwriting the earlier status.
                 if (this.measObj.Output == null || double.IsNaN(this.measObj.Output.Mean))
                 {
-                    status = ResultStatus.NoValidResults;
+                    status = ResultStatus.NotAvailable;
                     this.measObj.Output = new ResultCollection();
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Measurement returned no results");
                 }
                 else
                 {
-                    status = ResultStatus.ValidResult;
+                    status = ResultStatus.Success;
                 }
 
                 DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
@@ -421,7 +421,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // Scope cursors and zoom are only changed in Normal or Iterate sequence mode; other
             // modes leave the scope as it is.
-            if (this.measSequnceMode == SequenceMode.Normal || this.measSequnceMode == SequenceMode.Iterate)
+            if (this.measSequnceMode == SequenceMode.SingleRun || this.measSequnceMode == SequenceMode.FreeRun)
             {
                 // Removal turns off cursors, and zoom only if this measurement turned it on, then
                 // returns without placing anything.
@@ -536,13 +536,13 @@ namespace Beltara.Scope.Applications.DPOPower
                     this.measObj.ClearResults();
                 }
 
-                this.mMeasurementStatus = ResultStatus.Empty;
+                this.mMeasurementStatus = ResultStatus.NotAvailable;
                 return true;
             }
             catch (Exception ex)
             {
                 DebugTracer.WriteDebug(this.GetType().Name, "ClearResults", "Exception -\n" + ex.ToString());
-                this.mMeasurementStatus = ResultStatus.ErrorinMeasurement;
+                this.mMeasurementStatus = ResultStatus.Error;
                 return false;
             }
         }
@@ -561,7 +561,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 ScopeUtility.Notifier(1836);
             }
-            else if (plotInfo != null && this.mMeasurementStatus == ResultStatus.ValidResult)
+            else if (plotInfo != null && this.mMeasurementStatus == ResultStatus.Success)
             {
                 switch (plotInfo.PlotType)
                 {

@@ -377,7 +377,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     measObj.Execute(measurementCancellationTokenSource);
                     results = measObj.Output;
                     if (IsStopRequested())
-                        status = ResultStatus.Aborted;
+                        status = ResultStatus.Stopped;
                     else
                         status = ResultStatus.Success;
                     // Traces the stop state after the algorithm has run.
@@ -409,7 +409,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     if (results == null || (double.IsNaN(results.Mean) && IsStopRequested() == false))
                     {
 
-                        status = ResultStatus.InsufficientData;
+                        status = ResultStatus.Error;
                         results = new ResultCollection();
                     }
 
@@ -417,11 +417,11 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         // In infinite mode a stop keeps the status set in the try block. Single
                         // and reacquire runs are marked aborted.
-                        if (this.measSequnceMode != SequenceMode.InfiniteMeasurements)
+                        if (this.measSequnceMode != SequenceMode.FreeRun)
                         {
                             if (results.Count == 0)
                                 results = new ResultCollection();
-                            status = ResultStatus.Aborted;
+                            status = ResultStatus.Stopped;
                             detailedStatus.Result = status;
                         }
                     }
@@ -450,7 +450,7 @@ namespace Beltara.Scope.Applications.DPOPower
                             mResult.MeasurementName = MeasurementDisplayName;
                             // Earlier edges are fully cleared so per-edge rows from a previous run
                             // do not mix with this one.
-                            mResult.ClearUpResults(ClearType.FullClear, MeasurementDisplayName);
+                            mResult.ClearUpResults(ClearType.Clear, MeasurementDisplayName);
 
                             mResult.Units = "V/s";
 
@@ -489,9 +489,9 @@ namespace Beltara.Scope.Applications.DPOPower
                     // linking, even after an error.
                     this.mResult = results;
                     this.mMeasurementStatus = status;
-                    detailedStatus.Mean = ResultStatus.NotApplicable;
-                    detailedStatus.Std = ResultStatus.NotApplicable;
-                    detailedStatus.PktoPk = ResultStatus.NotApplicable;
+                    detailedStatus.Mean = ResultStatus.NotAvailable;
+                    detailedStatus.Std = ResultStatus.NotAvailable;
+                    detailedStatus.PktoPk = ResultStatus.NotAvailable;
                     detailedStatus.Result = status;
                     mMeasurementStatus = status;
 
@@ -523,7 +523,7 @@ namespace Beltara.Scope.Applications.DPOPower
         public override void LinkCursorOnScope(bool[] cursors, int[] sources, double[] positions, bool zoom, bool removeLink, CursorPosition pos)
         {
             //cursor linking is done only if sequence mode is single or reacquire
-            if (measSequnceMode == SequenceMode.SingleMeasurement || measSequnceMode == SequenceMode.ReAcquireMeasurement)
+            if (measSequnceMode == SequenceMode.SingleRun || measSequnceMode == SequenceMode.FreeRun)
             {
                 //if cursor is not linked just return
                 if (removeLink == true && cursorLinked == true)

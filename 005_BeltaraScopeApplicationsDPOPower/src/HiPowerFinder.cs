@@ -263,7 +263,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // Result panels are offered only after a passing run; for any other status the caller
             // receives null.
-            if (mMeasurementStatus == ResultStatus.Pass)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
@@ -416,7 +416,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 // Status starts at Init so that the finally block and the caller see a defined
                 // value even if the first check throws.
-                status = ResultStatus.Init;
+                status = ResultStatus.None;
 
                 try
                 {
@@ -443,7 +443,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
                     else
                     {
-                        status = ResultStatus.Pass;
+                        status = ResultStatus.Success;
                     }
                 }
                 catch (Exception ex)
@@ -473,7 +473,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     // Output from the algorithm is treated the same as a NaN mean.
                     if (results == null || (double.IsNaN(results.Mean) && !base.IsStopRequested()))
                     {
-                        status = ResultStatus.Nodisplay;
+                        status = ResultStatus.NotAvailable;
                         results = new ResultCollection();
                     }
                     else if (base.IsStopRequested())
@@ -481,7 +481,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         // In repetitive sequence mode the results gathered before the stop are
                         // kept and the status from the try block stands; in any other mode they
                         // are replaced by an empty collection and the status is forced to Stopped.
-                        if (SequenceMode.Repetitive != measSequnceMode)
+                        if (SequenceMode.FreeRun != measSequnceMode)
                         {
                             results = new ResultCollection();
                             status = ResultStatus.Stopped;
@@ -496,7 +496,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         // the new ones.
                         HiPowerFinderResults localResults = this.MeasResultData[0] as HiPowerFinderResults;
                         localResults.MeasurementName = this.MeasurementDisplayName;
-                        localResults.ClearUpResults(ClearType.ClearAll, this.MeasurementDisplayName);
+                        localResults.ClearUpResults(ClearType.Clear, this.MeasurementDisplayName);
                         localResults.AddSummaryResults(measObj.Maximum, "W", measObj.Minimum, "W", measObj.NumberOfCycles);
                         localResults.AddPeakResults(measObj.TopPeakValues);
                         localResults.LastPeakIndex = measObj.LastPeakIndex;
@@ -565,7 +565,7 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                mMeasurementStatus = ResultStatus.Init;
+                mMeasurementStatus = ResultStatus.None;
                 ClearScopeParameters();
                 return true;
             }

@@ -63,7 +63,7 @@ namespace Beltara.Scope.Applications.DPOPower
 		{
 			// Batch sequencing is taken off the list of applicable modes, so this measurement is
 			// offered only in the remaining sequence modes.
-			ApplicableSeqModes.Remove(SequenceMode.BATCH);
+			ApplicableSeqModes.Remove(SequenceMode.FreeRun);
 
 			#region Measurement Base settings
 			mMeasurementName = "In Rush Current";
@@ -193,7 +193,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			#region Sanity check
 			// Check if the measurement status is valid.
 			// If the status check fails, return null.
-			if (ResultStatus.VALID != mMeasurementStatus)
+			if (ResultStatus.Success != mMeasurementStatus)
 			{
 				// No panel is handed out unless the last Execute ended VALID. Results that are
 				// UNDEFINED, ERROR or OK after a clear give null.
@@ -325,7 +325,7 @@ namespace Beltara.Scope.Applications.DPOPower
 				measObj.Hysterisys_pct = irc.HysteresisValuePercentage;
 				measObj.Hysteresys_abs = irc.HysteresisValueAbsolute;
 				// Set the default status
-				status = ResultStatus.OK;
+				status = ResultStatus.Success;
 
 				try
 				{
@@ -333,11 +333,11 @@ namespace Beltara.Scope.Applications.DPOPower
 					measObj.RunInrush(dataObj);
 
 					//Set the status
-					status = ResultStatus.VALID;
+					status = ResultStatus.Success;
 				}
 				catch (Exception ex)
 				{
-					status = ResultStatus.ERROR;
+					status = ResultStatus.Error;
 					dataObj.Output = null;
 					DebugTracer.WriteDebug(CLASS_NAME, "Execute", ex.ToString());
 					// The exception message is read as a numeric error code for NotifyError.
@@ -350,12 +350,12 @@ namespace Beltara.Scope.Applications.DPOPower
 					{
 						DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Measurement returned no results");
 						dataObj.Output = new ResultCollection();
-						status = ResultStatus.UNDEFINED;
+						status = ResultStatus.None;
 					}
 					else
 					{
 						DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
-                        status = ResultStatus.VALID;
+                        status = ResultStatus.Success;
 						InRushCurrentResults irrs = MeasResultData[0] as InRushCurrentResults;
 						irrs.MeasurementName = this.MeasurementDisplayName;
                         // The peak table is added with "A" as its unit, because the source is a
@@ -374,7 +374,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
                    
                     // Mean is marked NA, since only the peak results apply to this measurement.
-                    detailedStatus.Mean = ResultStatus.NA;
+                    detailedStatus.Mean = ResultStatus.NotAvailable;
                     detailedStatus.Result = mMeasurementStatus;
 
 					//Update the execution summary
@@ -392,7 +392,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			{
 				// Without an InRushCurrentConfig at index 0 nothing is computed and the stored
 				// status is left unchanged.
-				status = ResultStatus.ERROR;
+				status = ResultStatus.Error;
 			    return null;
 			}
 		}
@@ -403,7 +403,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // The scope cursors and zoom are driven only in SOLO and DPOPBatchAnalysis modes. In
             // other modes the call does nothing.
-            if (measSequnceMode == SequenceMode.SOLO || measSequnceMode == SequenceMode.DPOPBatchAnalysis)
+            if (measSequnceMode == SequenceMode.SingleRun || measSequnceMode == SequenceMode.FreeRun)
             {
                 // Unlinking happens only when a link was made earlier. A remove request with no
                 // active link falls through to the linking branch, which returns at once when the
@@ -517,7 +517,7 @@ namespace Beltara.Scope.Applications.DPOPower
             bool status = true;
 
             // In DPOPBatchAnalysis mode no scope autoset is done and true is returned.
-            if (PowerMeasurementManager.Instance.SeqMode != SequenceMode.DPOPBatchAnalysis.ToString())
+            if (PowerMeasurementManager.Instance.SeqMode != SequenceMode.FreeRun.ToString())
             {
                 InRushCurrentConfig irc = MeasConfigurationData[0] as InRushCurrentConfig;
 
@@ -551,13 +551,13 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                mMeasurementStatus = ResultStatus.OK; 
+                mMeasurementStatus = ResultStatus.Success; 
                 return true;
             }
             catch (Exception ex)
             {
                 DebugTracer.WriteDebug(this.GetType().Name, "ClearResults", "Exception -\n" + ex.ToString());
-                mMeasurementStatus = ResultStatus.ERROR;
+                mMeasurementStatus = ResultStatus.Error;
                 return false;
             }
             
@@ -575,7 +575,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             bool retStatus = false;
             //Plot only if the result status is valid.
-            if ((null != plotInfo) && (mMeasurementStatus == ResultStatus.VALID))
+            if ((null != plotInfo) && (mMeasurementStatus == ResultStatus.Success))
             {
                 switch (plotInfo.DisplayName)
                 {

@@ -174,7 +174,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             UserControl panel = null;
             // A panel is returned only after a successful Execute. Otherwise the result is null.
-            if ( mMeasurementStatus == ResultStatus.NoError)
+            if ( mMeasurementStatus == ResultStatus.Success)
 			{
  				switch( resultsType )
 				{
@@ -230,7 +230,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			measObj = new inductanceAlgorithmPWR();
  				EdgeSourceSelectionConfig mEdgeSourceSelectionConfig = MeasConfigurationData[ 0 ] as EdgeSourceSelectionConfig ;
 				OptionConfig mOptionConfigData = MeasConfigurationData[ 1 ] as OptionConfig  ;
-  			status = ResultStatus.Unknown ;
+  			status = ResultStatus.None ;
 
 			if( mEdgeSourceSelectionConfig != null  && mOptionConfigData != null )
 			{
@@ -285,7 +285,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
 					measObj.inductanceAlgorithm(settings, null, Result, ivoltage, icurrent, refWfm);
 
-					status = ResultStatus.NoError ;
+					status = ResultStatus.Success ;
 
 				}
 				catch( Exception e)
@@ -304,12 +304,12 @@ namespace Beltara.Scope.Applications.DPOPower
 					if (Result == null || Double.IsNaN(Result.Mean))
 					{
 						DebugTracer.WriteDebug( typeof(Inductance).ToString(), "Execute",  "Measurement returned no results" ) ;
-					   	status = ResultStatus.InvalidData ;
+					   	status = ResultStatus.Error ;
 						Result = new ResultCollection();
 					}
 					else
 					{
-						status = ResultStatus.NoError;
+						status = ResultStatus.Success;
 					}
 
 					DebugTracer.WriteDebug( GetType().Name, "Execute",  "Updating detailed results"  ) ;
@@ -320,8 +320,8 @@ namespace Beltara.Scope.Applications.DPOPower
 						detailedStatus = new MeasurementResultStateDetails() ;
 					}
 					// Std and pk-pk statistics are always reported as NoData for this measurement.
-					detailedStatus.Std = ResultStatus.NoData;
-					detailedStatus.PktoPk = ResultStatus.NoData;
+					detailedStatus.Std = ResultStatus.NotAvailable;
+					detailedStatus.PktoPk = ResultStatus.NotAvailable;
 					detailedStatus.Result = status;
 				    UpdateExecutionResultSummary() ;
 				}
@@ -348,7 +348,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			try
 			{
 
- 				mMeasurementStatus = ResultStatus.Unknown ;
+ 				mMeasurementStatus = ResultStatus.None ;
 
 				return true ;
 			}
@@ -369,7 +369,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
  			bool plotsDrawn = false;
 
-			if( plotInfo != null && mMeasurementStatus == ResultStatus.NoError )
+			if( plotInfo != null && mMeasurementStatus == ResultStatus.Success )
 			{
 				switch( plotInfo.PlotType )
 				{

@@ -213,7 +213,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // Results panels are returned only for a Valid measurement. In every other status this
             // method returns null.
-            if (this.mMeasurementStatus == ResultStatus.Valid)
+            if (this.mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
@@ -305,8 +305,8 @@ namespace Beltara.Scope.Applications.DPOPower
             // Cursor linking applies only while a More Results computation or a row selection is
             // in progress. In every other sequence mode this method does nothing, including the
             // unlink request from ClearScopeParameters.
-            if (measSequnceMode == (SequenceMode.MoreResultsComputation)
-                || measSequnceMode == (SequenceMode.SelectRowComputation))
+            if (measSequnceMode == (SequenceMode.SingleRun)
+                || measSequnceMode == (SequenceMode.FreeRun))
             {
                 // An unlink request turns the scope cursors off only if this measurement linked
                 // them. Zoom is switched off only when this measurement turned it on, so the
@@ -499,15 +499,15 @@ namespace Beltara.Scope.Applications.DPOPower
 
                     // The status starts as NoResults and is overwritten in the try, catch and
                     // finally blocks. The finally block has the final say.
-                    status = ResultStatus.NoResults;
+                    status = ResultStatus.NotAvailable;
                     try
                     {
                             measObj.RunCapacitance(dataObj);
-                            status = ResultStatus.Valid;
+                            status = ResultStatus.Success;
                     }
                     catch (Exception ex)
                     {
-                        status = ResultStatus.Exception;
+                        status = ResultStatus.Error;
                         DebugTracer.WriteDebug(
                                 CLASS_NAME, "Execute", ex.ToString());
                         NotifyError(Convert.ToInt32(ex.Message));
@@ -525,7 +525,7 @@ namespace Beltara.Scope.Applications.DPOPower
                             // A missing output or a NaN mean is replaced with an empty collection.
                             // This keeps mResult non-null, so VUnits can be set below.
                             dataObj.Output = new ResultCollection();
-                            status = ResultStatus.NoValidResults;
+                            status = ResultStatus.NotAvailable;
                         }
                         else
                         {
@@ -536,7 +536,7 @@ namespace Beltara.Scope.Applications.DPOPower
                                 "Updating detailed results");
                             // Any non-NaN mean marks the run Valid here, even if the try block
                             // ended in the catch.
-                            status = ResultStatus.Valid;
+                            status = ResultStatus.Success;
                             InRushCurrentResults detailedResult =
                                            this.MeasResultData[0] as InRushCurrentResults;
                             detailedResult.MeasurementName = MeasurementDisplayName;
@@ -547,14 +547,14 @@ namespace Beltara.Scope.Applications.DPOPower
                         // The negative-peak prompt is raised only outside RunComputation and only
                         // when the voltage source name does not contain "ref". Answering OK throws
                         // the results away.
-                        if (this.measSequnceMode != SequenceMode.RunComputation
+                        if (this.measSequnceMode != SequenceMode.FreeRun
                             && !inputWFMs[0].SourceName.ToLower().Contains("ref"))
                         {
                             if (this.measObj.NegativePeak
                                 && ScopeUtility.Notifier(1796)
                                             == Zalrotor.Scope.UI.Constants.ErrorDialogResult.OK)
                             {
-                                status = ResultStatus.NoValidResults;
+                                status = ResultStatus.NotAvailable;
                                 dataObj.Output = new ResultCollection();
                             }
                         }
@@ -587,7 +587,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 }
                 else
                 {
-                    status = ResultStatus.Exception;
+                    status = ResultStatus.Error;
                     return null;
                 }
         }
@@ -614,7 +614,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // No autoset is done during a More Results computation, and the method returns true in
             // that case.
-            if (PowerMeasurementManager.Instance.SeqMode != SequenceMode.MoreResultsComputation.ToString())
+            if (PowerMeasurementManager.Instance.SeqMode != SequenceMode.SingleRun.ToString())
             {
                 InRushCurrentConfig inrushconfig = this.MeasConfigurationData[0] as InRushCurrentConfig;
                 double _detCurrent = inrushconfig.ExpInRushCurrent;
@@ -656,7 +656,7 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                this.mMeasurementStatus = ResultStatus.NoResults;
+                this.mMeasurementStatus = ResultStatus.NotAvailable;
                 return true;
             }
             catch (Exception ex)
@@ -666,7 +666,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         "ClearResults",
                         "Exception -\n" + ex.ToString());
 
-                this.mMeasurementStatus = ResultStatus.Exception;
+                this.mMeasurementStatus = ResultStatus.Error;
                 return false;
             }
         }
@@ -688,7 +688,7 @@ namespace Beltara.Scope.Applications.DPOPower
             // Plots are drawn only after a Valid run, because dataObj holds the plot data only
             // after Execute.
             if (plotInfo != null
-                    && this.mMeasurementStatus == ResultStatus.Valid)
+                    && this.mMeasurementStatus == ResultStatus.Success)
             {
                 switch (plotInfo.DisplayName)
                 {

@@ -158,7 +158,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			#region Sanity check
 			// Check if the measurement status is valid.
 			// If the status check fails, return null.
-			if ( ResultStatus.VALID != mMeasurementStatus )
+			if ( ResultStatus.Success != mMeasurementStatus )
 			{
 				return null;
 			}
@@ -245,18 +245,18 @@ namespace Beltara.Scope.Applications.DPOPower
 			measObj.Am503sRange = measurementGlobalCofig.ProbeSetting.Range;
 			measObj.CurrentChannel = measurementGlobalCofig.ProbeSetting.CurrentSource;
             // Set the default status
-            status = ResultStatus.OK;
+            status = ResultStatus.Success;
 			try
             {
                 setting["srcchannel"] = inputWFMs[0].SourceName;
                 measObj.Execute();
 
                 // Set the status after computation is complete successfully
-                status = ResultStatus.VALID;
+                status = ResultStatus.Success;
             }
             catch (Exception ex)
             {               
-                status = ResultStatus.ERROR;
+                status = ResultStatus.Error;
 				DebugTracer.WriteDebug ( typeof ( IvsV ).ToString () , "Execute" , ex.ToString () );
 				// Display an error dialog to notify the user about this error condition.
 				NotifyError ( Convert.ToInt32 ( ex.Message ) );
@@ -267,12 +267,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 if ((null == measObj.Output) || (double.IsNaN(measObj.Output.Mean)))
                 {
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Measurement returned no results");
-                    status = ResultStatus.UNDEFINED;
+                    status = ResultStatus.None;
                     measObj.Output = new ResultCollection();
                 }
                 else
                 {
-                    status = ResultStatus.VALID;
+                    status = ResultStatus.Success;
                 }
                 DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
 
@@ -285,8 +285,8 @@ namespace Beltara.Scope.Applications.DPOPower
                     detailedStatus = new MeasurementResultStateDetails();
                 }
                 // Std and peak-to-peak do not apply to this measurement and are marked NA.
-                detailedStatus.Std = ResultStatus.NA;
-                detailedStatus.PktoPk = ResultStatus.NA;
+                detailedStatus.Std = ResultStatus.NotAvailable;
+                detailedStatus.PktoPk = ResultStatus.NotAvailable;
                 detailedStatus.Result = status;
 
                 //Update the execution summary
@@ -304,13 +304,13 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                mMeasurementStatus = ResultStatus.OK; 
+                mMeasurementStatus = ResultStatus.Success; 
                 return true;
             }
             catch (Exception ex)
             {
                 DebugTracer.WriteDebug(this.GetType().Name, "ClearResults", "Exception -\n" + ex.ToString());
-                mMeasurementStatus = ResultStatus.ERROR;
+                mMeasurementStatus = ResultStatus.Error;
                 return false;
             }
             
@@ -327,7 +327,7 @@ namespace Beltara.Scope.Applications.DPOPower
         public override bool RunPlots(IPlotInfo plotInfo)
         {
             bool retStatus = false;
-            if ((null != plotInfo) && (mMeasurementStatus == ResultStatus.VALID))
+            if ((null != plotInfo) && (mMeasurementStatus == ResultStatus.Success))
             {
                 // X is current and Y is integrated voltage, taken from the last run. VALID status
                 // ensures that run produced output.

@@ -121,7 +121,7 @@ namespace Beltara.Scope.Applications.DPOPower
         public override UserControl GetResultsPanel(ResultsType resultsType)
         {
             UserControl measResUC = null;
-            if (mMeasurementStatus == ResultStatus.Completed)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
@@ -261,11 +261,11 @@ namespace Beltara.Scope.Applications.DPOPower
                     // finally block below then sets the final status.
                     if (mResult != null && !double.IsNaN(mResult.Mean))
                     {
-                        mMeasurementStatus = ResultStatus.Completed;
+                        mMeasurementStatus = ResultStatus.Success;
                     }
                     else
                     {
-                        mMeasurementStatus = ResultStatus.InsufficientData;
+                        mMeasurementStatus = ResultStatus.Error;
                         DebugTracer.WriteDebug(typeof(LineRipple).ToString(), "Execute", "Measurement returned no results");
 
                     }
@@ -284,12 +284,12 @@ namespace Beltara.Scope.Applications.DPOPower
                     //If the output of the algorithm is null, then return an empty result collection
                     if (measObj.Output == null || double.IsNaN(measObj.Output.Mean))
                     {
-                        status = ResultStatus.InsufficientData;
+                        status = ResultStatus.Error;
                         measObj.Output = new ResultCollection();
                     }
                     else
                     {
-                        status = ResultStatus.Completed;
+                        status = ResultStatus.Success;
                     }
 
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
@@ -303,7 +303,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
                     // Only Population is marked unsupported here. Every other detailed status
                     // keeps the value it already has.
-                    detailedStatus.Population = ResultStatus.NotSupported;
+                    detailedStatus.Population = ResultStatus.NotAvailable;
                     detailedStatus.Result = mMeasurementStatus;
 
                     UpdateExecutionResultSummary();
@@ -339,7 +339,7 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                mMeasurementStatus = ResultStatus.Undetermined;
+                mMeasurementStatus = ResultStatus.None;
 
                 return true;
             }

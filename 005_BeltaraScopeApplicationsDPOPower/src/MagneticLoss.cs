@@ -87,7 +87,7 @@ namespace Beltara.Scope.Applications.DPOPower
             UserControl d = null;
             // A panel is returned only after a successful run. In any other state callers get
             // null.
-            if (mMeasurementStatus == ResultStatus.Ok)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
@@ -161,7 +161,7 @@ namespace Beltara.Scope.Applications.DPOPower
             measObj.Am503sRange = global.ProbeSetting.Range;
             measObj.CurrentChannel = global.ProbeSetting.CurrentSource;
 
-            status = ResultStatus.Unexecuted;
+            status = ResultStatus.None;
 
             try
             {
@@ -170,7 +170,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 CheckWfmLengths(inputWFMs);
                 CheckLevels(settings, inputWFMs);
                 measObj.magneticLossAlgorithm(settings, null, results, inputVoltage, inputCurrent);
-                status = ResultStatus.Ok;
+                status = ResultStatus.Success;
             }
             catch (Exception e)
             {
@@ -187,12 +187,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (results == null || double.IsNaN(results.Mean))
                 {
                     DebugTracer.WriteDebug(typeof(SwitchingRipple).ToString(), "Execute", "Measurement returned no results");
-                    status = ResultStatus.Unavailable;
+                    status = ResultStatus.NotAvailable;
                     results = new ResultCollection();
 
                 }
                 else
-                    status = ResultStatus.Ok;
+                    status = ResultStatus.Success;
 
                 DebugTracer.WriteDebug(GetType().Name, "Execute", "Updating detailed results");
                 mMeasurementStatus = status;
@@ -202,8 +202,8 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 // Standard deviation and peak-to-peak are not produced for this measurement. Only
                 // the main result status is reported.
-                detailedStatus.Std = ResultStatus.NotSupported;
-                detailedStatus.PktoPk = ResultStatus.NotSupported;
+                detailedStatus.Std = ResultStatus.NotAvailable;
+                detailedStatus.PktoPk = ResultStatus.NotAvailable;
                 detailedStatus.Result = status;
 
                 // This indicates that the measurment is complete and
@@ -221,7 +221,7 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                mMeasurementStatus = ResultStatus.Unexecuted;
+                mMeasurementStatus = ResultStatus.None;
                 return true;
             }
             catch (Exception e)

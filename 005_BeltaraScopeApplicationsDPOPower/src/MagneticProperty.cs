@@ -231,7 +231,7 @@ namespace Beltara.Scope.Applications.DPOPower
         public override UserControl GetResultsPanel(ResultsType resultsType)
         {
             UserControl userControl = null;
-            if (this.mMeasurementStatus == ResultStatus.Valid)
+            if (this.mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
@@ -529,7 +529,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             if (parameterset)
             {
-                status = ResultStatus.Invalid;
+                status = ResultStatus.Error;
                 magnetic.ShouldBeExec = false;
                 return results;
 
@@ -609,7 +609,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                     INormalizedVector v3;
 
-                    status = ResultStatus.Invalid;
+                    status = ResultStatus.Error;
 
                     try
                     {
@@ -703,7 +703,7 @@ namespace Beltara.Scope.Applications.DPOPower
                             // replaces measObj can change which file gets recalled.
                             Task.Factory.StartNew(() => RefNetMagnetizingCurrent(measObj.FilePath));
                         }
-                        status = ResultStatus.Valid;
+                        status = ResultStatus.Success;
                     }
                     catch (Exception ex)
                     {
@@ -723,7 +723,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         // In single-run mode the extra sources are dropped again, whether the run
                         // succeeded or failed.
-                        if (this.measSequnceMode.Equals(SequenceMode.ExecuteOnce))
+                        if (this.measSequnceMode.Equals(SequenceMode.SingleRun))
                         {
                             ClearAdditionalSources();
                         }
@@ -733,7 +733,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         if (results == null || double.IsNaN(results.Mean))
                         {
                             DebugTracer.WriteDebug(typeof(MagneticProperty).ToString(), "Execute", "Measurement returned no results");
-                            status = ResultStatus.NoResults;
+                            status = ResultStatus.NotAvailable;
                             results = new ResultCollection();
                         }
                         else
@@ -744,11 +744,11 @@ namespace Beltara.Scope.Applications.DPOPower
                             base.StartIndexMagProp = this.measObj.BPeakYArray.Length / 2;
                             base.StopIndexMagProp = this.measObj.BPeakYArray.Length - 1;
 
-                            status = ResultStatus.Valid;
+                            status = ResultStatus.Success;
                             MagneticPropertyResults magResult = this.MeasResultData[0] as MagneticPropertyResults;
 
                             magResult.MeasurementName = base.MeasurementDisplayName;
-                            magResult.ClearUpResults(ClearType.ClearDisplay, base.MeasurementDisplayName);
+                            magResult.ClearUpResults(ClearType.Clear, base.MeasurementDisplayName);
                             magResult.IsRemnance = this.measObj.isRem;
                             magResult.IsCoercive = this.measObj.isCoerc;
 
@@ -766,8 +766,8 @@ namespace Beltara.Scope.Applications.DPOPower
                         {
                             this.detailedStatus = new MeasurementResultStateDetails();
                         }
-                        this.detailedStatus.Std = ResultStatus.NotApplicable;
-                        this.detailedStatus.PktoPk = ResultStatus.NotApplicable;
+                        this.detailedStatus.Std = ResultStatus.NotAvailable;
+                        this.detailedStatus.PktoPk = ResultStatus.NotAvailable;
                         this.detailedStatus.Result = status;
                         this.UpdateExecutionResultSummary();
                         this.UpdateMagneticPermeability();
@@ -789,7 +789,7 @@ namespace Beltara.Scope.Applications.DPOPower
                             }
                         }
                         magnetic.MoreWindingsInfo.Clear();
-                        if (this.measSequnceMode.Equals(SequenceMode.ExecuteOnce))
+                        if (this.measSequnceMode.Equals(SequenceMode.SingleRun))
                         {
                             this.ResetSources();
                         }
@@ -798,7 +798,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 }
                 // This overwrites the status computed in finally. The caller sees Valid even when
                 // the measurement failed or gave no results.
-                status = ResultStatus.Valid;
+                status = ResultStatus.Success;
                 return results;
             }
 
@@ -887,7 +887,7 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                this.mMeasurementStatus = ResultStatus.Invalid;
+                this.mMeasurementStatus = ResultStatus.Error;
                 return true;
             }
             catch (Exception e)
@@ -972,7 +972,7 @@ namespace Beltara.Scope.Applications.DPOPower
         public override bool RunPlots(Beltara.Scope.Applications.Common.Interfaces.IPlotInfo plotInfo)
         {
             bool isPlotting = false;
-            if (plotInfo != null && this.mMeasurementStatus == ResultStatus.Valid)
+            if (plotInfo != null && this.mMeasurementStatus == ResultStatus.Success)
             {
                 switch (plotInfo.PlotType)
                 {

@@ -221,7 +221,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // Result panels are only returned after a successful run. Otherwise the caller gets
             // null, which also happens after ClearResults resets the status.
-            if (mMeasurementStatus == ResultStatus.Ok)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
@@ -311,7 +311,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 string strv = edgeSetting.EdgeType;
 
                 Settings scopeSettings = new Settings();
-                status = ResultStatus.Undefined;
+                status = ResultStatus.None;
 
 
                 #region Global measurement setting
@@ -340,7 +340,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         //Execute Algorithm
                         measObj.Execute();
-                        status = ResultStatus.Ok;
+                        status = ResultStatus.Success;
                     }
                     #endregion
                 }
@@ -359,11 +359,11 @@ namespace Beltara.Scope.Applications.DPOPower
                     if (measObj.Output == null || Double.IsNaN(measObj.Output.Mean))
                     {
                         measObj.Output = new ResultCollection();
-                        status = ResultStatus.No_Data_Found;
+                        status = ResultStatus.NotAvailable;
                     }
                     else
                     {
-                        status = ResultStatus.Ok;
+                        status = ResultStatus.Success;
                     }
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
 
@@ -408,7 +408,7 @@ namespace Beltara.Scope.Applications.DPOPower
             bool isrun = false;
             // Cursor linking and unlinking only happen in SingleRun and ConstantMonitoring
             // sequence modes. In other modes this method does nothing.
-            if ((measSequnceMode == SequenceMode.SingleRun) || (measSequnceMode == SequenceMode.ConstantMonitoring))
+            if ((measSequnceMode == SequenceMode.SingleRun) || (measSequnceMode == SequenceMode.FreeRun))
             { isrun = true; }
             if (isrun)
             {
@@ -520,7 +520,7 @@ namespace Beltara.Scope.Applications.DPOPower
             try
             {
                 // Display result panel in nodata found state
-                mMeasurementStatus = ResultStatus.Undefined;
+                mMeasurementStatus = ResultStatus.None;
                 return true;
             }
             catch (Exception e)
@@ -549,7 +549,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             else
             {
-                if (plotInfo != null && (mMeasurementStatus == ResultStatus.Ok))
+                if (plotInfo != null && (mMeasurementStatus == ResultStatus.Success))
                 {
                     switch (plotInfo.PlotType)
                     {

@@ -147,7 +147,7 @@ namespace Beltara.Scope.Applications.DPOPower
             UserControl measResUC = null;
             // Panels are built only after a completed run. For any other status the method returns
             // null, and so do result types not handled below.
-            if (mMeasurementStatus == ResultStatus.Completed)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
@@ -236,13 +236,13 @@ namespace Beltara.Scope.Applications.DPOPower
             measObj.Cursor1Pos = measurementGlobalConfigurationInstance.Cursor1Position;
             measObj.Cursor2Pos = measurementGlobalConfigurationInstance.Cursor2Position;
 
-            status = ResultStatus.Undetermined;
+            status = ResultStatus.None;
             try
             {
                 // Algorithm call
                 measObj.Execute();
 
-                status = ResultStatus.Completed;
+                status = ResultStatus.Success;
             }
             catch (Exception ex)
             {
@@ -258,12 +258,12 @@ namespace Beltara.Scope.Applications.DPOPower
                     // An empty collection is stored in place of null so that mResult, and the
                     // value returned, is never null when Execute returns.
                     measObj.Output = new ResultCollection();
-                    status = ResultStatus.InsufficientData;
+                    status = ResultStatus.Error;
                 }
                 else
                 {
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
-                    status = ResultStatus.Completed;
+                    status = ResultStatus.Success;
                 
                     #region "Update Results"
                     // MeasResultData[0] is the PowerQualityResults added in the constructor. The
@@ -272,7 +272,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     PowerQualityResults powerResults = MeasResultData[0] as PowerQualityResults;
                     powerResults.MeasurementName = this.MeasurementDisplayName;
                     // RMS Voltage & RMS Current Results
-                    powerResults.ClearUpResults(ClearType.OnDemand, MeasurementDisplayName);
+                    powerResults.ClearUpResults(ClearType.Clear, MeasurementDisplayName);
 
                     powerResults.AddVIResults(measObj.RMSVoltage, "V", measObj.RMSCurrent, "A", measObj.frequency, "Hz", measObj.currentCrestFactor, measObj.voltageCrestFactor);
                     powerResults.AddPowerResults(measObj.apparantPower, "VA", measObj.truePower, "W", measObj.ReactivePower, "VAR", measObj.powerFactor, measObj.PhaseAngle, "°");
@@ -295,10 +295,10 @@ namespace Beltara.Scope.Applications.DPOPower
                 // Std, peak-to-peak, minimum and maximum are marked NotSupported on every run,
                 // since this measurement gives only single derived values and no statistics for
                 // them.
-                detailedStatus.Std = ResultStatus.NotSupported;
-                detailedStatus.PktoPk = ResultStatus.NotSupported;
-                detailedStatus.Minimum = ResultStatus.NotSupported;
-                detailedStatus.Maximum = ResultStatus.NotSupported;
+                detailedStatus.Std = ResultStatus.NotAvailable;
+                detailedStatus.PktoPk = ResultStatus.NotAvailable;
+                detailedStatus.Minimum = ResultStatus.NotAvailable;
+                detailedStatus.Maximum = ResultStatus.NotAvailable;
                 detailedStatus.Result = status;
 
                 UpdateExecutionResultSummary();
@@ -324,7 +324,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     measObj.ClearResults();
                 }
-                mMeasurementStatus = ResultStatus.Undetermined;
+                mMeasurementStatus = ResultStatus.None;
                 return true;
             }
             catch (Exception ex)
@@ -346,7 +346,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             bool result = false;            
             //If Plot info is valid then call method to manage plots
-            if ((plotInfo != null) && (mMeasurementStatus == ResultStatus.Completed))
+            if ((plotInfo != null) && (mMeasurementStatus == ResultStatus.Success))
             {                
 
 

@@ -212,7 +212,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             UserControl panel = null;
             // Results panels are only built after a completed run. Any other status returns null.
-            if (mMeasurementStatus == ResultStatus.Complete)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
@@ -294,7 +294,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 Beltara.Scope.Applications.DPOPower.PowerConstants.EdgeType selectedEdge =
                     edgeConfigObj.EdgeType;
                 Beltara.Scope.Support.Settings settings = new Beltara.Scope.Support.Settings();
-                status = ResultStatus.Unknown;
+                status = ResultStatus.None;
                 
                 // Cursor gating passes the current scope cursor positions, so the algorithm limits
                 // its analysis to the gated span.
@@ -315,11 +315,11 @@ namespace Beltara.Scope.Applications.DPOPower
                 try
                 {
                     measObj.Execute();
-                    status = ResultStatus.Complete;
+                    status = ResultStatus.Success;
                 }
                 catch (System.Exception ex)
                 {
-                    status = ResultStatus.Failed;
+                    status = ResultStatus.Fail;
 
                     DebugTracer.WriteDebug(typeof(DPOPower.MagneticProperty).ToString(), "Execute", ex.ToString());
                     // The exception message is parsed as an integer error code. A message that is
@@ -335,11 +335,11 @@ namespace Beltara.Scope.Applications.DPOPower
                     if (measObj.Output == null || double.IsNaN(measObj.Output.Mean))
                     {
                         measObj.Output = new ResultCollection();
-                        status = ResultStatus.Calculated_NaN;
+                        status = ResultStatus.Error;
                     }
                     else
                     {
-                        status = ResultStatus.Complete;
+                        status = ResultStatus.Success;
                     }
                     #endregion Execution
 
@@ -359,7 +359,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 // catch above has already run.
                 return mResult;
             }
-            status = ResultStatus.Failed;
+            status = ResultStatus.Fail;
             return null;
         }
         /// <summary>
@@ -374,7 +374,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // Cursor linking is only acted on in single-waveform and API sequence modes, so calls
             // made in any other mode change nothing on the scope.
-            if ((measSequnceMode == SequenceMode.SingleWFM) || (measSequnceMode == SequenceMode.Api))
+            if ((measSequnceMode == SequenceMode.SingleRun) || (measSequnceMode == SequenceMode.FreeRun))
             {
                 //if cursorunlink true then remove cursor link
                 if (removeLink && cursorLinked)
@@ -493,13 +493,13 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                mMeasurementStatus = ResultStatus.Unknown;
+                mMeasurementStatus = ResultStatus.None;
                 return true;
             }
             catch (System.Exception ex)
             {
                 DebugTracer.WriteDebug(GetType().Name, "ClearResults", "Exception -\n" + ex.ToString());
-                mMeasurementStatus = ResultStatus.Failed;
+                mMeasurementStatus = ResultStatus.Fail;
                 return false;
             }
         }
@@ -520,7 +520,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             if (plotInfo == null)
                 return retVal;
-            if (mMeasurementStatus == ResultStatus.Complete)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (plotInfo.PlotType)
                 {

@@ -92,13 +92,13 @@ namespace Beltara.Scope.Applications.DPOPower
             measObj.Am503sType = mGlobalConfig.ProbeSetting.ProbeType;
             measObj.Am503sRange = mGlobalConfig.ProbeSetting.Range;
             measObj.CurrentChannel = mGlobalConfig.ProbeSetting.CurrentSource;
-            status = ResultStatus.Unknown;
+            status = ResultStatus.None;
 
             try
             {
                 measObj.Execute();
 
-                status = ResultStatus.NoError;
+                status = ResultStatus.Success;
             }
             catch (Exception e)
             {
@@ -112,7 +112,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (measObj.Output == null || Double.IsNaN(measObj.Output.Mean))
                 {
                     DebugTracer.WriteDebug(GetType().Name, "Execute", "Measurement returned no results");
-                    status = ResultStatus.InvalidData;
+                    status = ResultStatus.Error;
                     // A missing or NaN result is replaced by an empty collection, so mResult is
                     // never null and its unit can be set below.
                     measObj.Output = new ResultCollection();
@@ -161,7 +161,7 @@ namespace Beltara.Scope.Applications.DPOPower
             try
             {
 
-                mMeasurementStatus = ResultStatus.Unknown;
+                mMeasurementStatus = ResultStatus.None;
 
                 return true;
             }
@@ -181,7 +181,7 @@ namespace Beltara.Scope.Applications.DPOPower
         public override bool RunPlots(IPlotInfo plotInfo)
         {
             bool plotsDrawn = false;
-            if (plotInfo != null && mMeasurementStatus == ResultStatus.NoError)
+            if (plotInfo != null && mMeasurementStatus == ResultStatus.Success)
             {
                 // The plot is chosen by display name, not plot type. The name must match exactly
                 // the string registered in the constructor.

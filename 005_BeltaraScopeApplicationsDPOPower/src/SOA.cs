@@ -236,7 +236,7 @@ namespace Beltara.Scope.Applications.DPOPower
         public override UserControl GetResultsPanel(ResultsType resultsType)
         {
             UserControl _userControl = null;
-            if (mMeasurementStatus == ResultStatus.Completed)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
@@ -383,7 +383,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             catch (Exception ex)
             {
-                status = ResultStatus.ExecutionError;
+                status = ResultStatus.Error;
                 DebugTracer.WriteDebug(typeof(SOA).ToString(), "Execute", ex.ToString());
                 // Convert.ToInt32 expects the exception message to be an error code. A non-numeric
                 // message throws again inside the catch, and the finally block still runs before
@@ -399,13 +399,13 @@ namespace Beltara.Scope.Applications.DPOPower
                 if ((measObj.Output == null) || (measObj.MaskValid == false))
                 {
                     measObj.Output = new ResultCollection();                
-                    status = ResultStatus.NoResults;
+                    status = ResultStatus.NotAvailable;
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Measurement returned no results");
                 }
                 else
                 {
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");                     
-                    status = ResultStatus.Completed;
+                    status = ResultStatus.Success;
                 }
 
                 mMeasurementStatus = status;
@@ -413,7 +413,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 //create a measurementresultstatedetails object
                 detailedStatus = new MeasurementResultStateDetails();
 
-                if (status.Equals(ResultStatus.Completed))
+                if (status.Equals(ResultStatus.Success))
                 {
                     // Each SOA population entry adds one result whose value is the current hit
                     // count. With 3 populations and 5 hits, the collection holds three results of
@@ -433,32 +433,32 @@ namespace Beltara.Scope.Applications.DPOPower
                         if (measObj.Output.Minimum > 0)
                         {
                             maskFailureCount++;
-                            status = ResultStatus.OutOfRange;
+                            status = ResultStatus.Warning;
                         }
                         else
                         {
-                            status = ResultStatus.Succeeded;
+                            status = ResultStatus.Success;
                         }
                     }
                     else
                     {
-                        detailedStatus.Minimum = ResultStatus.NotApplicable;
-                        detailedStatus.Maximum = ResultStatus.NotApplicable;
-                        detailedStatus.Mean = ResultStatus.NotApplicable;
+                        detailedStatus.Minimum = ResultStatus.NotAvailable;
+                        detailedStatus.Maximum = ResultStatus.NotAvailable;
+                        detailedStatus.Mean = ResultStatus.NotAvailable;
                     }
                 }
                 else
                 {
-                    detailedStatus.Minimum = ResultStatus.NotApplicable;
-                    detailedStatus.Maximum = ResultStatus.NotApplicable;
-                    detailedStatus.Mean = ResultStatus.NotApplicable;
+                    detailedStatus.Minimum = ResultStatus.NotAvailable;
+                    detailedStatus.Maximum = ResultStatus.NotAvailable;
+                    detailedStatus.Mean = ResultStatus.NotAvailable;
                 }
                 // This assignment repeats the one made above for Completed runs. It also covers
                 // the no-results path, where Output is the empty collection created earlier.
                 mResult = measObj.Output;
                 DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating summary table");
-                detailedStatus.Std = ResultStatus.NotApplicable;
-                detailedStatus.PktoPk = ResultStatus.NotApplicable;
+                detailedStatus.Std = ResultStatus.NotAvailable;
+                detailedStatus.PktoPk = ResultStatus.NotAvailable;
 
                 detailedStatus.Result = status;
                 // The hint is pushed before the summary update so the summary reflects the
@@ -743,8 +743,8 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // Linking only happens in the cursor-link sequence modes; in any other mode, the call
             // does nothing.
-            if (measSequnceMode == SequenceMode.ExecuteFindGetLinkCursor ||
-                  measSequnceMode == SequenceMode.FindGetLinkCursor)
+            if (measSequnceMode == SequenceMode.SingleRun ||
+                  measSequnceMode == SequenceMode.FreeRun)
             {
                 // Removing a link turns the cursors off and, if a zoom was opened, turns the zoom
                 // off too. The linked and zoomed flags are not reset here.
@@ -823,13 +823,13 @@ namespace Beltara.Scope.Applications.DPOPower
 
             try
             {
-                mMeasurementStatus = ResultStatus.Clear;
+                mMeasurementStatus = ResultStatus.None;
                 return true;
             }
             catch (Exception ex)
             {
                 DebugTracer.WriteDebug(this.GetType().Name, "ClearResults", "Exception -\n" + ex.ToString());
-                mMeasurementStatus = ResultStatus.ExecutionError;
+                mMeasurementStatus = ResultStatus.Error;
                 return false;
             }
         }
@@ -846,7 +846,7 @@ namespace Beltara.Scope.Applications.DPOPower
         public override bool RunPlots(IPlotInfo plotInfo)
         {
             bool isRunPlotSuccess = false;
-            if ((null != plotInfo) && (mMeasurementStatus == ResultStatus.Completed))
+            if ((null != plotInfo) && (mMeasurementStatus == ResultStatus.Success))
             {
                 #region SWITCH CASE FOR DIFFERENT PLOT TYPES
 
@@ -1144,7 +1144,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // The overlay is only emptied when a measurement executes. Other clear types keep the
             // accumulated overlay traces.
-            if (clearType == ClearType.ExecuteMeasurement)
+            if (clearType == ClearType.Clear)
             {
                 mSavedPlots.Clear();
 

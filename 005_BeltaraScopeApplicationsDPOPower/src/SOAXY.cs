@@ -238,7 +238,7 @@ namespace Beltara.Scope.Applications.DPOPower
         /// <returns>Always null; the result is shown on the scope display</returns>
         public override IResultCollection Execute(IList<INormalizedVector> inputWFMs, out ResultStatus status)
         {
-            status = ResultStatus.NoEvaluationFound;
+            status = ResultStatus.NotAvailable;
             mMeasurementStatus = status;
             DebugTracer.WriteDebug(this.GetType().ToString(), "Execute", "Entry");            
 
@@ -324,7 +324,7 @@ namespace Beltara.Scope.Applications.DPOPower
             catch (Exception ex)
             {
                 DebugTracer.WriteDebug(this.GetType().Name, "ClearResults", "Exception -\n" + ex.ToString());
-                mMeasurementStatus = ResultStatus.Failure;
+                mMeasurementStatus = ResultStatus.Fail;
                 // The exception message is parsed as an error code. A non-numeric message makes
                 // Convert.ToInt32 throw from inside this catch block.
                 NotifyError((Convert.ToInt32(ex.Message)));

@@ -250,13 +250,13 @@ namespace Beltara.Scope.Applications.DPOPower
                if (measObj.Output == null || double.IsNaN(measObj.Output.Mean))
                {
                    measObj.Output = new ResultCollection();
-                   status = ResultStatus.Failed;
+                   status = ResultStatus.Fail;
                    DebugTracer.WriteDebug(base.GetType().Name, "Execute", "Measurement returned no results");
                }
                else
                {
                    DebugTracer.WriteDebug(base.GetType().Name, "Execute", "Updating detailed results");
-                   status = ResultStatus.Passed;
+                   status = ResultStatus.Success;
                }
 
                mResult = measObj.Output as IResultCollection;
@@ -270,7 +270,7 @@ namespace Beltara.Scope.Applications.DPOPower
                }
 
                // The peak-to-peak state stays pending; only the overall result carries the status.
-               detailedStatus.PktoPk = ResultStatus.Pending;
+               detailedStatus.PktoPk = ResultStatus.None;
                detailedStatus.Result = status;
                mMeasurementStatus = status;
 
@@ -298,7 +298,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 //// If Population count is 0, should not plot.
                 ScopeUtility.Notifier(1836);
             }
-            else if (plotInfo != null && this.mMeasurementStatus == ResultStatus.Passed)
+            else if (plotInfo != null && this.mMeasurementStatus == ResultStatus.Success)
             {
                 switch (plotInfo.PlotType)
                 {
@@ -369,7 +369,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // Cursors are linked only in start-cycle or start-measurement sequence modes; other
             // modes do nothing.
-            if (measSequnceMode == SequenceMode.StartCycle || measSequnceMode == SequenceMode.StartMeas)
+            if (measSequnceMode == SequenceMode.SingleRun || measSequnceMode == SequenceMode.FreeRun)
             {
                 // Unlinking happens only if a link exists, and zoom is turned off only if it was
                 // turned on by linking.
@@ -499,7 +499,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 // The status becomes unknown so RunPlots refuses to plot until the next successful
                 // run.
-                mMeasurementStatus = ResultStatus.Unknown;
+                mMeasurementStatus = ResultStatus.None;
                 return true;
             }
             catch (Exception e)

@@ -216,7 +216,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // A new numbered file name is chosen when no path is set, or in individual-run or none
             // mode. In other sequence modes the current path is reused.
-            if (DataLogPath.Equals(string.Empty) || measSequnceMode == SequenceMode.IndividualMode_Allrun || measSequnceMode == SequenceMode.NoneMode)
+            if (DataLogPath.Equals(string.Empty) || measSequnceMode == SequenceMode.SingleRun || measSequnceMode == SequenceMode.None)
             {
                 count = GetCurrentCount(logFolder, ".csv");
                 DataLogPath = logFolder + mMeasurementName + count.ToString() + ".csv";
@@ -337,7 +337,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             UserControl retUI = null;           // store the UI
             // Results panels are produced only after a completed run. Otherwise null is returned.
-            if (mMeasurementStatus == ResultStatus.Done)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
@@ -489,11 +489,11 @@ namespace Beltara.Scope.Applications.DPOPower
                 measObj.StopIndex = (int)(measObj.StartIndex + 12500000.0);
             }
             // Execute the measurement
-            status = ResultStatus.OK;
+            status = ResultStatus.Success;
             try
             {
                 measObj.Execute();
-                mMeasurementStatus = ResultStatus.Done;
+                mMeasurementStatus = ResultStatus.Success;
             }
             catch (Exception e)
             {
@@ -510,7 +510,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 // never null.
                 if (measObj.Output == null || Double.IsNaN(measObj.Output.Mean))
                 {
-                    status = ResultStatus.NotDetermined;
+                    status = ResultStatus.None;
                     measObj.Output = new ResultCollection();
                 }
                 else
@@ -518,7 +518,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     DebugTracer.WriteDebug(GetType().Name, "Execute", "Updating detailed results");
                     // The frequency-resolution prompt appears only for live sources outside
                     // sequential mode. Cancelling it discards the output.
-                    if (!inputWFMs[0].SourceName.ToLower().Contains("ref") && measSequnceMode != SequenceMode.SequentialMode)
+                    if (!inputWFMs[0].SourceName.ToLower().Contains("ref") && measSequnceMode != SequenceMode.FreeRun)
                     {
                         // Timed operation is switched off while the modal prompt is open and
                         // switched back on afterwards.
@@ -527,31 +527,31 @@ namespace Beltara.Scope.Applications.DPOPower
                         {
                             if (ErrorDialogResult.Cancel == ScopeUtility.Notifier(1794))
                             {
-                                status = ResultStatus.NotDetermined;
+                                status = ResultStatus.None;
                                 measObj.Output = new ResultCollection();
                             }
                             else
                             {
-                                status = ResultStatus.Done;
+                                status = ResultStatus.Success;
                             }
                         }
                         else
                         {
-                            status = ResultStatus.Done;
+                            status = ResultStatus.Success;
                         }
 
                         ScopeUtility.IsTimed(true);
                     }
                     else
                     {
-                        status = ResultStatus.Done;
+                        status = ResultStatus.Success;
                     }
                     
                     SpectralAnalysisResults spectralResult = MeasResultData[0] as SpectralAnalysisResults;
                     spectralResult.MeasurementName = MeasurementDisplayName;
                     // Peaks from the previous run are cleared before the new ones are added, so
                     // the peak list never accumulates across runs.
-                    spectralResult.ClearUpResults(ClearType.PersistentResults, this.MeasurementDisplayName);
+                    spectralResult.ClearUpResults(ClearType.Clear, this.MeasurementDisplayName);
                     // The frequency and amplitude arrays are read in parallel by the same index,
                     // so they must have equal length.
                     for (int j = 0; j < measObj.SortedArrayFreq.Length; j++)
@@ -591,10 +591,10 @@ namespace Beltara.Scope.Applications.DPOPower
                 }
                 // The per-statistic states are fixed to MultiPageBusy. Only the overall Result
                 // reflects this run.
-                detailedStatus.Minimum = ResultStatus.MultiPageBusy;
-                detailedStatus.Std = ResultStatus.MultiPageBusy;
-                detailedStatus.PktoPk = ResultStatus.MultiPageBusy;
-                detailedStatus.Mean = ResultStatus.MultiPageBusy;
+                detailedStatus.Minimum = ResultStatus.NotAvailable;
+                detailedStatus.Std = ResultStatus.NotAvailable;
+                detailedStatus.PktoPk = ResultStatus.NotAvailable;
+                detailedStatus.Mean = ResultStatus.NotAvailable;
                 detailedStatus.Result = mMeasurementStatus;
                 UpdateExecutionResultSummary();
             }
@@ -710,7 +710,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 // Clearing the path makes the next SetUpLogFile pick a fresh number in these
                 // modes.
-                if (measSequnceMode == SequenceMode.IndividualMode_Allrun || measSequnceMode == SequenceMode.NoneMode)
+                if (measSequnceMode == SequenceMode.SingleRun || measSequnceMode == SequenceMode.None)
                 {
                     DataLogPath = "";
                 }
@@ -831,7 +831,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     measObj.ClearResults();
                 }
-                mMeasurementStatus = ResultStatus.OK;
+                mMeasurementStatus = ResultStatus.Success;
                 return true;
             }
             catch (Exception ex)
@@ -882,7 +882,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             bool retStatus = false;
             // Plots update only after a completed run. Otherwise false is returned.
-            if (plotInfo != null && mMeasurementStatus == ResultStatus.Done)
+            if (plotInfo != null && mMeasurementStatus == ResultStatus.Success)
             {
 
                 switch (plotInfo.DisplayName)

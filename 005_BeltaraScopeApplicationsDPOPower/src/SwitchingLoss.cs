@@ -163,7 +163,7 @@ namespace Beltara.Scope.Applications.DPOPower
         public override void LinkCursorOnScope(bool[] cursors, int[] sources, double[] positions, bool zoom, bool removeLink, CursorPosition cursorPos = CursorPosition.OutsideOn)
         {
             //do cursor linking. 
-            if (SequenceMode.ScopeSync == measSequnceMode || measSequnceMode == SequenceMode.FreeRun)
+            if (SequenceMode.SingleRun == measSequnceMode || measSequnceMode == SequenceMode.FreeRun)
             {
                 // Removing the link turns the cursors off. Zoom is turned off only if this method
                 // turned it on.
@@ -334,7 +334,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             UserControl retVal = null;
             // Result panels are given only after a successful run; otherwise null is returned.
-            if (mMeasurementStatus == ResultStatus.OK)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
@@ -583,7 +583,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 measObj.Am503sRange = config.ProbeSetting.Range;
                 measObj.CurrentChannel = config.ProbeSetting.CurrentSource;
 
-                status = ResultStatus.Unknown;
+                status = ResultStatus.None;
 
                 measObj.IsLog = signalPolarity.IsLogRequired;
                 if (signalPolarity.IsLogRequired)
@@ -610,11 +610,11 @@ namespace Beltara.Scope.Applications.DPOPower
 
                     if (IsStopRequested())
                     {
-                        status = ResultStatus.Cancelled;
+                        status = ResultStatus.Stopped;
                     }
                     else
                     {
-                        status = ResultStatus.OK;
+                        status = ResultStatus.Success;
                     }
                 }
                 catch (Exception exception)
@@ -648,7 +648,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         if (!IsStopRequested())
                         {
-                            status = ResultStatus.NoData;
+                            status = ResultStatus.NotAvailable;
                             mesResult = new ResultCollection();
                             noData = true;
                         }
@@ -657,10 +657,10 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         // In ScopeSync mode a stopped run keeps its partial result and status.
                         // Other modes discard it as Cancelled.
-                        if (measSequnceMode != SequenceMode.ScopeSync)
+                        if (measSequnceMode != SequenceMode.SingleRun)
                         {
                             mesResult = new ResultCollection();
-                            status = ResultStatus.Cancelled;
+                            status = ResultStatus.Stopped;
                         }
                     }
                     else if (!noData)
@@ -669,7 +669,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         this.mResult = mesResult;
                         SwitchingLossResults mtResult = MeasResultData[0] as SwitchingLossResults;
                         mtResult.MeasurementName = MeasurementDisplayName;
-                        mtResult.ClearUpResults(ClearType.Execute, MeasurementDisplayName);
+                        mtResult.ClearUpResults(ClearType.Clear, MeasurementDisplayName);
                         PlotAndStatisticFlag = true;
                         //check after which the error 1023 has to be thrown
                         if ((0 == measObj.TonLossMin) & (0 == measObj.TonLossMax) & (0 == measObj.ToffLossMin) & (0 == measObj.ToffLossMax))
@@ -759,7 +759,7 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                this.mMeasurementStatus = ResultStatus.Unknown;
+                this.mMeasurementStatus = ResultStatus.None;
                 ClearScopeParameters();
                 return true;
             }
@@ -813,7 +813,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 return retVal;
             }
 
-            if ((null != plotInfo) && (ResultStatus.OK == mMeasurementStatus))
+            if ((null != plotInfo) && (ResultStatus.Success == mMeasurementStatus))
             {
                 switch (plotInfo.PlotType)
                 {

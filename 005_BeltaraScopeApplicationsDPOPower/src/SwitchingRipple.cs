@@ -170,7 +170,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // Result panels are returned only after a normal run, and null is returned in every
             // other state.
-            if (mMeasurementStatus == ResultStatus.DONE_NORMAL)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
@@ -250,18 +250,18 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 // ERROR is only a starting value, and the try, catch and finally blocks each
                 // overwrite it.
-                status = ResultStatus.ERROR;
+                status = ResultStatus.Error;
 
                 try
                 {
                     measObj.Execute();
 
                     this.mResult = measObj.Output;
-                    status = ResultStatus.DONE_NORMAL;
+                    status = ResultStatus.Success;
                 }
                 catch (Exception ex)
                 {
-                    status = ResultStatus.ALGO_ERROR;
+                    status = ResultStatus.Error;
                    
                     DebugTracer.WriteDebug(typeof(SwitchingRipple).ToString(), "Execute", ex.ToString());
                     // The exception message is parsed as an integer error code. A message that is
@@ -277,14 +277,14 @@ namespace Beltara.Scope.Applications.DPOPower
                     if ((measObj.Output == null) || double.IsNaN(measObj.Output.Mean))
                     {
                         DebugTracer.WriteDebug(typeof(SwitchingRipple).ToString(), "Execute", "Measurement returned no results");
-                        status = ResultStatus.NO_RESULTS;
+                        status = ResultStatus.NotAvailable;
                         // An empty collection replaces a null output, so callers and results
                         // panels never receive null from a run that had a configuration.
                         measObj.Output = new ResultCollection();
                     }
                     else
                     {
-                        status = ResultStatus.DONE_NORMAL;
+                        status = ResultStatus.Success;
                     }
 
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
@@ -301,7 +301,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                     // Population is always set to CALC_ERROR here, whatever the run produced. Only
                     // Result reflects the actual status.
-                    detailedStatus.Population = ResultStatus.CALC_ERROR;
+                    detailedStatus.Population = ResultStatus.Error;
 
                     if (detailedStatus == null)
                     {
@@ -324,7 +324,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             else
             {
-                status = ResultStatus.ALGO_ERROR;
+                status = ResultStatus.Error;
                 return null;
             }
         }
@@ -406,13 +406,13 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 // After a clear, the status is ERROR rather than DONE_NORMAL, so GetResultsPanel
                 // returns null until the next successful run.
-                mMeasurementStatus = ResultStatus.ERROR;
+                mMeasurementStatus = ResultStatus.Error;
                 return true;
             }
             catch (Exception ex)
             {
                 DebugTracer.WriteDebug(this.GetType().Name, "ClearResults", "Exception -\n" + ex.ToString());
-                mMeasurementStatus = ResultStatus.ALGO_ERROR;
+                mMeasurementStatus = ResultStatus.Error;
                 return false;
             }
         }

@@ -123,7 +123,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "measuremetn returned no results");
                     chDataModel.Output = new ResultCollection();
-                    status = Common.ResultStatus.NoAnswer;
+                    status = Common.ResultStatus.NotAvailable;
                 }
                 else
                 {
@@ -156,10 +156,10 @@ namespace Beltara.Scope.Applications.DPOPower
                 // maximum statistics are marked not applicable.
                 if (detailedStatus == null)
                     detailedStatus = new MeasurementResultStateDetails();
-                detailedStatus.Std = ResultStatus.NotApplicable;
-                detailedStatus.PktoPk = ResultStatus.NotApplicable;
-                detailedStatus.Minimum = ResultStatus.NotApplicable;
-                detailedStatus.Maximum = ResultStatus.NotApplicable;
+                detailedStatus.Std = ResultStatus.NotAvailable;
+                detailedStatus.PktoPk = ResultStatus.NotAvailable;
+                detailedStatus.Minimum = ResultStatus.NotAvailable;
+                detailedStatus.Maximum = ResultStatus.NotAvailable;
                 detailedStatus.Result = mMeasurementStatus;
 
                 UpdateExecutionResultSummary();
@@ -193,7 +193,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 TPQObject.ClearResults();
                 
-                mMeasurementStatus = ResultStatus.NotExecuted;
+                mMeasurementStatus = ResultStatus.None;
                
                 return true;
             }

@@ -50,7 +50,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             #region General Definition
             // Average mode is not offered for this measurement.
-            ApplicableSeqModes.Remove(SequenceMode.Average);
+            ApplicableSeqModes.Remove(SequenceMode.FreeRun);
             isMathApplicable = false;
             this.mMeasurementName = "Turn On Time";
             this.mMeasurementPIName = "Turn On Time";
@@ -168,7 +168,7 @@ namespace Beltara.Scope.Applications.DPOPower
             UserControl retUC = null;
             // Results panels are handed out only after a successful run. Otherwise the result is
             // null.
-            if (mMeasurementStatus == ResultStatus.OK)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
@@ -238,7 +238,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // The stop notification is raised only for live sources and only outside
             // average-sequence mode.
-            if (shouldChangeScopeSettings && PowerMeasurementManager.Instance.SeqMode != SequenceMode.AverageSequence.ToString())
+            if (shouldChangeScopeSettings && PowerMeasurementManager.Instance.SeqMode != SequenceMode.FreeRun.ToString())
             {
                 ScopeUtility.Notifier((int)UserMessageCodes.GPANotifyToStop);
             }
@@ -416,7 +416,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
 
                 // No Autoset in case of Average Mode of UI
-                if (PowerMeasurementManager.Instance.SeqMode != SequenceMode.AverageSequence.ToString())
+                if (PowerMeasurementManager.Instance.SeqMode != SequenceMode.FreeRun.ToString())
                 {
                     // Dont perform Autoset in case Ref source is selected
                     if (shouldChangeScopeSettings)
@@ -582,7 +582,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 // block.
                 string tempEch1 = opData[0].SourceName.ToString();
                 DebugTracer.WriteDebug(typeof(TurnOnTime).ToString(), "Exited foreach for sources", tempEch1);
-                status = ResultStatus.NotExecuted;
+                status = ResultStatus.None;
                 {
                     try
                     {
@@ -646,11 +646,11 @@ namespace Beltara.Scope.Applications.DPOPower
                         {
                             DebugTracer.WriteDebug(typeof(TurnOnTime).ToString(), "Execute", "Going to detailed");
                             TurnOnTimeResults MURes = MeasResultData[(int)ResultsType.DetailedResults] as TurnOnTimeResults;
-                            MURes.ClearUpResults(ClearType.ResultRowInfo, this.MeasurementDisplayName);
+                            MURes.ClearUpResults(ClearType.Clear, this.MeasurementDisplayName);
                             MURes.MeasurementName = MeasurementDisplayName;
                             MURes.AddTurnOnTimesResults(lstResults);
                             DebugTracer.WriteDebug(typeof(TurnOnTime).ToString(), "Execute", "Detailed done");
-                            status = ResultStatus.OK;
+                            status = ResultStatus.Success;
                         }
                         else
                         {
@@ -661,7 +661,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
                     catch (Exception ex)
                     {
-                        status = ResultStatus.Exception;
+                        status = ResultStatus.Error;
 
                         DebugTracer.WriteDebug(CLASS_NAME, "Execute", ex.ToString());
                         // The message must parse as an integer. Exceptions thrown here carry a
@@ -685,8 +685,8 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         // Standard deviation and peak-to-peak do not apply to a single turn-on
                         // time.
-                        detailedStatus.Std = ResultStatus.NotApplicable;
-                        detailedStatus.PktoPk = ResultStatus.NotApplicable;
+                        detailedStatus.Std = ResultStatus.NotAvailable;
+                        detailedStatus.PktoPk = ResultStatus.NotAvailable;
                         detailedStatus.Result = status;
                         mMeasurementStatus = status;                        
                         UpdateExecutionResultSummary();
@@ -711,7 +711,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 }
                 return results;
             }
-            status = ResultStatus.Exception; // IConfiguration is null
+            status = ResultStatus.Error; // IConfiguration is null
             return null;
         }
 
@@ -721,12 +721,12 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                mMeasurementStatus = ResultStatus.NotExecuted;
+                mMeasurementStatus = ResultStatus.None;
             }
             catch (Exception e)
             {
                 DebugTracer.WriteDebug(GetType().Name, "ClearResults", "Exception -\n" + e.ToString());
-                mMeasurementStatus = ResultStatus.Exception;
+                mMeasurementStatus = ResultStatus.Error;
                 return false;
             }
             return true;

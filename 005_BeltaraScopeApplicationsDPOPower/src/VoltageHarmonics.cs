@@ -168,7 +168,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
 
             DebugTracer.WriteDebug(GetType().ToString(), "Execute", "Entry");
-            status = ResultStatus.Undefined;
+            status = ResultStatus.None;
             
 
             //Run algo 
@@ -243,7 +243,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     Double.IsNaN(measObj.Output.Mean))
                 {
                      measObj.Output = new ResultCollection();
-                     status=ResultStatus.Suspect;
+                     status=ResultStatus.Warning;
                 }
                 else
                 {
@@ -260,7 +260,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
                     else
                     {
-                        status = ResultStatus.Suspect;
+                        status = ResultStatus.Warning;
                     }
                 }
                 mResult = measObj.Output;
@@ -269,10 +269,10 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     detailedStatus = new MeasurementResultStateDetails();
                 }
-                detailedStatus.Std = ResultStatus.Mute;
-                detailedStatus.PktoPk = ResultStatus.Mute;
-                detailedStatus.Minimum = ResultStatus.Mute;
-                detailedStatus.Maximum = ResultStatus.Mute;
+                detailedStatus.Std = ResultStatus.NotAvailable;
+                detailedStatus.PktoPk = ResultStatus.NotAvailable;
+                detailedStatus.Minimum = ResultStatus.NotAvailable;
+                detailedStatus.Maximum = ResultStatus.NotAvailable;
 
                 // This check overrides the status chosen above: any non-empty output becomes
                 // Success and an empty one Mute, so a Suspect set earlier does not last past here.
@@ -282,7 +282,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 }
                 else
                 {
-                    status = ResultStatus.Mute;
+                    status = ResultStatus.NotAvailable;
                 }
                 // This first assignment stores the previous status and is overwritten two lines
                 // later; the summary update sees only the new status.

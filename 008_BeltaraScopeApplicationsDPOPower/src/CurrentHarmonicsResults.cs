@@ -100,7 +100,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
         public override bool ClearUpResults(ClearType clearType, string measName)
         {
-            if (clearType == ClearType.ClearProcessedResults)
+            if (clearType == ClearType.Clear)
             {
                 // The harmonics tables are set to null without being cleared; only the small table
                 // goes through SetProperty.

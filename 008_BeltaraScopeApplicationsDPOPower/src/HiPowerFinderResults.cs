@@ -969,7 +969,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // Only eAll clears anything; any other clear type, and measName in every case, is
             // ignored, and the method always returns true.
-            if (ClearType.eAll == clearType)
+            if (ClearType.Clear == clearType)
             {
                 // Tables are dropped, not emptied; the add methods rebuild them when they find
                 // null.

@@ -109,7 +109,7 @@ namespace Beltara.Scope.Applications.DPOPower
         /// <returns>True</returns>
         public override bool ClearUpResults(ClearType clearType, string measName)
         {
-            if (ClearType.eAll == clearType)
+            if (ClearType.Clear == clearType)
             {
                 // Only eAll clears; the table is rebuilt when peak results are next added.
                 this.mPeakTable = null;

@@ -67,7 +67,7 @@ using System;
         /// <returns>True</returns>
         public override bool ClearUpResults(ClearType clearType, string measName)
         {
-            if (ClearType.eAll == clearType)
+            if (ClearType.Clear == clearType)
             {
                 // The table is rebuilt on the next AddSOAResults call.
                 this.mResultsLinkedToCursorDataTable = null;

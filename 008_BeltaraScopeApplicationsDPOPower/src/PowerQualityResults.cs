@@ -372,7 +372,7 @@ using System;
         /// <returns>True</returns>
         public override bool ClearUpResults(ClearType clearType, string measName)
         {
-            if (ClearType.eAll == clearType)
+            if (ClearType.Clear == clearType)
             {
                 // The tables are dropped, and the add methods rebuild them on their next call. The
                 // scalar values are kept.

@@ -83,7 +83,7 @@ namespace Beltara.Scope.Applications.DPOPower
         /// <returns>True</returns>
         public override bool ClearUpResults(ClearType clearType, string measName)
         {
-            if (ClearType.eAll == clearType)
+            if (ClearType.Clear == clearType)
             {
                 // The table is rebuilt on the next AddRippleResults call.
                 this.RippleTable = null;

@@ -163,25 +163,25 @@ namespace Beltara.Scope.Applications.DPOPower
                             ErrorIcons dialogIcon = ErrorIcons.Exclamation;
                             switch (e.ErrorData.ErrorType)
                             {
-                                case Common.Error.ErrorType.INFO:
+                                case Common.Error.ErrorType.Information:
                                     dialogType = ErrorDialogType.Notifier;
                                     dialogIcon = ErrorIcons.Information;
                                     break;
 
-                                case Common.Error.ErrorType.WARNING:
+                                case Common.Error.ErrorType.Warning:
                                     dialogType = ErrorDialogType.Notifier;
                                     dialogIcon = ErrorIcons.Warning;
                                     break;
 
-                                case Common.Error.ErrorType.MAJOR:
+                                case Common.Error.ErrorType.Fatal:
                                     dialogType = ErrorDialogType.Notifier;
                                     dialogIcon = ErrorIcons.Stop;
                                     break;
 
-                                case Common.Error.ErrorType.ERROR:
+                                case Common.Error.ErrorType.Error:
                                     break;
 
-                                case Common.Error.ErrorType.INTERNAL_ERROR:
+                                case Common.Error.ErrorType.Debug:
                                     break;
                             }
 
@@ -313,9 +313,11 @@ namespace Beltara.Scope.Applications.DPOPower
 
             switch (e.NewState)
             {
-                // The first QUEUED state after a reset switches the view to the Results tab and
-                // shows the progress indicator. Later QUEUED states only update the progress text.
-                case WorkerState.QUEUED:
+                // The first Sequencing state after a reset switches the view to the Results tab and
+                // shows the progress indicator. Later ones only update the progress text.
+                // All sequencer buttons are disabled while the worker runs, so that no second
+                // sequence can be started.
+                case WorkerState.Sequencing:
                     {
                         if (isResultsAvailableForFirstTime)
                         {
@@ -325,24 +327,16 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         this.SmallProgressControlVisible = true;
                         this.SmallProgressControlText = "Sequencing...";
-                    }
-                    break;
-
-                // All sequencer buttons are disabled while the worker runs, so that no second
-                // sequence can be started.
-                case WorkerState.RUNNING:
-                    {
                         this.AppSequencerControl.RecalcBtnHandle.Enabled = false;
                         this.AppSequencerControl.SingleBtnHandle.Enabled = false;
                         this.AppSequencerControl.RunBtnHandle.Enabled = false;
                     }
                     break;
 
-                // Every terminal or cancelling state restores the button defaults and hides the
-                // progress indicator.
-                case WorkerState.STOPPED:
-                case WorkerState.FINISHED:
-                case WorkerState.CANCELING:
+                // Every terminal state restores the button defaults and hides the progress
+                // indicator.
+                case WorkerState.Idle:
+                case WorkerState.JustBeforeIdle:
                     {
                         RecallDefaultsOnSequencerPanel();
                     }
@@ -366,13 +360,13 @@ namespace Beltara.Scope.Applications.DPOPower
                 // disabled.
                 this.AppSequencerControl.RecalcBtnHandle.Enabled =
                     (tempMeasurement.ApplicableSeqModes.Find(item =>
-                    item == SequenceMode.MM_SEQ_RECALC) > 0);
+                    item == SequenceMode.ReCalc) > 0);
                 this.AppSequencerControl.SingleBtnHandle.Enabled =
                     (tempMeasurement.ApplicableSeqModes.Find(item =>
-                    item == SequenceMode.MM_SEQ_SINGLE) > 0);
+                    item == SequenceMode.SingleRun) > 0);
                 this.AppSequencerControl.RunBtnHandle.Enabled =
                     (tempMeasurement.ApplicableSeqModes.Find(item =>
-                    item == SequenceMode.MM_SEQ_FREERUN) > 0);
+                    item == SequenceMode.FreeRun) > 0);
             }
             this.SmallProgressControlVisible = false;
             this.SmallProgressControlText = string.Empty;
@@ -620,8 +614,8 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // Results and plots are cleared in full. The buttons are reset only if no worker is
             // running, because an active run resets them itself when it stops.
-            mMeasurementManager.ClearMeasurementResults(ClearType.CLEAR_ALL);
-            mMeasurementManager.ClearMeasurementPlots(ClearType.CLEAR_ALL);
+            mMeasurementManager.ClearMeasurementResults(ClearType.Clear);
+            mMeasurementManager.ClearMeasurementPlots(ClearType.Clear);
 
             if (!mMeasurementManager.IsWorkerProcessing())
             {
@@ -647,33 +641,33 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         // SeqMode is stored as the enum's name text before processing starts, for
                         // each mode.
-                        PowerMeasurementManager.Instance.SeqMode = SequenceMode.MM_SEQ_RECALC.ToString();
-                        mMeasurementManager.ProcessMeasurements(SequenceMode.MM_SEQ_RECALC);
+                        PowerMeasurementManager.Instance.SeqMode = SequenceMode.ReCalc.ToString();
+                        mMeasurementManager.ProcessMeasurements(SequenceMode.ReCalc);
                         break;
                     }
                 case "Single":
                     {
-                        PowerMeasurementManager.Instance.SeqMode = SequenceMode.MM_SEQ_SINGLE.ToString();
+                        PowerMeasurementManager.Instance.SeqMode = SequenceMode.SingleRun.ToString();
                         // Single and Run discard only acquisition data from earlier results.
                         // Single also clears all plots, while Run keeps them.
-                        mMeasurementManager.ClearMeasurementResults(ClearType.CLEAR_ACQ_DATA_ONLY);
-                        mMeasurementManager.ClearMeasurementPlots(ClearType.CLEAR_ALL);
-                        mMeasurementManager.ProcessMeasurements(SequenceMode.MM_SEQ_SINGLE);
+                        mMeasurementManager.ClearMeasurementResults(ClearType.ClearSummary);
+                        mMeasurementManager.ClearMeasurementPlots(ClearType.Clear);
+                        mMeasurementManager.ProcessMeasurements(SequenceMode.SingleRun);
                         break;
                     }
                 case "Run":
                     {
-                        PowerMeasurementManager.Instance.SeqMode = SequenceMode.MM_SEQ_FREERUN.ToString();
-                        mMeasurementManager.ResetMaskCounter(SequenceMode.MM_SEQ_FREERUN);
-                        mMeasurementManager.ClearMeasurementResults(ClearType.CLEAR_ACQ_DATA_ONLY);
-                        mMeasurementManager.ProcessMeasurements(SequenceMode.MM_SEQ_FREERUN);
+                        PowerMeasurementManager.Instance.SeqMode = SequenceMode.FreeRun.ToString();
+                        mMeasurementManager.ResetMaskCounter(SequenceMode.FreeRun);
+                        mMeasurementManager.ClearMeasurementResults(ClearType.ClearSummary);
+                        mMeasurementManager.ProcessMeasurements(SequenceMode.FreeRun);
                         break;
                     }
                 case "Stop":
                     {
                         // Stop resets the mask counter with the unknown mode before stopping the
                         // worker.
-                        mMeasurementManager.ResetMaskCounter(SequenceMode.MM_SEQ_UNKNOWN);
+                        mMeasurementManager.ResetMaskCounter(SequenceMode.None);
                         mMeasurementManager.StopProcessing();
                         break;
                     }
@@ -858,13 +852,13 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 this.AppSequencerControl.RecalcBtnHandle.Enabled =
                     (tempMeasurement.ApplicableSeqModes.Find(item =>
-                    item == SequenceMode.MM_SEQ_RECALC) > 0);
+                    item == SequenceMode.ReCalc) > 0);
                 this.AppSequencerControl.SingleBtnHandle.Enabled =
                     (tempMeasurement.ApplicableSeqModes.Find(item =>
-                    item == SequenceMode.MM_SEQ_SINGLE) > 0);
+                    item == SequenceMode.SingleRun) > 0);
                 this.AppSequencerControl.RunBtnHandle.Enabled =
                     (tempMeasurement.ApplicableSeqModes.Find(item =>
-                    item == SequenceMode.MM_SEQ_FREERUN) > 0);
+                    item == SequenceMode.FreeRun) > 0);
             }
             else
             {
@@ -872,7 +866,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 // While free-run is active, the button state is left untouched so that Run/Stop is
                 // not re-enabled in the middle of a run.
-                if (pwrMgr.CurrentSequenceMode != SequenceMode.MM_SEQ_FREERUN)
+                if (pwrMgr.CurrentSequenceMode != SequenceMode.FreeRun)
                 {
                     this.AppSequencerControl.RecalcBtnHandle.Enabled = true;
                     this.AppSequencerControl.SingleBtnHandle.Enabled = true;

@@ -80,7 +80,7 @@ namespace Beltara.Scope.Applications.DPOPower
         /// <param name="e">The event type argument</param>
         public void performDeskewPushButton_Click(object obj, EventArgs e)
         {
-            Beltara.Scope.Applications.Common.PreRequisiteType deskewType = Beltara.Scope.Applications.Common.PreRequisiteType.eDeskew;
+            Beltara.Scope.Applications.Common.PreRequisiteType deskewType = Beltara.Scope.Applications.Common.PreRequisiteType.Deskew;
             // Both deskew tabs send the same request.
             PowerMeasurementManager.Instance.ProcessMeasurements(deskewType);
         }

@@ -190,18 +190,14 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (!InvokeRequired)
                     switch (e.NewState)
                     {
-                        case WorkerState.AutosetInProgress:
-                        case WorkerState.AutosetStepDone:
-                            break;
-                        // A step starting disables the autoset, degauss and auto-zero buttons.
-                        // Completion, abort and range underflow enable them again. Intermediate
-                        // states leave them as they are.
-                        case WorkerState.AutosetStepStarting:
+                        // A source autoset disables the autoset, degauss and auto-zero buttons.
+                        // Returning to idle enables them again. Other states leave them as they
+                        // are.
+                        case WorkerState.SourceAutoset:
                             UpdateOnSourceAutoset(false);
                             break;
-                        case WorkerState.AutosetCompleted:
-                        case WorkerState.AutosetAborted:
-                        case WorkerState.AutosetSourceRangeUnderflow:
+                        case WorkerState.Idle:
+                        case WorkerState.JustBeforeIdle:
                             UpdateOnSourceAutoset(true);
 							break;
 						default:
@@ -1988,34 +1984,34 @@ namespace Beltara.Scope.Applications.DPOPower
 
         private void vertButton_Click(object sender, EventArgs e)
         {
-            PerformPreRequisite(PreRequisiteType.VertScaleOCW);
+            PerformPreRequisite(PreRequisiteType.VertAutoSet);
         }
 
         private void deGaussButton_Click(object sender, EventArgs e)
         {
            
-            PerformPreRequisite(PreRequisiteType.DeGaussOCW);
+            PerformPreRequisite(PreRequisiteType.DeGauss);
         }
 
         private void autoZeroButton_Click(object sender, EventArgs e)
         {
-          PerformPreRequisite(PreRequisiteType.AutoZeroOCW);
+          PerformPreRequisite(PreRequisiteType.AutoZero);
         }
 
         private void horizButton_Click(object sender, EventArgs e)
         {
-            PerformPreRequisite(PreRequisiteType.HorizResOCW);
+            PerformPreRequisite(PreRequisiteType.HorizontalAutoSet);
         }
 
         private void vertNHorizButton_Click(object sender, EventArgs e)
         {
-            PerformPreRequisite(PreRequisiteType.VertAndHorizResOCW);
+            PerformPreRequisite(PreRequisiteType.VertNHorizAutoSet);
         }
 
         private void undoButton_Click(object sender, EventArgs e)
         {
 
-            PerformPreRequisite(PreRequisiteType.UndoOCW);
+            PerformPreRequisite(PreRequisiteType.UndoAutoSet);
 
         }
 

@@ -313,7 +313,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
 
                 // If the algorithm's own clear fails, the measurement is marked FatalError and
                 // false is returned.
-                mMeasurementStatus = ResultStatus.FatalError;
+                mMeasurementStatus = ResultStatus.Error;
                 return false;
             }
 

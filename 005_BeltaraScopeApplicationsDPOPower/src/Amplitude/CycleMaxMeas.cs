@@ -103,7 +103,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                 }
                 else
                 {
-                    status = ResultStatus.Valid;
+                    status = ResultStatus.Success;
                 }
             }
             catch (BeltaraAppException exp)
@@ -123,12 +123,12 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                 if ((null == measObj.Output) ||
                   (double.IsNaN(measObj.Output.Mean)))
                 {
-                    status = ResultStatus.UnDefined;
+                    status = ResultStatus.None;
                     measObj.Output = new ResultCollection();
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Measurement returned no results");
                 }
                 else
-                    status = ResultStatus.Valid;
+                    status = ResultStatus.Success;
 
                 DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
                 mMeasurementStatus = status;

@@ -92,11 +92,11 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
 
                 if (base.IsStopRequested())
                 {
-                    status = ResultStatus.Stopping;
+                    status = ResultStatus.Stopped;
                 }
                 else
                 {
-                    status = ResultStatus.NoError;
+                    status = ResultStatus.Success;
                 }
             }
             catch (BeltaraAppException evt)
@@ -116,13 +116,13 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                 // with an empty result collection.
                 if ((measObj.Output == null) || (double.IsNaN(measObj.Output.Mean)))
                 {
-                    status = ResultStatus.DataError;
+                    status = ResultStatus.Error;
                     measObj.Output = new ResultCollection();
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Measurement returned no results");
                 }
                 else
                 {
-                    status = ResultStatus.NoError;
+                    status = ResultStatus.Success;
                 }
 
                 DebugTracer.WriteDebug(this.GetType().Name, "Execute",

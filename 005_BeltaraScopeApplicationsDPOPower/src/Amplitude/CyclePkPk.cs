@@ -93,12 +93,12 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             {
                 this.mResult = new ResultCollection();
 
-                resultstatus = ResultStatus.DataError;
+                resultstatus = ResultStatus.Error;
             }
             else
             {
                 this.mResult = measObj.Output;
-                resultstatus = ResultStatus.NoError;
+                resultstatus = ResultStatus.Success;
             }
 
             DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");

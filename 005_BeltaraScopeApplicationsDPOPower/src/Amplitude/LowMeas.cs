@@ -82,11 +82,11 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                 IResultCollection output = measObj.Output;
                 if (base.IsStopRequested())
                 {
-                    status = ResultStatus.Stopping;
+                    status = ResultStatus.Stopped;
                 }
                 else
                 {
-                    status = ResultStatus.NoError;
+                    status = ResultStatus.Success;
                 }
             }
             catch (BeltaraAppException evt)
@@ -106,13 +106,13 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                 // always reports DataError with an empty result collection.
                 if ((measObj.Output == null) || (double.IsNaN(measObj.Output.Mean)))
                 {
-                    status = ResultStatus.DataError;
+                    status = ResultStatus.Error;
                     measObj.Output = new ResultCollection();
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Measurement returned no results");
                 }
                 else
                 {
-                    status = ResultStatus.NoError;
+                    status = ResultStatus.Success;
                 }
 
                 DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");

@@ -72,7 +72,7 @@ namespace Beltara.Scope.Applications.DPOPower.Controller
                     panel = new HarmonicsResultsUserControl(panelconfigdata);
                     break;
                 case ResultsType.DetailedResults_VH:
-                    panel = new VHarmonicsResultsUserControl(panelconfigdata);
+                    panel = new HarmonicsResultsUserControl(panelconfigdata);
                     break;
                 case ResultsType.DetailedResults_HPF0:
                     panel = new HPFPeakFinderResultsUserControl(panelconfigdata);

@@ -22,7 +22,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
         /// <summary>
         /// Line Frequency ripple selection
         /// </summary>
-        [UserAttributeAttribute("LineRippleFreq", "Hz")]
+        [UserAttribute("LineRippleFreq", "Hz")]
         public double LineRippleFreq
         {
             get { return m_dlineRippleFreq; }

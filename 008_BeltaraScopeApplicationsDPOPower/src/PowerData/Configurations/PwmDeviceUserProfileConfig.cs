@@ -49,7 +49,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
         private Boolean m_boolGateVoltageEnable;
         private double m_dGateVoltageLevel;
 
-        [UserAttributeAttribute("PWMType", "")]
+        [UserAttribute("PWMType", "")]
         public PWMType PWMType
         {
             get
@@ -62,7 +62,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             }
         }
 
-        [UserAttributeAttribute("DeviceMode", "")]
+        [UserAttribute("DeviceMode", "")]
         public DeviceMode DeviceMode
         {
             get
@@ -75,7 +75,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             }
         }
 
-        [UserAttributeAttribute("RDSon", "Ohm")]
+        [UserAttribute("RDSon", "Ohm")]
         public double RdsOn
         {
             get
@@ -88,7 +88,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             }
         }
 
-        [UserAttributeAttribute("Vce(sat)", "V")]
+        [UserAttribute("Vce(sat)", "V")]
         public double VCeSat
         {
             get
@@ -101,7 +101,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             }
         }
 
-        [UserAttributeAttribute("UseProfile", "")]
+        [UserAttribute("UseProfile", "")]
         public bool UseProfile
         {
             get
@@ -114,7 +114,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             }
         }
 
-        [UserAttributeAttribute("PFC", "")]
+        [UserAttribute("PFC", "")]
         public bool PFC
         {
             get
@@ -141,7 +141,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             }
         }
 
-        [UserAttributeAttribute("DeviceType", "")]
+        [UserAttribute("DeviceType", "")]
         public DeviceType DeviceType
         {
             get
@@ -154,7 +154,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             }
         }
 
-        [UserAttributeAttribute("RDSmin", "Ohm")]
+        [UserAttribute("RDSmin", "Ohm")]
         public double RDSMin
         {
             get
@@ -167,7 +167,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             }
         }
 
-        [UserAttributeAttribute("RDScoeff", "")]
+        [UserAttribute("RDScoeff", "")]
         public double RDSCoEfficient
         {
             get
@@ -180,7 +180,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             }
         }
 
-        [UserAttributeAttribute("VceMin", "V")]
+        [UserAttribute("VceMin", "V")]
         public double VCEMin
         {
             get
@@ -193,7 +193,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             }
         }
 
-        [UserAttributeAttribute("CoeffA", "")]
+        [UserAttribute("CoeffA", "")]
         public double ACoefficient
         {
             get
@@ -206,7 +206,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             }
         }
 
-        [UserAttributeAttribute("CoeffB", "")]
+        [UserAttribute("CoeffB", "")]
         public double BCoefficient
         {
             get
@@ -219,7 +219,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             }
         }
 
-        [UserAttributeAttribute("CoeffC", "")]
+        [UserAttribute("CoeffC", "")]
         public double CCoefficient
         {
             get
@@ -232,7 +232,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             }
         }
 
-        [UserAttributeAttribute("CoeffD", "")]
+        [UserAttribute("CoeffD", "")]
         public double DCoefficient
         {
             get

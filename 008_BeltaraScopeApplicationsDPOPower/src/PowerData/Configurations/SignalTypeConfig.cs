@@ -20,7 +20,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
         /// <summary>
         /// Signal Type Property.
         /// </summary>
-        [UserAttributeAttribute("SignalType", "")]
+        [UserAttribute("SignalType", "")]
         public string SignalType
         {
             get { return m_strSignalType; }

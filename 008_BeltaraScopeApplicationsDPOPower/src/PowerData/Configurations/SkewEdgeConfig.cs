@@ -21,7 +21,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
         /// <summary>
         /// FromEdge Property.
         /// </summary>
-        [UserAttributeAttribute("FromEdge", "")]
+        [UserAttribute("FromEdge", "")]
         public string FromEdge
         {
             get { return m_strFromEdge; }
@@ -30,7 +30,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
         /// <summary>
         /// ToEdge Property.
         /// </summary>
-        [UserAttributeAttribute("ToEdge", "")]
+        [UserAttribute("ToEdge", "")]
         public string ToEdge
         {
             get { return m_strToEdge; }

@@ -31,7 +31,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
         string m_strFilterType;
         #endregion
         #region public Properties
-        [UserAttributeAttribute("IsRefSource", "")]
+        [UserAttribute("IsRefSource", "")]
         public bool IsRefSource
         {
             get { return isRefSource; }
@@ -44,49 +44,49 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
                 }
             }
         }
-        [UserAttributeAttribute("StartFrequency", "Hz")]
+        [UserAttribute("StartFrequency", "Hz")]
         public double FrequencyStart
         {
             get { return m_frequencyStart; }
             set { m_frequencyStart = value; }
         }
-        [UserAttributeAttribute("StopFrequency", "Hz")]
+        [UserAttribute("StopFrequency", "Hz")]
         public double FrequencyStop
         {
             get { return m_frequencyStop; }
             set { m_frequencyStop = value; }
         }
-        [UserAttributeAttribute("FrequencyMax", "Hz")]
+        [UserAttribute("FrequencyMax", "Hz")]
         public double FrequencyMax
         {
             get { return m_frequencyMax; }
             set { m_frequencyMax = value; }
         }
-        [UserAttributeAttribute("WindowType", "Hz")]
+        [UserAttribute("WindowType", "Hz")]
         public string WindowType
         {
             get { return m_windowType; }
             set { m_windowType = value; }
         }
-        [UserAttributeAttribute("RBW", "Hz")]
+        [UserAttribute("RBW", "Hz")]
         public double RBW
         {
             get { return m_RBW; }
             set { m_RBW = value; }
         }
-        [UserAttributeAttribute("AutoSetup", "")]
+        [UserAttribute("AutoSetup", "")]
         public Boolean AutoSetup
         {
             get { return m_boolAutoSetup; }
             set { m_boolAutoSetup = value; }
         }
-        [UserAttributeAttribute("DCBlock", "")]
+        [UserAttribute("DCBlock", "")]
         public Boolean DCBlock
         {
             get { return m_boolDCBlock; }
             set { m_boolDCBlock = value; }
         }
-        [UserAttributeAttribute("IsLog", "")]
+        [UserAttribute("IsLog", "")]
         public bool IsLog
         {
             get { return isLog; }
@@ -98,19 +98,19 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             get { return m_dRBWValueList; }
             set { m_dRBWValueList = value; }
         }
-        [UserAttributeAttribute("SpectralFilter", "")]
+        [UserAttribute("SpectralFilter", "")]
         public bool SpectralFilter
         {
             get { return filter; }
             set { filter = value; }
         }
-        [UserAttributeAttribute("SpectralFilterType", "")]
+        [UserAttribute("SpectralFilterType", "")]
         public string SpectralFilterType
         {
             get { return m_strFilterType; }
             set { m_strFilterType = value; }
         }
-        [UserAttributeAttribute("MathDestination", "")]
+        [UserAttribute("MathDestination", "")]
         public string MathDestination
         {
             get { return m_strMathDestination; }

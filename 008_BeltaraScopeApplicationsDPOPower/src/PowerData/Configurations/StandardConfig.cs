@@ -28,7 +28,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
 
         #region Public Properties
 
-        [UserAttributeAttribute("StandardType", "")]
+        [UserAttribute("StandardType", "")]
         public string StandardType
         {
             get
@@ -118,7 +118,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
                 
             }
         }
-        [UserAttributeAttribute("FreqType", "")]
+        [UserAttribute("FreqType", "")]
         public string FreqType
         {
             get
@@ -139,7 +139,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
                 }
             }
         }
-        [UserAttributeAttribute("MILFreqType", "")]
+        [UserAttribute("MILFreqType", "")]
         public string MILFreqType
         {
             get
@@ -151,7 +151,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
                 m_strMILFreqType = value;
             }
         }
-        [UserAttributeAttribute("LineFrequency", "Hz")]
+        [UserAttribute("LineFrequency", "Hz")]
         public double LineFrequency
         {
             get
@@ -167,7 +167,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
         /// MIL, auto and user frequencies share the "LineFrequency" attribute name with
         /// LineFrequency.
         /// </summary>
-        [UserAttributeAttribute("LineFrequency", "Hz")]
+        [UserAttribute("LineFrequency", "Hz")]
         public double MILLineFrequency
         {
             get
@@ -179,7 +179,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
                 m_dMILLineFrequency = value;
             }
         }
-        [UserAttributeAttribute("LineFrequency", "Hz")]
+        [UserAttribute("LineFrequency", "Hz")]
         public double AutoLineFrequency
         {
             get
@@ -191,7 +191,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
                 m_dAutoLineFrequency = value;
             }
         }
-        [UserAttributeAttribute("LineFrequency", "Hz")]
+        [UserAttribute("LineFrequency", "Hz")]
         public double UserLineFrequency
         {
             get
@@ -203,13 +203,13 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
                 m_dUserLineFrequency = value;
             }
         }
-        [UserAttributeAttribute("NumHarmonics", "")]
+        [UserAttribute("NumHarmonics", "")]
         public double MILHarmonics
         {
             get { return m_dMILHarmonics; }
             set { m_dMILHarmonics = value; }
         }    
-        [UserAttributeAttribute("HarmonicsOrder", "")]
+        [UserAttribute("HarmonicsOrder", "")]
         public double HarmonicsOrder
         {
             get

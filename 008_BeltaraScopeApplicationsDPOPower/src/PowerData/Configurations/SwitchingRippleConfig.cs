@@ -20,7 +20,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
         /// <summary>
         /// Switching Frequency for ripple
         /// </summary>
-        [UserAttributeAttribute("SwitchingRippleFreq", "Hz")]
+        [UserAttribute("SwitchingRippleFreq", "Hz")]
         public double SwitchingRippleFreq
         {
             get { return m_dSWRippleFreq; }
