@@ -21,7 +21,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             this.mMeasurementName = "AutoZero";
             this.mMeasurementPIName = "AutoZero";
-            this.mMeasurementCategory = MeasurementCategory.Verification;
+            this.mMeasurementCategory = MeasurementCategory.None;
         }
 
         /// <summary>

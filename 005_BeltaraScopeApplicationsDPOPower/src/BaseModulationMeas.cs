@@ -143,7 +143,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 // Only the "Time Trend" plot has a details panel; any other name returns null and
                 // skips the exit trace.
                 case "Time Trend":
-                    userControl = UIFactory.BasePlotUICreator.GetPlotDetailsPanel(plotInfo, plotDataHandling, PlotDetailedPalnels.PowerAnalysis, null);
+                    userControl = UIFactory.BasePlotUICreator.GetPlotDetailsPanel(plotInfo, plotDataHandling, PlotDetailedPalnels.ModulationPlot, null);
                     break;
                 default:
                     return null;

@@ -27,7 +27,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             mMeasurementName = "Current Harmonics";
             mMeasurementPIName = "Current Harmonics";
-            mMeasurementCategory = MeasurementCategory.Input;
+            mMeasurementCategory = MeasurementCategory.InputAnalysis;
 
             if (mSelectedSources != null)
             {

@@ -43,7 +43,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             mMeasurementName = CLASS_NAME;
             mMeasurementPIName = CLASS_NAME;
-            mMeasurementCategory = MeasurementCategory.VoltageCurrent;
+            mMeasurementCategory = MeasurementCategory.ModulationAnalysis;
             DebugTracer.WriteDebug(this.GetType().Name, "ctor", "ENTRY");
 
             #region Find the Voltage Source

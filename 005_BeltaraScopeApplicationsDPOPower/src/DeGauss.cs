@@ -21,7 +21,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             this.mMeasurementName = "DeGauss";
             this.mMeasurementPIName = "DeGauss";
-            this.mMeasurementCategory = MeasurementCategory.Verification;
+            this.mMeasurementCategory = MeasurementCategory.None;
         }
 
         /// <summary>

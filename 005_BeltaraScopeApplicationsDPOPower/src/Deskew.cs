@@ -35,7 +35,7 @@ namespace Beltara.Scope.Applications.DPOPower
             //Setting the name and other properties.
             mMeasurementName = "Deskew";
             mMeasurementPIName = "Deskew";
-            mMeasurementCategory = MeasurementCategory.TimingWaveform;
+            mMeasurementCategory = MeasurementCategory.None;
 
             if (mSelectedSources != null)
             {

@@ -37,15 +37,15 @@ namespace Beltara.Scope.Applications.DPOPower
             mMeasurementName = "di/dt";
             mMeasurementPIName = "di/dt";
 
-            mMeasurementCategory = MeasurementCategory.Power;
+            mMeasurementCategory = MeasurementCategory.SwitchingAnalysis;
             isMathApplicable =true;
 
             if (mSuportedPlotTypes != null)
             {
                 // These display names must match the case labels in RunPlots and the strings
                 // returned by PlotMappedName.
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.Time_Trend, "Rise Edge(s)-Time Trend"));
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.Time_Trend, "Fall Edge(s)-Time Trend"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.TimeTrend, "Rise Edge(s)-Time Trend"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.TimeTrend, "Fall Edge(s)-Time Trend"));
                 mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.Histogram, "Histogram"));
             }
 

@@ -45,14 +45,14 @@ namespace Beltara.Scope.Applications.DPOPower
             //Initializing the base class all members.
             this.mMeasurementName = "dv/dt";
             this.mMeasurementPIName = "dv/dt";
-            this.mMeasurementCategory = MeasurementCategory.Waveform;
+            this.mMeasurementCategory = MeasurementCategory.SwitchingAnalysis;
             this.isMathApplicable = true;
             /* Supported Plot types -- Filling the Listed data */
             if (mSuportedPlotTypes != null)
             {
 
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.XYWaveformPlot, "Rise Edge(s)-Time Trend"));
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.XYWaveformPlot, "Fall Edge(s)-Time Trend"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.TimeTrend, "Rise Edge(s)-Time Trend"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.TimeTrend, "Fall Edge(s)-Time Trend"));
                 mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.Histogram, "Histogram"));
             }
 

@@ -55,7 +55,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             mMeasurementName = "Hi-Power Finder";
             mMeasurementPIName = "Hi-Power Finder";
-            mMeasurementCategory = MeasurementCategory.Dpopower;
+            mMeasurementCategory = MeasurementCategory.SwitchingAnalysis;
             isMathApplicable = true;
 
             if (mSelectedSources != null)

@@ -28,7 +28,7 @@ namespace Beltara.Scope.Applications.DPOPower
 	/// This class is inherited from BaseBeltaraMeasurement.
 	/// It contains all the methods needed to compute In-Rush Current measurement.
 	/// </summary>
-	[Location(LocationAttribute.INPUT_OUTPUT)]
+	[Location(19)]
 	public class InRushCurrent : BaseBeltaraMeasurement
 	{
 		const string CLASS_NAME = "InRushCurrent";
@@ -69,7 +69,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			mMeasurementName = "In Rush Current";
 			mMeasurementPIName = "In Rush Current";
 			#region For Fixed Function category
-			mMeasurementCategory = MeasurementCategory.FIXED_FUNCTION;
+			mMeasurementCategory = MeasurementCategory.InputAnalysis;
             #endregion
 
 			// Sources are rebuilt only when the base list exists. After this step the list holds

@@ -41,11 +41,11 @@ namespace Beltara.Scope.Applications.DPOPower
         {
 			mMeasurementName = CLASS_NAME;
  			mMeasurementPIName = CLASS_NAME;
-			mMeasurementCategory = MeasurementCategory.Switching ;
+			mMeasurementCategory = MeasurementCategory.Magnetics ;
 			if( mSuportedPlotTypes != null )
  			{
 				mSuportedPlotTypes.Clear() ;
-				mSuportedPlotTypes.Add( new PlotTypeClass(  PlotType.Plot2D, "Inductance curve") ) ;
+				mSuportedPlotTypes.Add( new PlotTypeClass(  PlotType.TimeTrend, "Inductance curve") ) ;
 			}
 			if( mSelectedSources != null )
 			{
@@ -373,7 +373,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			{
 				switch( plotInfo.PlotType )
 				{
-					case PlotType.Plot2D:
+					case PlotType.TimeTrend:
 						// The inductance curve is plotted from the arrays of the last Execute,
 						// with units A and Vs. This depends on mMeasurementStatus being NoError,
 						// which only Execute sets.

@@ -86,7 +86,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             this.mMeasurementName = CLASS_NAME;
             this.mMeasurementPIName = CLASS_NAME;
-            this.mMeasurementCategory = MeasurementCategory.Power;
+            this.mMeasurementCategory = MeasurementCategory.InputAnalysis;
 
             if (this.mSelectedSources != null)
             {

@@ -29,7 +29,7 @@ namespace Beltara.Scope.Applications.DPOPower
     /// This class is inherited from BaseBeltaraMeasurement.
     /// It contains all the methods needed to compute the I vs Integral V measurement.
     /// </summary>
-    [Location(LocationAttribute.MAGNETICS)]
+    [Location(15)]
     public class IvsV : BaseBeltaraMeasurement
     {
         #region private members
@@ -59,7 +59,7 @@ namespace Beltara.Scope.Applications.DPOPower
             #region For Composite category
             // Composite measurements take two sources. After this step the list holds voltage then
             // current, matching the input order used by Execute.
-            mMeasurementCategory = MeasurementCategory.COMPOSITE;
+            mMeasurementCategory = MeasurementCategory.Magnetics;
 
 			if ( null != mSelectedSources )
 			{
@@ -72,7 +72,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			{
 				mSuportedPlotTypes.Clear ();
 				// Add plots supported by this measurement.
-				mSuportedPlotTypes.Add ( new PlotTypeClass ( PlotType.LOCUS, Constants.IvsIntVPlot ) );
+				mSuportedPlotTypes.Add ( new PlotTypeClass ( PlotType.XY, Constants.IvsIntVPlot ) );
             }
             #endregion
             #endregion
@@ -347,7 +347,7 @@ namespace Beltara.Scope.Applications.DPOPower
             // A new data-handling object is made for each request, bound to the plot's axes.
             return BasePlotUICreator.GetPlotDetailsPanel(plotInfo , 
 											new IvsVPlotDataHandling ( plotInfo.X_Axis, plotInfo.Y_Axis ), 
-											PlotDetailedPalnels.IvsVLocusPlotGrid , null );            
+											PlotDetailedPalnels.IvsIntVPlot , null );            
         }
         #endregion GetPlotDetailsPanel
 
@@ -361,7 +361,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 switch (plotInfo.PlotType)
                 {
                     // Only the LOCUS plot type has a details panel.
-                    case PlotType.LOCUS:
+                    case PlotType.XY:
                         {
                             retStatus = true;
                             break;

@@ -54,7 +54,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             mMeasurementName = "Line Ripple";
             mMeasurementPIName = "Line Ripple";
-            mMeasurementCategory = MeasurementCategory.Ripple;  //The category of the measurement
+            mMeasurementCategory = MeasurementCategory.OutputAnalysis;  //The category of the measurement
 
             #region Changes for de-skew, Holding on to Probes
             
@@ -388,22 +388,22 @@ namespace Beltara.Scope.Applications.DPOPower
             // slot 0.
             switch (mSelectedSources[0].SourceName)
             {
-                case SourceName.Channel1:
+                case SourceName.Ch1:
                     {
                         chNumber = 0;
                         break;
                     }
-                case SourceName.Channel2:
+                case SourceName.Ch2:
                     {
                         chNumber = 1;
                         break;
                     }
-                case SourceName.Channel3:
+                case SourceName.Ch3:
                     {
                         chNumber = 2;
                         break;
                     }
-                case SourceName.Channel4:
+                case SourceName.Ch4:
                     {
                         chNumber = 3;
                         break;

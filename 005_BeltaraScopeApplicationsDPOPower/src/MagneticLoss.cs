@@ -31,7 +31,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             mMeasurementName = CLASS_NAME;
             mMeasurementPIName = CLASS_NAME;
-            mMeasurementCategory = MeasurementCategory.PlotPower;
+            mMeasurementCategory = MeasurementCategory.Magnetics;
 
             // The base class may leave these collections null, so each one is checked before it is
             // used.

@@ -68,12 +68,12 @@ namespace Beltara.Scope.Applications.DPOPower
             count = 0;
             this.mMeasurementName = CLASS_NAME;
             this.mMeasurementPIName = CLASS_NAME;
-            this.mMeasurementCategory = MeasurementCategory.MagProperty;
+            this.mMeasurementCategory = MeasurementCategory.Magnetics;
 
             if (this.mSuportedPlotTypes != null)
             {
                 this.mSuportedPlotTypes.Clear();
-                this.mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.BHCurve, "BH Curve"));
+                this.mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.XY, "BH Curve"));
             }
 
             if (this.mSelectedSources != null)
@@ -948,7 +948,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     MagneticPropertyPlotDataHandling cpData = new MagneticPropertyPlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis, this.measObj.VolWfmPlot,
                         this.measObj.CurrWfmPlot, this.measObj.Unit);
                     cpData.MMeas = this as IMeasurement;
-                    return BasePlotUICreator.GetPlotDetailsPanel(plotInfo, cpData, PlotDetailedPalnels.MagPropPlotDetails, null);
+                    return BasePlotUICreator.GetPlotDetailsPanel(plotInfo, cpData, PlotDetailedPalnels.MagneticsPlot, null);
 
                 default:
                     return null;
@@ -976,7 +976,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (plotInfo.PlotType)
                 {
-                    case PlotType.BHCurve:
+                    case PlotType.XY:
                         isPlotting = UpdatePlots(plotInfo.DisplayName, this.measObj.GetPlotArrayX(0), this.measObj.GetPlotArrayY(0), "Field Intensity (H)", "Flux Density (B)", measObj.HUnit, measObj.BUnit, "test1" + (count), Color.Yellow, false, null, null);
                         isPlotting = UpdatePlots(plotInfo.DisplayName, this.measObj.BPeakXArray, this.measObj.BPeakYArray, "Field Intensity (H)", "Flux Density (B)", measObj.HUnit, measObj.BUnit, "test2" + (count), Color.Red, false, null, null);
                         count++;

@@ -58,7 +58,7 @@ namespace Beltara.Scope.Applications.DPOPower
             DebugTracer.WriteDebug("Period", "ctor", "MeasurementType = " + MeasurementType);
             DebugTracer.WriteDebug("Period", "ctor", "AssemblyName = " + AssemblyName);
 
-            mMeasurementCategory = MeasurementCategory.DutyCycle;
+            mMeasurementCategory = MeasurementCategory.ModulationAnalysis;
 
             #region Configurations
             if (null != mSelectedSources)

@@ -57,7 +57,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             mMeasurementName = CLASS_NAME;
             mMeasurementPIName = CLASS_NAME;
-            mMeasurementCategory = MeasurementCategory.Power;  //The category of the measurement
+            mMeasurementCategory = MeasurementCategory.InputAnalysis;  //The category of the measurement
             #region "Set Sources"
             if (mSelectedSources != null)
             {
@@ -69,8 +69,8 @@ namespace Beltara.Scope.Applications.DPOPower
             if (mSuportedPlotTypes != null)
             {
                 mSuportedPlotTypes.Clear();
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.PointByPoint, "V*I Power Waveform"));
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.PointByPoint, "ʃ (V*I) Energy Waveform"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.TimeTrend, "V*I Power Waveform"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.TimeTrend, "ʃ (V*I) Energy Waveform"));
             }
             #endregion
             #region "Set Config"

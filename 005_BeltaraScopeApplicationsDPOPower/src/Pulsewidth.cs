@@ -87,7 +87,7 @@ namespace Beltara.Scope.Applications.DPOPower
             #region Initializing MeasurementInfo Values
             mMeasurementName = "Pulse Width";
             mMeasurementPIName = "Pulse Width";
-            mMeasurementCategory = MeasurementCategory.Analysis;
+            mMeasurementCategory = MeasurementCategory.ModulationAnalysis;
             if (mSelectedSources != null)
             {
                 mSelectedSources.Clear();

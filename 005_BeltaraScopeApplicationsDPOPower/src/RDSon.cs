@@ -43,7 +43,7 @@ namespace Beltara.Scope.Applications.DPOPower
             mMeasurementPIName = "RDS(on)";
             mMeasurementCategory = MeasurementCategory.SwitchingAnalysis;
             if (mSuportedPlotTypes != null)
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.Plot2D, "Time Trend"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.TimeTrend, "Time Trend"));
 
             if (MeasConfigurationData != null)
                 MeasConfigurationData.Add(new ResistanceConfig());

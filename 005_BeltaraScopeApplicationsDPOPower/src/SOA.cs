@@ -27,7 +27,7 @@ namespace Beltara.Scope.Applications.DPOPower
     /// <summary>
     /// Safe operating area measurement with mask testing
     /// </summary>
-    [Location(MeasurementCategoryId.Switching, LocationPosition.Next)]
+    [Location(2, 0)]
     public class SOA : BaseBeltaraMeasurement
     {
         #region PRIVATE MEMBERS
@@ -77,7 +77,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             mMeasurementName = CLASS_NAME;
             mMeasurementPIName = CLASS_NAME;
-            mMeasurementCategory = MeasurementCategory.Switching;
+            mMeasurementCategory = MeasurementCategory.SwitchingAnalysis;
 
             #region CONFIGURATIONS
 
@@ -1059,10 +1059,10 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 case "SOA Graph":
                     return BasePlotUICreator.GetPlotDetailsPanel(plotInfo,
-                                new SOAPlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis), PlotDetailedPalnels.MaskhitGraph, mPlotDetailsConfigControl);
+                                new SOAPlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis), PlotDetailedPalnels.SOAPlot, mPlotDetailsConfigControl);
                 case "SOA Overlay":
                     return BasePlotUICreator.GetPlotDetailsPanel(plotInfo,
-                                new PlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis), PlotDetailedPalnels.AppPlot, mPlotDetailsConfigControl);
+                                new PlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis), PlotDetailedPalnels.SOAOverlay, mPlotDetailsConfigControl);
             }
 
             return null;

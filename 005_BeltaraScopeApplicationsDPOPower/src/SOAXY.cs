@@ -86,7 +86,7 @@ namespace Beltara.Scope.Applications.DPOPower
             IsRefApplicable = false;
             IsMathApplicable = false;
             IsGlobalApplicable = false;
-            mMeasurementCategory = MeasurementCategory.Power;
+            mMeasurementCategory = MeasurementCategory.SwitchingAnalysis;
             if (mSuportedPlotTypes != null)
             {
                 mSuportedPlotTypes.Clear();

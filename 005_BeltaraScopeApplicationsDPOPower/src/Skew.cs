@@ -21,7 +21,7 @@ namespace Beltara.Scope.Applications.DPOPower
     /// <summary>
     /// Class for handling the Skew measurement logic
     /// </summary>
-    [LocationAttribute(Location.PrtScope | Location.DPO5k, Category.Power)]
+    [LocationAttribute(11, 0)]
     public class Skew : BaseBeltaraMeasurement
     {
         #region Private variables
@@ -97,7 +97,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 // The base plot types are replaced, leaving only time trend and histogram.
                 mSuportedPlotTypes.Clear();                
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.Time, "Time Trend"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.TimeTrend, "Time Trend"));
                 mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.BarGraph, "Histogram"));
             }
 
@@ -302,7 +302,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (plotInfo.PlotType)
                 {
-                    case PlotType.Time:
+                    case PlotType.TimeTrend:
                         result = this.UpdatePlots(plotInfo.DisplayName, this.measObj.PlotArrayX, this.measObj.PlotArrayY, "Time", "Skew", "s", "s");
                         break;
 
@@ -329,7 +329,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 case "Time Trend":
                     // Only the time trend has a details panel; the histogram returns null here.
-                    return BasePlotUICreator.GetPlotDetailsPanel(plotInfo, new TimeMeasPlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis), Common.PlotDetailedPalnels.TimeMeas, null);
+                    return BasePlotUICreator.GetPlotDetailsPanel(plotInfo, new TimeMeasPlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis), Common.PlotDetailedPalnels.TimeMeasPlot, null);
                 default:
                     return null;
             }
@@ -348,7 +348,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (plotInfo.PlotType)
                 {
-                    case PlotType.Time:
+                    case PlotType.TimeTrend:
                         result = true;
                         break;
                 }

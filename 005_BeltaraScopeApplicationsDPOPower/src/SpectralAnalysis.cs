@@ -173,7 +173,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             if (mSuportedPlotTypes != null)
             {
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.Spectrum, "Spectrum"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.FrequencyDomain, "Spectrum"));
             }
             if (mSupportedResults != null)
             {
@@ -1041,7 +1041,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 case "Spectrum":
                     {
                         plotControl = DPOPower.UIFactory.BasePlotUICreator.GetPlotDetailsPanel(plotInfo, new DPOPower.Plots.SpectralAnalysisPlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis, measObj.VerticalUnit, VertScaleDropDownIndex),
-                                                                                       PlotDetailedPalnels.SpectrumPanel, null);
+                                                                                       PlotDetailedPalnels.SpectralPlot, null);
                     }
                     break;
 
@@ -1066,7 +1066,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch(plotInfo.PlotType)
                 {
-                    case PlotType.Spectrum:
+                    case PlotType.FrequencyDomain:
                         isAvailable = true;
                         break;
                         

@@ -68,12 +68,12 @@ namespace Beltara.Scope.Applications.DPOPower
             //Measurement Properties
             mMeasurementName = CLASS_NAME;
             mMeasurementPIName = CLASS_NAME;
-            mMeasurementCategory = MeasurementCategory.TimeAndPower;
+            mMeasurementCategory = MeasurementCategory.SwitchingAnalysis;
 
             //Supported plots
             if (null != mSuportedPlotTypes)
             {
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.Trajectory, "Switching ON & OFF Trajectory"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.XYWithCursorLinking, "Switching ON & OFF Trajectory"));
             }
             //Configuration objects defined
             if (null != MeasConfigurationData)
@@ -388,7 +388,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 case "Switching ON & OFF Trajectory":
                     // Plot data comes from the last run's result table, so Execute must have run
                     // first.
-                    return BasePlotUICreator.GetPlotDetailsPanel(plotInfo, new SwitchingLossPlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis, measObj.PlotResultTable), PlotDetailedPalnels.TrajactoryPlots);
+                    return BasePlotUICreator.GetPlotDetailsPanel(plotInfo, new SwitchingLossPlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis, measObj.PlotResultTable), PlotDetailedPalnels.SwitchingLossPlot);
                 default:
                     return null;
             }
@@ -401,7 +401,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (plotInfo.PlotType)
                 {
-                    case PlotType.Trajectory:
+                    case PlotType.XYWithCursorLinking:
                         {
                             flag = true;
                         }
@@ -817,7 +817,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (plotInfo.PlotType)
                 {
-                    case PlotType.Trajectory:
+                    case PlotType.XYWithCursorLinking:
                         try
                         {
                             measObj.CreatePlotStructure(this.vertScaleDropDownIndex, plotInfo.CycleCount, plotInfo.DataSourceIndex);

@@ -57,7 +57,7 @@ namespace Beltara.Scope.Applications.DPOPower
             // Initialize the mandatory members.
             mMeasurementName = "Switching Ripple";
             mMeasurementPIName = "Switching Ripple";
-            mMeasurementCategory = MeasurementCategory.OUTPUT;
+            mMeasurementCategory = MeasurementCategory.OutputAnalysis;
 
             // Add the source needed and supported configs for this measurement.
             // Sources.
@@ -355,16 +355,16 @@ namespace Beltara.Scope.Applications.DPOPower
             // 1's autoset entry.
             switch (mSelectedSources[0].SourceName)
             {
-                case SourceName.CH1:
+                case SourceName.Ch1:
                     sourceIndex = 0;
                     break;
-                case SourceName.CH2:
+                case SourceName.Ch2:
                     sourceIndex = 1;
                     break;
-                case SourceName.CH3:
+                case SourceName.Ch3:
                     sourceIndex = 2;
                     break;
-                case SourceName.CH4:
+                case SourceName.Ch4:
                     sourceIndex = 3;
                     break;
             }

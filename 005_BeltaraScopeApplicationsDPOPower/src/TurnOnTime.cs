@@ -16,7 +16,7 @@ using BeltaraVISANet;
 
 namespace Beltara.Scope.Applications.DPOPower
 {
-    [Location(LocationAttribute.StandardMeasurement.TurnOnTime, 0)]
+    [Location(24, 0)]
     public class TurnOnTime : BaseBeltaraMeasurement
     {
 
@@ -54,7 +54,7 @@ namespace Beltara.Scope.Applications.DPOPower
             isMathApplicable = false;
             this.mMeasurementName = "Turn On Time";
             this.mMeasurementPIName = "Turn On Time";
-            this.mMeasurementCategory = MeasurementCategory.Switching;
+            this.mMeasurementCategory = MeasurementCategory.OutputAnalysis;
             mSelectedSources.Clear();
             // The primary source is always the input voltage, prefixed "V". Execute finds the
             // input waveform by this prefix.

@@ -62,7 +62,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             mMeasurementName = "Voltage Harmonics";
             mMeasurementPIName = "Voltage Harmonics";
-            mMeasurementCategory = MeasurementCategory.Harmonics;
+            mMeasurementCategory = MeasurementCategory.InputAnalysis;
             
             // The voltage source is taken from the deskew probe list so the measurement starts
             // with a source already selected.
@@ -395,7 +395,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         // gets the marker and distortion tables from the same run as the bars.
                         tabpage= BasePlotUICreator.GetPlotDetailsPanel(plotInfo, new CurrentHarmonicsPlotDataHandling(bararrayIndex, _yArray,
                             measObj.ResultTableMarkerValues,measObj.ResultsHarmonicDist,false,0),
-                         PlotDetailedPalnels.HarmonicsGraph, UtilityClass.GetConfiguration("HarmonicsView",MeasConfigurationData));
+                         PlotDetailedPalnels.BarGraph, UtilityClass.GetConfiguration("HarmonicsView",MeasConfigurationData));
                         
                     }
                     break;

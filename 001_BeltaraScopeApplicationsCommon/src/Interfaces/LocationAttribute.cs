@@ -32,6 +32,15 @@ namespace Beltara.Scope.Applications.Common.Interfaces
             this.yCoordinate = yCoordinate;
         }
 
+        ///<summary>
+        ///Constructor for LocationAttribute with yCoordinate 0
+        ///</summary>
+        ///<param name="xCoordinate">xCoordinate</param>
+        public LocationAttribute(int xCoordinate)
+            : this(xCoordinate, 0)
+        {
+        }
+
         #endregion Constructor
 
         #region Public Properties

@@ -570,12 +570,12 @@ namespace Beltara.Scope.Applications.DPOPower
             // to search by display name.
             mPlotsTable.PrimaryKey = keys;
 
-            mPlotsTable.Rows.Add(PlotType.Trend, "Time Trend", "AppPlotTrend");
-            mPlotsTable.Rows.Add(PlotType.Spectral, "Freq Domain", string.Empty);            
+            mPlotsTable.Rows.Add(PlotType.TimeTrend, "Time Trend", "AppPlotTrend");
+            mPlotsTable.Rows.Add(PlotType.FrequencyDomain, "Freq Domain", string.Empty);            
             mPlotsTable.Rows.Add(PlotType.XY, "X-Y", string.Empty);
             mPlotsTable.Rows.Add(PlotType.XYRealTime, "X-Y Real Time", string.Empty);
-            mPlotsTable.Rows.Add(PlotType.XYCursorLink, "X-Y Cursor Link", string.Empty);
-            mPlotsTable.Rows.Add(PlotType.Bar, "Bar Graph", string.Empty);
+            mPlotsTable.Rows.Add(PlotType.XYWithCursorLinking, "X-Y Cursor Link", string.Empty);
+            mPlotsTable.Rows.Add(PlotType.BarGraph, "Bar Graph", string.Empty);
             mPlotsTable.Rows.Add(PlotType.Histogram, "Histogram", string.Empty);
         }
 

@@ -55,9 +55,9 @@ namespace Beltara.Scope.Applications.DPOPower
 
         // The source name like channels 1 - 4 or SourceName.MATH_SOURCE_ONE 
         // or REF_SOURCE_ONE saved as string
-        private string source = SourceName.NONE.ToString().ToUpper();
+        private string source = SourceName.Undefined.ToString().ToUpper();
         /// <summary>
-        /// The default is SourceName.NONE upper-cased, so code comparing against names must match
+        /// The default is SourceName.Undefined upper-cased, so code comparing against names must match
         /// that case; assigned values are not upper-cased here.
         /// </summary>
         public string Source

@@ -2092,7 +2092,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // A blank or unrecognised string yields ScopeUser. Both the "ChN" and "ChanN"
             // spellings are accepted for channels.
-            SourceName sourceName = SourceName.ScopeUser;
+            SourceName sourceName = SourceName.Undefined;
 
             if (!string.IsNullOrWhiteSpace(source))
             {

@@ -222,19 +222,19 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                 int channelIndex = 0;
                 switch (mSelectedSources[0].SourceName)
                 {
-                    case SourceName.CH1:
+                    case SourceName.Ch1:
                         channelIndex = 0;
                         break;
 
-                    case SourceName.CH2:
+                    case SourceName.Ch2:
                         channelIndex = 1;
                         break;
 
-                    case SourceName.CH3:
+                    case SourceName.Ch3:
                         channelIndex = 2;
                         break;
 
-                    case SourceName.CH4:
+                    case SourceName.Ch4:
                         channelIndex = 3;
                         break;
                 }

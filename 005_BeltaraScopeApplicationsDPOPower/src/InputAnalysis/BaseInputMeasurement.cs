@@ -64,7 +64,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
 
             if (mSuportedPlotTypes != null)
             {
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.Harmonics, "Harmonics Bar Graph"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.BarGraph, "Harmonics Bar Graph"));
             }
 
             if (this.MeasPlotConfigurationData != null)
@@ -675,7 +675,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                             }
                             order = (int)stdConfig.HarmonicsOrder;
                             panel = BasePlotUICreator.GetPlotDetailsPanel(plotInfo, new CurrentHarmonicsPlotDataHandling(x_arr, y_arr,
-                                chDataModel.ResultTableMarkerValues, chDataModel.ResultsHarmonicDist, enFilter,order), PlotDetailedPalnels.SPECTRUM, UtilityClass.GetConfiguration("HarmonicsView", MeasPlotConfigurationData));
+                                chDataModel.ResultTableMarkerValues, chDataModel.ResultsHarmonicDist, enFilter,order), PlotDetailedPalnels.BarGraph, UtilityClass.GetConfiguration("HarmonicsView", MeasPlotConfigurationData));
                         }
                     }
                     break;
@@ -692,7 +692,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
             {
                 switch (plotInfo.PlotType)
                 {
-                    case PlotType.Harmonics:
+                    case PlotType.BarGraph:
                         retValue = true;
                         break;
                 }

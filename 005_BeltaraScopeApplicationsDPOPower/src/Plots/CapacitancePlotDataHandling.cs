@@ -48,7 +48,7 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
                 this.stopIndexes = stopIndex;
                 this.MarkerValueTable = markervalue;
                 FindDataValues();
-                CalculateValueIndex(ValueIndex.first, mFirstValueIndex);
+                CalculateValueIndex(ValueIndex.First, mFirstValueIndex);
                 updateMarker = false;
                 updateCursors = false;
                 plotArrayCount = 0;
@@ -68,7 +68,7 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
         public override void FindDataValues()
         {
                 plotArrayCount =0;
-                mValueIndexState = ValueIndex.first;  
+                mValueIndexState = ValueIndex.First;  
 
             
         }

@@ -56,7 +56,7 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
                 this.mTotalHarmonicDistortion = totalharmonicdist;
                 calcPeaksDone = false;
                 FindDataValues();
-                CalculateValueIndex(ValueIndex.first, mFirstValueIndex);
+                CalculateValueIndex(ValueIndex.First, mFirstValueIndex);
                 updateMarker = false;
                 updateCursors = false;
             }
@@ -160,15 +160,15 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
                 // wraps from there.
                 if (dataArrayIndex >= mValueIndexes.Length - 1)
                 {
-                    mValueIndexState = ValueIndex.last;
+                    mValueIndexState = ValueIndex.Last;
                 }
                 else if (dataArrayIndex == 0)
                 {
-                    mValueIndexState = ValueIndex.first;
+                    mValueIndexState = ValueIndex.First;
                 }
                 else
                 {
-                    mValueIndexState = ValueIndex.middle;
+                    mValueIndexState = ValueIndex.Next;
                 }
 
                 mCurrentValueIndex = dataArrayIndex;

@@ -41,7 +41,7 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
                 // Indexes must exist before the first value is selected, because
                 // CalculateValueIndex skips the marker row while mValueIndexes is null.
                 this.FindDataValues();
-                this.CalculateValueIndex(Common.ValueIndex.FirstValue, mFirstValueIndex);
+                this.CalculateValueIndex(Common.ValueIndex.First, mFirstValueIndex);
                 updateMarker = true;
             }
         }

@@ -40,7 +40,7 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
             this.updateMarker = true;
             this.updateCursors = false;
 
-            CalculateValueIndex(ValueIndex.MIN,0);
+            CalculateValueIndex(ValueIndex.First,0);
 
             this.mCurrentValueIndex = 0;
             // The constructor starts with the first data point selected.
@@ -79,7 +79,7 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
                 ClickPointIndex = pointsInRange.ToArray();
                 // This resets the selection to the first match and refreshes the cursor, table and
                 // position text.
-                CalculateValueIndex(ValueIndex.MIN, 0);
+                CalculateValueIndex(ValueIndex.First, 0);
                 this.UpdateTable();
 
             }
@@ -213,7 +213,7 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
             if (ClickPointIndex == null || ClickPointIndex.Length == 0)
                 return 0;
 
-            if (peakIndex != ValueIndex.UNDEF)
+            if (peakIndex != ValueIndex.None)
             {
 
                 CurrentValueIndex = CalculateCircularIndex(peakIndex, CurrentIndex, ClickPointIndex.Length);

@@ -107,7 +107,7 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
                     //update each array 
                     this.mValueIndexes = tempPeakIndexList.ToArray();
 
-                    this.CalculateValueIndex(ValueIndex.first, this.mValueIndexes[this.mFirstValueIndex]);
+                    this.CalculateValueIndex(ValueIndex.First, this.mValueIndexes[this.mFirstValueIndex]);
                 };
 
                 searchWork.RunWorkerAsync();

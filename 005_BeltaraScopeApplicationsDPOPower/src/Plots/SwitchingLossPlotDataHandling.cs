@@ -54,7 +54,7 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
 
                     // The first value is selected after the table is filled, so the marker starts
                     // on the first cycle.
-                    this.CalculateValueIndex(Common.ValueIndex.FirstValue, mFirstValueIndex);
+                    this.CalculateValueIndex(Common.ValueIndex.First, mFirstValueIndex);
                     
                     // These flags are cleared after selection so the constructor's own selection
                     // does not count as a marker or cursor update.

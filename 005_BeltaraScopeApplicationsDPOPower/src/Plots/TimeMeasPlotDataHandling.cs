@@ -38,7 +38,7 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
             this.FindDataValues();
             // Indexes are found first because selection is skipped while mValueIndexes is null or
             // empty.
-            this.CalculateValueIndex(Common.ValueIndex.FirstValue, this.mFirstValueIndex);
+            this.CalculateValueIndex(Common.ValueIndex.First, this.mFirstValueIndex);
             updateMarker = true;            
         }
 

@@ -22,31 +22,31 @@ namespace Beltara.Scope.Applications.DPOPower.UIFactory
             
                 switch (panelType)
                 {
-                    case PlotDetailedPalnels.OverlayPlotPanel:
+                    case PlotDetailedPalnels.SOAOverlay:
                         userCtrl = new OverlayPlotDetailsUserControl(config);
                         break;
-                    case PlotDetailedPalnels.SafeOperatingPlotPanel:
+                    case PlotDetailedPalnels.SOAPlot:
                         userCtrl = new SOAPlotDetailsUserControl(config);
                         break;
-                    case PlotDetailedPalnels.BargraphPanel:
+                    case PlotDetailedPalnels.BarGraph:
                         userCtrl = new BarGraphPlotDetailsUserControl(config);
                         break;
-                    case PlotDetailedPalnels.MagneticPlotPanel:
+                    case PlotDetailedPalnels.MagneticsPlot:
                         userCtrl = new MagneticPlotDetailsUserControl(config);
                         break;
-                    case PlotDetailedPalnels.SpectralPlotPanel:
+                    case PlotDetailedPalnels.SpectralPlot:
                         userCtrl = new SpectralPlotDetailsUserControl(config);
                         break;
                     case PlotDetailedPalnels.ModulationPlot:
                         userCtrl = new ModulationPlotDetailsUserControl(config);
                         break;
-                    case PlotDetailedPalnels.IvsInt:
+                    case PlotDetailedPalnels.IvsIntVPlot:
                         userCtrl = new IvsIntVPlotDetailsUserControl(config);
                         break;
-                    case PlotDetailedPalnels.TimeAnalysisPlot:
+                    case PlotDetailedPalnels.TimeMeasPlot:
                         userCtrl = new TimeAnalysisPlotUserControl(config);
                         break;
-                    case PlotDetailedPalnels.SwlPlotPanel:
+                    case PlotDetailedPalnels.SwitchingLossPlot:
                         userCtrl = new SWLPlotDetailUserControl(config);
                         break;
                     default:

@@ -98,7 +98,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             m_dVoltageLevelPercentage = 5;
             m_dVoltageLevelAbsolute = 5;
             // The math destination is stored as the enum name text, not as its numeric value.
-            m_strMathDestination = SourceName.TOTALCH.ToString();
+            m_strMathDestination = SourceName.Undefined.ToString();
         }
         /// <summary>
         /// Set the all the properties for save session

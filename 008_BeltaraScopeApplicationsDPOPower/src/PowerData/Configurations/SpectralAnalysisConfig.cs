@@ -138,7 +138,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             m_boolAutoSetup = true;
             this.isLog = true;
             this.filter = false;
-            m_strMathDestination = SourceName.RMath4.ToString();
+            m_strMathDestination = SourceName.Math4.ToString();
             m_strFilterType = "POEFilter";
             m_boolDCBlock = false;
             m_dRBWValueList = new double[1];     

@@ -217,7 +217,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots
             InitializeComponent();
             // The designer-time constructor starts with NoAction, so the buttons are not disabled
             // until a real state arrives.
-            mPeakIndexState = ValueIndex.NoAction;
+            mPeakIndexState = ValueIndex.None;
         }
 
         public void EnableVScaleDisplays()
@@ -634,7 +634,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots
 
                     // Starts from index 0 with NoAction, so the first marker position comes from
                     // the handler rather than from a user step.
-                    this.mCurrentIndex = m_PlotDataHandling.CalculateValueIndex(ValueIndex.NoAction, 0);
+                    this.mCurrentIndex = m_PlotDataHandling.CalculateValueIndex(ValueIndex.None, 0);
 
                     // The table shows MarkerValueTable directly, so changes to that table appear
                     // after Refresh.

@@ -372,7 +372,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
             {
                 m_PlotDataHandling.Xpoint2 = this.Plot.DataSource.GetDataSeries(3).XAxisData;
                 m_PlotDataHandling.Ypoint2 = this.Plot.DataSource.GetDataSeries(3).YAxisData;
-                m_PlotDataHandling.CalculateValueIndex(ValueIndex.XValue, 0);
+                m_PlotDataHandling.CalculateValueIndex(ValueIndex.First, 0);
             }
 
             HarmonicsPlotDetailsConfig harmonicsConfig = GetConfig() as HarmonicsPlotDetailsConfig;

@@ -75,7 +75,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
 
             // Drop-down index 0 gives CURRENT_POINT, which disables Prev, Next and the cursor
             // drop-down. Any other index enables them.
-            mPeakIndexState = (this.mVerScaleDropDown.SelectedIndex == 0) ? ValueIndex.CURRENT_POINT : ValueIndex.PEAK;
+            mPeakIndexState = (this.mVerScaleDropDown.SelectedIndex == 0) ? ValueIndex.None : ValueIndex.Next;
             SetMarkerButtonState(mPeakIndexState);
 
             // Prev and Next sit at x 360. The Plot View drop-down sits at (470, 0) and the cursor
@@ -112,7 +112,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
             {
                 this.mVerScaleDropDown.SelectedIndex = measurement.VertScaleDropDownIndex;
             }
-            SetMarkerButtonState(mVerScaleDropDown.SelectedIndex == 0 ? ValueIndex.CURRENT_POINT : ValueIndex.PEAK);
+            SetMarkerButtonState(mVerScaleDropDown.SelectedIndex == 0 ? ValueIndex.None : ValueIndex.Next);
         }
 
         /// <summary>
@@ -245,7 +245,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
                         m_PlotInfo.CycleCount = 0;
 
                         selectedIndexes = selectedValueIndexes1.Count > selectedValueIndexes2.Count ? selectedValueIndexes1.ToArray() : selectedValueIndexes2.ToArray();
-                        PlotDataHandling.ValueIndexState = selectedIndexes.Length > 1 ? ValueIndex.EXPLICIT : ValueIndex.CURRENT_POINT;
+                        PlotDataHandling.ValueIndexState = selectedIndexes.Length > 1 ? ValueIndex.Next : ValueIndex.None;
 
                         mCurrentIndex = selectedIndexes[0];
                         // View 1 is where UpdatePlotInfo(int) takes selectedIndexes[0] as the
@@ -284,7 +284,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
                 
                 // Buttons stay disabled while the update runs and are restored from
                 // mPeakIndexState afterwards.
-                SetMarkerButtonState(ValueIndex.CURRENT_POINT);
+                SetMarkerButtonState(ValueIndex.None);
                 // The measurement index is forced to 2 only for this update and is restored from
                 // the drop-down right after.
                 Measurement.VertScaleDropDownIndex = 2;
@@ -301,7 +301,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
                 int originalCycleCount = m_PlotInfo.CycleCount;
                 m_PlotInfo.CycleCount = selectedIndexes[(originalCycleCount + selectedIndexes.Length + add) % selectedIndexes.Length];
 
-                SetMarkerButtonState(ValueIndex.CURRENT_POINT);
+                SetMarkerButtonState(ValueIndex.None);
                 // Same sequence as above, but with the measurement index forced to 1 for the
                 // update.
                 Measurement.VertScaleDropDownIndex = 1;
@@ -315,14 +315,14 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
             }
             else
             {
-                SetMarkerButtonState(ValueIndex.CURRENT_POINT);
+                SetMarkerButtonState(ValueIndex.None);
                 // Without a selection the cycle steps by one. Measurement.UpdatePlotInfo may
                 // change it, and the returned value is what the data handling receives.
                 m_PlotInfo.CycleCount = m_PlotInfo.CycleCount + add;
                 m_PlotInfo.CycleCount = UpdatePlotInfo();
                 m_PlotDataHandling.CurrentValueIndex = m_PlotInfo.CycleCount;
 
-                SetMarkerButtonState(ValueIndex.PEAK);
+                SetMarkerButtonState(ValueIndex.Next);
             }
         }
 
@@ -494,11 +494,11 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
 
                     m_PlotDataHandling.CurrentValueIndex = m_PlotInfo.CycleCount;
                     m_PlotDataHandling.HandleClick(0, 0);
-                    SetMarkerButtonState(ValueIndex.PEAK);
+                    SetMarkerButtonState(ValueIndex.Next);
                 }
             }
             // Buttons are enabled in every case except view 0 with no pending selection.
-            mPeakIndexState = (Measurement.VertScaleDropDownIndex == 0 && selectedIndexes == null) ? ValueIndex.CURRENT_POINT : ValueIndex.PEAK;
+            mPeakIndexState = (Measurement.VertScaleDropDownIndex == 0 && selectedIndexes == null) ? ValueIndex.None : ValueIndex.Next;
             SetMarkerButtonState(mPeakIndexState);
 
             DebugTracer.WriteDebug("SWLPlotDetailUserControl", "UpdatePlotInfo", "Exit");
@@ -565,7 +565,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
         {
             // CURRENT_POINT disables Prev, Next and the cursor drop-down; every other state
             // enables all three.
-            if (peakIndex == ValueIndex.CURRENT_POINT)
+            if (peakIndex == ValueIndex.None)
             {
                 this.mPrevButton.Enabled = false;
                 this.mNextButton.Enabled = false;

@@ -179,7 +179,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
 
                 // The value index is reset to the peak of trace 0, and the button state follows
                 // from the state the search leaves behind.
-                mCurrentIndex = m_PlotDataHandling.CalculateValueIndex(ValueIndex.Peak, 0);
+                mCurrentIndex = m_PlotDataHandling.CalculateValueIndex(ValueIndex.First, 0);
                 mPeakIndexState = m_PlotDataHandling.ValueIndexState;
                 SetMarkerButtonState(mPeakIndexState);
                 mMarkerValueDataGrid.Refresh();
