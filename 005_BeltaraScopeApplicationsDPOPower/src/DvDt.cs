@@ -45,14 +45,14 @@ namespace Beltara.Scope.Applications.DPOPower
             //Initializing the base class all members.
             this.mMeasurementName = "dv/dt";
             this.mMeasurementPIName = "dv/dt";
-            this.mMeasurementCategory = MeasurementCategory.Waveform;
+            this.mMeasurementCategory = MeasurementCategory.SwitchingAnalysis;
             this.isMathApplicable = true;
             /* Supported Plot types -- Filling the Listed data */
             if (mSuportedPlotTypes != null)
             {
 
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.XYWaveformPlot, "Rise Edge(s)-Time Trend"));
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.XYWaveformPlot, "Fall Edge(s)-Time Trend"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.TimeTrend, "Rise Edge(s)-Time Trend"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.TimeTrend, "Fall Edge(s)-Time Trend"));
                 mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.Histogram, "Histogram"));
             }
 
@@ -71,7 +71,7 @@ namespace Beltara.Scope.Applications.DPOPower
              */
             if (mSupportedConfigurations != null)
             {
-                mSupportedConfigurations.Add(ConfigurationType.Standard);
+                mSupportedConfigurations.Add(ConfigurationType.DvDtOptions);
                 mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
@@ -79,14 +79,14 @@ namespace Beltara.Scope.Applications.DPOPower
              * Addition of configuration data based on the supported configuration tabs
              */
             if (this.MeasConfigurationData != null)
-                this.MeasConfigurationData.Add(new OptionConfigWithRefHighAndLow(ConfigurationType.Standard));
+                this.MeasConfigurationData.Add(new OptionConfigWithRefHighAndLow(ConfigurationType.DvDtOptions));
 
             /*
              * Select the number of result tabs required --
              */
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.Standard);
+                mSupportedResults.Add(ResultsType.DetailedResults);
                 mSupportedResults.Add(ResultsType.More);
             }
             if (this.MeasResultData != null)
@@ -154,8 +154,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (configType)
                 {
-                    case ConfigurationType.Standard:
-                    case ConfigurationType.More:
+                    case ConfigurationType.DvDtOptions:
 
                         // The panel is built once and then recreated from the same controls, so
                         // user edits stay bound to the same configuration object.
@@ -215,7 +214,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                         break;
 
-                    case ResultsType.Standard:
+                    case ResultsType.DetailedResults:
 
                         if (mMeasResUC == null)
                         {
@@ -378,7 +377,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     measObj.Execute(measurementCancellationTokenSource);
                     results = measObj.Output;
                     if (IsStopRequested())
-                        status = ResultStatus.Aborted;
+                        status = ResultStatus.Stopped;
                     else
                         status = ResultStatus.Success;
                     // Traces the stop state after the algorithm has run.
@@ -410,7 +409,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     if (results == null || (double.IsNaN(results.Mean) && IsStopRequested() == false))
                     {
 
-                        status = ResultStatus.InsufficientData;
+                        status = ResultStatus.Error;
                         results = new ResultCollection();
                     }
 
@@ -418,11 +417,11 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         // In infinite mode a stop keeps the status set in the try block. Single
                         // and reacquire runs are marked aborted.
-                        if (this.measSequnceMode != SequenceMode.InfiniteMeasurements)
+                        if (this.measSequnceMode != SequenceMode.FreeRun)
                         {
                             if (results.Count == 0)
                                 results = new ResultCollection();
-                            status = ResultStatus.Aborted;
+                            status = ResultStatus.Stopped;
                             detailedStatus.Result = status;
                         }
                     }
@@ -451,7 +450,7 @@ namespace Beltara.Scope.Applications.DPOPower
                             mResult.MeasurementName = MeasurementDisplayName;
                             // Earlier edges are fully cleared so per-edge rows from a previous run
                             // do not mix with this one.
-                            mResult.ClearUpResults(ClearType.FullClear, MeasurementDisplayName);
+                            mResult.ClearUpResults(ClearType.Clear, MeasurementDisplayName);
 
                             mResult.Units = "V/s";
 
@@ -490,9 +489,9 @@ namespace Beltara.Scope.Applications.DPOPower
                     // linking, even after an error.
                     this.mResult = results;
                     this.mMeasurementStatus = status;
-                    detailedStatus.Mean = ResultStatus.NotApplicable;
-                    detailedStatus.Std = ResultStatus.NotApplicable;
-                    detailedStatus.PktoPk = ResultStatus.NotApplicable;
+                    detailedStatus.Mean = ResultStatus.NotAvailable;
+                    detailedStatus.Std = ResultStatus.NotAvailable;
+                    detailedStatus.PktoPk = ResultStatus.NotAvailable;
                     detailedStatus.Result = status;
                     mMeasurementStatus = status;
 
@@ -524,7 +523,7 @@ namespace Beltara.Scope.Applications.DPOPower
         public override void LinkCursorOnScope(bool[] cursors, int[] sources, double[] positions, bool zoom, bool removeLink, CursorPosition pos)
         {
             //cursor linking is done only if sequence mode is single or reacquire
-            if (measSequnceMode == SequenceMode.SingleMeasurement || measSequnceMode == SequenceMode.ReAcquireMeasurement)
+            if (measSequnceMode == SequenceMode.SingleRun || measSequnceMode == SequenceMode.FreeRun)
             {
                 //if cursor is not linked just return
                 if (removeLink == true && cursorLinked == true)

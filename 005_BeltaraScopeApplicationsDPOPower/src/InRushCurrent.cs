@@ -28,7 +28,7 @@ namespace Beltara.Scope.Applications.DPOPower
 	/// This class is inherited from BaseBeltaraMeasurement.
 	/// It contains all the methods needed to compute In-Rush Current measurement.
 	/// </summary>
-	[Location(LocationAttribute.INPUT_OUTPUT)]
+	[Location(19)]
 	public class InRushCurrent : BaseBeltaraMeasurement
 	{
 		const string CLASS_NAME = "InRushCurrent";
@@ -63,13 +63,13 @@ namespace Beltara.Scope.Applications.DPOPower
 		{
 			// Batch sequencing is taken off the list of applicable modes, so this measurement is
 			// offered only in the remaining sequence modes.
-			ApplicableSeqModes.Remove(SequenceMode.BATCH);
+			ApplicableSeqModes.Remove(SequenceMode.FreeRun);
 
 			#region Measurement Base settings
 			mMeasurementName = "In Rush Current";
 			mMeasurementPIName = "In Rush Current";
 			#region For Fixed Function category
-			mMeasurementCategory = MeasurementCategory.FIXED_FUNCTION;
+			mMeasurementCategory = MeasurementCategory.InputAnalysis;
             #endregion
 
 			// Sources are rebuilt only when the base list exists. After this step the list holds
@@ -85,19 +85,19 @@ namespace Beltara.Scope.Applications.DPOPower
 			#region Configuration Options 	1.Adds all the supported configuration options
 			if (null != mSupportedConfigurations)
 			{
-				mSupportedConfigurations.Add(ConfigurationType.OPTIONS);
-				mSupportedConfigurations.Add(ConfigurationType.GLOBAL);
+				mSupportedConfigurations.Add(ConfigurationType.InRushCurrent);
+				mSupportedConfigurations.Add(ConfigurationType.Global);
 			}
 			if (null != mSupportedResults)
 			{
-				mSupportedResults.Add(ResultsType.GENERAL);
-				mSupportedResults.Add(ResultsType.DETAILED);
+				mSupportedResults.Add(ResultsType.DetailedResults);
+				mSupportedResults.Add(ResultsType.More);
 			}
 			if (null != MeasConfigurationData)
 			{
 				// Index 0 of MeasConfigurationData must stay the InRushCurrentConfig, because
 				// GetConfigPanel, Execute and PreExecute all read it by position.
-				MeasConfigurationData.Add(new InRushCurrentConfig(ConfigurationType.OPTIONS));
+				MeasConfigurationData.Add(new InRushCurrentConfig(ConfigurationType.InRushCurrent));
 			}
 			#endregion
 
@@ -110,8 +110,8 @@ namespace Beltara.Scope.Applications.DPOPower
 			#region Add supported result types
 			if (null != mSupportedResults)
 			{
-				mSupportedResults.Add(ResultsType.GENERAL);
-				mSupportedResults.Add(ResultsType.DETAILED);
+				mSupportedResults.Add(ResultsType.DetailedResults);
+				mSupportedResults.Add(ResultsType.More);
 			}
 			if (null != MeasResultData)
 			{
@@ -147,10 +147,9 @@ namespace Beltara.Scope.Applications.DPOPower
 			{
 				switch (configType)
 				{
-					case ConfigurationType.MEASUREMENT_SPECIFIC:
-					// MEASUREMENT_SPECIFIC and OPTIONS share one cached panel, so the first call
-					// builds it and later calls only rebuild its controls.
-					case ConfigurationType.OPTIONS:
+					// The panel is cached, so the first call builds it and later calls only
+					// rebuild its controls.
+					case ConfigurationType.InRushCurrent:
 						// Check if the panel is not yet created.
 						if (null == _mInRushCurrentUc)
 						{
@@ -171,7 +170,7 @@ namespace Beltara.Scope.Applications.DPOPower
 						// Return the created/recreated panel.
 						panelToReturn = _mInRushCurrentUc;
 						break;
-					case ConfigurationType.GLOBAL:
+					case ConfigurationType.Global:
 						// The global panel is created fresh on every call and is not cached.
 						panelToReturn = mconfigpanelCreator.CreateGlobalConfigpanelUI();
 						break;
@@ -194,7 +193,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			#region Sanity check
 			// Check if the measurement status is valid.
 			// If the status check fails, return null.
-			if (ResultStatus.VALID != mMeasurementStatus)
+			if (ResultStatus.Success != mMeasurementStatus)
 			{
 				// No panel is handed out unless the last Execute ended VALID. Results that are
 				// UNDEFINED, ERROR or OK after a clear give null.
@@ -208,13 +207,13 @@ namespace Beltara.Scope.Applications.DPOPower
 			switch (resultsType)
 			{
 				#region GENERAL
-				case ResultsType.GENERAL: // General results panel
+				case ResultsType.DetailedResults: // General results panel
 					{
 						// Check if the panel is not yet created.
 						if (null == mMeasDetailResUC)
 						{
 							// Create the panel.
-							mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.INRUSH_CURRENT,
+							mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_IRC,
 																	MeasResultData[0],
 																	ref mMeasDetailResUC,
 																	ref mlistDetailResultsPanelControls,
@@ -241,7 +240,7 @@ namespace Beltara.Scope.Applications.DPOPower
 					break;
 				#endregion GENERAL
 				#region DETAILED
-				case ResultsType.DETAILED: // Normal detail results panel
+				case ResultsType.More: // Normal detail results panel
 					{
 						// Check if panel is not yet created.
 						if (null == mMeasMoreResUC)
@@ -326,7 +325,7 @@ namespace Beltara.Scope.Applications.DPOPower
 				measObj.Hysterisys_pct = irc.HysteresisValuePercentage;
 				measObj.Hysteresys_abs = irc.HysteresisValueAbsolute;
 				// Set the default status
-				status = ResultStatus.OK;
+				status = ResultStatus.Success;
 
 				try
 				{
@@ -334,11 +333,11 @@ namespace Beltara.Scope.Applications.DPOPower
 					measObj.RunInrush(dataObj);
 
 					//Set the status
-					status = ResultStatus.VALID;
+					status = ResultStatus.Success;
 				}
 				catch (Exception ex)
 				{
-					status = ResultStatus.ERROR;
+					status = ResultStatus.Error;
 					dataObj.Output = null;
 					DebugTracer.WriteDebug(CLASS_NAME, "Execute", ex.ToString());
 					// The exception message is read as a numeric error code for NotifyError.
@@ -351,12 +350,12 @@ namespace Beltara.Scope.Applications.DPOPower
 					{
 						DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Measurement returned no results");
 						dataObj.Output = new ResultCollection();
-						status = ResultStatus.UNDEFINED;
+						status = ResultStatus.None;
 					}
 					else
 					{
 						DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
-                        status = ResultStatus.VALID;
+                        status = ResultStatus.Success;
 						InRushCurrentResults irrs = MeasResultData[0] as InRushCurrentResults;
 						irrs.MeasurementName = this.MeasurementDisplayName;
                         // The peak table is added with "A" as its unit, because the source is a
@@ -375,7 +374,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
                    
                     // Mean is marked NA, since only the peak results apply to this measurement.
-                    detailedStatus.Mean = ResultStatus.NA;
+                    detailedStatus.Mean = ResultStatus.NotAvailable;
                     detailedStatus.Result = mMeasurementStatus;
 
 					//Update the execution summary
@@ -393,7 +392,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			{
 				// Without an InRushCurrentConfig at index 0 nothing is computed and the stored
 				// status is left unchanged.
-				status = ResultStatus.ERROR;
+				status = ResultStatus.Error;
 			    return null;
 			}
 		}
@@ -404,7 +403,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // The scope cursors and zoom are driven only in SOLO and DPOPBatchAnalysis modes. In
             // other modes the call does nothing.
-            if (measSequnceMode == SequenceMode.SOLO || measSequnceMode == SequenceMode.DPOPBatchAnalysis)
+            if (measSequnceMode == SequenceMode.SingleRun || measSequnceMode == SequenceMode.FreeRun)
             {
                 // Unlinking happens only when a link was made earlier. A remove request with no
                 // active link falls through to the linking branch, which returns at once when the
@@ -518,7 +517,7 @@ namespace Beltara.Scope.Applications.DPOPower
             bool status = true;
 
             // In DPOPBatchAnalysis mode no scope autoset is done and true is returned.
-            if (PowerMeasurementManager.Instance.SeqMode != SequenceMode.DPOPBatchAnalysis.ToString())
+            if (PowerMeasurementManager.Instance.SeqMode != SequenceMode.FreeRun.ToString())
             {
                 InRushCurrentConfig irc = MeasConfigurationData[0] as InRushCurrentConfig;
 
@@ -552,13 +551,13 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                mMeasurementStatus = ResultStatus.OK; 
+                mMeasurementStatus = ResultStatus.Success; 
                 return true;
             }
             catch (Exception ex)
             {
                 DebugTracer.WriteDebug(this.GetType().Name, "ClearResults", "Exception -\n" + ex.ToString());
-                mMeasurementStatus = ResultStatus.ERROR;
+                mMeasurementStatus = ResultStatus.Error;
                 return false;
             }
             
@@ -576,7 +575,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             bool retStatus = false;
             //Plot only if the result status is valid.
-            if ((null != plotInfo) && (mMeasurementStatus == ResultStatus.VALID))
+            if ((null != plotInfo) && (mMeasurementStatus == ResultStatus.Success))
             {
                 switch (plotInfo.DisplayName)
                 {

@@ -41,11 +41,11 @@ namespace Beltara.Scope.Applications.DPOPower
         {
 			mMeasurementName = CLASS_NAME;
  			mMeasurementPIName = CLASS_NAME;
-			mMeasurementCategory = MeasurementCategory.Switching ;
+			mMeasurementCategory = MeasurementCategory.Magnetics ;
 			if( mSuportedPlotTypes != null )
  			{
 				mSuportedPlotTypes.Clear() ;
-				mSuportedPlotTypes.Add( new PlotTypeClass(  PlotType.Plot2D, "Inductance curve") ) ;
+				mSuportedPlotTypes.Add( new PlotTypeClass(  PlotType.TimeTrend, "Inductance curve") ) ;
 			}
 			if( mSelectedSources != null )
 			{
@@ -55,7 +55,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			if( mSupportedConfigurations != null )
 			{
  				mSupportedConfigurations.Add( ConfigurationType.TypeAndEdgeSource ) ;
- 				mSupportedConfigurations.Add( ConfigurationType.Inductance ) ;
+ 				mSupportedConfigurations.Add( ConfigurationType.InductanceOptions ) ;
   				mSupportedConfigurations.Add( ConfigurationType.Global ) ;
 			}
 			if( MeasResultData != null )
@@ -66,15 +66,15 @@ namespace Beltara.Scope.Applications.DPOPower
 			}
 			if( mSupportedResults != null )
 			{
-  				mSupportedResults.Add( ResultsType.MeasResults ) ;
-				mSupportedResults.Add( ResultsType.ResultsMore ) ;
+  				mSupportedResults.Add( ResultsType.DetailedResults ) ;
+				mSupportedResults.Add( ResultsType.More ) ;
 			}
  			if( MeasConfigurationData != null )
 			{
 				// Order matters: index 0 must stay the edge source config and index 1 the option
 				// config, because GetConfigPanel, SetSource and Execute read them by position.
 				MeasConfigurationData.Add( new EdgeSourceSelectionConfig() ) ;
- 				MeasConfigurationData.Add( new OptionConfig( ConfigurationType.Inductance ) ) ;
+ 				MeasConfigurationData.Add( new OptionConfig( ConfigurationType.InductanceOptions ) ) ;
    			}
 			mconfigpanelCreator = new BaseUICreator() ;
 			mlistOptionPanelControls = new List<Control>() ;
@@ -105,7 +105,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			{
 				switch( configType )
 				{
-					case ConfigurationType.Inductance :
+					case ConfigurationType.InductanceOptions :
 						if( mOptionsUC == null )
 						{
 							// The first request builds the panel from MeasConfigurationData[1].
@@ -174,16 +174,16 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             UserControl panel = null;
             // A panel is returned only after a successful Execute. Otherwise the result is null.
-            if ( mMeasurementStatus == ResultStatus.NoError)
+            if ( mMeasurementStatus == ResultStatus.Success)
 			{
  				switch( resultsType )
 				{
-					case ResultsType.MeasResults:
+					case ResultsType.DetailedResults:
 					// Both result types share one panel, which is always built as ResultsMore.
-					case ResultsType.ResultsMore:
+					case ResultsType.More:
 						if( mMeasResMoreUC == null )
 						{
-							mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI( ResultsType.ResultsMore, MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel )    ;
+							mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI( ResultsType.More, MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel )    ;
 						}
 						else
 						{
@@ -230,7 +230,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			measObj = new inductanceAlgorithmPWR();
  				EdgeSourceSelectionConfig mEdgeSourceSelectionConfig = MeasConfigurationData[ 0 ] as EdgeSourceSelectionConfig ;
 				OptionConfig mOptionConfigData = MeasConfigurationData[ 1 ] as OptionConfig  ;
-  			status = ResultStatus.Unknown ;
+  			status = ResultStatus.None ;
 
 			if( mEdgeSourceSelectionConfig != null  && mOptionConfigData != null )
 			{
@@ -285,7 +285,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
 					measObj.inductanceAlgorithm(settings, null, Result, ivoltage, icurrent, refWfm);
 
-					status = ResultStatus.NoError ;
+					status = ResultStatus.Success ;
 
 				}
 				catch( Exception e)
@@ -304,12 +304,12 @@ namespace Beltara.Scope.Applications.DPOPower
 					if (Result == null || Double.IsNaN(Result.Mean))
 					{
 						DebugTracer.WriteDebug( typeof(Inductance).ToString(), "Execute",  "Measurement returned no results" ) ;
-					   	status = ResultStatus.InvalidData ;
+					   	status = ResultStatus.Error ;
 						Result = new ResultCollection();
 					}
 					else
 					{
-						status = ResultStatus.NoError;
+						status = ResultStatus.Success;
 					}
 
 					DebugTracer.WriteDebug( GetType().Name, "Execute",  "Updating detailed results"  ) ;
@@ -320,8 +320,8 @@ namespace Beltara.Scope.Applications.DPOPower
 						detailedStatus = new MeasurementResultStateDetails() ;
 					}
 					// Std and pk-pk statistics are always reported as NoData for this measurement.
-					detailedStatus.Std = ResultStatus.NoData;
-					detailedStatus.PktoPk = ResultStatus.NoData;
+					detailedStatus.Std = ResultStatus.NotAvailable;
+					detailedStatus.PktoPk = ResultStatus.NotAvailable;
 					detailedStatus.Result = status;
 				    UpdateExecutionResultSummary() ;
 				}
@@ -348,7 +348,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			try
 			{
 
- 				mMeasurementStatus = ResultStatus.Unknown ;
+ 				mMeasurementStatus = ResultStatus.None ;
 
 				return true ;
 			}
@@ -369,11 +369,11 @@ namespace Beltara.Scope.Applications.DPOPower
         {
  			bool plotsDrawn = false;
 
-			if( plotInfo != null && mMeasurementStatus == ResultStatus.NoError )
+			if( plotInfo != null && mMeasurementStatus == ResultStatus.Success )
 			{
 				switch( plotInfo.PlotType )
 				{
-					case PlotType.Plot2D:
+					case PlotType.TimeTrend:
 						// The inductance curve is plotted from the arrays of the last Execute,
 						// with units A and Vs. This depends on mMeasurementStatus being NoError,
 						// which only Execute sets.

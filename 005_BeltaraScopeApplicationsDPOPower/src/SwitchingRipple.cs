@@ -57,7 +57,7 @@ namespace Beltara.Scope.Applications.DPOPower
             // Initialize the mandatory members.
             mMeasurementName = "Switching Ripple";
             mMeasurementPIName = "Switching Ripple";
-            mMeasurementCategory = MeasurementCategory.OUTPUT;
+            mMeasurementCategory = MeasurementCategory.OutputAnalysis;
 
             // Add the source needed and supported configs for this measurement.
             // Sources.
@@ -72,8 +72,8 @@ namespace Beltara.Scope.Applications.DPOPower
             // Supported configurations.
             if (mSupportedConfigurations!= null)
             {
-                mSupportedConfigurations.Add(ConfigurationType.MeasConfig);
-                mSupportedConfigurations.Add(ConfigurationType.GlobalConfig);
+                mSupportedConfigurations.Add(ConfigurationType.SwitchingRippleFreq);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
             // Supported results.
@@ -86,8 +86,8 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if (mSupportedResults!= null)
             {
-                mSupportedResults.Add(ResultsType.DetailReport);
-                mSupportedResults.Add(ResultsType.MoreResults);
+                mSupportedResults.Add(ResultsType.DetailedResults);
+                mSupportedResults.Add(ResultsType.More);
             }
 
             // Initialize default configurations.
@@ -126,13 +126,12 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (configType)
                 {
-                    case ConfigurationType.GlobalConfig:
+                    case ConfigurationType.Global:
                         {
                             uc = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                             break;
                         }
-                    case ConfigurationType.MeasConfig:
-                    case ConfigurationType.PanelConfig:
+                    case ConfigurationType.SwitchingRippleFreq:
                         {
                             if (_mSwitchingRippleUc == null)
                             {
@@ -171,15 +170,15 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // Result panels are returned only after a normal run, and null is returned in every
             // other state.
-            if (mMeasurementStatus == ResultStatus.DONE_NORMAL)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
-                    case ResultsType.DetailReport:
+                    case ResultsType.DetailedResults:
                         {
                             if (mMeasDetailResUC == null)
                             {
-                                mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailResultsPanel, MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
+                                mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_SR, MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                             }
                             else
                             {
@@ -194,11 +193,11 @@ namespace Beltara.Scope.Applications.DPOPower
                             uc = mMeasDetailResUC;
                             break;
                         }
-                    case ResultsType.MoreResults:
+                    case ResultsType.More:
                         {
                             if (mMeasResMoreUC == null)
                             {
-                                mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.MoreResults, MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel);
+                                mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.More, MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel);
                             }
                             else
                             {
@@ -251,18 +250,18 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 // ERROR is only a starting value, and the try, catch and finally blocks each
                 // overwrite it.
-                status = ResultStatus.ERROR;
+                status = ResultStatus.Error;
 
                 try
                 {
                     measObj.Execute();
 
                     this.mResult = measObj.Output;
-                    status = ResultStatus.DONE_NORMAL;
+                    status = ResultStatus.Success;
                 }
                 catch (Exception ex)
                 {
-                    status = ResultStatus.ALGO_ERROR;
+                    status = ResultStatus.Error;
                    
                     DebugTracer.WriteDebug(typeof(SwitchingRipple).ToString(), "Execute", ex.ToString());
                     // The exception message is parsed as an integer error code. A message that is
@@ -278,14 +277,14 @@ namespace Beltara.Scope.Applications.DPOPower
                     if ((measObj.Output == null) || double.IsNaN(measObj.Output.Mean))
                     {
                         DebugTracer.WriteDebug(typeof(SwitchingRipple).ToString(), "Execute", "Measurement returned no results");
-                        status = ResultStatus.NO_RESULTS;
+                        status = ResultStatus.NotAvailable;
                         // An empty collection replaces a null output, so callers and results
                         // panels never receive null from a run that had a configuration.
                         measObj.Output = new ResultCollection();
                     }
                     else
                     {
-                        status = ResultStatus.DONE_NORMAL;
+                        status = ResultStatus.Success;
                     }
 
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
@@ -302,7 +301,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                     // Population is always set to CALC_ERROR here, whatever the run produced. Only
                     // Result reflects the actual status.
-                    detailedStatus.Population = ResultStatus.CALC_ERROR;
+                    detailedStatus.Population = ResultStatus.Error;
 
                     if (detailedStatus == null)
                     {
@@ -325,7 +324,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             else
             {
-                status = ResultStatus.ALGO_ERROR;
+                status = ResultStatus.Error;
                 return null;
             }
         }
@@ -356,16 +355,16 @@ namespace Beltara.Scope.Applications.DPOPower
             // 1's autoset entry.
             switch (mSelectedSources[0].SourceName)
             {
-                case SourceName.CH1:
+                case SourceName.Ch1:
                     sourceIndex = 0;
                     break;
-                case SourceName.CH2:
+                case SourceName.Ch2:
                     sourceIndex = 1;
                     break;
-                case SourceName.CH3:
+                case SourceName.Ch3:
                     sourceIndex = 2;
                     break;
-                case SourceName.CH4:
+                case SourceName.Ch4:
                     sourceIndex = 3;
                     break;
             }
@@ -407,13 +406,13 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 // After a clear, the status is ERROR rather than DONE_NORMAL, so GetResultsPanel
                 // returns null until the next successful run.
-                mMeasurementStatus = ResultStatus.ERROR;
+                mMeasurementStatus = ResultStatus.Error;
                 return true;
             }
             catch (Exception ex)
             {
                 DebugTracer.WriteDebug(this.GetType().Name, "ClearResults", "Exception -\n" + ex.ToString());
-                mMeasurementStatus = ResultStatus.ALGO_ERROR;
+                mMeasurementStatus = ResultStatus.Error;
                 return false;
             }
         }
