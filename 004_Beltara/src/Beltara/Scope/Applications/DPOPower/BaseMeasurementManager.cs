@@ -24,6 +24,10 @@ namespace Beltara.Scope.Applications.DPOPower
     {
         #region Members
 
+        // Framework error codes (FrameworkErrorCreator).
+        private const int NO_MEASUREMENT_SELECTED = 502;
+        private const int MEASUREMENT_NAME_EXISTS = 516;
+
         protected readonly List<IMeasurement> activeMeasurements = new List<IMeasurement>();
         protected BaseMeasurementWorker worker;
         protected IPlotManager plotManager;
@@ -82,12 +86,12 @@ namespace Beltara.Scope.Applications.DPOPower
             worker.MeasurementSummaryResultsUpdated += (s, e) =>
             {
                 WorkerMeasSummaryResultsChanged?.Invoke(s, e);
-                MeasResultsUpdated?.Invoke(s, new MeasurementResultsUpdateEventArgs(e.SummaryResultsAvailable, false));
+                MeasResultsUpdated?.Invoke(s, new MeasurementResultsUpdateEventArgs(e.SummaryResultsAvailable));
             };
             worker.MeasurementAccumulatedResultsUpdated += (s, e) =>
             {
                 WorkerMeasAccumulatedResultsChanged?.Invoke(s, e);
-                MeasResultsUpdated?.Invoke(s, new MeasurementResultsUpdateEventArgs(false, e.AccumulatedResultsAvailable));
+                MeasResultsUpdated?.Invoke(s, new MeasurementResultsUpdateEventArgs(e.AccumulatedResultsAvailable));
             };
             worker.ErrorStateUpdated += (s, e) => { NotifyError(e.ErrorCode); };
             worker.AppProgressDataUpdated += (s, e) => { AppStateChanged?.Invoke(this, e); };
@@ -250,7 +254,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             if (activeMeasurements.Any(m => m != measurement && m.MeasurementDisplayName == measDisplayName))
             {
-                return (int)UserMessageCodes.MeasurementNameExists;
+                return MEASUREMENT_NAME_EXISTS;
             }
             measurement.MeasurementDisplayName = measDisplayName;
             measurement.UpdatePlotTitles();
@@ -352,7 +356,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             if (activeMeasurements.Count == 0)
             {
-                NotifyError((int)UserMessageCodes.NoMeasurementSelected);
+                NotifyError(NO_MEASUREMENT_SELECTED);
                 return;
             }
             lastSequenceMode = seqMode;

@@ -55,7 +55,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
         public override void RestoreStaticProbestoCurrentState()
         {
-            MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance().DeskewStaticConfig.RestoreToDefaults();
+            MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance().DeskewStaticConfig.RestoreToCurrentValues();
         }
     }
 }
