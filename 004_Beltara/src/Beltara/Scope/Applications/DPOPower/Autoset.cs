@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using Beltara.Scope.Applications.Common;
+using Beltara.Scope.Applications.Common.Interfaces;
+using Beltara.Scope.Applications.Common.Utils;
+
+namespace Beltara.Scope.Applications.DPOPower
+{
+    /// <summary>
+    /// Vertical autoset hint of one channel: the signal should span between the given numbers of
+    /// divisions.
+    /// </summary>
+    public class Channel
+    {
+        public double MinNumberOfDevisionsForVerticalScale { get; set; } = 4.0;
+        public double MaxNumberOfDevisionsForVerticalScale { get; set; } = 8.0;
+    }
+
+    /// <summary>
+    /// Autoset hints that a measurement gives in GetConfigsForAutoset; SourceAutoSet applies them.
+    /// </summary>
+    public class AutosetFunction
+    {
+        private static readonly AutosetFunction instance = new AutosetFunction();
+
+        public static AutosetFunction GetInstance()
+        {
+            return instance;
+        }
+
+        public Channel[] channels = new Channel[4];
+        public string MeasName { get; set; }
+        public string SCurrentSource { get; set; }
+        public double SampleRate { get; set; }
+        public double Recordlength { get; set; }
+        public double DefaultSamplingRate { get; set; }
+        public double DefaultRecordLength { get; set; }
+        public double MinSamplingRate { get; set; }
+        public double MaxRecordLength { get; set; }
+        public double MinNumberOfCycles { get; set; }
+        public double MinNumbreOfSamplesPerCycle { get; set; }
+        public double SignalFrequency { get; set; }
+        public double SWZoomScale { get; set; }
+        public bool SpectPoECondition { get; set; }
+        public bool SamplingrateCheck { get; set; }
+        public bool RecordLengthCheck { get; set; }
+        public bool MeasurementSpecificAutoset { get; set; }
+    }
+
+    /// <summary>
+    /// Autoset hints of the amplitude measurements.
+    /// </summary>
+    public class FastMeasAutoSet : AutosetFunction
+    {
+        private static readonly FastMeasAutoSet fastInstance = new FastMeasAutoSet();
+
+        public static new FastMeasAutoSet GetInstance()
+        {
+            return fastInstance;
+        }
+    }
+
+    /// <summary>
+    /// Sets the scope's vertical and horizontal scales for the sources of a measurement, and
+    /// undoes the last autoset.
+    /// </summary>
+    public class SourceAutoSet
+    {
+        private const double VERTICAL_DIVISIONS = 10.0;
+        private const double HORIZONTAL_DIVISIONS = 10.0;
+        private static readonly Dictionary<string, string> undoValues = new Dictionary<string, string>();
+
+        /// <summary>
+        /// Scales the current source so that the expected in-rush current fills the screen.
+        /// </summary>
+        public bool CurrentInrushAutoset(string source, double expectedCurrent)
+        {
+            if (string.IsNullOrEmpty(source) || expectedCurrent <= 0)
+            {
+                return false;
+            }
+            SetParam(source.ToUpper() + ":SCAle", expectedCurrent / (VERTICAL_DIVISIONS / 2));
+            return true;
+        }
+
+        /// <summary>
+        /// Scales each source so that its maximum voltage fits; the sources set are returned.
+        /// </summary>
+        public void TurnOnTimeAutoset(IList<SourceChannel> sources, List<double> maxVoltageList, List<string> outSourcesList, double[] maxVoltageArray)
+        {
+            for (int i = 0; i < sources.Count && i < maxVoltageArray.Length; i++)
+            {
+                string source = WfmNameTranslationTable.GetDataStoreNameForDisplayName(sources[i].SourceName.ToString());
+                if (maxVoltageArray[i] > 0)
+                {
+                    SetParam(source + ":SCAle", maxVoltageArray[i] / (VERTICAL_DIVISIONS / 2));
+                    outSourcesList.Add(source);
+                    maxVoltageList.Add(maxVoltageArray[i]);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Applies the autoset hints of the measurement (record length, sample rate, cycles).
+        /// </summary>
+        public static void Run(PreRequisiteType type, IMeasurement measurement)
+        {
+            if (type == PreRequisiteType.UndoAutoSet)
+            {
+                foreach (KeyValuePair<string, string> entry in undoValues)
+                {
+                    UtilityClass.SetScopeParam(entry.Key, entry.Value, true);
+                }
+                undoValues.Clear();
+                return;
+            }
+            if (measurement == null || !measurement.GetConfigsForAutoset())
+            {
+                return;
+            }
+            undoValues.Clear();
+            AutosetFunction hints = AutosetFunction.GetInstance();
+            if (type != PreRequisiteType.VertAutoSet)
+            {
+                double recordLength = hints.Recordlength > 0 ? hints.Recordlength : hints.DefaultRecordLength;
+                if (hints.RecordLengthCheck && hints.MaxRecordLength > 0)
+                {
+                    recordLength = recordLength > 0 ? Math.Min(recordLength, hints.MaxRecordLength) : hints.MaxRecordLength;
+                }
+                double sampleRate = hints.SampleRate > 0 ? hints.SampleRate : hints.DefaultSamplingRate;
+                if (hints.SamplingrateCheck && hints.MinSamplingRate > 0)
+                {
+                    sampleRate = Math.Max(sampleRate, hints.MinSamplingRate);
+                }
+                if (recordLength > 0)
+                {
+                    SetParam("HORizontal:RECOrdlength", recordLength);
+                }
+                if (recordLength > 0 && sampleRate > 0)
+                {
+                    SetParam("HORizontal:SCAle", recordLength / sampleRate / HORIZONTAL_DIVISIONS);
+                }
+            }
+        }
+
+        private static void SetParam(string name, double value)
+        {
+            if (!undoValues.ContainsKey(name))
+            {
+                undoValues[name] = UtilityClass.GetScopeParamValue(name);
+            }
+            UtilityClass.SetScopeParam(name, value.ToString(CultureInfo.InvariantCulture), true);
+        }
+    }
+}
