@@ -81,7 +81,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 IsLINEFrequercyTypeAuto = true;
                 measObj.IsLINEFrequercyTypeAuto = true;
             }
-            if (global.CursorGating == CursorGating.OnON)
+            if (global.CursorGating == CursorGating.ON)
                 measObj.CursorGating = true;
             else
                 measObj.CursorGating = false;

@@ -270,7 +270,7 @@ namespace Beltara.Scope.Applications.DPOPower
             measObj.EdgeType = edgeCongif.EdgeType;
             #region Look for 'Cursor Gating', 'Cursor' Positions 
 
-            if (globalConfig.CursorGating == CursorGating.Active)
+            if (globalConfig.CursorGating == CursorGating.ON)
             {
                 measObj.CursorGating = true;
             }

@@ -429,7 +429,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     // positions.
                     double cur1 = 1; double cur4 = Convert.ToDouble(inputData.Count);
                     bool iscursor = false;
-                    if (MeasGlobalConfig.CursorGating.Equals(CursorGating.Cursor))
+                    if (MeasGlobalConfig.CursorGating.Equals(CursorGating.ON))
                     {
                         iscursor = true;
                         cur1 = ScopeUtility.GetCursor1Position();

@@ -333,7 +333,7 @@ namespace Beltara.Scope.Applications.DPOPower
             this.measObj.Polarity = lModulationAnalysisEdgeConfig.Polarity;
             this.measObj.EdgeType = lModulationAnalysisEdgeConfig.EdgeType;
 
-            if (measurementGlobalConfiguration.CursorGating == CursorGating.On)
+            if (measurementGlobalConfiguration.CursorGating == CursorGating.ON)
             {
                 this.measObj.CursorGating = true;
             }

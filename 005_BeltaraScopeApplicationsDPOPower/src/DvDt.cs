@@ -338,7 +338,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 double cursor2position = inputsignal.Count;
                 bool iscursor = false;
                 // When gating is on, the scope's cursor positions limit the edges searched.
-                if (measGlbConfig.CursorGating.Equals(CursorGating.Obey))
+                if (measGlbConfig.CursorGating.Equals(CursorGating.ON))
                 {
                     iscursor = true;
                     cursor1position = ScopeUtility.GetCursor1Position();

@@ -396,7 +396,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 double cursorGate1 = 1.0;
                 double cursorGate2 = 100.0;
                 bool cursorOn = false;
-                if (measurementInstance.CursorGating == CursorGating.Cursors)
+                if (measurementInstance.CursorGating == CursorGating.ON)
                 {
                     cursorOn = true;
                     cursorGate1 = ScopeUtility.GetCursor1Position();

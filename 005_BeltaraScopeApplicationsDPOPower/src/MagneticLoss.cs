@@ -144,7 +144,7 @@ namespace Beltara.Scope.Applications.DPOPower
             Double cursorPos2 = inputVoltage.Count;
             Boolean isCursors = false;
 
-            if (global.CursorGating == PowerConstants.CursorGating.OnON)
+            if (global.CursorGating == PowerConstants.CursorGating.ON)
             {
                 isCursors = true;
                 cursorPos1 = ScopeUtility.GetCursor1Position();

@@ -673,7 +673,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         bool isCursorGating = false;
 
                         // Get cursor values
-                        if (mmtGlobalConfig.CursorGating.Equals(CursorGating.CursorsOn))
+                        if (mmtGlobalConfig.CursorGating.Equals(CursorGating.ON))
                         {
                             isCursorGating = true;
                             startCursor = ScopeUtility.GetCursor1Position();

@@ -231,7 +231,7 @@ namespace Beltara.Scope.Applications.DPOPower
             measObj.CurrentChannelType = inputWFMs[1].SourceName;
 
             MeasurementGlobalConfiguration measurementGlobalConfigurationInstance = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
-            if (measurementGlobalConfigurationInstance.CursorGating == CursorGating.On)
+            if (measurementGlobalConfigurationInstance.CursorGating == CursorGating.ON)
             {
                 measObj.CursorGating = true;
             }

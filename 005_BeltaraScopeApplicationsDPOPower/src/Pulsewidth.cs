@@ -299,7 +299,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 // Cursor gating passes the current scope cursor positions, so the algorithm limits
                 // its analysis to the gated span.
                 if (curmeasurementConfiguration.CursorGating.Equals(
-                Beltara.Scope.Applications.DPOPower.PowerConstants.CursorGating.On))
+                Beltara.Scope.Applications.DPOPower.PowerConstants.CursorGating.ON))
                 {
                     measObj.CursorGating = true;
                     measObj.Cursor1Pos = ScopeUtility.GetCursor1Position();

@@ -202,7 +202,7 @@ namespace Beltara.Scope.Applications.DPOPower
             this.measObj.CurrentWaveform = inputWFMs[1];
 
             // Cursor positions are read only when gating is on; otherwise the algorithm gets none.
-            if (measurementGlobalConfiguration.CursorGating.Equals(PowerConstants.CursorGating.On))
+            if (measurementGlobalConfiguration.CursorGating.Equals(PowerConstants.CursorGating.ON))
             {
                 this.measObj.CursorGating = true;
                 this.measObj.Cursor1Pos = ScopeUtility.GetCursor1Position();

@@ -457,7 +457,7 @@ namespace Beltara.Scope.Applications.DPOPower
             measObj.VerticalUnit = measObj.VoltageWaveform.Vertical.Units;
 
             MeasurementGlobalConfiguration globalConfigObject = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
-            if (globalConfigObject.CursorGating == CursorGating.CursorBetweenWaveforms)
+            if (globalConfigObject.CursorGating == CursorGating.ON)
             {
                 measObj.CursorGating = true;
                 measObj.Cursor1Pos = globalConfigObject.Cursor1Position;

@@ -509,10 +509,10 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     profilesEnabled = true;
                 }
-                if (pwmDeviceUserProfileConfig.DeviceMode == DeviceMode.SwitchingMode)
+                if (pwmDeviceUserProfileConfig.DeviceMode == DeviceMode.User)
                 {
                     rdsOnEnabled = true;
-                    if (pwmDeviceUserProfileConfig.DeviceType == DeviceType.Mosfet)
+                    if (pwmDeviceUserProfileConfig.DeviceType == DeviceType.MOSFET)
                     {
                         if (!profilesEnabled)
                         {
@@ -573,7 +573,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 measObj.DeviceType = pwmDeviceUserProfileConfig.DeviceType.ToString();
                 measObj.SignalConditioning = signalPolarity.SignalCondition;
                 measObj.ProfileEnabled = profilesEnabled;
-                measObj.CursorGating = config.CursorGating.Equals(CursorGating.On);
+                measObj.CursorGating = config.CursorGating.Equals(CursorGating.ON);
                 measObj.Cursor1Pos = config.Cursor1Position;
                 measObj.Cursor2Pos = config.Cursor2Position;
                 measObj.ProbeType = config.ProbeSetting.CurrentProbe.ToString();
@@ -1016,12 +1016,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 string mode = (deviceType as IPropertyInfo).GetProperty("DeviceMode").ToString();
                 // Device type and its parameters are reported only in switching mode, matching
                 // what Execute passes to the algorithm.
-                if (mode == DeviceMode.SwitchingMode.ToString())
+                if (mode == DeviceMode.User.ToString())
                 {
                     bool isProfile = (bool)((deviceType as IPropertyInfo).GetProperty("UseProfile"));
                     UtilityClass.AddConfigForReport(builder, deviceType, "DeviceType", true);
-                    string type = (deviceType as IPropertyInfo).GetProperty("DeviceType") as string;
-                    if (type == DeviceType.Mosfet.ToString())
+                    string type = (deviceType as IPropertyInfo).GetProperty("DeviceType").ToString();
+                    if (type == DeviceType.MOSFET.ToString())
                     {
                         if (!isProfile)
                             UtilityClass.AddConfigForReport(builder, deviceType, "RdsOn", true);

@@ -179,7 +179,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 m_rdsOnVceSatBeltaraDisplay.Visible = true;
                 m_useProfileSetupBeltaraButton.Visible = false;
             }
-            if (deviceMode == PowerConstants.DeviceMode.AUTO)
+            if (deviceMode == PowerConstants.DeviceMode.Auto)
             {
                 m_useProfileSetupBeltaraButton.Visible = false;
                 m_rdsOnVceSatBeltaraDisplay.Visible = false;
@@ -195,12 +195,12 @@ namespace Beltara.Scope.Applications.DPOPower
         private void UpdateDeviceMode(string propertyName)
         {
             PowerConstants.DeviceMode deviceMode = (PowerConstants.DeviceMode)this.GetConfiguration("DeviceMode");
-            bool isDeviceVisible = (deviceMode == PowerConstants.DeviceMode.USER) ? true : false;
+            bool isDeviceVisible = (deviceMode == PowerConstants.DeviceMode.User) ? true : false;
             SelectBeltaraButtonFromBeltaraButtonPad(m_deviceModeBeltaraButtonPad, deviceMode.ToString(), true);
             m_deviceTypeBeltaraDropDown.Visible = isDeviceVisible;
             m_useProfileCheckBox.Visible = isDeviceVisible;
-            m_rdsOnVceSatBeltaraDisplay.Visible = ((deviceMode == PowerConstants.DeviceMode.USER) && m_useProfileCheckBox.Checked == false) ? true : false;
-            m_useProfileSetupBeltaraButton.Visible = ((deviceMode == PowerConstants.DeviceMode.USER) && m_useProfileCheckBox.Checked) ? true : false;
+            m_rdsOnVceSatBeltaraDisplay.Visible = ((deviceMode == PowerConstants.DeviceMode.User) && m_useProfileCheckBox.Checked == false) ? true : false;
+            m_useProfileSetupBeltaraButton.Visible = ((deviceMode == PowerConstants.DeviceMode.User) && m_useProfileCheckBox.Checked) ? true : false;
             m_userProfileHorBeltaraLine.Visible = isDeviceVisible;
             m_userProfileVerBeltaraLine.Visible = isDeviceVisible;
         }
@@ -276,8 +276,8 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             if (pObjParent != null && bProcessEvents)
             {
-                PowerConstants.DeviceMode deviceMode = ((BeltaraRadioButton)pObjParent).ButtonText == PowerConstants.DeviceMode.AUTO.ToString() ?
-                                        PowerConstants.DeviceMode.AUTO : PowerConstants.DeviceMode.USER;
+                PowerConstants.DeviceMode deviceMode = ((BeltaraRadioButton)pObjParent).ButtonText == PowerConstants.DeviceMode.Auto.ToString() ?
+                                        PowerConstants.DeviceMode.Auto : PowerConstants.DeviceMode.User;
                 DebugTracer.WriteDebug("TypeUserControl", "deviceModeBeltaraButtonPad_ButtonClicked", "Selected value: " + deviceMode.ToString());
                 this.SetConfiguration("DeviceMode", deviceMode);
             }
@@ -315,7 +315,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if (state)
             {
-                mgc.SetProperty("CursorGating", PowerConstants.CursorGating.Cursor);//setting cursor gating to true.
+                mgc.SetProperty("CursorGating", PowerConstants.CursorGating.ON);//setting cursor gating to true.
             }
         }
 

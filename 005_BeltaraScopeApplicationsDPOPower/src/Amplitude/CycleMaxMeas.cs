@@ -82,7 +82,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             measObj.EdgeRefUnits = amplitudeOptionConfig.EdgeSourceUnit;
             // This switches the min/max algorithm into cycle-maximum mode.
             measObj.CycleMax = true;
-            measObj.CursorGating = globalconfig.CursorGating == CursorGating.On ? true : false;
+            measObj.CursorGating = globalconfig.CursorGating == CursorGating.ON ? true : false;
             measObj.Cursor1Pos = globalconfig.Cursor1Position;
             measObj.Cursor2Pos = globalconfig.Cursor2Position;
 

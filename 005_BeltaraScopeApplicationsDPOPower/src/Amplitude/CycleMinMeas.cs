@@ -77,7 +77,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             // This flag is what makes the shared min/max algorithm produce the cycle minimum
             // rather than another amplitude result.
             measObj.CycleMin = true;
-            measObj.CursorGating = measurementGlobalConfiguration.CursorGating == PowerConstants.CursorGating.On;
+            measObj.CursorGating = measurementGlobalConfiguration.CursorGating == PowerConstants.CursorGating.ON;
             measObj.Cursor1Pos = measurementGlobalConfiguration.Cursor1Position;
             measObj.Cursor2Pos = measurementGlobalConfiguration.Cursor2Position;
 

@@ -146,7 +146,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             measObj.Hysteresys_abs = optionconfig.HysteresisValueAbsolute;
             measObj.Reference_pct = optionconfig.RefLevelPercentage;
             measObj.Hysterisys_pct = optionconfig.HysteresisValuePercentage;
-            measObj.CursorGating = measurementGlobalConfiguration.CursorGating == PowerConstants.CursorGating.On;
+            measObj.CursorGating = measurementGlobalConfiguration.CursorGating == PowerConstants.CursorGating.ON;
             measObj.Cursor1Pos = measurementGlobalConfiguration.Cursor1Position;
             measObj.Cursor2Pos = measurementGlobalConfiguration.Cursor2Position;
 

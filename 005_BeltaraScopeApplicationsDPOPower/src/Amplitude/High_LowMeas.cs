@@ -70,7 +70,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             // This flag selects the high-low result from the shared amplitude algorithm.
             measObj.High_low = true;
 
-            measObj.CursorGating = measurementGlobalConfiguration.CursorGating == PowerConstants.CursorGating.On;
+            measObj.CursorGating = measurementGlobalConfiguration.CursorGating == PowerConstants.CursorGating.ON;
             measObj.Cursor1Pos = measurementGlobalConfiguration.Cursor1Position;
             measObj.Cursor2Pos = measurementGlobalConfiguration.Cursor2Position;
 

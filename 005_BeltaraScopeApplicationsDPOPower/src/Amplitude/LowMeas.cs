@@ -68,7 +68,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             // This flag selects the low result from the shared amplitude algorithm.
             measObj.IsLow = true;
 
-            measObj.CursorGating = measurementGlobalConfiguration.CursorGating == PowerConstants.CursorGating.On;
+            measObj.CursorGating = measurementGlobalConfiguration.CursorGating == PowerConstants.CursorGating.ON;
             measObj.Cursor1Pos = measurementGlobalConfiguration.Cursor1Position;
             measObj.Cursor2Pos = measurementGlobalConfiguration.Cursor2Position;
 

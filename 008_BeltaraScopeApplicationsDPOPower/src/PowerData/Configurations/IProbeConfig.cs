@@ -80,8 +80,8 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
 
         private void RestoreToDefault()
         {
-            // Defaults are a TCP305 probe on Ch2 with unity scale and no delay.
-            m_currentProbe = IProbes.TCP305;
+            // Defaults are a TCP probe on Ch2 with unity scale and no delay.
+            m_currentProbe = IProbes.TCP;
             m_strCurrentSource = "Ch2";
             m_dPropDelay = 0;
             m_dScaleFactor = 1;

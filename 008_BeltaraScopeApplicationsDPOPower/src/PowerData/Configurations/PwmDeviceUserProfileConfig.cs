@@ -277,9 +277,9 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             // for every coefficient.
             this.m_rdsOn = 0.02d;
             this.m_vceSat = 2;
-            this.m_ePWMType = PWMType.PFC;
-            this.m_eDeviceMode = DeviceMode.FET;
-            this.m_eDeviceType = DeviceType.N;
+            this.m_ePWMType = PWMType.Fixed;
+            this.m_eDeviceMode = DeviceMode.Auto;
+            this.m_eDeviceType = DeviceType.MOSFET;
             this.m_rdsMin = 0.02d;
             this.m_rdsCoEfficient = 0.01d;
             this.m_vceMin = 2;

@@ -167,11 +167,11 @@ namespace Beltara.Scope.Applications.DPOPower
 		/// </summary>
 		public void RestoreToDefaults()
 		{
-			// Defaults: DC50 coupling, full bandwidth, sample mode, gating off, deskew source
+			// Defaults: DC coupling, full bandwidth, sample mode, gating off, deskew source
 			// "IProbe".
-			CouplingType = CouplingType.DC50;
-			BWLimitType = BandWidthLimitType.FULL;
-			AcquisitionMode = AcquisitionMode.SAMPLE;
+			CouplingType = CouplingType.DC_COUPLING;
+			BWLimitType = BandWidthLimitType.BANDWIDTH_FULL;
+			AcquisitionMode = AcquisitionMode.ACQUISITION_MODE_SAMPLE;
 			CursorGating = CursorGating.OFF;
 			m_strDeskewSelected = "IProbe";
 		}
@@ -328,16 +328,16 @@ namespace Beltara.Scope.Applications.DPOPower
 
 				// Which extra probe fields go into the report depends on the current probe; any
 				// other probe adds none.
-				if (ProbeSetting.CurrentProbe == IProbes.CT6)
+				if (ProbeSetting.CurrentProbe == IProbes.Shunt)
 				{
 					UtilityClass.AddConfigForReport(reportBuilder, ProbeSetting, "TransferImpedance");
 				}
-				else if (ProbeSetting.CurrentProbe == IProbes.THDP0200)
+				else if (ProbeSetting.CurrentProbe == IProbes.Custom)
 				{
 					UtilityClass.AddConfigForReport(reportBuilder, ProbeSetting, "ScaleFactor");
 					UtilityClass.AddConfigForReport(reportBuilder, ProbeSetting, "PropogationDelay");
 				}
-				else if (ProbeSetting.CurrentProbe == IProbes.IPROBE)
+				else if (ProbeSetting.CurrentProbe == IProbes.AM503S)
 				{
 					UtilityClass.AddConfigForReport(reportBuilder, ProbeSetting, "ProbeType");
 					UtilityClass.AddConfigForReport(reportBuilder, ProbeSetting, "Range");
