@@ -166,7 +166,7 @@ namespace Beltara.Scope.Applications.DPOPower
             RemoveAllPlots();
             foreach (IMeasurement measurement in activeMeasurements)
             {
-                measurement.ClearScopeParameters();
+                ClearScopeParameters(measurement);
                 measurement.Dispose();
             }
             activeMeasurements.Clear();
@@ -186,12 +186,21 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 plotManager.RemovePlot(ClearType.Remove, plotInfo.MeasName, plotInfo.PlotType, plotInfo.DisplayName);
             }
-            measurement.ClearScopeParameters();
+            ClearScopeParameters(measurement);
             activeMeasurements.RemoveAt(measurementIndex);
             measurement.Dispose();
             int oldIndex = selectedMeasurementIndex;
             selectedMeasurementIndex = Math.Min(selectedMeasurementIndex, activeMeasurements.Count - 1);
             ActiveMeasurementListUpdated?.Invoke(this, new ActiveMeasurementEventArgs(oldIndex, selectedMeasurementIndex));
+        }
+
+        private static void ClearScopeParameters(IMeasurement measurement)
+        {
+            BaseBeltaraMeasurement powerMeasurement = measurement as BaseBeltaraMeasurement;
+            if (powerMeasurement != null)
+            {
+                powerMeasurement.ClearScopeParameters();
+            }
         }
 
         public void SelectMeasurement(int measurementIndex)
@@ -590,7 +599,7 @@ namespace Beltara.Scope.Applications.DPOPower
         /// <summary>
         /// Hands the error to the UI (ErrorResponseStateUpdated) and returns the user's answer.
         /// </summary>
-        public ErrorDialogResult NotifyError(ErrorEventArgs e)
+        public ErrorDialogResult NotifyError(Common.ErrorEventArgs e)
         {
             ErrorResponseEventHandler handler = ErrorResponseStateUpdated;
             if (handler == null || e == null || e.ErrorData == null)
