@@ -69,7 +69,7 @@ namespace Beltara.Scope.Applications.DPOPower
         private readonly Guid mMeasurementID = Guid.NewGuid();
         private string mMeasurementDisplayName;
         private string mSourceDisplayName;
-        private List<IConfiguration> _measConfigurationData = new List<IConfiguration>();
+        protected List<IConfiguration> _measConfigurationData = new List<IConfiguration>();
         private List<IConfiguration> mMeasPlotConfigurationData = new List<IConfiguration>();
         private List<IMeasurementResult> mMeasResultData = new List<IMeasurementResult>();
         private List<SequenceMode> mApplicableSeqModes = new List<SequenceMode>
