@@ -1,0 +1,76 @@
+// Stand-in for the scope's own program: loads a scene into the scope stand-in, opens the scope window and
+// starts the power-analysis plug-in in its control-window area.
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Beltara.Scope.Applications.DPOPower;
+using Zalrotor.Scope.Applications.AILClassLibrary;
+using Zalrotor.Scope.UI.Interface;
+
+namespace ScopeHost
+{
+    /// <summary>The scope window: a menu, the scope screen and, at the bottom, the control-window area.</summary>
+    public class ScopeWindow : Form, IBeltaraScope
+    {
+        private readonly Panel controlWindowArea = new Panel { Dock = DockStyle.Bottom, Height = 290 };
+
+        public ScopeWindow(string scene)
+        {
+            Text = "Scope - " + scene;
+            Width = 1024;
+            Height = 768;
+            MenuStrip menu = new MenuStrip();
+            ToolStripMenuItem analyze = new ToolStripMenuItem("Analyze");
+            analyze.DropDownItems.Add(DPOPowerApplication.Instance.Name, null, (s, e) => StartApplication());
+            ToolStripMenuItem help = new ToolStripMenuItem("Help");
+            help.DropDownItems.Add("About " + DPOPowerApplication.Instance.Name, null, (s, e) => DPOPowerApplication.Instance.ShowAbout());
+            help.DropDownItems.Add(DPOPowerApplication.Instance.Name + " Help", null, (s, e) => DPOPowerApplication.Instance.ShowHelp());
+            menu.Items.Add(analyze);
+            menu.Items.Add(help);
+            Controls.Add(controlWindowArea);
+            Controls.Add(menu);
+            MainMenuStrip = menu;
+        }
+
+        /// <summary>Starts the plug-in and shows its control window; closing it closes the scope window.</summary>
+        public void StartApplication()
+        {
+            Control controlWindow = DPOPowerApplication.Instance.Start();
+            if (controlWindow.Parent != controlWindowArea)
+            {
+                controlWindowArea.Controls.Add(controlWindow);
+                controlWindow.Disposed += (s, e) => Close();
+            }
+        }
+    }
+
+    public static class Program
+    {
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            if (args.Length != 1 || !Directory.Exists(args[0]))
+            {
+                Console.Error.WriteLine("usage: ScopeHost <scene-folder>  (a folder holding CH1.csv ... REF1.csv ...)");
+                return 2;
+            }
+
+            try
+            {
+                ScopeDevice.Instance.LoadScene(args[0]);
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("ScopeHost: the scene " + args[0] + " can't be loaded: " + e.Message);
+                return 2;
+            }
+
+            Application.EnableVisualStyles();
+            ScopeWindow window = new ScopeWindow(args[0]);
+            AILClass.Instance.SetParentForm(window);
+            window.StartApplication();
+            Application.Run(window);
+            return 0;
+        }
+    }
+}
