@@ -37,15 +37,15 @@ namespace Beltara.Scope.Applications.DPOPower
             mMeasurementName = "di/dt";
             mMeasurementPIName = "di/dt";
 
-            mMeasurementCategory = MeasurementCategory.Power;
+            mMeasurementCategory = MeasurementCategory.SwitchingAnalysis;
             isMathApplicable =true;
 
             if (mSuportedPlotTypes != null)
             {
                 // These display names must match the case labels in RunPlots and the strings
                 // returned by PlotMappedName.
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.Time_Trend, "Rise Edge(s)-Time Trend"));
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.Time_Trend, "Fall Edge(s)-Time Trend"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.TimeTrend, "Rise Edge(s)-Time Trend"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.TimeTrend, "Fall Edge(s)-Time Trend"));
                 mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.Histogram, "Histogram"));
             }
 
@@ -60,20 +60,20 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if (mSupportedConfigurations != null)
             {
-                mSupportedConfigurations.Add(ConfigurationType.Line);
-                mSupportedConfigurations.Add(ConfigurationType.GlobalConfig);
+                mSupportedConfigurations.Add(ConfigurationType.DiDtOptions);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.SimpleResults);
                 mSupportedResults.Add(ResultsType.DetailedResults);
+                mSupportedResults.Add(ResultsType.More);
                  
             }
 
             if (this.MeasConfigurationData != null)
             {
-                this.MeasConfigurationData.Add(new OptionConfigWithRefHighAndLow(ConfigurationType.Line));
+                this.MeasConfigurationData.Add(new OptionConfigWithRefHighAndLow(ConfigurationType.DiDtOptions));
             }
 
             if (this.MeasResultData != null)
@@ -157,8 +157,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (configType)
                 {
-                    case ConfigurationType.Stdconfig:
-                    case  ConfigurationType.Line:
+                    case  ConfigurationType.DiDtOptions:
                   
                     // The panel is built once and rebuilt from the cached controls on later calls.
                     if (_mDiDtUc == null)
@@ -172,7 +171,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     uc = _mDiDtUc;
                     break;
 
-                        case ConfigurationType.GlobalConfig:
+                        case ConfigurationType.Global:
                         uc = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
 
@@ -193,11 +192,11 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             UserControl uc = null;
             // Results panels are only returned after a complete run; otherwise the result is null.
-            if (this.mMeasurementStatus == ResultStatus.Complete)
+            if (this.mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
-                    case ResultsType.DetailedResults:
+                    case ResultsType.More:
 
                         if (mMeasResMoreUC == null)
                         {
@@ -211,7 +210,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         uc = mMeasResMoreUC;
                         break;
 
-                        case ResultsType.SimpleResults:
+                        case ResultsType.DetailedResults:
                         if (mMeasResUC == null)
                         {
                             mMeasResUC = mconfigpanelCreator.CreateResultspanelUI(resultsType, MeasResultData[0], ref mMeasResUC, ref this.listResultsPanelControls, ref this._mHandleResultsPanel);
@@ -235,7 +234,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // Cursor linking only runs in Single or Trend sequence mode; in any other mode the
             // call does nothing.
-            if (measSequnceMode == SequenceMode.Single || measSequnceMode == SequenceMode.Trend)
+            if (measSequnceMode == SequenceMode.SingleRun || measSequnceMode == SequenceMode.FreeRun)
             {
             // Removing a link turns the cursors off, and the zoom as well if this class turned it
             // on, then returns without placing new cursors.
@@ -429,7 +428,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     // positions.
                     double cur1 = 1; double cur4 = Convert.ToDouble(inputData.Count);
                     bool iscursor = false;
-                    if (MeasGlobalConfig.CursorGating.Equals(CursorGating.Cursor))
+                    if (MeasGlobalConfig.CursorGating.Equals(CursorGating.ON))
                     {
                         iscursor = true;
                         cur1 = ScopeUtility.GetCursor1Position();
@@ -459,11 +458,11 @@ namespace Beltara.Scope.Applications.DPOPower
 
                         if (IsStopRequested())
                         {
-                            status = ResultStatus.Cancelled;
+                            status = ResultStatus.Stopped;
                         }
                         else
                         {
-                            status = ResultStatus.Complete;
+                            status = ResultStatus.Success;
                         }
 
                         DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Results - " + this.IsStopRequested().ToString());
@@ -488,7 +487,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         // results are not refreshed.
                         if (rColl == null || Double.IsNaN(rColl.Mean))
                         {
-                            status = ResultStatus.NoResults;
+                            status = ResultStatus.NotAvailable;
                             rColl = new ResultCollection();
                             DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Measurement returned no results");
                         }
@@ -496,13 +495,13 @@ namespace Beltara.Scope.Applications.DPOPower
                         {
                             // In Continuous mode a stop request leaves the status as set in the
                             // try block, and the detailed edge results are not refreshed.
-                            if (measSequnceMode != SequenceMode.Continuous)
+                            if (measSequnceMode != SequenceMode.FreeRun)
                             {
                                 if (rColl.Count == 0)
                                 {
                                     rColl = new ResultCollection();
                                 }
-                                status = ResultStatus.Cancelled;
+                                status = ResultStatus.Stopped;
                                 this.detailedStatus.Result = status;
                             }
                         }
@@ -530,7 +529,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                             RiseFallEdgesResults rslt = MeasResultData[0] as RiseFallEdgesResults;
                             rslt.MeasurementName = this.MeasurementDisplayName;
-                            rslt.ClearUpResults(ClearType.AllResults, this.MeasurementDisplayName);
+                            rslt.ClearUpResults(ClearType.Clear, this.MeasurementDisplayName);
                             rslt.Units = "A/s";
 
                             for (int i = 0; i < measObj.risingEdgesValues.Length; i++)
@@ -555,9 +554,9 @@ namespace Beltara.Scope.Applications.DPOPower
 
                         mMeasurementStatus = status;
                         mResult = rColl;
-                        this.detailedStatus.Mean = ResultStatus.NA;
-                        this.detailedStatus.Std = ResultStatus.NA;
-                        this.detailedStatus.PktoPk = ResultStatus.NA;
+                        this.detailedStatus.Mean = ResultStatus.NotAvailable;
+                        this.detailedStatus.Std = ResultStatus.NotAvailable;
+                        this.detailedStatus.PktoPk = ResultStatus.NotAvailable;
                         this.detailedStatus.Result = status;
 
                         this.mMeasurementStatus = status;
@@ -613,7 +612,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // Plots need a completed run, because they read arrays from the latest algorithm
             // object.
-            if (plotInfo != null && this.mMeasurementStatus == ResultStatus.Complete)
+            if (plotInfo != null && this.mMeasurementStatus == ResultStatus.Success)
             {
                 switch (plotInfo.DisplayName)
                 {

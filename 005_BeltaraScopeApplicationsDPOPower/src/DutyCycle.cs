@@ -132,7 +132,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 this.MeasConfigurationData.Add(new ModulationAnalysisEdgeConfig());
 
                 // Creates an instance of modulation option config panel.
-                OptionConfig dutyCycleConfig = new OptionConfig(ConfigurationType.DutyCycleOption);
+                OptionConfig dutyCycleConfig = new OptionConfig(ConfigurationType.DutyCycleOptions);
                 // Defaults use percentage units: 50 % reference with 5 % hysteresis; the absolute
                 // pair, 0 reference and 6 hysteresis, only applies when the unit is switched to
                 // absolute.
@@ -151,15 +151,15 @@ namespace Beltara.Scope.Applications.DPOPower
                 // ActiveConfigIndex is taken from the position in this list, so the order here
                 // sets the index each panel reports.
                 this.mSupportedConfigurations.Add(ConfigurationType.DutyCycleEdge);
-                this.mSupportedConfigurations.Add(ConfigurationType.DutyCycleOption);
-                this.mSupportedConfigurations.Add(ConfigurationType.GlobalConfig);
+                this.mSupportedConfigurations.Add(ConfigurationType.DutyCycleOptions);
+                this.mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
             // Adding the supported Result types
             if (this.mSupportedResults != null)
             {
-                this.mSupportedResults.Add(ResultsType.Details);
-                this.mSupportedResults.Add(ResultsType.MoreResults);
+                this.mSupportedResults.Add(ResultsType.DetailedResults);
+                this.mSupportedResults.Add(ResultsType.More);
             }
 
             // Adding the Results Information
@@ -214,7 +214,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         break;
 
                     // Duty Cycle Option Panel is created when the measurement is first initiated
-                    case ConfigurationType.DutyCycleOption:
+                    case ConfigurationType.DutyCycleOptions:
                         if (this.m_dutyCycleOptionsPanel == null)
                         {
                             this.m_dutyCycleOptionsPanel = this.mconfigpanelCreator.CreateConfigpanelUI(configType, this.MeasConfigurationData[1], ref this.m_dutyCycleOptionsPanel, ref this.m_dutyCycleOptionsPanelControlsList, ref this.m_dutyCycleOptionsPanelControl);
@@ -228,7 +228,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         break;
 
                     // Global configuration Panel is created when the measurement is first initiated
-                    case ConfigurationType.GlobalConfig:
+                    case ConfigurationType.Global:
                         configUIPanel = this.mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
 
@@ -255,16 +255,16 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // Result panels are only given out after a valid run; for any other status null is
             // returned.
-            if (this.mMeasurementStatus == ResultStatus.ValidResult)
+            if (this.mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
                     // Details tab, which is by default visible when the Results tab is selected
-                    case ResultsType.Details:
+                    case ResultsType.DetailedResults:
                         if (this.mMeasDetailResUC == null)
                         {
                             // For the first time user control has to be created
-                            this.mMeasDetailResUC = this.mconfigpanelCreator.CreateResultspanelUI(ResultsType.ModulationDetails, this.MeasResultData[0], ref this.mMeasDetailResUC, ref this.mlistDetailResultsPanelControls, ref this.mHandleDetailResultsPanel);
+                            this.mMeasDetailResUC = this.mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_MA, this.MeasResultData[0], ref this.mMeasDetailResUC, ref this.mlistDetailResultsPanelControls, ref this.mHandleDetailResultsPanel);
                         }
                         else
                         {
@@ -283,7 +283,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         break;
 
                     // More results tab shows all results and minimum and maximum values
-                    case ResultsType.MoreResults:
+                    case ResultsType.More:
                         if (this.mMeasMoreResUC == null)
                         {
                             // For the first time user control has to be created
@@ -333,7 +333,7 @@ namespace Beltara.Scope.Applications.DPOPower
             this.measObj.Polarity = lModulationAnalysisEdgeConfig.Polarity;
             this.measObj.EdgeType = lModulationAnalysisEdgeConfig.EdgeType;
 
-            if (measurementGlobalConfiguration.CursorGating == CursorGating.On)
+            if (measurementGlobalConfiguration.CursorGating == CursorGating.ON)
             {
                 this.measObj.CursorGating = true;
             }
@@ -358,11 +358,11 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 DebugTracer.WriteDebug(this.GetType().Name, "Execute", "doing measurement");
                 this.measObj.Execute();
-                status = ResultStatus.ValidResult;
+                status = ResultStatus.Success;
             }
             catch (Exception e)
             {
-                status = ResultStatus.ErrorinMeasurement;
+                status = ResultStatus.Error;
                 DebugTracer.WriteDebug(typeof(CurrentHarmonics).ToString(), "Execute", e.ToString());
                 // The exception message is parsed as an error code number; a message that is not a
                 // number throws again from inside the catch.
@@ -375,13 +375,13 @@ namespace Beltara.Scope.Applications.DPOPower
                 // collection, overwriting the earlier status.
                 if (this.measObj.Output == null || double.IsNaN(this.measObj.Output.Mean))
                 {
-                    status = ResultStatus.NoValidResults;
+                    status = ResultStatus.NotAvailable;
                     this.measObj.Output = new ResultCollection();
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Measurement returned no results");
                 }
                 else
                 {
-                    status = ResultStatus.ValidResult;
+                    status = ResultStatus.Success;
                 }
 
                 DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
@@ -421,7 +421,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // Scope cursors and zoom are only changed in Normal or Iterate sequence mode; other
             // modes leave the scope as it is.
-            if (this.measSequnceMode == SequenceMode.Normal || this.measSequnceMode == SequenceMode.Iterate)
+            if (this.measSequnceMode == SequenceMode.SingleRun || this.measSequnceMode == SequenceMode.FreeRun)
             {
                 // Removal turns off cursors, and zoom only if this measurement turned it on, then
                 // returns without placing anything.
@@ -536,13 +536,13 @@ namespace Beltara.Scope.Applications.DPOPower
                     this.measObj.ClearResults();
                 }
 
-                this.mMeasurementStatus = ResultStatus.Empty;
+                this.mMeasurementStatus = ResultStatus.NotAvailable;
                 return true;
             }
             catch (Exception ex)
             {
                 DebugTracer.WriteDebug(this.GetType().Name, "ClearResults", "Exception -\n" + ex.ToString());
-                this.mMeasurementStatus = ResultStatus.ErrorinMeasurement;
+                this.mMeasurementStatus = ResultStatus.Error;
                 return false;
             }
         }
@@ -561,7 +561,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 ScopeUtility.Notifier(1836);
             }
-            else if (plotInfo != null && this.mMeasurementStatus == ResultStatus.ValidResult)
+            else if (plotInfo != null && this.mMeasurementStatus == ResultStatus.Success)
             {
                 switch (plotInfo.PlotType)
                 {

@@ -57,7 +57,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             mMeasurementName = CLASS_NAME;
             mMeasurementPIName = CLASS_NAME;
-            mMeasurementCategory = MeasurementCategory.Power;  //The category of the measurement
+            mMeasurementCategory = MeasurementCategory.InputAnalysis;  //The category of the measurement
             #region "Set Sources"
             if (mSelectedSources != null)
             {
@@ -69,23 +69,23 @@ namespace Beltara.Scope.Applications.DPOPower
             if (mSuportedPlotTypes != null)
             {
                 mSuportedPlotTypes.Clear();
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.PointByPoint, "V*I Power Waveform"));
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.PointByPoint, "ʃ (V*I) Energy Waveform"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.TimeTrend, "V*I Power Waveform"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.TimeTrend, "ʃ (V*I) Energy Waveform"));
             }
             #endregion
             #region "Set Config"
             //Populate Supported Configurations
             if (mSupportedConfigurations != null)
             {
-                mSupportedConfigurations.Add(ConfigurationType.GlobalConfig);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
             }
             #endregion
             #region "Set Results"
             //Populate Supported Result Pannel type
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.StandardResults);
-                mSupportedResults.Add(ResultsType.VIResults);
+                mSupportedResults.Add(ResultsType.DetailedResults);
+                mSupportedResults.Add(ResultsType.More);
             }
             if (MeasResultData != null)
             {
@@ -117,16 +117,10 @@ namespace Beltara.Scope.Applications.DPOPower
             
             switch (configType)
             {
-                case ConfigurationType.GlobalConfig:
+                case ConfigurationType.Global:
                     {
                         //Return the Global Configurations Panel UI
                         myVoltShuntUc = mconfigpanelCreator.CreateGlobalConfigpanelUI();                        
-                        break;
-                    }
-                case ConfigurationType.SingleSource:
-                    {
-                        //Return the Global Configurations Panel UI
-                        myVoltShuntUc = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
                     }
 
@@ -153,11 +147,11 @@ namespace Beltara.Scope.Applications.DPOPower
             UserControl measResUC = null;
             // Panels are built only after a completed run. For any other status the method returns
             // null, and so do result types not handled below.
-            if (mMeasurementStatus == ResultStatus.Completed)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
-                    case ResultsType.VIResults:
+                    case ResultsType.More:
                         {
                             // The first call builds the panel from MeasResultData[0]. Later calls
                             // rebuild it from the controls and handle kept by reference, so both
@@ -173,13 +167,13 @@ namespace Beltara.Scope.Applications.DPOPower
                             measResUC = mMeasResMoreUC;
                             break;
                         }
-                    case ResultsType.StandardResults:
+                    case ResultsType.DetailedResults:
                         {
                             if (mMeasResUC == null)
                             {
                                 // The standard results panel is built with the Measurements
                                 // layout, not with StandardResults.
-                                mMeasResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.Measurements, MeasResultData[0], ref mMeasResUC, ref listResultsPanelControls, ref _mHandleResultsPanel);
+                                mMeasResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_PQ0, MeasResultData[0], ref mMeasResUC, ref listResultsPanelControls, ref _mHandleResultsPanel);
                             }
                             else
                             {
@@ -231,7 +225,7 @@ namespace Beltara.Scope.Applications.DPOPower
             measObj.CurrentChannelType = inputWFMs[1].SourceName;
 
             MeasurementGlobalConfiguration measurementGlobalConfigurationInstance = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
-            if (measurementGlobalConfigurationInstance.CursorGating == CursorGating.On)
+            if (measurementGlobalConfigurationInstance.CursorGating == CursorGating.ON)
             {
                 measObj.CursorGating = true;
             }
@@ -242,13 +236,13 @@ namespace Beltara.Scope.Applications.DPOPower
             measObj.Cursor1Pos = measurementGlobalConfigurationInstance.Cursor1Position;
             measObj.Cursor2Pos = measurementGlobalConfigurationInstance.Cursor2Position;
 
-            status = ResultStatus.Undetermined;
+            status = ResultStatus.None;
             try
             {
                 // Algorithm call
                 measObj.Execute();
 
-                status = ResultStatus.Completed;
+                status = ResultStatus.Success;
             }
             catch (Exception ex)
             {
@@ -264,12 +258,12 @@ namespace Beltara.Scope.Applications.DPOPower
                     // An empty collection is stored in place of null so that mResult, and the
                     // value returned, is never null when Execute returns.
                     measObj.Output = new ResultCollection();
-                    status = ResultStatus.InsufficientData;
+                    status = ResultStatus.Error;
                 }
                 else
                 {
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
-                    status = ResultStatus.Completed;
+                    status = ResultStatus.Success;
                 
                     #region "Update Results"
                     // MeasResultData[0] is the PowerQualityResults added in the constructor. The
@@ -278,7 +272,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     PowerQualityResults powerResults = MeasResultData[0] as PowerQualityResults;
                     powerResults.MeasurementName = this.MeasurementDisplayName;
                     // RMS Voltage & RMS Current Results
-                    powerResults.ClearUpResults(ClearType.OnDemand, MeasurementDisplayName);
+                    powerResults.ClearUpResults(ClearType.Clear, MeasurementDisplayName);
 
                     powerResults.AddVIResults(measObj.RMSVoltage, "V", measObj.RMSCurrent, "A", measObj.frequency, "Hz", measObj.currentCrestFactor, measObj.voltageCrestFactor);
                     powerResults.AddPowerResults(measObj.apparantPower, "VA", measObj.truePower, "W", measObj.ReactivePower, "VAR", measObj.powerFactor, measObj.PhaseAngle, "°");
@@ -301,10 +295,10 @@ namespace Beltara.Scope.Applications.DPOPower
                 // Std, peak-to-peak, minimum and maximum are marked NotSupported on every run,
                 // since this measurement gives only single derived values and no statistics for
                 // them.
-                detailedStatus.Std = ResultStatus.NotSupported;
-                detailedStatus.PktoPk = ResultStatus.NotSupported;
-                detailedStatus.Minimum = ResultStatus.NotSupported;
-                detailedStatus.Maximum = ResultStatus.NotSupported;
+                detailedStatus.Std = ResultStatus.NotAvailable;
+                detailedStatus.PktoPk = ResultStatus.NotAvailable;
+                detailedStatus.Minimum = ResultStatus.NotAvailable;
+                detailedStatus.Maximum = ResultStatus.NotAvailable;
                 detailedStatus.Result = status;
 
                 UpdateExecutionResultSummary();
@@ -330,7 +324,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     measObj.ClearResults();
                 }
-                mMeasurementStatus = ResultStatus.Undetermined;
+                mMeasurementStatus = ResultStatus.None;
                 return true;
             }
             catch (Exception ex)
@@ -352,7 +346,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             bool result = false;            
             //If Plot info is valid then call method to manage plots
-            if ((plotInfo != null) && (mMeasurementStatus == ResultStatus.Completed))
+            if ((plotInfo != null) && (mMeasurementStatus == ResultStatus.Success))
             {                
 
 

@@ -87,7 +87,7 @@ namespace Beltara.Scope.Applications.DPOPower
             #region Initializing MeasurementInfo Values
             mMeasurementName = "Pulse Width";
             mMeasurementPIName = "Pulse Width";
-            mMeasurementCategory = MeasurementCategory.Analysis;
+            mMeasurementCategory = MeasurementCategory.ModulationAnalysis;
             if (mSelectedSources != null)
             {
                 mSelectedSources.Clear();
@@ -112,7 +112,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 // The add order fixes the indexes that Execute and GetConfigPanel use: edge config
                 // at 0, option config at 1.
                 MeasConfigurationData.Add(new ModulationAnalysisEdgeConfig());
-                OptionConfig optionconfig = new OptionConfig(ConfigurationType.PulseWidthOption);
+                OptionConfig optionconfig = new OptionConfig(ConfigurationType.PulseWidthOptions);
                 optionconfig.EdgeSourceUnit = "Percentage";
                 // Default is a 50 percent reference level with 5 percent hysteresis. The absolute
                 // values are only used when EdgeSourceUnit is set to Absolute.
@@ -126,8 +126,8 @@ namespace Beltara.Scope.Applications.DPOPower
             if (mSupportedConfigurations != null)
             {
                 mSupportedConfigurations.Add(ConfigurationType.PulseWidthEdge);
-                mSupportedConfigurations.Add(ConfigurationType.PulseWidthOption);
-                mSupportedConfigurations.Add(ConfigurationType.GlobalSource);
+                mSupportedConfigurations.Add(ConfigurationType.PulseWidthOptions);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
 
             }
             #endregion Adding Configuration
@@ -135,8 +135,8 @@ namespace Beltara.Scope.Applications.DPOPower
             #region Adding Results
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.DetailResults);
-                mSupportedResults.Add(ResultsType.Statistics);
+                mSupportedResults.Add(ResultsType.DetailedResults);
+                mSupportedResults.Add(ResultsType.More);
             }
             if (MeasResultData != null)
             {
@@ -181,7 +181,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         panel = m_pulseWidthEdgePanel;
                         break;
-                    case ConfigurationType.PulseWidthOption:
+                    case ConfigurationType.PulseWidthOptions:
                         if (null == m_pulseWidthOptionsPanel)
                         {
                             m_pulseWidthOptionsPanel = this.mconfigpanelCreator.CreateConfigpanelUI(configType,
@@ -193,7 +193,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         panel = m_pulseWidthOptionsPanel;
                         break;
-                    case ConfigurationType.GlobalSource:
+                    case ConfigurationType.Global:
                         panel = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
                 }
@@ -212,14 +212,14 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             UserControl panel = null;
             // Results panels are only built after a completed run. Any other status returns null.
-            if (mMeasurementStatus == ResultStatus.Complete)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
-                    case ResultsType.DetailResults:
+                    case ResultsType.DetailedResults:
                         if (mMeasDetailResUC == null)
                         {
-                            mMeasDetailResUC = this.mconfigpanelCreator.CreateResultspanelUI((ResultsType)CustomResultsType.PulseWidthDetailed,
+                            mMeasDetailResUC = this.mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_MA,
                                 MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls,
                                 ref mHandleDetailResultsPanel);
                         }
@@ -236,7 +236,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         panel = mMeasDetailResUC;
                         break;
-                    case ResultsType.Statistics:
+                    case ResultsType.More:
 
                         if (mMeasMoreResUC == null)
                         {
@@ -294,12 +294,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 Beltara.Scope.Applications.DPOPower.PowerConstants.EdgeType selectedEdge =
                     edgeConfigObj.EdgeType;
                 Beltara.Scope.Support.Settings settings = new Beltara.Scope.Support.Settings();
-                status = ResultStatus.Unknown;
+                status = ResultStatus.None;
                 
                 // Cursor gating passes the current scope cursor positions, so the algorithm limits
                 // its analysis to the gated span.
                 if (curmeasurementConfiguration.CursorGating.Equals(
-                Beltara.Scope.Applications.DPOPower.PowerConstants.CursorGating.On))
+                Beltara.Scope.Applications.DPOPower.PowerConstants.CursorGating.ON))
                 {
                     measObj.CursorGating = true;
                     measObj.Cursor1Pos = ScopeUtility.GetCursor1Position();
@@ -315,11 +315,11 @@ namespace Beltara.Scope.Applications.DPOPower
                 try
                 {
                     measObj.Execute();
-                    status = ResultStatus.Complete;
+                    status = ResultStatus.Success;
                 }
                 catch (System.Exception ex)
                 {
-                    status = ResultStatus.Failed;
+                    status = ResultStatus.Fail;
 
                     DebugTracer.WriteDebug(typeof(DPOPower.MagneticProperty).ToString(), "Execute", ex.ToString());
                     // The exception message is parsed as an integer error code. A message that is
@@ -335,11 +335,11 @@ namespace Beltara.Scope.Applications.DPOPower
                     if (measObj.Output == null || double.IsNaN(measObj.Output.Mean))
                     {
                         measObj.Output = new ResultCollection();
-                        status = ResultStatus.Calculated_NaN;
+                        status = ResultStatus.Error;
                     }
                     else
                     {
-                        status = ResultStatus.Complete;
+                        status = ResultStatus.Success;
                     }
                     #endregion Execution
 
@@ -359,7 +359,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 // catch above has already run.
                 return mResult;
             }
-            status = ResultStatus.Failed;
+            status = ResultStatus.Fail;
             return null;
         }
         /// <summary>
@@ -374,7 +374,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // Cursor linking is only acted on in single-waveform and API sequence modes, so calls
             // made in any other mode change nothing on the scope.
-            if ((measSequnceMode == SequenceMode.SingleWFM) || (measSequnceMode == SequenceMode.Api))
+            if ((measSequnceMode == SequenceMode.SingleRun) || (measSequnceMode == SequenceMode.FreeRun))
             {
                 //if cursorunlink true then remove cursor link
                 if (removeLink && cursorLinked)
@@ -493,13 +493,13 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                mMeasurementStatus = ResultStatus.Unknown;
+                mMeasurementStatus = ResultStatus.None;
                 return true;
             }
             catch (System.Exception ex)
             {
                 DebugTracer.WriteDebug(GetType().Name, "ClearResults", "Exception -\n" + ex.ToString());
-                mMeasurementStatus = ResultStatus.Failed;
+                mMeasurementStatus = ResultStatus.Fail;
                 return false;
             }
         }
@@ -520,7 +520,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             if (plotInfo == null)
                 return retVal;
-            if (mMeasurementStatus == ResultStatus.Complete)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (plotInfo.PlotType)
                 {

@@ -55,16 +55,16 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
             {
                 // ActiveConfigIndex comes from this list's order, so the order here defines the
                 // configuration tab indices.
-                mSupportedConfigurations.Add(ConfigurationType.CURRENT_COMMON_CONFIG);
-                mSupportedConfigurations.Add(ConfigurationType.CURRENT_IMPEDANCE_CONFIG);
-                mSupportedConfigurations.Add(ConfigurationType.CURRENT_HARMONIC_CONFIG);
-                mSupportedConfigurations.Add(ConfigurationType.GLOBAL_CONFIG);
+                mSupportedConfigurations.Add(ConfigurationType.Standard);
+                mSupportedConfigurations.Add(ConfigurationType.IProbeImpedance);
+                mSupportedConfigurations.Add(ConfigurationType.HarmonicsTable);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
 
             if (mSuportedPlotTypes != null)
             {
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.Harmonics, "Harmonics Bar Graph"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.BarGraph, "Harmonics Bar Graph"));
             }
 
             if (this.MeasPlotConfigurationData != null)
@@ -75,8 +75,8 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
 
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.INPUT_RESULTS);
-                mSupportedResults.Add(ResultsType.INPUT_RESULTS_MORE);
+                mSupportedResults.Add(ResultsType.DetailedResults);
+                mSupportedResults.Add(ResultsType.More);
 
             }
 
@@ -163,7 +163,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
             {
                 switch (configType)
                 {
-                    case ConfigurationType.CURRENT_COMMON_CONFIG:
+                    case ConfigurationType.Standard:
                         {
                             if (this.m_StandardUC == null)
                             {
@@ -179,7 +179,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                             panelToDisplay = this.m_StandardUC;
                         }
                         break;
-                    case ConfigurationType.CURRENT_IMPEDANCE_CONFIG:
+                    case ConfigurationType.IProbeImpedance:
                         {
 
                             if (this.m_IProbeImpedanceUC == null)
@@ -197,7 +197,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                         break;
 
 
-                    case ConfigurationType.CURRENT_HARMONIC_CONFIG:
+                    case ConfigurationType.HarmonicsTable:
                         {
                             if (this.m_HarmonicUC == null)
                             {
@@ -212,7 +212,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                             panelToDisplay = this.m_HarmonicUC;
                         }
                         break;
-                    case ConfigurationType.GLOBAL_CONFIG:
+                    case ConfigurationType.Global:
                         panelToDisplay = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
                 }
@@ -314,7 +314,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
             {
                 switch (resultsType)
                 {
-                    case ResultsType.INPUT_RESULTS_MORE:
+                    case ResultsType.More:
                         {
 
                             if (this.mMeasResMoreUC == null)
@@ -331,13 +331,13 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                         }
                         break;
 
-                    case ResultsType.INPUT_RESULTS:
+                    case ResultsType.DetailedResults:
                         {
                             if (this.mMeasDetailedResUC == null)
                             {
                                 // The INPUT_RESULTS request is built as the detailed harmonic
                                 // results panel.
-                                this.mMeasDetailedResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.HARMONIC_DETAILED_RESULTS, this.MeasResultData[0], ref this.mMeasDetailedResUC,
+                                this.mMeasDetailedResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_CH, this.MeasResultData[0], ref this.mMeasDetailedResUC,
                                      ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                             }
                             else
@@ -675,7 +675,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                             }
                             order = (int)stdConfig.HarmonicsOrder;
                             panel = BasePlotUICreator.GetPlotDetailsPanel(plotInfo, new CurrentHarmonicsPlotDataHandling(x_arr, y_arr,
-                                chDataModel.ResultTableMarkerValues, chDataModel.ResultsHarmonicDist, enFilter,order), PlotDetailedPalnels.SPECTRUM, UtilityClass.GetConfiguration("HarmonicsView", MeasPlotConfigurationData));
+                                chDataModel.ResultTableMarkerValues, chDataModel.ResultsHarmonicDist, enFilter,order), PlotDetailedPalnels.BarGraph, UtilityClass.GetConfiguration("HarmonicsView", MeasPlotConfigurationData));
                         }
                     }
                     break;
@@ -692,7 +692,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
             {
                 switch (plotInfo.PlotType)
                 {
-                    case PlotType.Harmonics:
+                    case PlotType.BarGraph:
                         retValue = true;
                         break;
                 }
