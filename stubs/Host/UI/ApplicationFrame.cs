@@ -12,6 +12,10 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
     /// <summary>The base of the panes shown under the navigation tabs.</summary>
     public class NavigationBasePane : UserControl
     {
+        public virtual bool DrawScreenImage(Graphics p_objGrx, ColorSchemes p_eDrawMode)
+        {
+            return true;
+        }
     }
 
     /// <summary>The title line of a control window.</summary>

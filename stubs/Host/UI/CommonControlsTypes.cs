@@ -72,7 +72,7 @@ namespace Zalrotor.Scope.UI.CommonControls
     public enum ButtonLabelOption
     {
         None = 0, Off = 0,
-        Text = 1, ShowText = 1, LABEL_ON = 1,
+        Text = 1, ShowText = 1, Show = 1, LABEL_ON = 1,
         Normal = 2, UseCaption = 3, BEST_FIT = 4,
         enButtonLabelsAboveButtons = 5, Top = 5
     }

@@ -8,12 +8,21 @@ namespace Zalrotor.Scope.UI.ControlWindows
 {
     public enum CaptionBarWidthEnum { Full, RegularWidth, Standard = RegularWidth, Wide, OCW, Narrow }
 
+    /// <summary>The close button; Text is its identifier, it shows "X".</summary>
     public class ControlWindowCloseButton : Button
     {
+        private string id = string.Empty;
+
         public ControlWindowCloseButton()
         {
             base.Text = "X";
             Size = new Size(24, 24);
+        }
+
+        public new string Text
+        {
+            get { return id; }
+            set { id = value ?? string.Empty; }
         }
     }
 
@@ -60,6 +69,7 @@ namespace Zalrotor.Scope.UI.ControlWindows
         public OverlayControlWindowBase()
         {
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            ControlBox = false;
             StartPosition = FormStartPosition.CenterParent;
             ShowInTaskbar = false;
             KeyPreview = true;
