@@ -72,7 +72,7 @@ namespace Beltara.Scope.Support
         }
 
         /// <summary>Base and top of the waveform: histogram modes of the lower and upper halves, or min and max.</summary>
-        private static void BaseTop(double[] data, bool histogram, out double bottom, out double top)
+        internal static void BaseTop(double[] data, bool histogram, out double bottom, out double top)
         {
             double min = data.Min(), max = data.Max();
             bottom = min; top = max;
@@ -114,7 +114,7 @@ namespace Beltara.Scope.Support
             return null;
         }
 
-        internal static Edges FindEdges(INormalizedVector wfm, Dictionary<string, object> args)
+        private static Edges FindEdges(INormalizedVector wfm, Dictionary<string, object> args)
         {
             var edges = new Edges();
             double[] x = wfm.ToArray();
