@@ -200,6 +200,7 @@ namespace Beltara.Scope.Applications.Common
         public const string PROPERTY_CHANGE_MEASURMENTNAME = "ChangeMeasurmentName";
         public const string PROPERTY_CHANGE_SELECTED_MEASUREMENT_INDEX = "ChangeSelectedMeasurementIndex";
         public const string Percentage = "Percentage";
+        public const string Absolute = "Absolute";
         /// <summary>
         /// Relative paths starting with a separator, meant to be appended to a base folder supplied
         /// elsewhere.

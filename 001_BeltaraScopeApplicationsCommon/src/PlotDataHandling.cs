@@ -145,7 +145,7 @@ namespace Beltara.Scope.Applications.Common
             }
         }
 
-        protected CursorPosition mCursorPositioning = CursorPosition.CursorNone;
+        protected CursorPosition mCursorPositioning = CursorPosition.Cycle;
         public CursorPosition CursorPositioning 
         {
             get

@@ -1196,7 +1196,7 @@ namespace Zalrotor.Components.Common.Plot
 			// Pan and Select Zoom are toggled here because they lack CheckOnClick.
 			// UpdatePlotCursor then clears the other button, but only when a plot is selected.
 			btnPan.Checked = !btnPan.Checked;
-			UpdatePlotCursor(btnPan.Checked?MouseDragMode.PAN:MouseDragMode.NONE);
+			UpdatePlotCursor(btnPan.Checked?MouseDragMode.PAN:MouseDragMode.CUSTOM);
 		}
 
 		/// <summary>
@@ -1207,7 +1207,7 @@ namespace Zalrotor.Components.Common.Plot
 		protected virtual void OnSelectZoomBtnClick(object sender, EventArgs e)
 		{
 			btnSelectZoom.Checked = !btnSelectZoom.Checked;
-			UpdatePlotCursor(btnSelectZoom.Checked?MouseDragMode.SELECTZOOM:MouseDragMode.NONE);
+			UpdatePlotCursor(btnSelectZoom.Checked?MouseDragMode.SELECTZOOM:MouseDragMode.CUSTOM);
 		}
 
 		/// <summary>

@@ -41,8 +41,8 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 //Adding the sources on which extension would be applicable.
                 mSelectedSources.Clear();
-                mSelectedSources.Add(new SourceChannel(UtilityClass.GetSourceNameForString(MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance().DeskewStaticConfig.FromSource), "V", SourceChannelType.None));
-                mSelectedSources.Add(new SourceChannel(UtilityClass.GetSourceNameForString(MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance().DeskewStaticConfig.ToSource), "I", SourceChannelType.None));
+                mSelectedSources.Add(new SourceChannel(UtilityClass.GetSourceNameForString(MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance().DeskewStaticConfig.FromSource), "V", SourceChannelType.Undefined));
+                mSelectedSources.Add(new SourceChannel(UtilityClass.GetSourceNameForString(MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance().DeskewStaticConfig.ToSource), "I", SourceChannelType.Undefined));
             }
         }
         #endregion !--- Constructors ---!

@@ -534,13 +534,13 @@ namespace Beltara.Scope.Applications.DPOPower
 
                             for (int i = 0; i < measObj.risingEdgesValues.Length; i++)
                             {
-                                rslt.AddRiseFallEdgesResults(EdgesType.Rise, RiseIndex, measObj.risingEdgesValues[i]);
+                                rslt.AddRiseFallEdgesResults(EdgesType.Rising, RiseIndex, measObj.risingEdgesValues[i]);
                                 RiseIndex = RiseIndex + 2;
                             }
 
                             for (int i = 0; i < measObj.fallingEdgesValues.Length; i++)
                             {
-                                rslt.AddRiseFallEdgesResults(EdgesType.Fall, FallIndex, measObj.fallingEdgesValues[i]);
+                                rslt.AddRiseFallEdgesResults(EdgesType.Falling, FallIndex, measObj.fallingEdgesValues[i]);
                                 FallIndex = FallIndex + 2;
                             }
 

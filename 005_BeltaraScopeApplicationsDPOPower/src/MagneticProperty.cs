@@ -399,7 +399,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     // Turn on channels
                     this.TurnOnSource(srcPhyChar2Source1.ToString());
 
-                    SourceChannelType newSourceTypePhyChar2 = srcPhyChar2Source1.ToString().Contains("Ref") ? SourceChannelType.Reference : SourceChannelType.Live;
+                    SourceChannelType newSourceTypePhyChar2 = srcPhyChar2Source1.ToString().Contains("Ref") ? SourceChannelType.Ref : SourceChannelType.Live;
                     string displayPrefix2 = "Winding2Source";
                     var srcChPHyChar2 = new SourceChannel(srcPhyChar2Source1, displayPrefix2, newSourceTypePhyChar2);
 
@@ -417,7 +417,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         // Turn on channels
                         this.TurnOnSource(srcPhyChar3Source1.ToString());
 
-                        SourceChannelType newSourceTypePhyChar3 = srcPhyChar3Source1.ToString().Contains("Ref") ? SourceChannelType.Reference : SourceChannelType.Live;
+                        SourceChannelType newSourceTypePhyChar3 = srcPhyChar3Source1.ToString().Contains("Ref") ? SourceChannelType.Ref : SourceChannelType.Live;
                         string displayPrefix3 = "Winding3Source";
                         var srcChPHyChar3 = new SourceChannel(srcPhyChar3Source1, displayPrefix3, newSourceTypePhyChar3);
 
@@ -436,7 +436,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                     SourceName srcPhyChar2Source1 = ((BaseMeasurementManager)PowerMeasurementManager.Instance).GetSourceNameForString(magConfig.MoreWindingsSource);
 
-                    SourceChannelType newSourceType2 = srcPhyChar2Source1.ToString().Contains("Ref") ? SourceChannelType.Reference : SourceChannelType.Live;
+                    SourceChannelType newSourceType2 = srcPhyChar2Source1.ToString().Contains("Ref") ? SourceChannelType.Ref : SourceChannelType.Live;
                     string displayPrefix2 = "ExtraSource";
                     this.Sources.Add(new SourceChannel(srcPhyChar2Source1, displayPrefix2, newSourceType2));
 

@@ -612,7 +612,7 @@ namespace Beltara.Scope.Applications.DPOPower
             // Display Mask High Light Area
 
             xyPlotRendererEx.IsHighLightMaskHits = true;
-            xyPlotRendererEx.PlotStyle = XYPlotStyle.VectorGraph;
+            xyPlotRendererEx.PlotStyle = XYPlotStyle.Lines;
             plot.XAxis.Renderer.ShowCursors = false;
             plot.YAxis.Renderer.ShowCursors = false;
             plot.XAxis.Label = "Voltage";

@@ -160,7 +160,7 @@ namespace Beltara.Scope.Applications.DPOPower
         /// <param name="zoom"></param>
         /// <param name="removeLink"></param>
         /// <param name="cursorPos"></param>
-        public override void LinkCursorOnScope(bool[] cursors, int[] sources, double[] positions, bool zoom, bool removeLink, CursorPosition cursorPos = CursorPosition.OutsideOn)
+        public override void LinkCursorOnScope(bool[] cursors, int[] sources, double[] positions, bool zoom, bool removeLink, CursorPosition cursorPos = CursorPosition.OnLoss)
         {
             //do cursor linking. 
             if (SequenceMode.SingleRun == measSequnceMode || measSequnceMode == SequenceMode.FreeRun)
@@ -197,15 +197,15 @@ namespace Beltara.Scope.Applications.DPOPower
                         int stopIdx = measObj.LinkCursorStopIndexOffList[(int)positions[0]];
                         switch (cursorPos)
                         {
-                            case CursorPosition.OutsideOn:
+                            case CursorPosition.OnLoss:
                                 startIdx = measObj.LinkCursorStartIndexOnList[(int)positions[0]];
                                 stopIdx = measObj.LinkCursorStopIndexOnList[(int)positions[0]];
                                 break;
-                            case CursorPosition.InsideOffOn:
+                            case CursorPosition.ConductionLoss:
                                 startIdx = measObj.LinkCursorStopIndexOnList[(int)positions[0]];
                                 stopIdx = measObj.LinkCursorStartIndexOffList[(int)positions[0]];
                                 break;
-                            case CursorPosition.OutsideOff:
+                            case CursorPosition.OffLoss:
                                 startIdx = measObj.LinkCursorStartIndexOffList[(int)positions[0]];
                                 stopIdx = measObj.LinkCursorStopIndexOffList[(int)positions[0]];
                                 break;

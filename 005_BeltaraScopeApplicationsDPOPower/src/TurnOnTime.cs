@@ -323,7 +323,7 @@ namespace Beltara.Scope.Applications.DPOPower
                                 SourceChannelType srcType;
                                 if (srcName.ToString().Contains("Ref"))
                                 {
-                                    srcType = SourceChannelType.RefChannel;
+                                    srcType = SourceChannelType.Ref;
                                 }
                                 else
                                 {

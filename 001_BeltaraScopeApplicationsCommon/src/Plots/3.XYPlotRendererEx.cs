@@ -40,13 +40,13 @@ namespace Beltara.Scope.Applications.Common.Plots
         /// Without a plot, this constructor does not subscribe to data source updates, so the
         /// cached bitmap is only built when GenerateBitmap is called directly.
         /// </summary>
-        public XYPlotRendererEx() : base(Position.Left)
+        public XYPlotRendererEx() : base(Position.MiddleLeft)
         {          
             this.sf.LineAlignment = StringAlignment.Center;
             this.sf.Alignment = StringAlignment.Center;
             this.sf.FormatFlags |= StringFormatFlags.FitBlackBox;
             dataMaskSym = new DataHighlightMark();
-            dataMaskSym.Symbol = DataHighlightSymbol.Square;
+            dataMaskSym.Symbol = DataHighlightSymbol.RECTANGLE;
             dataMaskSym.Size = 8.0;
             dataMaskSym.BorderThickness = 0.5;
             dataMaskSym.BorderColor = Color.Black;
@@ -54,7 +54,7 @@ namespace Beltara.Scope.Applications.Common.Plots
         }
 
         public XYPlotRendererEx(IPlot _plot)
-            : base(_plot, Position.Left)
+            : base(_plot, Position.MiddleLeft)
         {
             if (plot != null && plot.DataSource != null)
             {
@@ -68,7 +68,7 @@ namespace Beltara.Scope.Applications.Common.Plots
             this.sf.Alignment = StringAlignment.Center;
             this.sf.FormatFlags |= StringFormatFlags.FitBlackBox;
             dataMaskSym = new DataHighlightMark();
-            dataMaskSym.Symbol = DataHighlightSymbol.Square;
+            dataMaskSym.Symbol = DataHighlightSymbol.RECTANGLE;
             dataMaskSym.Size = 8.0;
             dataMaskSym.BorderThickness = 0.5;
             dataMaskSym.BorderColor = Color.Black;
@@ -431,7 +431,7 @@ namespace Beltara.Scope.Applications.Common.Plots
                                 _pen.Width = 1.0f;
                             }
 
-                            if (this.plotStyle == XYPlotStyle.Connected)
+                            if (this.plotStyle == XYPlotStyle.Lines)
                             {
                                 if (ds.XAxisData != null)
                                 {

@@ -42,7 +42,7 @@ namespace Beltara.Scope.Applications.Common.Plots
 
             for (float t = boundaryBegin; t <= boundaryEnd; t += delta)
             {
-                if (axis.AxisType == AxisType.XAxis)
+                if (axis.AxisType == AxisType.X_AXIS)
                 {
                     if ((i % majorTickFrequency) == 0)
                     {
@@ -99,7 +99,7 @@ namespace Beltara.Scope.Applications.Common.Plots
                 float endGrid = boundaryEnd;
                 // Keeps grid lines inside the plot area.
                 g.SetClip(this.axis.Plot.PlotArea);//to ensure grid line is drawn within clip only
-                if (axis.AxisType == AxisType.YAxis)
+                if (axis.AxisType == AxisType.Y_AXIS)
                 {
                     // On the Y axis the grid starts one division in. Both ends shift together, so
                     // the count of lines stays the same.
@@ -118,7 +118,7 @@ namespace Beltara.Scope.Applications.Common.Plots
                                 // 30 px. The sign is flipped on the Y axis because pixel Y grows
                                 // downward.
                                 int n = Convert.ToInt32((Math.Log(j, 10) * numberToDraw));
-                                if (axis.AxisType == AxisType.YAxis)
+                                if (axis.AxisType == AxisType.Y_AXIS)
                                 {
                                     n = -n;
                                 }

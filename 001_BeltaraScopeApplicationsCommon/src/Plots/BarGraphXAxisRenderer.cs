@@ -85,7 +85,7 @@ namespace Beltara.Scope.Applications.Common.Plots
             _boundingRect.Width = strMeasurement.Width;
             _boundingRect.Height = strMeasurement.Height;
 
-            if (axis.AxisType == AxisType.XAxis)
+            if (axis.AxisType == AxisType.X_AXIS)
             {
                 newRect = new RectangleF(_pixel - _boundingRect.Width / 2,
                                     axis.BoundingBox.Top + majorTickLength,

@@ -11,7 +11,7 @@ namespace Beltara.Scope.Applications.Common.Plots
     public class HistogramPlotRendererEx : HistogramPlotRenderer
     {
         public HistogramPlotRendererEx(IPlot plot) :
-            base(plot, Position.Invalid)
+            base(plot, Position.TopCenter)
         { 
 
         }

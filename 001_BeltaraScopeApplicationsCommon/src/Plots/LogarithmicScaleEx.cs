@@ -128,7 +128,7 @@ namespace Beltara.Scope.Applications.Common.Plots
 
                 if (_const != null)
                 {
-                    if (axis.AxisType == Zalrotor.Components.Common.Plot.AxisType.XAxis)
+                    if (axis.AxisType == Zalrotor.Components.Common.Plot.AxisType.X_AXIS)
                     {
                         SetDataMinMax(_const.MinPositiveValueX, _const.MaxPositiveValueX);
                     }
@@ -268,7 +268,7 @@ namespace Beltara.Scope.Applications.Common.Plots
             // Y pixels grow downward, so the pixel is mirrored against the bounding box bottom
             // before the log conversion.
             double npixel =
-                (axis.AxisType == Zalrotor.Components.Common.Plot.AxisType.YAxis) ?
+                (axis.AxisType == Zalrotor.Components.Common.Plot.AxisType.Y_AXIS) ?
                 axis.BoundingBox.Bottom - _pixel + axis.PixelMin : _pixel;
 
             dataVal = Math.Pow(
@@ -296,7 +296,7 @@ namespace Beltara.Scope.Applications.Common.Plots
             double dataPixel = (LinearToLog(_dataVal) - LinearToLog(min)) / DataValuePerPixel + axis.PixelMin
                                - pixelOffset;
 
-            if (axis.AxisType == Zalrotor.Components.Common.Plot.AxisType.YAxis)
+            if (axis.AxisType == Zalrotor.Components.Common.Plot.AxisType.Y_AXIS)
             {
                 dataPixel = axis.BoundingBox.Bottom - dataPixel + axis.PixelMin;
             }

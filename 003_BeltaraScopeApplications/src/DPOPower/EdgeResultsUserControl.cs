@@ -255,7 +255,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 // If no measurement matches the label text, pMeasurement is null and this call
                 // throws. The click handlers catch and log the exception, but the constructor and
                 // HandlePropertyChanged do not.
-                pMeasurement.LinkCursorOnScope(useCursors, linenumbers, cursorPositions, true, false, Common.CursorPosition.LEADINGZERO);
+                pMeasurement.LinkCursorOnScope(useCursors, linenumbers, cursorPositions, true, false, Common.CursorPosition.Cycle);
             }
 
             gridView2.ClearSelection();

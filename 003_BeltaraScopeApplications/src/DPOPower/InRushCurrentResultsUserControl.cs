@@ -169,7 +169,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     // three slots stay zero and all visibility flags stay false.
                     cursorLocation[0] = this.peakResultTableSelectedIndex;
                     
-                    measurement.LinkCursorOnScope(visible, markerIndices, cursorLocation, true, false, CursorPosition.CENTER);
+                    measurement.LinkCursorOnScope(visible, markerIndices, cursorLocation, true, false, CursorPosition.Cycle);
                 }
             }
             catch (Exception ex)

@@ -65,7 +65,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // The stored report path must contain a directory, because InitializeFileChooser
             // derives a folder from it and creates that folder.
-            string saveReportPath = Convert.ToString(measManager.GetReportState(ReportConfigType.ReportPath.ToString()));
+            string saveReportPath = Convert.ToString(measManager.GetReportState(ReportConfigType.CurrentFilePath.ToString()));
             // The chooser is set up before the event subscriptions, so a path change raised during
             // setup is not echoed back into this pane.
             InitializeFileChooser(saveReportPath, BeltaraFileChooser.FileDialogTypes.SaveFile, "Select a Report to Save and/or Append");
@@ -74,33 +74,33 @@ namespace Beltara.Scope.Applications.DPOPower
             measManager.ReportOperation += new EventHandler<ReportOperationArgs>(HandleMeasurementManager_ReportOperationEvent);
 
             // Set the checkbox states
-            bool autoIncrReportNameState = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.AutoIncrReportName.ToString()));
+            bool autoIncrReportNameState = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.AutoIncrementReportName.ToString()));
             // The designer checks every box by default. These reads replace those defaults with
             // the manager's current state.
             reportsAutoIncrRptName.Checked = autoIncrReportNameState;
 
-            bool viewReportState = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.ViewReport.ToString()));
+            bool viewReportState = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.ViewReportAfterGenerating.ToString()));
             reportViewAfterGen.Checked = viewReportState;
 
-            bool summaryPassFailState = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.SummaryPassFail.ToString()));
+            bool summaryPassFailState = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.IncludePassFailRes.ToString()));
             reportsSummaryPassFail.Checked = summaryPassFailState;
 
-            bool detailedResultsState = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.DetailedResults.ToString()));
+            bool detailedResultsState = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.IncludeDetailedResult.ToString()));
             reportsDetailedResults.Checked = detailedResultsState;
 
-            bool imagesReportState = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.Images.ToString()));
+            bool imagesReportState = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.IncludePlotImage.ToString()));
             rerpotsPlotImages.Checked = imagesReportState;
 
-            bool userCommentsReportState = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.Comments.ToString()));
+            bool userCommentsReportState = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.IncludeUserComment.ToString()));
             reportsUserComments.Checked = userCommentsReportState;
 
-            bool setupReportState = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.Setup.ToString()));
+            bool setupReportState = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.IncludeSetpConfig.ToString()));
             reportsSetupConfig.Checked = setupReportState;
 
-            bool appUserConfigReportState = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.Application.ToString()));
+            bool appUserConfigReportState = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.IncludeCompleteAppConfig.ToString()));
             rerpotsAppConfig.Checked = appUserConfigReportState;
 
-            string reportCommentsState = Convert.ToString(measManager.GetReportState(ReportConfigType.UserCommentsString.ToString()));
+            string reportCommentsState = Convert.ToString(measManager.GetReportState(ReportConfigType.UserComment.ToString()));
             ChangeCommentButtonCaption(reportCommentsState);
 
         }
@@ -136,53 +136,53 @@ namespace Beltara.Scope.Applications.DPOPower
                 object value = e.PropertyValue;
                 switch (e.ReportProperty)
                 {
-                    case ReportConfigType.AutoIncrReportName:
+                    case ReportConfigType.AutoIncrementReportName:
                         SetCheckBoxState(this.reportsAutoIncrRptName, value);
                         break;
 
-                    case ReportConfigType.ViewReport:
+                    case ReportConfigType.ViewReportAfterGenerating:
                         SetCheckBoxState(this.reportViewAfterGen, value);
                         break;
 
-                    case ReportConfigType.SummaryPassFail:
+                    case ReportConfigType.IncludePassFailRes:
                         SetCheckBoxState(this.reportsSummaryPassFail, value);
                         break;
 
-                    case ReportConfigType.DetailedResults:
+                    case ReportConfigType.IncludeDetailedResult:
                         SetCheckBoxState(this.reportsDetailedResults, value);
                         break;
 
-                    case ReportConfigType.Images:
+                    case ReportConfigType.IncludePlotImage:
                         SetCheckBoxState(this.rerpotsPlotImages, value);
                         break;
 
-                    case ReportConfigType.Comments:
+                    case ReportConfigType.IncludeUserComment:
                         SetCheckBoxState(this.reportsUserComments, value);
                         break;
 
-                    case ReportConfigType.Setup:
+                    case ReportConfigType.IncludeSetpConfig:
                         SetCheckBoxState(this.reportsSetupConfig, value);
                         break;
 
-                    case ReportConfigType.Application:
+                    case ReportConfigType.IncludeCompleteAppConfig:
                         SetCheckBoxState(this.rerpotsAppConfig, value);
                         break;
 
-                    case ReportConfigType.ReportPath:
+                    case ReportConfigType.CurrentFilePath:
                         string reportPath = Convert.ToString(value);
                         // A path change from the manager re-runs the chooser setup, so the target
                         // folder is created here as well as at startup.
                         InitializeFileChooser(reportPath, BeltaraFileChooser.FileDialogTypes.SaveFile, "Select a Report to Save and/or Append");    
                         break;
 
-                    case ReportConfigType.UserCommentsString:          
+                    case ReportConfigType.UserComment:          
                         string comments = Convert.ToString(value);
                         ChangeCommentButtonCaption(comments);
                         break;
 
                     // Mode is listed so it is explicitly ignored. Unlisted properties fall out of
                     // the switch with no change.
-                    case ReportConfigType.Mode:
+                    case ReportConfigType.ActionType:
                         break;
                 }
             }
@@ -274,43 +274,43 @@ namespace Beltara.Scope.Applications.DPOPower
             // Each checkbox click sends the state it has after the click. The pane then relies on
             // ReportStateChanged to keep its boxes in step.
             bool reportState = this.reportsSetupConfig.Checked;
-            CallChangeState(ReportConfigType.Setup, reportState);
+            CallChangeState(ReportConfigType.IncludeSetpConfig, reportState);
         }
 
         private void rerpotsAppConfig_Click(object sender, EventArgs e)
         {
             bool reportState = this.rerpotsAppConfig.Checked;
-            CallChangeState(ReportConfigType.Application, reportState);
+            CallChangeState(ReportConfigType.IncludeCompleteAppConfig, reportState);
         }
 
         private void reportsSummaryPassFail_Click(object sender, EventArgs e)
         {
             bool reportState = this.reportsSummaryPassFail.Checked;
-            CallChangeState(ReportConfigType.SummaryPassFail, reportState);
+            CallChangeState(ReportConfigType.IncludePassFailRes, reportState);
         }
 
         private void reportsDetailedResults_Click(object sender, EventArgs e)
         {
             bool reportState = this.reportsDetailedResults.Checked;
-            CallChangeState(ReportConfigType.DetailedResults, reportState);
+            CallChangeState(ReportConfigType.IncludeDetailedResult, reportState);
         }
 
         private void rerpotsPlotImages_Click(object sender, EventArgs e)
         {
             bool reportState = this.rerpotsPlotImages.Checked;
-            CallChangeState(ReportConfigType.Images, reportState);
+            CallChangeState(ReportConfigType.IncludePlotImage, reportState);
         }
 
         private void reportsAutoIncrRptName_Click(object sender, EventArgs e)
         {
             bool reportState = this.reportsAutoIncrRptName.Checked;
-            CallChangeState(ReportConfigType.AutoIncrReportName, reportState);
+            CallChangeState(ReportConfigType.AutoIncrementReportName, reportState);
         }
 
         private void reportViewAfterGen_Click(object sender, EventArgs e)
         {
             bool reportState = this.reportViewAfterGen.Checked;
-            CallChangeState(ReportConfigType.ViewReport, reportState);
+            CallChangeState(ReportConfigType.ViewReportAfterGenerating, reportState);
         }
 
         /// <summary>
@@ -350,17 +350,17 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (result == ErrorDialogResult.OK)
                 {
                     // Change the path to the new path
-                    CallChangeState(ReportConfigType.ReportPath, fileName);
+                    CallChangeState(ReportConfigType.CurrentFilePath, fileName);
                     // The path must be changed before SaveAs is requested, so the operation writes
                     // to the new name rather than the previous one.
-                    this.CallChangeState(ReportConfigType.ReportOperation, ReportActionType.SaveAs);
+                    this.CallChangeState(ReportConfigType.ActionType, ReportActionType.SaveAs);
                 }
             }
             else
             {
                 // Change the path to the new path
-                CallChangeState(ReportConfigType.ReportPath, fileName);
-                this.CallChangeState(ReportConfigType.ReportOperation, ReportActionType.SaveAs);
+                CallChangeState(ReportConfigType.CurrentFilePath, fileName);
+                this.CallChangeState(ReportConfigType.ActionType, ReportActionType.SaveAs);
             }
         }
 
@@ -370,17 +370,17 @@ namespace Beltara.Scope.Applications.DPOPower
 
         private void HandleSaveButtonClick(object sender, EventArgs e)
         { 
-            bool autoIncrRptName = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.AutoIncrReportName.ToString()));
+            bool autoIncrRptName = Convert.ToBoolean(measManager.GetReportState(ReportConfigType.AutoIncrementReportName.ToString()));
 
             // With auto-increment on, no existence check or overwrite notice is shown, and Save is
             // requested directly.
             if (autoIncrRptName)
             {
-                this.CallChangeState(ReportConfigType.ReportOperation, ReportActionType.Save);
+                this.CallChangeState(ReportConfigType.ActionType, ReportActionType.Save);
                 return;
             }
 
-            string filePath = Convert.ToString(measManager.GetReportState(ReportConfigType.ReportPath.ToString()));
+            string filePath = Convert.ToString(measManager.GetReportState(ReportConfigType.CurrentFilePath.ToString()));
 
             // Check if file already exist
             if (File.Exists(filePath))
@@ -389,12 +389,12 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 if (result == ErrorDialogResult.OK)
                 {
-                    this.CallChangeState(ReportConfigType.ReportOperation, ReportActionType.Save);
+                    this.CallChangeState(ReportConfigType.ActionType, ReportActionType.Save);
                 }
             }
             else
             {
-                this.CallChangeState(ReportConfigType.ReportOperation, ReportActionType.Save);
+                this.CallChangeState(ReportConfigType.ActionType, ReportActionType.Save);
             }         
         }
 
@@ -402,20 +402,20 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // Append sends no file-existence check or prompt, because appending to an existing
             // report is the intent.
-            this.CallChangeState(ReportConfigType.ReportOperation, ReportActionType.Append);
+            this.CallChangeState(ReportConfigType.ActionType, ReportActionType.Append);
         }
 
         private void beltaraFileChooser_OnFilePathChange(object obj, EventArgs e)
         {
             // Save the old path before setting then new file path.
-            string oldPath = Convert.ToString(measManager.GetReportState(ReportConfigType.ReportPath.ToString()));
+            string oldPath = Convert.ToString(measManager.GetReportState(ReportConfigType.CurrentFilePath.ToString()));
 
             // If setting the chooser's path throws, the raw text in the sending text box is used
             // instead. When that text is empty or whitespace, the chooser is reset to the old
             // path.
             try
             {
-                CallChangeState(ReportConfigType.ReportPath, beltaraFileChooser.FileDirPath);
+                CallChangeState(ReportConfigType.CurrentFilePath, beltaraFileChooser.FileDirPath);
             }
             catch
             {
@@ -426,7 +426,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (textBox != null && !string.IsNullOrWhiteSpace(textBox.Text))
                 {
                     currentValue = textBox.Text;
-                    CallChangeState(ReportConfigType.ReportPath, currentValue);
+                    CallChangeState(ReportConfigType.CurrentFilePath, currentValue);
                 }
                 else
                 {
@@ -440,7 +440,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // A "as string" cast gives null for a non-string value, so a missing or non-text path
             // shows no dialog at all.
-            string filePath = measManager.GetReportState(ReportConfigType.ReportPath.ToString()) as string;
+            string filePath = measManager.GetReportState(ReportConfigType.CurrentFilePath.ToString()) as string;
             if (!string.IsNullOrWhiteSpace(filePath))
             {
                 SaveFileDialog dialog = new SaveFileDialog();
@@ -467,15 +467,15 @@ namespace Beltara.Scope.Applications.DPOPower
                         if (result == ErrorDialogResult.OK)
                         {
                             // Change the path to the new path
-                            CallChangeState(ReportConfigType.ReportPath, dialog.FileName);
-                            this.CallChangeState(ReportConfigType.ReportOperation, ReportActionType.SaveAs);
+                            CallChangeState(ReportConfigType.CurrentFilePath, dialog.FileName);
+                            this.CallChangeState(ReportConfigType.ActionType, ReportActionType.SaveAs);
                         }
                     }
                     else
                     {
                         // Change the path to the new path
-                        CallChangeState(ReportConfigType.ReportPath, dialog.FileName);
-                        this.CallChangeState(ReportConfigType.ReportOperation, ReportActionType.SaveAs);
+                        CallChangeState(ReportConfigType.CurrentFilePath, dialog.FileName);
+                        this.CallChangeState(ReportConfigType.ActionType, ReportActionType.SaveAs);
                     }               
                 }
             }
@@ -490,13 +490,13 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // File.Exists returns false for a null or empty path, so a missing path takes the
             // notifier branch rather than throwing.
-            String targetPage = measManager.GetReportState(ReportConfigType.ReportPath.ToString()) as string;
+            String targetPage = measManager.GetReportState(ReportConfigType.CurrentFilePath.ToString()) as string;
 
             // Check if the file already exist
             if (File.Exists(targetPage))
             {
                 // Send notification to change report UI mode
-                this.CallChangeState(ReportConfigType.ReportOperation, ReportActionType.View);
+                this.CallChangeState(ReportConfigType.ActionType, ReportActionType.View);
             }
             else
             {
@@ -510,14 +510,14 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             bool reportState = this.reportsUserComments.Checked;
             // Send notification to enable or disable user comments in report
-            CallChangeState(ReportConfigType.Comments, reportState);
+            CallChangeState(ReportConfigType.IncludeUserComment, reportState);
         }
 
         private void HandleCommentsButtonClick(object sender, EventArgs e)
         {
             // The current comment text seeds the dialog, so an edit starts from what is already
             // stored.
-            string userComments = Convert.ToString(measManager.GetReportState(ReportConfigType.UserCommentsString.ToString()));
+            string userComments = Convert.ToString(measManager.GetReportState(ReportConfigType.UserComment.ToString()));
 
             ReportCommentOcw reportCommentOcw = new ReportCommentOcw(userComments);
             DialogResult result = reportCommentOcw.ShowDialog();
@@ -526,7 +526,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 case DialogResult.OK:
                     // Comments are written through measManager, not the singleton, and only on OK.
                     // Cancel leaves the stored text unchanged.
-                    measManager.ChangeReportState(ReportConfigType.UserCommentsString.ToString(), reportCommentOcw.Comment);
+                    measManager.ChangeReportState(ReportConfigType.UserComment.ToString(), reportCommentOcw.Comment);
                     break;
                 case DialogResult.Cancel:
                     break;

@@ -452,7 +452,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
 		{
 			// Null also for CHARGE measurements. The guard tests before incrementing, so with two
 			// TimeBase entries the third nonzero call reads index 2 and throws.
-			if (plotCount > TimeBase.Count || Meas.CHARGE == meas)
+			if (plotCount > TimeBase.Count || Meas.Capacitance == meas)
 				return null;
 
 			if (key == 0)
@@ -476,7 +476,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
 		/// </summary>
 		public double[] GetPlotDataY(int key)
 		{
-			if (plotCount > TimeBase.Count || Meas.CHARGE == meas)
+			if (plotCount > TimeBase.Count || Meas.Capacitance == meas)
 				return null;
 
 			if (key == 0)

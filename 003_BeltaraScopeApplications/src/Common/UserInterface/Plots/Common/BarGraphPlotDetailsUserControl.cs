@@ -131,7 +131,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
             // The item strings must stay equal to the enum names. The change handler and
             // Initialize both match on ToString().
             this.mHarmonicsViewDropDown.Items = new string[3] {
-                HarmonicsViewType.Both.ToString(),
+                HarmonicsViewType.All.ToString(),
                 HarmonicsViewType.Even.ToString(),
                 HarmonicsViewType.Odd.ToString()
             };
@@ -291,11 +291,11 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
                 HarmonicsPlotDetailsConfig config = this.GetConfig() as HarmonicsPlotDetailsConfig;
                 if (config != null)
                 {
-                    HarmonicsViewType harmonicsView = HarmonicsViewType.Both;
+                    HarmonicsViewType harmonicsView = HarmonicsViewType.All;
 
-                    if (p_strValue.Equals(HarmonicsViewType.Both.ToString()))
+                    if (p_strValue.Equals(HarmonicsViewType.All.ToString()))
                     {
-                        harmonicsView = HarmonicsViewType.Both;
+                        harmonicsView = HarmonicsViewType.All;
                     }
                     else if (p_strValue.Equals(HarmonicsViewType.Even.ToString()))
                     {
@@ -556,7 +556,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
             // For Both, the base handler steps one bar at a time. For Odd and Even, the marker is
             // first moved to a bar of that parity, and the base handler then steps from the
             // adjusted mCurrentIndex.
-            if (harmonicsViewType == HarmonicsViewType.Both)
+            if (harmonicsViewType == HarmonicsViewType.All)
             {
                 base.mNextButton_Click(sender, e);
             }
@@ -581,7 +581,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
             }
             var harmonicsViewType = config.HarmonicsView;
 
-            if (harmonicsViewType == HarmonicsViewType.Both)
+            if (harmonicsViewType == HarmonicsViewType.All)
             {
                 base.mPrevButton_Click(sender, e);
             }
@@ -858,7 +858,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
                             Plot.Invalidate();
                         }
                         break;
-                    case HarmonicsViewType.Both:
+                    case HarmonicsViewType.All:
                         {
                             if ((mCurrIndexArray[0] + 2) < maxDataMarkerRange)
                             {

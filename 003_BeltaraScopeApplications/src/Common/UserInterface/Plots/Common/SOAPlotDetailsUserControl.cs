@@ -378,8 +378,8 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
                     BasePlotForm parentForm = this.ParentForm as BasePlotForm;
                     if (parentForm != null)
                     {
-                        parentForm.SetAxisScale(AxisType.XAxis, Plot, new LogarithmicScaleEx());
-                        parentForm.SetAxisScale(AxisType.YAxis, Plot, new LogarithmicScaleEx());
+                        parentForm.SetAxisScale(AxisType.X_AXIS, Plot, new LogarithmicScaleEx());
+                        parentForm.SetAxisScale(AxisType.Y_AXIS, Plot, new LogarithmicScaleEx());
                     }
                 }
                 if (m_PlotInfo != null)
@@ -395,8 +395,8 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
 
                     if (parentForm != null)
                     {
-                        parentForm.SetAxisScale(AxisType.XAxis, Plot, new LinearScaleEx());
-                        parentForm.SetAxisScale(AxisType.YAxis, Plot, new LinearScaleEx());
+                        parentForm.SetAxisScale(AxisType.X_AXIS, Plot, new LinearScaleEx());
+                        parentForm.SetAxisScale(AxisType.Y_AXIS, Plot, new LinearScaleEx());
 
                         // The 5% margin comes from the span of the new scale before SetMinMax. For
                         // example, a span of 0 to 100 gives a delta of 5, so a data range of 10 to

@@ -591,10 +591,10 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
             this.mCursorPositionDropDown.CaptionSource = CaptionSourceOption.MEASUREMENT;
             this.mCursorPositionDropDown.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.mCursorPositionDropDown.GrayedItems = new bool[1] { false };
-            // Items are the enum names in this order, so index 0 is Beginning. The change handler
+            // Items are the enum names in this order, so index 0 is OnLoss. The change handler
             // parses the shown text back with Enum.Parse, so each item must stay an exact,
             // case-sensitive enum name.
-            this.mCursorPositionDropDown.Items = new string[] { CursorPosition.Beginning.ToString(), CursorPosition.End.ToString(), CursorPosition.Center.ToString(), CursorPosition.Custom.ToString() };
+            this.mCursorPositionDropDown.Items = new string[] { CursorPosition.OnLoss.ToString(), CursorPosition.OffLoss.ToString(), CursorPosition.ConductionLoss.ToString(), CursorPosition.Cycle.ToString() };
 
             this.mCursorPositionDropDown.ListItemSource = CaptionSourceOption.MEASUREMENT;
             this.mCursorPositionDropDown.Location = new System.Drawing.Point(470, 45);
@@ -623,21 +623,21 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
         {
             DebugTracer.WriteDebug(this.GetType().ToString(), "mCursorPositionDropDown_ChangeStringHandling", "Entry");
             // Enum.Parse throws for any text that is not a CursorPosition name.
-            if (Enum.Parse(typeof(CursorPosition), p_strValue) is CursorPosition.Beginning)
+            if (Enum.Parse(typeof(CursorPosition), p_strValue) is CursorPosition.OnLoss)
             {
-                this.SelectedCursorPosition = CursorPosition.Beginning;
+                this.SelectedCursorPosition = CursorPosition.OnLoss;
             }
-            else if (Enum.Parse(typeof(CursorPosition), p_strValue) is CursorPosition.Center)
+            else if (Enum.Parse(typeof(CursorPosition), p_strValue) is CursorPosition.ConductionLoss)
             {
-                this.SelectedCursorPosition = CursorPosition.Center;
+                this.SelectedCursorPosition = CursorPosition.ConductionLoss;
             }
-            else if (Enum.Parse(typeof(CursorPosition), p_strValue) is CursorPosition.Custom)
+            else if (Enum.Parse(typeof(CursorPosition), p_strValue) is CursorPosition.Cycle)
             {
-                this.SelectedCursorPosition = CursorPosition.Custom;
+                this.SelectedCursorPosition = CursorPosition.Cycle;
             }
-            else if (Enum.Parse(typeof(CursorPosition), p_strValue) is CursorPosition.End)
+            else if (Enum.Parse(typeof(CursorPosition), p_strValue) is CursorPosition.OffLoss)
             {
-                this.SelectedCursorPosition = CursorPosition.End;                
+                this.SelectedCursorPosition = CursorPosition.OffLoss;                
             }
 
             // Always forwarded, so a value matching none of the branches sends the previous
