@@ -3,8 +3,6 @@ using Zalrotor.Components.Common.Plot;
 
 namespace Beltara.Scope.Applications.Common.Plots
 {
-    public delegate Color GetBarFillColor(int _dataIndex);
-
     /// <summary>
     /// Bar render info whose fill colour can come from a delegate, for example
     /// BarGraphDataSource.GetBarFillColor.

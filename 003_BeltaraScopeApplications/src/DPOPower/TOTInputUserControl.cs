@@ -11,7 +11,7 @@ using Beltara.Scope.Applications.Common.Utils;
 
 namespace Beltara.Scope.Applications.DPOPower
 {
-    public class TOTInputUserControl : BaseUserControl
+    public partial class TOTInputUserControl : BaseUserControl
     {
         private const string Hertz = "Hz";
         private const string FrequencyUnit = "Hz";
