@@ -105,6 +105,10 @@ namespace Beltara.Scope.Applications.DPOPower.Controller
                 case ResultsType.DetailedResults_SR:
                     panel = new RippleResultsUserControl(panelconfigdata);
                     break;
+                case ResultsType.DetailedResults_LR://line ripple
+                case ResultsType.DetailedResults_SR://switching ripple
+                    panel = new RippleResultsUserControl(panelconfigdata);
+                    break;
             }
 
             return panel;
