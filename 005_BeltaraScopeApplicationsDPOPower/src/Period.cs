@@ -319,7 +319,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 MeasurementGlobalConfiguration globalMeasurementObj = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
                 // With gating on, the gate is the scope's cursor positions at the moment Execute
                 // runs.
-                if (globalMeasurementObj.CursorGating.Equals(CursorGating.ON))
+                if (globalMeasurementObj.CursorGating.Equals(PowerConstants.CursorGating.ON))
                 {
                     measObj.CursorGating = true;
                     measObj.Cursor1Pos = ScopeUtility.GetCursor1Position();
