@@ -291,7 +291,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 
 
 
-                Beltara.Scope.Applications.DPOPower.PowerConstants.EdgeType selectedEdge =
+                string selectedEdge =
                     edgeConfigObj.EdgeType;
                 Beltara.Scope.Support.Settings settings = new Beltara.Scope.Support.Settings();
                 status = ResultStatus.None;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using Beltara.Scope.Applications.Common.Utils;
-using Beltara.Scope.Applications.DPOPower.InputAnalysis;
 
 namespace Beltara.Scope.Applications.DPOPower.PowerConstants
 {
