@@ -6,9 +6,9 @@ using Zalrotor.Scope.AL.Scale.Param;
 using Zalrotor.Scope.AL.Scale;
 using Zalrotor.PI.Supportability;
 using nsP = Zalrotor.Scope.AL.Scale.BasicMeasurement;
-using Beltara.Components.Common.Plot;
 using Zalrotor.Components.Common.Plot;
-using Zalrotor.Scope.Applications.Common;
+using Zalrotor.Components.Common.Plot;
+using Beltara.Scope.Applications.Common;
 using Beltara.Framework.Logging;
 
 namespace Beltara.Scope.Applications.Common

@@ -4,11 +4,11 @@ using System.Linq;
 using Beltara.Scope.Applications.Common.Interfaces;
 using System.IO;
 using System.Data;
-using Beltara.Scope.Applications.Common.Interfaces.Constants;
+using static Beltara.Scope.Applications.Common.Constants;
 using Zalrotor.Components.Common.Plot;
-using Zalrotor.Scope.Applications.Common.Util;
 using Beltara.Scope.Applications.Common.Utils;
-using Beltara.Components.Common.Plot;
+using Beltara.Scope.Applications.Common.Utils;
+using Zalrotor.Components.Common.Plot;
 namespace Beltara.Scope.Applications.Common
 {
     /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Zalrotor.Components.Common.Plot;
 using System.Drawing;
-using Zalrotor.Scope.Applications.Common.Util;
+using Beltara.Scope.Applications.Common.Utils;
 using Beltara.Scope.Applications.Common.Utils;
 
 namespace Beltara.Scope.Applications.Common.Plots

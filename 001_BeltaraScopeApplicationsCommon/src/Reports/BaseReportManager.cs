@@ -296,7 +296,7 @@ namespace Beltara.Scope.Applications.Common.Reports
         /// </summary>
         /// <param name="sender">measurement instance which raised the event</param>
         /// <param name="e">Error arguments</param>
-        protected void HandleError(object sender, ErrorEventArgs e)
+        protected void HandleError(object sender, Common.ErrorEventArgs e)
         {
             // Config errors are surfaced only as an error code through the measurement manager.
             measManager.NotifyError(e.ErrorData.ErrorCode);

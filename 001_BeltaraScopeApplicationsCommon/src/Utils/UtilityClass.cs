@@ -8,8 +8,8 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Beltara.Scope.Applications.Common.Interfaces;
-using Beltara.Scope.Applications.Common.Util;
-using Zalrotor.Scope.Applications.Common.Util;
+using Beltara.Scope.Applications.Common.Utils;
+using Beltara.Scope.Applications.Common.Utils;
 using Zalrotor.Scope.ISDBClient;
 namespace Beltara.Scope.Applications.Common.Utils
 {

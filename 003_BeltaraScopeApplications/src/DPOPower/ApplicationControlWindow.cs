@@ -127,7 +127,7 @@ namespace Beltara.Scope.Applications.DPOPower
         }
 
         protected virtual Zalrotor.Scope.UI.Constants.ErrorDialogResult HandleErrorResponseStateUpdated(object sender, 
-            ErrorEventArgs e)
+            Common.ErrorEventArgs e)
         {            
             // The response is reset before any dialog is shown. If no dialog runs, or an exception
             // occurs, callers receive Ok.

@@ -3,7 +3,7 @@
 using System;
 using System.Windows.Forms;
 using Zalrotor.Scope.UI.CommonControls;
-using Zalrotor.Scope.Applications.DPOPower.PowerConstants;
+using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using System.ComponentModel;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Zalrotor.Scope.Core.UICore.FrameWork;

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 
-using Zalrotor.Scope.Applications.Common.Framework;
+using Beltara.Scope.Applications.Common.Framework;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.PowerPlots;
 

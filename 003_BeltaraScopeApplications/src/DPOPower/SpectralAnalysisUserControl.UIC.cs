@@ -1,9 +1,9 @@
-using Zalrotor.Scope.Applications.Common.Interfaces;
-using Zalrotor.Scope.Applications.Common.Framework;
+using Beltara.Scope.Applications.Common.Interfaces;
+using Beltara.Scope.Applications.Common.Framework;
 using Beltara.Scope.Applications.Common.Utils;
 using System;
 using Zalrotor.Scope.Applications.AILClassLibrary;
-using Zalrotor.Scope.Applications.DPOPower.OutputAnalysis;
+using Beltara.Scope.Applications.DPOPower.OutputAnalysis;
 using Beltara.Scope.Applications.DPOPower.OutputAnalysis.SpectralAlgorithms;
 using Beltara.Scope.Applications.DPOPower.OutputAnalysis;
 

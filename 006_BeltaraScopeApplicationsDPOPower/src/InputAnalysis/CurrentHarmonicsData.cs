@@ -6,7 +6,7 @@ using System.Drawing;
 
 using Beltara.Scope.Support;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
-using Zalrotor.Scope.Applications.Common.Util;
+using Beltara.Scope.Applications.Common.Utils;
 
 
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Beltara.Scope.Support;
 using System.Diagnostics;
-using Zalrotor.Scope.Applications.Common.Util;
+using Beltara.Scope.Applications.Common.Utils;
 using System.Drawing;
 using System.Data;
 

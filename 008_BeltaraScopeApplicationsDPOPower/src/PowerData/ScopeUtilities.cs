@@ -5,7 +5,7 @@ using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using System.Data;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Zalrotor.Scope.ISDBClient;
-using Zalrotor.Scope.Applications.Common.Util;
+using Beltara.Scope.Applications.Common.Utils;
 using System.Runtime;
 using System.Collections;
 using System.IO;

@@ -13,7 +13,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
     using Beltara.Scope.Applications.DPOPower.PowerConstants;
     using Beltara.Scope.Applications.DPOPower.PowerData;
     using Zalrotor.Components.Common.Plot;
-    using Zalrotor.Scope.Applications.Common.Interfaces;
+    using Beltara.Scope.Applications.Common.Interfaces;
     using Zalrotor.Scope.UI.CommonControls;
     using System.Linq;
     using System.Threading.Tasks;

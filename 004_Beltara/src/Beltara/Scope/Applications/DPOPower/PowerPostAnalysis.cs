@@ -1,7 +1,7 @@
 using Beltara.Scope.Applications.Common.Utils;
 using Beltara.Scope.Applications.Common.Worker;
 using Beltara.Scope.Applications.Common;
-using Beltara.Scope.Applications.Common.Constants;
+using static Beltara.Scope.Applications.Common.Constants;
 
 namespace Beltara.Scope.Applications.DPOPower
 {

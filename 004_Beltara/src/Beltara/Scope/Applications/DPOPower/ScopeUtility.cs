@@ -8,7 +8,7 @@ using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.DPOPower.PowerData.Plots;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
-using Beltara.Scope.Applications.Common.Constants;
+using static Beltara.Scope.Applications.Common.Constants;
 using Beltara.Scope.Applications.DPOPower.Common;
 
 using Zalrotor.Scope.UI.Constants;
