@@ -78,9 +78,9 @@ namespace Beltara.Scope.Applications.DPOPower
         /// </summary>
         public SOAXY()
         {
-            // Limit and MultiNamed sequence modes are removed from the applicable list, so this
+            // The ReCalc sequence mode is removed from the applicable list, so this
             // measurement is not offered in those modes.
-            ApplicableSeqModes.RemoveAll(item => item == SequenceMode.Limit || item == SequenceMode.MultiNamed);
+            ApplicableSeqModes.RemoveAll(item => item == SequenceMode.ReCalc);
             mMeasurementName = CLASS_NAME;
             mMeasurementPIName = CLASS_NAME;
             IsRefApplicable = false;

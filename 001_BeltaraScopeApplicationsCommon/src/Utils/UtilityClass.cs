@@ -371,7 +371,7 @@ namespace Beltara.Scope.Applications.Common.Utils
         /// <param name="config">configuration data</param>
         /// <param name="propName">property name string for feed.</param>
         /// <param name="isTrailingSeparatorNeeded">true if needed otherwise false.</param>
-        public static void AddConfigForReport(StringBuilder builder, IConfiguration config, string propName, bool isTrailingSeparatorNeeded)
+        public static void AddConfigForReport(StringBuilder builder, IConfiguration config, string propName, bool isTrailingSeparatorNeeded = true)
         {
             if (builder != null && config != null && !string.IsNullOrWhiteSpace(propName))
             {

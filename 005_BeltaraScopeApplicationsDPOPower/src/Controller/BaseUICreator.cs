@@ -101,10 +101,6 @@ namespace Beltara.Scope.Applications.DPOPower.Controller
                 case ResultsType.DetailedResults_SOA:
                     panel = new SOAResultsUserControl(panelconfigdata);
                     break;
-                case ResultsType.DetailedResults_LR:
-                case ResultsType.DetailedResults_SR:
-                    panel = new RippleResultsUserControl(panelconfigdata);
-                    break;
                 case ResultsType.DetailedResults_LR://line ripple
                 case ResultsType.DetailedResults_SR://switching ripple
                     panel = new RippleResultsUserControl(panelconfigdata);
