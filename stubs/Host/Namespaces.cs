@@ -1,45 +1,47 @@
 // Stand-in for namespaces of the scope's libraries that the code imports but takes nothing from.
-namespace Beltara.Diagnostics { }
-namespace Beltara.Framework.Logging { }
-namespace Beltara.Scope.AIL.Forms { }
-namespace Beltara.Scope.AIL.Forms.ButtonPad { }
-namespace Beltara.Scope.AIL.Forms.ControlWindow { }
-namespace Beltara.Scope.AIL.Forms.DropDown { }
-namespace Beltara.Scope.AIL.Forms.SelectList { }
-namespace Beltara.Scope.AIL.Forms.Tab { }
-namespace Beltara.Scope.UI.Constants { }
-namespace Beltara.Scope.UI.Interface { }
-namespace Beltara.Scope.ModulesCW { }
-namespace Beltara.Scope.DataAccess { }
-namespace Beltara.Scope.Controls { }
-namespace Beltara.Scope.Measurements { }
-namespace Beltara.Scope.MeasurementCore { }
-namespace BeltaraConstants { }
-namespace BeltaraNumericControls.NumericControlTypes { }
-namespace MeasurementsUIApp.DisplayTypes { }
-namespace MeasurementsUIApp.ParameterGrid { }
-namespace Zalrotor.PI.Supportability { }
-namespace Zalrotor.Scope.AL.Scale { }
-namespace Zalrotor.Scope.AL.Scale.Areaquery { }
-namespace Zalrotor.Scope.AL.Scale.BasicMeasurement { }
-namespace Zalrotor.Scope.AL.Scale.Param { }
-namespace Zalrotor.Scope.AL.Scale.Waveform { }
-namespace Zalrotor.Scope.ApplSupport { }
-namespace Zalrotor.Scope.Applications.UI.UserDataService { }
-namespace Zalrotor.Scope.Applications.UtilityDialog { }
-namespace Zalrotor.Scope.Core.UICore.FrameWork { }
-namespace Zalrotor.Scope.Framework { }
-namespace Zalrotor.Scope.Framework.Common { }
-namespace Zalrotor.Scope.UI { }
-namespace Zalrotor.Scope.UI.Collections { }
-namespace Zalrotor.Scope.UI.Core { }
-namespace Zalrotor.Scope.UI.FileChooser { }
-namespace Zalrotor.Scope.UI.Framework { }
-namespace Zalrotor.Scope.UI.Framework.MessageNotifier { }
-namespace Zalrotor.Scope.UI.Framework.ResultsControl { }
-namespace Zalrotor.Scope.UI.MetaData { }
-namespace Zalrotor.Scope.UI.Util { }
-namespace Zalrotor.Scope.UserInterface { }
-namespace Zalrotor.Components.VisualComponents.AxisRenderer { }
-namespace Zalrotor.Tekscope.DataStore.Vectors { }
-namespace Zalrotor.Tekscope.IO { }
+// A namespace reaches an assembly that references this one only through a type, so each holds an
+// internal marker.
+namespace Beltara.Diagnostics { internal static class NamespaceMarker { } }
+namespace Beltara.Framework.Logging { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.AIL.Forms { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.AIL.Forms.ButtonPad { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.AIL.Forms.ControlWindow { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.AIL.Forms.DropDown { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.AIL.Forms.SelectList { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.AIL.Forms.Tab { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.UI.Constants { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.UI.Interface { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.ModulesCW { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.DataAccess { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.Controls { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.Measurements { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.MeasurementCore { internal static class NamespaceMarker { } }
+namespace BeltaraConstants { internal static class NamespaceMarker { } }
+namespace BeltaraNumericControls.NumericControlTypes { internal static class NamespaceMarker { } }
+namespace MeasurementsUIApp.DisplayTypes { internal static class NamespaceMarker { } }
+namespace MeasurementsUIApp.ParameterGrid { internal static class NamespaceMarker { } }
+namespace Zalrotor.PI.Supportability { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.AL.Scale { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.AL.Scale.Areaquery { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.AL.Scale.BasicMeasurement { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.AL.Scale.Param { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.AL.Scale.Waveform { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.ApplSupport { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.Applications.UI.UserDataService { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.Applications.UtilityDialog { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.Core.UICore.FrameWork { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.Framework { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.Framework.Common { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.UI { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.UI.Collections { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.UI.Core { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.UI.FileChooser { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.UI.Framework { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.UI.Framework.MessageNotifier { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.UI.Framework.ResultsControl { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.UI.MetaData { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.UI.Util { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.UserInterface { internal static class NamespaceMarker { } }
+namespace Zalrotor.Components.VisualComponents.AxisRenderer { internal static class NamespaceMarker { } }
+namespace Zalrotor.Tekscope.DataStore.Vectors { internal static class NamespaceMarker { } }
+namespace Zalrotor.Tekscope.IO { internal static class NamespaceMarker { } }
