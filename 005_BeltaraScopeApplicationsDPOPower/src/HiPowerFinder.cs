@@ -55,7 +55,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             mMeasurementName = "Hi-Power Finder";
             mMeasurementPIName = "Hi-Power Finder";
-            mMeasurementCategory = MeasurementCategory.Dpopower;
+            mMeasurementCategory = MeasurementCategory.SwitchingAnalysis;
             isMathApplicable = true;
 
             if (mSelectedSources != null)
@@ -73,21 +73,21 @@ namespace Beltara.Scope.Applications.DPOPower
                 // this class.
                 base.MeasConfigurationData.Add(new HiPowerFinderPWMTypeConfig());
                 base.MeasConfigurationData.Add(new HiPowerFinderOnOffLevelConfig());
-                base.MeasConfigurationData.Add(new OptionConfig(ConfigurationType.EdgeSource));
+                base.MeasConfigurationData.Add(new OptionConfig(ConfigurationType.Edges));
             }
 
             if (mSupportedConfigurations != null)
             {
-                mSupportedConfigurations.Add(ConfigurationType.HiPowerFinder);
-                mSupportedConfigurations.Add(ConfigurationType.HiPowerFinder_OnOffLevels);
-                mSupportedConfigurations.Add(ConfigurationType.EdgeSource);
+                mSupportedConfigurations.Add(ConfigurationType.PWMType);
+                mSupportedConfigurations.Add(ConfigurationType.OnOffLevel);
+                mSupportedConfigurations.Add(ConfigurationType.Edges);
                 mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
             if (mSupportedResults != null)
             {
                 mSupportedResults.Add(ResultsType.DetailedResults);
-                mSupportedResults.Add(ResultsType.MoreDetailedResults);
+                mSupportedResults.Add(ResultsType.More);
             }
 
             if (base.MeasResultData != null)
@@ -201,7 +201,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (configType)
                 {
-                    case ConfigurationType.HiPowerFinder:                        
+                    case ConfigurationType.PWMType:                        
                         // The first request builds the panel from its configuration; later
                         // requests rebuild it from the saved control list and handle, so the same
                         // UserControl instance is reused.
@@ -216,7 +216,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         ret = mPwmTypeUC;
                         break;
 
-                    case ConfigurationType.HiPowerFinder_OnOffLevels:                        
+                    case ConfigurationType.OnOffLevel:                        
                         if (mOnOffLevelUC == null)
                         {
                             mOnOffLevelUC = this.mconfigpanelCreator.CreateConfigpanelUI(configType, base.MeasConfigurationData[1], ref mOnOffLevelUC, ref mlistOnOffLevelPanelControls, ref mHandleOnOffLevelConfigPanel);
@@ -228,7 +228,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         ret = mOnOffLevelUC;
                         break;
 
-                    case ConfigurationType.EdgeSource:                        
+                    case ConfigurationType.Edges:                        
                         if (mEdgeSourceUC == null)
                         {
                             mEdgeSourceUC = this.mconfigpanelCreator.CreateConfigpanelUI(configType, base.MeasConfigurationData[2], ref mEdgeSourceUC, ref mlistEdgeSourcePanelControls, ref mHandleEdgeSourceConfigPanel);
@@ -263,14 +263,14 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // Result panels are offered only after a passing run; for any other status the caller
             // receives null.
-            if (mMeasurementStatus == ResultStatus.Pass)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
                     case ResultsType.DetailedResults:
                         if (mMeasDetailResUC == null)
                         {
-                            mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.HiPowerFinderDetailedResults, MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
+                            mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_HPF0, MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                         }
                         else
                         {
@@ -284,10 +284,10 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         ret = mMeasDetailResUC;
                         break;
-                    case ResultsType.MoreDetailedResults:
+                    case ResultsType.More:
                         if (mMeasMoreResUC == null)
                         {
-                            mMeasMoreResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.HiPowerFinderMoreDetailedResults, MeasResultData[0], ref mMeasMoreResUC, ref mlistMoreResultsPanelControls, ref mHandleMoreResultsPanel);
+                            mMeasMoreResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_HPF1, MeasResultData[0], ref mMeasMoreResUC, ref mlistMoreResultsPanelControls, ref mHandleMoreResultsPanel);
                         }
                         else
                         {
@@ -396,7 +396,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 double cursorGate1 = 1.0;
                 double cursorGate2 = 100.0;
                 bool cursorOn = false;
-                if (measurementInstance.CursorGating == CursorGating.Cursors)
+                if (measurementInstance.CursorGating == CursorGating.ON)
                 {
                     cursorOn = true;
                     cursorGate1 = ScopeUtility.GetCursor1Position();
@@ -416,7 +416,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 // Status starts at Init so that the finally block and the caller see a defined
                 // value even if the first check throws.
-                status = ResultStatus.Init;
+                status = ResultStatus.None;
 
                 try
                 {
@@ -443,7 +443,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
                     else
                     {
-                        status = ResultStatus.Pass;
+                        status = ResultStatus.Success;
                     }
                 }
                 catch (Exception ex)
@@ -473,7 +473,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     // Output from the algorithm is treated the same as a NaN mean.
                     if (results == null || (double.IsNaN(results.Mean) && !base.IsStopRequested()))
                     {
-                        status = ResultStatus.Nodisplay;
+                        status = ResultStatus.NotAvailable;
                         results = new ResultCollection();
                     }
                     else if (base.IsStopRequested())
@@ -481,7 +481,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         // In repetitive sequence mode the results gathered before the stop are
                         // kept and the status from the try block stands; in any other mode they
                         // are replaced by an empty collection and the status is forced to Stopped.
-                        if (SequenceMode.Repetitive != measSequnceMode)
+                        if (SequenceMode.FreeRun != measSequnceMode)
                         {
                             results = new ResultCollection();
                             status = ResultStatus.Stopped;
@@ -496,7 +496,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         // the new ones.
                         HiPowerFinderResults localResults = this.MeasResultData[0] as HiPowerFinderResults;
                         localResults.MeasurementName = this.MeasurementDisplayName;
-                        localResults.ClearUpResults(ClearType.ClearAll, this.MeasurementDisplayName);
+                        localResults.ClearUpResults(ClearType.Clear, this.MeasurementDisplayName);
                         localResults.AddSummaryResults(measObj.Maximum, "W", measObj.Minimum, "W", measObj.NumberOfCycles);
                         localResults.AddPeakResults(measObj.TopPeakValues);
                         localResults.LastPeakIndex = measObj.LastPeakIndex;
@@ -565,7 +565,7 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                mMeasurementStatus = ResultStatus.Init;
+                mMeasurementStatus = ResultStatus.None;
                 ClearScopeParameters();
                 return true;
             }

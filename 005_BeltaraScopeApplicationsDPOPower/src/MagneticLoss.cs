@@ -31,7 +31,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             mMeasurementName = CLASS_NAME;
             mMeasurementPIName = CLASS_NAME;
-            mMeasurementCategory = MeasurementCategory.PlotPower;
+            mMeasurementCategory = MeasurementCategory.Magnetics;
 
             // The base class may leave these collections null, so each one is checked before it is
             // used.
@@ -50,7 +50,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.Main);
+                mSupportedResults.Add(ResultsType.DetailedResults);
                 mSupportedResults.Add(ResultsType.More);
             }
 
@@ -69,10 +69,9 @@ namespace Beltara.Scope.Applications.DPOPower
             UserControl d = null;
             switch (configType)
             {
-                case ConfigurationType.Local:
                 case ConfigurationType.Global:
                 {
-                    // Local and Global both return the global panel. Any other type returns null,
+                    // Global returns the global panel. Any other type returns null,
                     // and ActiveConfigIndex is still set from the list (-1 for a type not in it).
                     d = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                     break;
@@ -88,11 +87,11 @@ namespace Beltara.Scope.Applications.DPOPower
             UserControl d = null;
             // A panel is returned only after a successful run. In any other state callers get
             // null.
-            if (mMeasurementStatus == ResultStatus.Ok)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
-                    case ResultsType.Main:
+                    case ResultsType.DetailedResults:
                     case ResultsType.More:
                         // The More panel is built once and then recreated in place on later calls,
                         // reusing the same control list and handle. Main and More therefore share
@@ -144,7 +143,7 @@ namespace Beltara.Scope.Applications.DPOPower
             Double cursorPos2 = inputVoltage.Count;
             Boolean isCursors = false;
 
-            if (global.CursorGating == PowerConstants.CursorGating.OnON)
+            if (global.CursorGating == PowerConstants.CursorGating.ON)
             {
                 isCursors = true;
                 cursorPos1 = ScopeUtility.GetCursor1Position();
@@ -162,7 +161,7 @@ namespace Beltara.Scope.Applications.DPOPower
             measObj.Am503sRange = global.ProbeSetting.Range;
             measObj.CurrentChannel = global.ProbeSetting.CurrentSource;
 
-            status = ResultStatus.Unexecuted;
+            status = ResultStatus.None;
 
             try
             {
@@ -171,7 +170,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 CheckWfmLengths(inputWFMs);
                 CheckLevels(settings, inputWFMs);
                 measObj.magneticLossAlgorithm(settings, null, results, inputVoltage, inputCurrent);
-                status = ResultStatus.Ok;
+                status = ResultStatus.Success;
             }
             catch (Exception e)
             {
@@ -188,12 +187,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (results == null || double.IsNaN(results.Mean))
                 {
                     DebugTracer.WriteDebug(typeof(SwitchingRipple).ToString(), "Execute", "Measurement returned no results");
-                    status = ResultStatus.Unavailable;
+                    status = ResultStatus.NotAvailable;
                     results = new ResultCollection();
 
                 }
                 else
-                    status = ResultStatus.Ok;
+                    status = ResultStatus.Success;
 
                 DebugTracer.WriteDebug(GetType().Name, "Execute", "Updating detailed results");
                 mMeasurementStatus = status;
@@ -203,8 +202,8 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 // Standard deviation and peak-to-peak are not produced for this measurement. Only
                 // the main result status is reported.
-                detailedStatus.Std = ResultStatus.NotSupported;
-                detailedStatus.PktoPk = ResultStatus.NotSupported;
+                detailedStatus.Std = ResultStatus.NotAvailable;
+                detailedStatus.PktoPk = ResultStatus.NotAvailable;
                 detailedStatus.Result = status;
 
                 // This indicates that the measurment is complete and
@@ -222,7 +221,7 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                mMeasurementStatus = ResultStatus.Unexecuted;
+                mMeasurementStatus = ResultStatus.None;
                 return true;
             }
             catch (Exception e)

@@ -58,7 +58,7 @@ namespace Beltara.Scope.Applications.DPOPower
             DebugTracer.WriteDebug("Period", "ctor", "MeasurementType = " + MeasurementType);
             DebugTracer.WriteDebug("Period", "ctor", "AssemblyName = " + AssemblyName);
 
-            mMeasurementCategory = MeasurementCategory.DutyCycle;
+            mMeasurementCategory = MeasurementCategory.ModulationAnalysis;
 
             #region Configurations
             if (null != mSelectedSources)
@@ -96,7 +96,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 // Add order fixes the indexes that GetConfigPanel and Execute read: edge settings
                 // at 0, period options at 1.
                 MeasConfigurationData.Add(new ModulationAnalysisEdgeConfig());
-                OptionConfig optionConfig = new OptionConfig(ConfigurationType.PeriodSettings);
+                OptionConfig optionConfig = new OptionConfig(ConfigurationType.PeriodOptions);
 
                 // Both the percentage and absolute pairs are stored. EdgeSourceUnit selects which
                 // pair applies, as the report identifier in PropertyValuesToString shows.
@@ -116,16 +116,16 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 // IndexOf on this list becomes ActiveConfigIndex in GetConfigPanel, so reordering
                 // these entries changes the index reported for each panel.
-                mSupportedConfigurations.Add(ConfigurationType.ModulationAnalysisEdgeOptions);
-                mSupportedConfigurations.Add(ConfigurationType.PeriodSettings);
-                mSupportedConfigurations.Add(ConfigurationType.GlobalOptions);
+                mSupportedConfigurations.Add(ConfigurationType.PeriodEdge);
+                mSupportedConfigurations.Add(ConfigurationType.PeriodOptions);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
             // Measurement result tells about information on Detail Result and Statistical Result support.
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.Detail);
-                mSupportedResults.Add(ResultsType.Statistics);
+                mSupportedResults.Add(ResultsType.DetailedResults);
+                mSupportedResults.Add(ResultsType.More);
             }
 
             if (MeasResultData != null)
@@ -160,7 +160,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (configType)
                 {
-                    case Beltara.Scope.Applications.Common.ConfigurationType.ModulationAnalysisEdgeOptions:
+                    case Beltara.Scope.Applications.Common.ConfigurationType.PeriodEdge:
                         // Create Configuration panels
                         if (null == m_dutyCycleEdgePanel)
                         {
@@ -182,7 +182,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         configUserControl = m_dutyCycleEdgePanel;
                         break;
 
-                    case Beltara.Scope.Applications.Common.ConfigurationType.PeriodSettings:
+                    case Beltara.Scope.Applications.Common.ConfigurationType.PeriodOptions:
                         if (null == m_dutyCycleOptionsPanel)
                         {
                             m_dutyCycleOptionsPanel = mconfigpanelCreator.CreateConfigpanelUI(configType,
@@ -200,7 +200,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         configUserControl = m_dutyCycleOptionsPanel;
                         break;
 
-                    case Beltara.Scope.Applications.Common.ConfigurationType.GlobalOptions:
+                    case Beltara.Scope.Applications.Common.ConfigurationType.Global:
                         // The global options panel is built anew on each request rather than
                         // cached.
                         configUserControl = base.mconfigpanelCreator.CreateGlobalConfigpanelUI();
@@ -221,18 +221,18 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // Result panels are only returned after a successful run. Otherwise the caller gets
             // null, which also happens after ClearResults resets the status.
-            if (mMeasurementStatus == ResultStatus.Ok)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
-                    case ResultsType.Detail:
+                    case ResultsType.DetailedResults:
                         
                         if (null == mMeasDetailResUC)
                         {
                             // The detail panel is built with the ModulationDetail layout, not the
                             // plain Detail type that was requested.
                             mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(
-                                                                        ResultsType.ModulationDetail,
+                                                                        ResultsType.DetailedResults_MA,
                                                                         MeasResultData[0],
                                                                         ref this.mMeasDetailResUC,
                                                                         ref this.mlistDetailResultsPanelControls,
@@ -252,7 +252,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         resultUserControl = this.mMeasDetailResUC;
                         break;
-                    case ResultsType.Statistics:
+                    case ResultsType.More:
 
                         if (null == mMeasMoreResUC)
                         {
@@ -311,7 +311,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 string strv = edgeSetting.EdgeType;
 
                 Settings scopeSettings = new Settings();
-                status = ResultStatus.Undefined;
+                status = ResultStatus.None;
 
 
                 #region Global measurement setting
@@ -319,7 +319,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 MeasurementGlobalConfiguration globalMeasurementObj = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
                 // With gating on, the gate is the scope's cursor positions at the moment Execute
                 // runs.
-                if (globalMeasurementObj.CursorGating.Equals(CursorGating.On))
+                if (globalMeasurementObj.CursorGating.Equals(CursorGating.ON))
                 {
                     measObj.CursorGating = true;
                     measObj.Cursor1Pos = ScopeUtility.GetCursor1Position();
@@ -340,7 +340,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         //Execute Algorithm
                         measObj.Execute();
-                        status = ResultStatus.Ok;
+                        status = ResultStatus.Success;
                     }
                     #endregion
                 }
@@ -359,11 +359,11 @@ namespace Beltara.Scope.Applications.DPOPower
                     if (measObj.Output == null || Double.IsNaN(measObj.Output.Mean))
                     {
                         measObj.Output = new ResultCollection();
-                        status = ResultStatus.No_Data_Found;
+                        status = ResultStatus.NotAvailable;
                     }
                     else
                     {
-                        status = ResultStatus.Ok;
+                        status = ResultStatus.Success;
                     }
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
 
@@ -408,7 +408,7 @@ namespace Beltara.Scope.Applications.DPOPower
             bool isrun = false;
             // Cursor linking and unlinking only happen in SingleRun and ConstantMonitoring
             // sequence modes. In other modes this method does nothing.
-            if ((measSequnceMode == SequenceMode.SingleRun) || (measSequnceMode == SequenceMode.ConstantMonitoring))
+            if ((measSequnceMode == SequenceMode.SingleRun) || (measSequnceMode == SequenceMode.FreeRun))
             { isrun = true; }
             if (isrun)
             {
@@ -520,7 +520,7 @@ namespace Beltara.Scope.Applications.DPOPower
             try
             {
                 // Display result panel in nodata found state
-                mMeasurementStatus = ResultStatus.Undefined;
+                mMeasurementStatus = ResultStatus.None;
                 return true;
             }
             catch (Exception e)
@@ -549,7 +549,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             else
             {
-                if (plotInfo != null && (mMeasurementStatus == ResultStatus.Ok))
+                if (plotInfo != null && (mMeasurementStatus == ResultStatus.Success))
                 {
                     switch (plotInfo.PlotType)
                     {

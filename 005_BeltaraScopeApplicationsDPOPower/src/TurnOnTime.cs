@@ -16,7 +16,7 @@ using BeltaraVISANet;
 
 namespace Beltara.Scope.Applications.DPOPower
 {
-    [Location(LocationAttribute.StandardMeasurement.TurnOnTime, 0)]
+    [Location(24, 0)]
     public class TurnOnTime : BaseBeltaraMeasurement
     {
 
@@ -50,11 +50,11 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             #region General Definition
             // Average mode is not offered for this measurement.
-            ApplicableSeqModes.Remove(SequenceMode.Average);
+            ApplicableSeqModes.Remove(SequenceMode.FreeRun);
             isMathApplicable = false;
             this.mMeasurementName = "Turn On Time";
             this.mMeasurementPIName = "Turn On Time";
-            this.mMeasurementCategory = MeasurementCategory.Switching;
+            this.mMeasurementCategory = MeasurementCategory.OutputAnalysis;
             mSelectedSources.Clear();
             // The primary source is always the input voltage, prefixed "V". Execute finds the
             // input waveform by this prefix.
@@ -63,9 +63,9 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if(mSupportedConfigurations!=null)
             {
-                mSupportedConfigurations.Add(ConfigurationType.InputConfig);
-                mSupportedConfigurations.Add(ConfigurationType.OutputConfig);
-                mSupportedConfigurations.Add(ConfigurationType.GlobalConfig);
+                mSupportedConfigurations.Add(ConfigurationType.Input);
+                mSupportedConfigurations.Add(ConfigurationType.Output);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
             if(this.MeasConfigurationData!=null)
@@ -99,7 +99,7 @@ namespace Beltara.Scope.Applications.DPOPower
             //Define Results
             if(mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.Detailed);
+                mSupportedResults.Add(ResultsType.DetailedResults);
                 mSupportedResults.Add(ResultsType.More);
             }
         }
@@ -119,7 +119,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 switch (configType)
                 {
                     //Config1
-                    case ConfigurationType.InputConfig:
+                    case ConfigurationType.Input:
                         if (mInputUC == null)
                         {
                             // Index 0 is TOTInputConfig and index 1 is TOTOutputConfig, in the
@@ -134,7 +134,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         break;
 
                     //Config2
-                    case ConfigurationType.OutputConfig:
+                    case ConfigurationType.Output:
                         if (mOutputUC == null)
                         {
                             mOutputUC = mconfigpanelCreator.CreateConfigpanelUI((ConfigurationType)configType, this.MeasConfigurationData[1], ref mOutputUC, ref mListOutputPanelControls, ref mHandleOutputConfigPanel);
@@ -146,7 +146,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         retUC = mOutputUC;
                         break;
 
-                    case ConfigurationType.GlobalConfig:
+                    case ConfigurationType.Global:
                         retUC = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
                 }
@@ -168,17 +168,17 @@ namespace Beltara.Scope.Applications.DPOPower
             UserControl retUC = null;
             // Results panels are handed out only after a successful run. Otherwise the result is
             // null.
-            if (mMeasurementStatus == ResultStatus.OK)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
-                    case ResultsType.Detailed:
+                    case ResultsType.DetailedResults:
                         if (this.mMeasDetailResUC == null)
                         {
-                            // The detailed results sit at the index given by ResultsType.Detailed,
+                            // The detailed results sit at the index given by ResultsType.DetailedResults,
                             // and the "More" panel uses entry 0. Both depend on the single
                             // TurnOnTimeResults added in the constructor.
-                            this.mMeasDetailResUC = this.mconfigpanelCreator.CreateResultspanelUI(ResultsType.TurnOnTimeDetailed, this.MeasResultData[(int)ResultsType.Detailed], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
+                            this.mMeasDetailResUC = this.mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_TOT, this.MeasResultData[(int)ResultsType.DetailedResults], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                         }
                         else
                         {
@@ -188,7 +188,7 @@ namespace Beltara.Scope.Applications.DPOPower
                             }
                             // The panel already exists, so it is told to refresh from the latest
                             // results.
-                            this.MeasResultData[(int)ResultsType.Detailed].ResultsUpdated();
+                            this.MeasResultData[(int)ResultsType.DetailedResults].ResultsUpdated();
                         }
 
                         retUC = this.mMeasDetailResUC;
@@ -238,7 +238,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // The stop notification is raised only for live sources and only outside
             // average-sequence mode.
-            if (shouldChangeScopeSettings && PowerMeasurementManager.Instance.SeqMode != SequenceMode.AverageSequence.ToString())
+            if (shouldChangeScopeSettings && PowerMeasurementManager.Instance.SeqMode != SequenceMode.FreeRun.ToString())
             {
                 ScopeUtility.Notifier((int)UserMessageCodes.GPANotifyToStop);
             }
@@ -323,7 +323,7 @@ namespace Beltara.Scope.Applications.DPOPower
                                 SourceChannelType srcType;
                                 if (srcName.ToString().Contains("Ref"))
                                 {
-                                    srcType = SourceChannelType.RefChannel;
+                                    srcType = SourceChannelType.Ref;
                                 }
                                 else
                                 {
@@ -416,7 +416,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
 
                 // No Autoset in case of Average Mode of UI
-                if (PowerMeasurementManager.Instance.SeqMode != SequenceMode.AverageSequence.ToString())
+                if (PowerMeasurementManager.Instance.SeqMode != SequenceMode.FreeRun.ToString())
                 {
                     // Dont perform Autoset in case Ref source is selected
                     if (shouldChangeScopeSettings)
@@ -582,7 +582,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 // block.
                 string tempEch1 = opData[0].SourceName.ToString();
                 DebugTracer.WriteDebug(typeof(TurnOnTime).ToString(), "Exited foreach for sources", tempEch1);
-                status = ResultStatus.NotExecuted;
+                status = ResultStatus.None;
                 {
                     try
                     {
@@ -645,12 +645,12 @@ namespace Beltara.Scope.Applications.DPOPower
                         if (!double.IsNaN(results.Mean))
                         {
                             DebugTracer.WriteDebug(typeof(TurnOnTime).ToString(), "Execute", "Going to detailed");
-                            TurnOnTimeResults MURes = MeasResultData[(int)ResultsType.Detailed] as TurnOnTimeResults;
-                            MURes.ClearUpResults(ClearType.ResultRowInfo, this.MeasurementDisplayName);
+                            TurnOnTimeResults MURes = MeasResultData[(int)ResultsType.DetailedResults] as TurnOnTimeResults;
+                            MURes.ClearUpResults(ClearType.Clear, this.MeasurementDisplayName);
                             MURes.MeasurementName = MeasurementDisplayName;
                             MURes.AddTurnOnTimesResults(lstResults);
                             DebugTracer.WriteDebug(typeof(TurnOnTime).ToString(), "Execute", "Detailed done");
-                            status = ResultStatus.OK;
+                            status = ResultStatus.Success;
                         }
                         else
                         {
@@ -661,7 +661,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
                     catch (Exception ex)
                     {
-                        status = ResultStatus.Exception;
+                        status = ResultStatus.Error;
 
                         DebugTracer.WriteDebug(CLASS_NAME, "Execute", ex.ToString());
                         // The message must parse as an integer. Exceptions thrown here carry a
@@ -685,8 +685,8 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         // Standard deviation and peak-to-peak do not apply to a single turn-on
                         // time.
-                        detailedStatus.Std = ResultStatus.NotApplicable;
-                        detailedStatus.PktoPk = ResultStatus.NotApplicable;
+                        detailedStatus.Std = ResultStatus.NotAvailable;
+                        detailedStatus.PktoPk = ResultStatus.NotAvailable;
                         detailedStatus.Result = status;
                         mMeasurementStatus = status;                        
                         UpdateExecutionResultSummary();
@@ -711,7 +711,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 }
                 return results;
             }
-            status = ResultStatus.Exception; // IConfiguration is null
+            status = ResultStatus.Error; // IConfiguration is null
             return null;
         }
 
@@ -721,12 +721,12 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                mMeasurementStatus = ResultStatus.NotExecuted;
+                mMeasurementStatus = ResultStatus.None;
             }
             catch (Exception e)
             {
                 DebugTracer.WriteDebug(GetType().Name, "ClearResults", "Exception -\n" + e.ToString());
-                mMeasurementStatus = ResultStatus.Exception;
+                mMeasurementStatus = ResultStatus.Error;
                 return false;
             }
             return true;

@@ -62,7 +62,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             mMeasurementName = "Voltage Harmonics";
             mMeasurementPIName = "Voltage Harmonics";
-            mMeasurementCategory = MeasurementCategory.Harmonics;
+            mMeasurementCategory = MeasurementCategory.InputAnalysis;
             
             // The voltage source is taken from the deskew probe list so the measurement starts
             // with a source already selected.
@@ -83,8 +83,8 @@ namespace Beltara.Scope.Applications.DPOPower
 
             }
             mSupportedConfigurations.Clear();
-            mSupportedConfigurations.Add(ConfigType.ControllerConfigInputMeasurement);
-            mSupportedConfigurations.Add(ConfigType.GlobalConfigurations);
+            mSupportedConfigurations.Add(ConfigType.LineFrequencyConfig);
+            mSupportedConfigurations.Add(ConfigType.Global);
           
             if (MeasResultData != null)
             {
@@ -139,11 +139,11 @@ namespace Beltara.Scope.Applications.DPOPower
                          }
                          resultPanel = mMeasResMoreUC;
                          break;
-                     case ResultsType.Basic:
+                     case ResultsType.DetailedResults:
                          if (mMeasDetailedResUC == null)
                          {
                              // The Basic request is served by the detailed results layout.
-                             mMeasDetailedResUC = (UserControl)mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults, MeasResultData[0],
+                             mMeasDetailedResUC = (UserControl)mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_VH, MeasResultData[0],
                                  ref mMeasDetailedResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                          }
                          else
@@ -168,7 +168,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
 
             DebugTracer.WriteDebug(GetType().ToString(), "Execute", "Entry");
-            status = ResultStatus.Undefined;
+            status = ResultStatus.None;
             
 
             //Run algo 
@@ -243,7 +243,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     Double.IsNaN(measObj.Output.Mean))
                 {
                      measObj.Output = new ResultCollection();
-                     status=ResultStatus.Suspect;
+                     status=ResultStatus.Warning;
                 }
                 else
                 {
@@ -260,7 +260,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
                     else
                     {
-                        status = ResultStatus.Suspect;
+                        status = ResultStatus.Warning;
                     }
                 }
                 mResult = measObj.Output;
@@ -269,10 +269,10 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     detailedStatus = new MeasurementResultStateDetails();
                 }
-                detailedStatus.Std = ResultStatus.Mute;
-                detailedStatus.PktoPk = ResultStatus.Mute;
-                detailedStatus.Minimum = ResultStatus.Mute;
-                detailedStatus.Maximum = ResultStatus.Mute;
+                detailedStatus.Std = ResultStatus.NotAvailable;
+                detailedStatus.PktoPk = ResultStatus.NotAvailable;
+                detailedStatus.Minimum = ResultStatus.NotAvailable;
+                detailedStatus.Maximum = ResultStatus.NotAvailable;
 
                 // This check overrides the status chosen above: any non-empty output becomes
                 // Success and an empty one Mute, so a Suspect set earlier does not last past here.
@@ -282,7 +282,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 }
                 else
                 {
-                    status = ResultStatus.Mute;
+                    status = ResultStatus.NotAvailable;
                 }
                 // This first assignment stores the previous status and is overwritten two lines
                 // later; the summary update sees only the new status.
@@ -395,7 +395,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         // gets the marker and distortion tables from the same run as the bars.
                         tabpage= BasePlotUICreator.GetPlotDetailsPanel(plotInfo, new CurrentHarmonicsPlotDataHandling(bararrayIndex, _yArray,
                             measObj.ResultTableMarkerValues,measObj.ResultsHarmonicDist,false,0),
-                         PlotDetailedPalnels.HarmonicsGraph, UtilityClass.GetConfiguration("HarmonicsView",MeasConfigurationData));
+                         PlotDetailedPalnels.BarGraph, UtilityClass.GetConfiguration("HarmonicsView",MeasConfigurationData));
                         
                     }
                     break;
@@ -560,10 +560,10 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (configType)
                 {
-                    case ConfigType.GlobalConfigurations:
+                    case ConfigType.Global:
                         configPanel = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
-                    case ConfigType.ControllerConfigInputMeasurement:
+                    case ConfigType.LineFrequencyConfig:
                         if (m_LineFreqUC == null)
                         {
                             m_LineFreqUC = (UserControl)mconfigpanelCreator.CreateConfigpanelUI(configType, MeasConfigurationData[0], ref m_LineFreqUC,

@@ -1,6 +1,5 @@
 // Stand-in for namespaces of the scope's libraries that the code imports but takes nothing from.
-// A namespace reaches an assembly that references this one only through a type, so each holds an
-// internal marker.
+// A namespace reaches another assembly only through a type, hence the internal marker class in each.
 namespace Beltara.Diagnostics { internal static class NamespaceMarker { } }
 namespace Beltara.Framework.Logging { internal static class NamespaceMarker { } }
 namespace Beltara.Scope.AIL.Forms { internal static class NamespaceMarker { } }

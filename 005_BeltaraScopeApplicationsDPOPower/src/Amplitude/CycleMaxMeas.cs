@@ -82,7 +82,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             measObj.EdgeRefUnits = amplitudeOptionConfig.EdgeSourceUnit;
             // This switches the min/max algorithm into cycle-maximum mode.
             measObj.CycleMax = true;
-            measObj.CursorGating = globalconfig.CursorGating == CursorGating.On ? true : false;
+            measObj.CursorGating = globalconfig.CursorGating == CursorGating.ON ? true : false;
             measObj.Cursor1Pos = globalconfig.Cursor1Position;
             measObj.Cursor2Pos = globalconfig.Cursor2Position;
 
@@ -103,7 +103,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                 }
                 else
                 {
-                    status = ResultStatus.Valid;
+                    status = ResultStatus.Success;
                 }
             }
             catch (BeltaraAppException exp)
@@ -123,12 +123,12 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                 if ((null == measObj.Output) ||
                   (double.IsNaN(measObj.Output.Mean)))
                 {
-                    status = ResultStatus.UnDefined;
+                    status = ResultStatus.None;
                     measObj.Output = new ResultCollection();
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Measurement returned no results");
                 }
                 else
-                    status = ResultStatus.Valid;
+                    status = ResultStatus.Success;
 
                 DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
                 mMeasurementStatus = status;

@@ -93,12 +93,12 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             {
                 this.mResult = new ResultCollection();
 
-                resultstatus = ResultStatus.DataError;
+                resultstatus = ResultStatus.Error;
             }
             else
             {
                 this.mResult = measObj.Output;
-                resultstatus = ResultStatus.NoError;
+                resultstatus = ResultStatus.Success;
             }
 
             DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
@@ -146,7 +146,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             measObj.Hysteresys_abs = optionconfig.HysteresisValueAbsolute;
             measObj.Reference_pct = optionconfig.RefLevelPercentage;
             measObj.Hysterisys_pct = optionconfig.HysteresisValuePercentage;
-            measObj.CursorGating = measurementGlobalConfiguration.CursorGating == PowerConstants.CursorGating.On;
+            measObj.CursorGating = measurementGlobalConfiguration.CursorGating == PowerConstants.CursorGating.ON;
             measObj.Cursor1Pos = measurementGlobalConfiguration.Cursor1Position;
             measObj.Cursor2Pos = measurementGlobalConfiguration.Cursor2Position;
 
