@@ -4,7 +4,6 @@ using Beltara.Scope.Applications.Common.Factory;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.Utils;
 using Beltara.Scope.Applications.InventorySupportClasses;
-using Beltara.Scope.Applications.Common.DataStore;
 using Zalrotor.Scope.ISDBClient;
 using Beltara.Interface.Proxies;
 

@@ -64,6 +64,6 @@ namespace Zalrotor.Scope.Applications.Common.Proxies
     }
 }
 
-namespace BeltaraDataSources.Interface { }
-namespace Zalrotor.Tekscope.DataStore.Vectors { }
-namespace Zalrotor.Tekscope.IO { }
+namespace BeltaraDataSources.Interface { internal static class NamespaceMarker { } }
+namespace Zalrotor.Tekscope.DataStore.Vectors { internal static class NamespaceMarker { } }
+namespace Zalrotor.Tekscope.IO { internal static class NamespaceMarker { } }

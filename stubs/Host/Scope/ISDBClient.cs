@@ -94,4 +94,4 @@ namespace Zalrotor.Scope.ISDBClient
     }
 }
 
-namespace ISDBClient { }
+namespace ISDBClient { internal static class NamespaceMarker { } }

@@ -455,10 +455,12 @@ namespace Beltara.Scope.Support
     }
 }
 
-namespace Beltara.Scope.Support.Achilles { }
-namespace Beltara.Scope.Support.PowerConstants { }
-namespace Beltara.Scope.Support.Utility { }
-namespace Beltara.Scope.Support.Algorithm.Utility { }
+// Namespaces the code imports without taking anything from them. A namespace of a referenced assembly is only
+// seen through its types, hence the internal marker.
+namespace Beltara.Scope.Support.Achilles { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.Support.PowerConstants { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.Support.Utility { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.Support.Algorithm.Utility { internal static class NamespaceMarker { } }
 
 namespace BeltaraScriptingEngine
 {

@@ -215,6 +215,6 @@ namespace BeltaraVISANet
     }
 }
 
-namespace Beltara.BeltaraVisaNet { }
-namespace Zalrotor.Scope.Application.VISADriver { }
-namespace Beltara.Scope.Application.VISADriver { }
+namespace Beltara.BeltaraVisaNet { internal static class NamespaceMarker { } }
+namespace Zalrotor.Scope.Application.VISADriver { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.Application.VISADriver { internal static class NamespaceMarker { } }
