@@ -84,8 +84,10 @@ namespace Beltara.Scope.Support
             int lo = 0, hi = bins - 1;
             for (int i = 0; i < bins / 2; i++) if (counts[i] > counts[lo]) lo = i;
             for (int i = bins - 1; i >= bins / 2; i--) if (counts[i] > counts[hi]) hi = i;
-            bottom = min + (lo + 0.5) * (max - min) / bins;
-            top = min + (hi + 0.5) * (max - min) / bins;
+            // The level is the mean of the samples in the most populated bin of each half.
+            Func<int, double> binMean = b => data.Where(v => Math.Min(bins - 1, (int)((v - min) / (max - min) * bins)) == b).Average();
+            bottom = binMean(lo);
+            top = binMean(hi);
         }
 
         private static double? LevelOf(Dictionary<string, object> args, string refKey, string pctKey, double bottom, double top)
