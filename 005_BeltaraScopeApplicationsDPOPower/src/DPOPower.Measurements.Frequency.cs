@@ -43,7 +43,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             mMeasurementName = CLASS_NAME;
             mMeasurementPIName = CLASS_NAME;
-            mMeasurementCategory = MeasurementCategory.VoltageCurrent;
+            mMeasurementCategory = MeasurementCategory.ModulationAnalysis;
             DebugTracer.WriteDebug(this.GetType().Name, "ctor", "ENTRY");
 
             #region Find the Voltage Source
@@ -68,9 +68,9 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 if (mSupportedConfigurations != null)
                 {
-                    mSupportedConfigurations.Add(ConfigurationType.EdgeConfig);
-                    mSupportedConfigurations.Add(ConfigurationType.VoltageOptions);
-                    mSupportedConfigurations.Add(ConfigurationType.GlobalConfig);
+                    mSupportedConfigurations.Add(ConfigurationType.FrequencyEdge);
+                    mSupportedConfigurations.Add(ConfigurationType.FrequencyOptions);
+                    mSupportedConfigurations.Add(ConfigurationType.Global);
                 }
                 #region Load Default Configurations
 
@@ -78,7 +78,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     // edge settings at 1.
                     if (MeasConfigurationData != null)
                     {
-                        MeasConfigurationData.Add(new OptionConfig(ConfigurationType.VoltageOptions));
+                        MeasConfigurationData.Add(new OptionConfig(ConfigurationType.FrequencyOptions));
                         MeasConfigurationData.Add(new ModulationAnalysisEdgeConfig());
                     }
 
@@ -114,7 +114,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 if (mSupportedResults != null)
                 {
-                    mSupportedResults.Add(ResultsType.Detail);
+                    mSupportedResults.Add(ResultsType.DetailedResults);
                     mSupportedResults.Add(ResultsType.More);
                 }
                 #region Load Default Results
@@ -161,10 +161,10 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     switch (configType)
                     {
-                        // None is treated the same as VoltageOptions, so the options panel is the
+                        // Default is treated the same as FrequencyOptions, so the options panel is the
                         // default.
-                        case ConfigurationType.None:
-                        case ConfigurationType.VoltageOptions:
+                        case ConfigurationType.Default:
+                        case ConfigurationType.FrequencyOptions:
                             // The panel is built once from its configuration and rebuilt from the
                             // stored control lists on later calls. The index into
                             // MeasConfigurationData must match the order added in the constructor.
@@ -175,14 +175,14 @@ namespace Beltara.Scope.Applications.DPOPower
                             retConfigPanel = mOptionsUC;
                             break;
 
-                        case ConfigurationType.EdgeConfig:
+                        case ConfigurationType.FrequencyEdge:
                             if (mEdgeUC == null)
                                 mEdgeUC = mconfigpanelCreator.CreateConfigpanelUI(configType, MeasConfigurationData[1], ref mEdgeUC, ref mlistEdgeTypePanelControls, ref mHandleEdgeTypeConfigPanel);
                             else
                                 mEdgeUC = mconfigpanelCreator.RecreateConfigPanelUI(ref mEdgeUC, ref mlistEdgeTypePanelControls, ref mHandleEdgeTypeConfigPanel);
                             retConfigPanel = mEdgeUC;
                             break;
-                        case ConfigurationType.GlobalConfig:
+                        case ConfigurationType.Global:
                             retConfigPanel = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                             break;
                     }
@@ -207,15 +207,15 @@ namespace Beltara.Scope.Applications.DPOPower
             UserControl retMeasUC = null;
 
             // Result panels are built only after a passing run; otherwise, null is returned.
-            if ((mMeasurementStatus == ResultStatus.Pass))
+            if ((mMeasurementStatus == ResultStatus.Success))
             {
                 switch (resultsType)
                 {
-                    case ResultsType.Detail:
+                    case ResultsType.DetailedResults:
                         // The detail panel is created with the FrequencyDetail layout rather than
                         // the plain Detail type that was requested.
                         if (mMeasDetailResUC == null)
-                            mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.FrequencyDetail, MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
+                            mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_MA, MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                         else
                         {
                             if (mHandleDetailResultsPanel != null && mlistDetailResultsPanelControls != null)
@@ -270,7 +270,7 @@ namespace Beltara.Scope.Applications.DPOPower
             measObj.EdgeType = edgeCongif.EdgeType;
             #region Look for 'Cursor Gating', 'Cursor' Positions 
 
-            if (globalConfig.CursorGating == CursorGating.Active)
+            if (globalConfig.CursorGating == CursorGating.ON)
             {
                 measObj.CursorGating = true;
             }
@@ -295,7 +295,7 @@ namespace Beltara.Scope.Applications.DPOPower
             try
             {
                 measObj.Execute();
-                status = ResultStatus.Pass;
+                status = ResultStatus.Success;
             }
             catch (Exception e)
             {
@@ -325,7 +325,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
 
-                        status = ResultStatus.Pass;
+                        status = ResultStatus.Success;
                     }
 
                 #endregion
@@ -366,7 +366,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // Cursor linking applies only in cycle-by-cycle and whole-waveform sequence modes. In
             // any other mode, this call does nothing, including removing a link.
-            if (measSequnceMode == SequenceMode.CycleCycle || measSequnceMode == SequenceMode.WholeWfm)
+            if (measSequnceMode == SequenceMode.SingleRun || measSequnceMode == SequenceMode.FreeRun)
             {
                 // A removal request returns before the argument checks, which is why
                 // ClearScopeParameters can pass nulls. Zoom is turned off only if this class
@@ -484,7 +484,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (measObj != null)
                     measObj.ClearResults();
 
-                mMeasurementStatus = ResultStatus.Empty;
+                mMeasurementStatus = ResultStatus.NotAvailable;
                 return true;
             }
             catch (Exception ex)
@@ -512,7 +512,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 return ret;
             }
 
-            if (plotInfo != null && mMeasurementStatus == ResultStatus.Pass)
+            if (plotInfo != null && mMeasurementStatus == ResultStatus.Success)
             {
                 switch (plotInfo.PlotType)
                 {

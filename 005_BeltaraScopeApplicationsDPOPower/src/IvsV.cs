@@ -29,7 +29,7 @@ namespace Beltara.Scope.Applications.DPOPower
     /// This class is inherited from BaseBeltaraMeasurement.
     /// It contains all the methods needed to compute the I vs Integral V measurement.
     /// </summary>
-    [Location(LocationAttribute.MAGNETICS)]
+    [Location(15)]
     public class IvsV : BaseBeltaraMeasurement
     {
         #region private members
@@ -59,7 +59,7 @@ namespace Beltara.Scope.Applications.DPOPower
             #region For Composite category
             // Composite measurements take two sources. After this step the list holds voltage then
             // current, matching the input order used by Execute.
-            mMeasurementCategory = MeasurementCategory.COMPOSITE;
+            mMeasurementCategory = MeasurementCategory.Magnetics;
 
 			if ( null != mSelectedSources )
 			{
@@ -72,7 +72,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			{
 				mSuportedPlotTypes.Clear ();
 				// Add plots supported by this measurement.
-				mSuportedPlotTypes.Add ( new PlotTypeClass ( PlotType.LOCUS, Constants.IvsIntVPlot ) );
+				mSuportedPlotTypes.Add ( new PlotTypeClass ( PlotType.XY, Constants.IvsIntVPlot ) );
             }
             #endregion
             #endregion
@@ -81,13 +81,13 @@ namespace Beltara.Scope.Applications.DPOPower
             mconfigpanelCreator = new BaseUICreator();
             // GLOBAL is the only configuration type added, since this measurement has no options
             // panel of its own.
-            mSupportedConfigurations.Add(ConfigurationType.GLOBAL);
+            mSupportedConfigurations.Add(ConfigurationType.Global);
             #endregion
 			#region Add supported result types
 			if ( null != mSupportedResults )
 			{
-				mSupportedResults.Add ( ResultsType.GENERAL );
-				mSupportedResults.Add ( ResultsType.DETAILED );
+				mSupportedResults.Add ( ResultsType.DetailedResults );
+				mSupportedResults.Add ( ResultsType.More );
 			}
 
 			if ( null != MeasResultData )
@@ -118,10 +118,8 @@ namespace Beltara.Scope.Applications.DPOPower
 			System.Windows.Forms.UserControl panelToReturn = null;
 			switch ( configType )
 			{
-				// Both cases return a newly created global panel. MEASUREMENT_SPECIFIC has no
-				// panel of its own.
-				case ConfigurationType.GLOBAL:
-				case ConfigurationType.MEASUREMENT_SPECIFIC:
+				// Global returns a newly created global panel; there is no panel of its own.
+				case ConfigurationType.Global:
 					{
 						panelToReturn = mconfigpanelCreator.CreateGlobalConfigpanelUI();
 					}
@@ -160,7 +158,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			#region Sanity check
 			// Check if the measurement status is valid.
 			// If the status check fails, return null.
-			if ( ResultStatus.VALID != mMeasurementStatus )
+			if ( ResultStatus.Success != mMeasurementStatus )
 			{
 				return null;
 			}
@@ -174,14 +172,14 @@ namespace Beltara.Scope.Applications.DPOPower
 				#region GENERAL and DETAILED
 				// GENERAL and DETAILED share one cached panel, which is always built with the
 				// DETAILED layout.
-				case ResultsType.GENERAL: // General results panel
-				case ResultsType.DETAILED: // Detailed results panel
+				case ResultsType.DetailedResults: // General results panel
+				case ResultsType.More: // Detailed results panel
 					{
 						// Check if panel is not yet created.
 						if ( null == mMeasResMoreUC )
 						{
 							// Create the panel.
-							mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI ( ResultsType.DETAILED,
+							mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI ( ResultsType.More,
 								MeasResultData[0],
 								ref mMeasResMoreUC, 
 								ref listResultsPanelControlsMore,
@@ -247,18 +245,18 @@ namespace Beltara.Scope.Applications.DPOPower
 			measObj.Am503sRange = measurementGlobalCofig.ProbeSetting.Range;
 			measObj.CurrentChannel = measurementGlobalCofig.ProbeSetting.CurrentSource;
             // Set the default status
-            status = ResultStatus.OK;
+            status = ResultStatus.Success;
 			try
             {
                 setting["srcchannel"] = inputWFMs[0].SourceName;
                 measObj.Execute();
 
                 // Set the status after computation is complete successfully
-                status = ResultStatus.VALID;
+                status = ResultStatus.Success;
             }
             catch (Exception ex)
             {               
-                status = ResultStatus.ERROR;
+                status = ResultStatus.Error;
 				DebugTracer.WriteDebug ( typeof ( IvsV ).ToString () , "Execute" , ex.ToString () );
 				// Display an error dialog to notify the user about this error condition.
 				NotifyError ( Convert.ToInt32 ( ex.Message ) );
@@ -269,12 +267,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 if ((null == measObj.Output) || (double.IsNaN(measObj.Output.Mean)))
                 {
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Measurement returned no results");
-                    status = ResultStatus.UNDEFINED;
+                    status = ResultStatus.None;
                     measObj.Output = new ResultCollection();
                 }
                 else
                 {
-                    status = ResultStatus.VALID;
+                    status = ResultStatus.Success;
                 }
                 DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
 
@@ -287,8 +285,8 @@ namespace Beltara.Scope.Applications.DPOPower
                     detailedStatus = new MeasurementResultStateDetails();
                 }
                 // Std and peak-to-peak do not apply to this measurement and are marked NA.
-                detailedStatus.Std = ResultStatus.NA;
-                detailedStatus.PktoPk = ResultStatus.NA;
+                detailedStatus.Std = ResultStatus.NotAvailable;
+                detailedStatus.PktoPk = ResultStatus.NotAvailable;
                 detailedStatus.Result = status;
 
                 //Update the execution summary
@@ -306,13 +304,13 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                mMeasurementStatus = ResultStatus.OK; 
+                mMeasurementStatus = ResultStatus.Success; 
                 return true;
             }
             catch (Exception ex)
             {
                 DebugTracer.WriteDebug(this.GetType().Name, "ClearResults", "Exception -\n" + ex.ToString());
-                mMeasurementStatus = ResultStatus.ERROR;
+                mMeasurementStatus = ResultStatus.Error;
                 return false;
             }
             
@@ -329,7 +327,7 @@ namespace Beltara.Scope.Applications.DPOPower
         public override bool RunPlots(IPlotInfo plotInfo)
         {
             bool retStatus = false;
-            if ((null != plotInfo) && (mMeasurementStatus == ResultStatus.VALID))
+            if ((null != plotInfo) && (mMeasurementStatus == ResultStatus.Success))
             {
                 // X is current and Y is integrated voltage, taken from the last run. VALID status
                 // ensures that run produced output.
@@ -349,7 +347,7 @@ namespace Beltara.Scope.Applications.DPOPower
             // A new data-handling object is made for each request, bound to the plot's axes.
             return BasePlotUICreator.GetPlotDetailsPanel(plotInfo , 
 											new IvsVPlotDataHandling ( plotInfo.X_Axis, plotInfo.Y_Axis ), 
-											PlotDetailedPalnels.IvsVLocusPlotGrid , null );            
+											PlotDetailedPalnels.IvsIntVPlot , null );            
         }
         #endregion GetPlotDetailsPanel
 
@@ -363,7 +361,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 switch (plotInfo.PlotType)
                 {
                     // Only the LOCUS plot type has a details panel.
-                    case PlotType.LOCUS:
+                    case PlotType.XY:
                         {
                             retStatus = true;
                             break;

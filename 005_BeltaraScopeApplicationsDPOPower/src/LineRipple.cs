@@ -54,7 +54,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             mMeasurementName = "Line Ripple";
             mMeasurementPIName = "Line Ripple";
-            mMeasurementCategory = MeasurementCategory.Ripple;  //The category of the measurement
+            mMeasurementCategory = MeasurementCategory.OutputAnalysis;  //The category of the measurement
 
             #region Changes for de-skew, Holding on to Probes
             
@@ -68,8 +68,8 @@ namespace Beltara.Scope.Applications.DPOPower
             //Populate Supported Configurations
             if (mSupportedConfigurations != null)
             {
-                mSupportedConfigurations.Add(ConfigurationType.LineRipple);
-                mSupportedConfigurations.Add(ConfigurationType.GlobalConfig);
+                mSupportedConfigurations.Add(ConfigurationType.LineRippleFreq);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
             //Add Measurement results to list.
@@ -81,8 +81,8 @@ namespace Beltara.Scope.Applications.DPOPower
             //Populate Supported ResultPannel type
             if (mSupportedResults != null)
             {                
-                mSupportedResults.Add(ResultsType.StandardResults);
-                mSupportedResults.Add(ResultsType.VIResults);
+                mSupportedResults.Add(ResultsType.DetailedResults);
+                mSupportedResults.Add(ResultsType.More);
             }
 
             //Add Measurement configurations to list.
@@ -121,15 +121,15 @@ namespace Beltara.Scope.Applications.DPOPower
         public override UserControl GetResultsPanel(ResultsType resultsType)
         {
             UserControl measResUC = null;
-            if (mMeasurementStatus == ResultStatus.Completed)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
-                    case ResultsType.StandardResults:
+                    case ResultsType.DetailedResults:
                         {
                             if (mMeasDetailResUC == null)
                             {
-                                mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.LineRipple, MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
+                                mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_LR, MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                             }
                             else
                             {
@@ -147,7 +147,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                             break;
                         }
-                    case ResultsType.VIResults:
+                    case ResultsType.More:
                         {
                             // Measurement voltage and current results
                             if (mMeasResMoreUC == null)
@@ -182,14 +182,14 @@ namespace Beltara.Scope.Applications.DPOPower
 
             switch (configType)
             {
-                case ConfigurationType.GlobalConfig:
+                case ConfigurationType.Global:
                     {
                         //Return the Global Configurations Panel UI
                         myVoltShuntUc = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
                     }
 
-                case ConfigurationType.LineRipple:
+                case ConfigurationType.LineRippleFreq:
                     {
                         //If configurationPanel is null then create an instance of configurationPanel or
                         //Let the user group the controls again to get back the UI Bundle
@@ -261,11 +261,11 @@ namespace Beltara.Scope.Applications.DPOPower
                     // finally block below then sets the final status.
                     if (mResult != null && !double.IsNaN(mResult.Mean))
                     {
-                        mMeasurementStatus = ResultStatus.Completed;
+                        mMeasurementStatus = ResultStatus.Success;
                     }
                     else
                     {
-                        mMeasurementStatus = ResultStatus.InsufficientData;
+                        mMeasurementStatus = ResultStatus.Error;
                         DebugTracer.WriteDebug(typeof(LineRipple).ToString(), "Execute", "Measurement returned no results");
 
                     }
@@ -284,12 +284,12 @@ namespace Beltara.Scope.Applications.DPOPower
                     //If the output of the algorithm is null, then return an empty result collection
                     if (measObj.Output == null || double.IsNaN(measObj.Output.Mean))
                     {
-                        status = ResultStatus.InsufficientData;
+                        status = ResultStatus.Error;
                         measObj.Output = new ResultCollection();
                     }
                     else
                     {
-                        status = ResultStatus.Completed;
+                        status = ResultStatus.Success;
                     }
 
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
@@ -303,7 +303,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
                     // Only Population is marked unsupported here. Every other detailed status
                     // keeps the value it already has.
-                    detailedStatus.Population = ResultStatus.NotSupported;
+                    detailedStatus.Population = ResultStatus.NotAvailable;
                     detailedStatus.Result = mMeasurementStatus;
 
                     UpdateExecutionResultSummary();
@@ -339,7 +339,7 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                mMeasurementStatus = ResultStatus.Undetermined;
+                mMeasurementStatus = ResultStatus.None;
 
                 return true;
             }
@@ -388,22 +388,22 @@ namespace Beltara.Scope.Applications.DPOPower
             // slot 0.
             switch (mSelectedSources[0].SourceName)
             {
-                case SourceName.Channel1:
+                case SourceName.Ch1:
                     {
                         chNumber = 0;
                         break;
                     }
-                case SourceName.Channel2:
+                case SourceName.Ch2:
                     {
                         chNumber = 1;
                         break;
                     }
-                case SourceName.Channel3:
+                case SourceName.Ch3:
                     {
                         chNumber = 2;
                         break;
                     }
-                case SourceName.Channel4:
+                case SourceName.Ch4:
                     {
                         chNumber = 3;
                         break;

@@ -68,12 +68,12 @@ namespace Beltara.Scope.Applications.DPOPower
             count = 0;
             this.mMeasurementName = CLASS_NAME;
             this.mMeasurementPIName = CLASS_NAME;
-            this.mMeasurementCategory = MeasurementCategory.MagProperty;
+            this.mMeasurementCategory = MeasurementCategory.Magnetics;
 
             if (this.mSuportedPlotTypes != null)
             {
                 this.mSuportedPlotTypes.Clear();
-                this.mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.BHCurve, "BH Curve"));
+                this.mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.XY, "BH Curve"));
             }
 
             if (this.mSelectedSources != null)
@@ -86,9 +86,9 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                
                 this.mSupportedConfigurations.Add(ConfigurationType.Source);
-                this.mSupportedConfigurations.Add(ConfigurationType.PhysicalChar1);
-                this.mSupportedConfigurations.Add(ConfigurationType.PhysicalChar2);
-                this.mSupportedConfigurations.Add(ConfigurationType.Options);
+                this.mSupportedConfigurations.Add(ConfigurationType.PhysicalChars1);
+                this.mSupportedConfigurations.Add(ConfigurationType.PhysicalChars2);
+                this.mSupportedConfigurations.Add(ConfigurationType.MagneticPropertyOptions);
                 this.mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
@@ -104,13 +104,13 @@ namespace Beltara.Scope.Applications.DPOPower
                  // This handler is detached in Dispose by looking the config up at index 2.
                  magConfigPhysicalChar2.PropertyChanged += new PropertyChangedEventHandler(HandlePhyChar2ConfigPropertyChanged);
 
-                this.MeasConfigurationData.Add(new OptionConfig(ConfigurationType.Options));
+                this.MeasConfigurationData.Add(new OptionConfig(ConfigurationType.MagneticPropertyOptions));
             }
 
             if (this.mSupportedResults != null)
             {
-                this.mSupportedResults.Add(ResultsType.Percycle);
-                this.mSupportedResults.Add((ResultsType)ExtendedResultsType.MagneticPropertySummary);
+                this.mSupportedResults.Add(ResultsType.DetailedResults);
+                this.mSupportedResults.Add(ResultsType.More);
             }
 
             if (this.MeasResultData != null)
@@ -168,7 +168,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (configType)
                 {
-                    case ConfigurationType.Options:
+                    case ConfigurationType.MagneticPropertyOptions:
                         if (mOptionsUC == null)
                         {
                             mOptionsUC = mconfigpanelCreator.CreateConfigpanelUI(configType, this.MeasConfigurationData[3], ref mOptionsUC, ref mListOptionsPanelControls, ref mHandleOptionsConfigPanel);
@@ -191,7 +191,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         userControl = mSourceUC;
                         break;
-                    case ConfigurationType.PhysicalChar1:
+                    case ConfigurationType.PhysicalChars1:
                         if (mPhysicalChar1UC == null)
                         {
                             mPhysicalChar1UC = mconfigpanelCreator.CreateConfigpanelUI(configType, this.MeasConfigurationData[1], ref mPhysicalChar1UC, ref mListPhysicalChar1PanelControls, ref mHandlePhysicalChar1ConfigPanel);
@@ -204,7 +204,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         userControl = mPhysicalChar1UC;
                         break;
 
-                    case ConfigurationType.PhysicalChar2:
+                    case ConfigurationType.PhysicalChars2:
                         if (mPhysicalChar2UC == null)
                         {
                             mPhysicalChar2UC = mconfigpanelCreator.CreateConfigpanelUI(configType, this.MeasConfigurationData[2], ref mPhysicalChar2UC, ref mListPhysicalChar2PanelControls, ref mHandlePhysicalChar2ConfigPanel);
@@ -231,16 +231,16 @@ namespace Beltara.Scope.Applications.DPOPower
         public override UserControl GetResultsPanel(ResultsType resultsType)
         {
             UserControl userControl = null;
-            if (this.mMeasurementStatus == ResultStatus.Valid)
+            if (this.mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
-                    case ResultsType.Percycle:
+                    case ResultsType.DetailedResults:
                         if (mMeasResUC == null)
                         {
                             // The per-cycle panel is built with the Stats1 layout, and both result
                             // panels are bound to the same result object.
-                            mMeasResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.Stats1, this.MeasResultData[0], ref mMeasResUC, ref listResultsPanelControls, ref _mHandleResultsPanel);
+                            mMeasResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_MP0, this.MeasResultData[0], ref mMeasResUC, ref listResultsPanelControls, ref _mHandleResultsPanel);
                         }
                         else
                         {
@@ -251,7 +251,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         userControl = mMeasResUC;
                         break;
 
-                    case (ResultsType)ExtendedResultsType.MagneticPropertySummary:
+                    case ResultsType.More:
                         if (mMeasResMoreUC == null)
                         {
                             mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI(resultsType, this.MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel);
@@ -399,7 +399,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     // Turn on channels
                     this.TurnOnSource(srcPhyChar2Source1.ToString());
 
-                    SourceChannelType newSourceTypePhyChar2 = srcPhyChar2Source1.ToString().Contains("Ref") ? SourceChannelType.Reference : SourceChannelType.Live;
+                    SourceChannelType newSourceTypePhyChar2 = srcPhyChar2Source1.ToString().Contains("Ref") ? SourceChannelType.Ref : SourceChannelType.Live;
                     string displayPrefix2 = "Winding2Source";
                     var srcChPHyChar2 = new SourceChannel(srcPhyChar2Source1, displayPrefix2, newSourceTypePhyChar2);
 
@@ -417,7 +417,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         // Turn on channels
                         this.TurnOnSource(srcPhyChar3Source1.ToString());
 
-                        SourceChannelType newSourceTypePhyChar3 = srcPhyChar3Source1.ToString().Contains("Ref") ? SourceChannelType.Reference : SourceChannelType.Live;
+                        SourceChannelType newSourceTypePhyChar3 = srcPhyChar3Source1.ToString().Contains("Ref") ? SourceChannelType.Ref : SourceChannelType.Live;
                         string displayPrefix3 = "Winding3Source";
                         var srcChPHyChar3 = new SourceChannel(srcPhyChar3Source1, displayPrefix3, newSourceTypePhyChar3);
 
@@ -436,7 +436,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                     SourceName srcPhyChar2Source1 = ((BaseMeasurementManager)PowerMeasurementManager.Instance).GetSourceNameForString(magConfig.MoreWindingsSource);
 
-                    SourceChannelType newSourceType2 = srcPhyChar2Source1.ToString().Contains("Ref") ? SourceChannelType.Reference : SourceChannelType.Live;
+                    SourceChannelType newSourceType2 = srcPhyChar2Source1.ToString().Contains("Ref") ? SourceChannelType.Ref : SourceChannelType.Live;
                     string displayPrefix2 = "ExtraSource";
                     this.Sources.Add(new SourceChannel(srcPhyChar2Source1, displayPrefix2, newSourceType2));
 
@@ -529,7 +529,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             if (parameterset)
             {
-                status = ResultStatus.Invalid;
+                status = ResultStatus.Error;
                 magnetic.ShouldBeExec = false;
                 return results;
 
@@ -609,7 +609,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                     INormalizedVector v3;
 
-                    status = ResultStatus.Invalid;
+                    status = ResultStatus.Error;
 
                     try
                     {
@@ -673,7 +673,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         bool isCursorGating = false;
 
                         // Get cursor values
-                        if (mmtGlobalConfig.CursorGating.Equals(CursorGating.CursorsOn))
+                        if (mmtGlobalConfig.CursorGating.Equals(CursorGating.ON))
                         {
                             isCursorGating = true;
                             startCursor = ScopeUtility.GetCursor1Position();
@@ -703,7 +703,7 @@ namespace Beltara.Scope.Applications.DPOPower
                             // replaces measObj can change which file gets recalled.
                             Task.Factory.StartNew(() => RefNetMagnetizingCurrent(measObj.FilePath));
                         }
-                        status = ResultStatus.Valid;
+                        status = ResultStatus.Success;
                     }
                     catch (Exception ex)
                     {
@@ -723,7 +723,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         // In single-run mode the extra sources are dropped again, whether the run
                         // succeeded or failed.
-                        if (this.measSequnceMode.Equals(SequenceMode.ExecuteOnce))
+                        if (this.measSequnceMode.Equals(SequenceMode.SingleRun))
                         {
                             ClearAdditionalSources();
                         }
@@ -733,7 +733,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         if (results == null || double.IsNaN(results.Mean))
                         {
                             DebugTracer.WriteDebug(typeof(MagneticProperty).ToString(), "Execute", "Measurement returned no results");
-                            status = ResultStatus.NoResults;
+                            status = ResultStatus.NotAvailable;
                             results = new ResultCollection();
                         }
                         else
@@ -744,11 +744,11 @@ namespace Beltara.Scope.Applications.DPOPower
                             base.StartIndexMagProp = this.measObj.BPeakYArray.Length / 2;
                             base.StopIndexMagProp = this.measObj.BPeakYArray.Length - 1;
 
-                            status = ResultStatus.Valid;
+                            status = ResultStatus.Success;
                             MagneticPropertyResults magResult = this.MeasResultData[0] as MagneticPropertyResults;
 
                             magResult.MeasurementName = base.MeasurementDisplayName;
-                            magResult.ClearUpResults(ClearType.ClearDisplay, base.MeasurementDisplayName);
+                            magResult.ClearUpResults(ClearType.Clear, base.MeasurementDisplayName);
                             magResult.IsRemnance = this.measObj.isRem;
                             magResult.IsCoercive = this.measObj.isCoerc;
 
@@ -766,8 +766,8 @@ namespace Beltara.Scope.Applications.DPOPower
                         {
                             this.detailedStatus = new MeasurementResultStateDetails();
                         }
-                        this.detailedStatus.Std = ResultStatus.NotApplicable;
-                        this.detailedStatus.PktoPk = ResultStatus.NotApplicable;
+                        this.detailedStatus.Std = ResultStatus.NotAvailable;
+                        this.detailedStatus.PktoPk = ResultStatus.NotAvailable;
                         this.detailedStatus.Result = status;
                         this.UpdateExecutionResultSummary();
                         this.UpdateMagneticPermeability();
@@ -789,7 +789,7 @@ namespace Beltara.Scope.Applications.DPOPower
                             }
                         }
                         magnetic.MoreWindingsInfo.Clear();
-                        if (this.measSequnceMode.Equals(SequenceMode.ExecuteOnce))
+                        if (this.measSequnceMode.Equals(SequenceMode.SingleRun))
                         {
                             this.ResetSources();
                         }
@@ -798,7 +798,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 }
                 // This overwrites the status computed in finally. The caller sees Valid even when
                 // the measurement failed or gave no results.
-                status = ResultStatus.Valid;
+                status = ResultStatus.Success;
                 return results;
             }
 
@@ -887,7 +887,7 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                this.mMeasurementStatus = ResultStatus.Invalid;
+                this.mMeasurementStatus = ResultStatus.Error;
                 return true;
             }
             catch (Exception e)
@@ -948,7 +948,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     MagneticPropertyPlotDataHandling cpData = new MagneticPropertyPlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis, this.measObj.VolWfmPlot,
                         this.measObj.CurrWfmPlot, this.measObj.Unit);
                     cpData.MMeas = this as IMeasurement;
-                    return BasePlotUICreator.GetPlotDetailsPanel(plotInfo, cpData, PlotDetailedPalnels.MagPropPlotDetails, null);
+                    return BasePlotUICreator.GetPlotDetailsPanel(plotInfo, cpData, PlotDetailedPalnels.MagneticsPlot, null);
 
                 default:
                     return null;
@@ -972,11 +972,11 @@ namespace Beltara.Scope.Applications.DPOPower
         public override bool RunPlots(Beltara.Scope.Applications.Common.Interfaces.IPlotInfo plotInfo)
         {
             bool isPlotting = false;
-            if (plotInfo != null && this.mMeasurementStatus == ResultStatus.Valid)
+            if (plotInfo != null && this.mMeasurementStatus == ResultStatus.Success)
             {
                 switch (plotInfo.PlotType)
                 {
-                    case PlotType.BHCurve:
+                    case PlotType.XY:
                         isPlotting = UpdatePlots(plotInfo.DisplayName, this.measObj.GetPlotArrayX(0), this.measObj.GetPlotArrayY(0), "Field Intensity (H)", "Flux Density (B)", measObj.HUnit, measObj.BUnit, "test1" + (count), Color.Yellow, false, null, null);
                         isPlotting = UpdatePlots(plotInfo.DisplayName, this.measObj.BPeakXArray, this.measObj.BPeakYArray, "Field Intensity (H)", "Flux Density (B)", measObj.HUnit, measObj.BUnit, "test2" + (count), Color.Red, false, null, null);
                         count++;

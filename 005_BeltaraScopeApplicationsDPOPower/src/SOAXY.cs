@@ -86,7 +86,7 @@ namespace Beltara.Scope.Applications.DPOPower
             IsRefApplicable = false;
             IsMathApplicable = false;
             IsGlobalApplicable = false;
-            mMeasurementCategory = MeasurementCategory.Power;
+            mMeasurementCategory = MeasurementCategory.SwitchingAnalysis;
             if (mSuportedPlotTypes != null)
             {
                 mSuportedPlotTypes.Clear();
@@ -102,8 +102,8 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if (mSupportedResults != null)
             {
-                mSupportedResults.Add(ResultsType.Results);
-                mSupportedResults.Add(ResultsType.ResultsMore);
+                mSupportedResults.Add(ResultsType.DetailedResults);
+                mSupportedResults.Add(ResultsType.More);
             }
             if (MeasResultData != null)
             {
@@ -129,7 +129,6 @@ namespace Beltara.Scope.Applications.DPOPower
             switch (configType)
             {
                 case ConfigurationType.Global:
-                case ConfigurationType.Single:
                     configUC = mconfigpanelCreator.CreateGlobalConfigpanelUI();
                     break;
             }
@@ -150,13 +149,13 @@ namespace Beltara.Scope.Applications.DPOPower
             switch (resultsType)
             {
 
-                case ResultsType.Results:
-                case ResultsType.ResultsMore:
+                case ResultsType.DetailedResults:
+                case ResultsType.More:
                     // The panel is created once and rebuilt on later requests. Both Results and
                     // ResultsMore share this single ResultsMore panel.
                     if (mMeasResMoreUC == null)
                     {
-                        mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.ResultsMore, MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel);
+                        mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.More, MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel);
                     }
                     else
                     {
@@ -239,7 +238,7 @@ namespace Beltara.Scope.Applications.DPOPower
         /// <returns>Always null; the result is shown on the scope display</returns>
         public override IResultCollection Execute(IList<INormalizedVector> inputWFMs, out ResultStatus status)
         {
-            status = ResultStatus.NoEvaluationFound;
+            status = ResultStatus.NotAvailable;
             mMeasurementStatus = status;
             DebugTracer.WriteDebug(this.GetType().ToString(), "Execute", "Entry");            
 
@@ -325,7 +324,7 @@ namespace Beltara.Scope.Applications.DPOPower
             catch (Exception ex)
             {
                 DebugTracer.WriteDebug(this.GetType().Name, "ClearResults", "Exception -\n" + ex.ToString());
-                mMeasurementStatus = ResultStatus.Failure;
+                mMeasurementStatus = ResultStatus.Fail;
                 // The exception message is parsed as an error code. A non-numeric message makes
                 // Convert.ToInt32 throw from inside this catch block.
                 NotifyError((Convert.ToInt32(ex.Message)));

@@ -21,7 +21,7 @@ namespace Beltara.Scope.Applications.DPOPower
     /// <summary>
     /// Class for handling the Skew measurement logic
     /// </summary>
-    [LocationAttribute(Location.PrtScope | Location.DPO5k, Category.Power)]
+    [LocationAttribute(11, 0)]
     public class Skew : BaseBeltaraMeasurement
     {
         #region Private variables
@@ -97,7 +97,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 // The base plot types are replaced, leaving only time trend and histogram.
                 mSuportedPlotTypes.Clear();                
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.Time, "Time Trend"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.TimeTrend, "Time Trend"));
                 mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.BarGraph, "Histogram"));
             }
 
@@ -202,7 +202,7 @@ namespace Beltara.Scope.Applications.DPOPower
             this.measObj.CurrentWaveform = inputWFMs[1];
 
             // Cursor positions are read only when gating is on; otherwise the algorithm gets none.
-            if (measurementGlobalConfiguration.CursorGating.Equals(PowerConstants.CursorGating.On))
+            if (measurementGlobalConfiguration.CursorGating.Equals(PowerConstants.CursorGating.ON))
             {
                 this.measObj.CursorGating = true;
                 this.measObj.Cursor1Pos = ScopeUtility.GetCursor1Position();
@@ -250,13 +250,13 @@ namespace Beltara.Scope.Applications.DPOPower
                if (measObj.Output == null || double.IsNaN(measObj.Output.Mean))
                {
                    measObj.Output = new ResultCollection();
-                   status = ResultStatus.Failed;
+                   status = ResultStatus.Fail;
                    DebugTracer.WriteDebug(base.GetType().Name, "Execute", "Measurement returned no results");
                }
                else
                {
                    DebugTracer.WriteDebug(base.GetType().Name, "Execute", "Updating detailed results");
-                   status = ResultStatus.Passed;
+                   status = ResultStatus.Success;
                }
 
                mResult = measObj.Output as IResultCollection;
@@ -270,7 +270,7 @@ namespace Beltara.Scope.Applications.DPOPower
                }
 
                // The peak-to-peak state stays pending; only the overall result carries the status.
-               detailedStatus.PktoPk = ResultStatus.Pending;
+               detailedStatus.PktoPk = ResultStatus.None;
                detailedStatus.Result = status;
                mMeasurementStatus = status;
 
@@ -298,11 +298,11 @@ namespace Beltara.Scope.Applications.DPOPower
                 //// If Population count is 0, should not plot.
                 ScopeUtility.Notifier(1836);
             }
-            else if (plotInfo != null && this.mMeasurementStatus == ResultStatus.Passed)
+            else if (plotInfo != null && this.mMeasurementStatus == ResultStatus.Success)
             {
                 switch (plotInfo.PlotType)
                 {
-                    case PlotType.Time:
+                    case PlotType.TimeTrend:
                         result = this.UpdatePlots(plotInfo.DisplayName, this.measObj.PlotArrayX, this.measObj.PlotArrayY, "Time", "Skew", "s", "s");
                         break;
 
@@ -329,7 +329,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 case "Time Trend":
                     // Only the time trend has a details panel; the histogram returns null here.
-                    return BasePlotUICreator.GetPlotDetailsPanel(plotInfo, new TimeMeasPlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis), Common.PlotDetailedPalnels.TimeMeas, null);
+                    return BasePlotUICreator.GetPlotDetailsPanel(plotInfo, new TimeMeasPlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis), Common.PlotDetailedPalnels.TimeMeasPlot, null);
                 default:
                     return null;
             }
@@ -348,7 +348,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (plotInfo.PlotType)
                 {
-                    case PlotType.Time:
+                    case PlotType.TimeTrend:
                         result = true;
                         break;
                 }
@@ -369,7 +369,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // Cursors are linked only in start-cycle or start-measurement sequence modes; other
             // modes do nothing.
-            if (measSequnceMode == SequenceMode.StartCycle || measSequnceMode == SequenceMode.StartMeas)
+            if (measSequnceMode == SequenceMode.SingleRun || measSequnceMode == SequenceMode.FreeRun)
             {
                 // Unlinking happens only if a link exists, and zoom is turned off only if it was
                 // turned on by linking.
@@ -499,7 +499,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 // The status becomes unknown so RunPlots refuses to plot until the next successful
                 // run.
-                mMeasurementStatus = ResultStatus.Unknown;
+                mMeasurementStatus = ResultStatus.None;
                 return true;
             }
             catch (Exception e)

@@ -68,12 +68,12 @@ namespace Beltara.Scope.Applications.DPOPower
             //Measurement Properties
             mMeasurementName = CLASS_NAME;
             mMeasurementPIName = CLASS_NAME;
-            mMeasurementCategory = MeasurementCategory.TimeAndPower;
+            mMeasurementCategory = MeasurementCategory.SwitchingAnalysis;
 
             //Supported plots
             if (null != mSuportedPlotTypes)
             {
-                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.Trajectory, "Switching ON & OFF Trajectory"));
+                mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.XYWithCursorLinking, "Switching ON & OFF Trajectory"));
             }
             //Configuration objects defined
             if (null != MeasConfigurationData)
@@ -93,10 +93,10 @@ namespace Beltara.Scope.Applications.DPOPower
             //Supported configurations
             if (null != mSupportedConfigurations)
             {
-                mSupportedConfigurations.Add(ConfigurationType.PWMDeviceType);
-                mSupportedConfigurations.Add(ConfigurationType.OnOffLevel);
-                mSupportedConfigurations.Add(ConfigurationType.SignalOption);
-                mSupportedConfigurations.Add(ConfigurationType.GlobalConfig);
+                mSupportedConfigurations.Add(ConfigurationType.PwmDeviceUserProfile);
+                mSupportedConfigurations.Add(ConfigurationType.SWLOnOffLevel);
+                mSupportedConfigurations.Add(ConfigurationType.SwitchingLossOptions);
+                mSupportedConfigurations.Add(ConfigurationType.Global);
 
             }
 
@@ -119,7 +119,7 @@ namespace Beltara.Scope.Applications.DPOPower
             //Supported results
             if (null != mSupportedResults)
             {
-                mSupportedResults.Add(ResultsType.Detailed);
+                mSupportedResults.Add(ResultsType.DetailedResults);
                 mSupportedResults.Add(ResultsType.More);
             }
 
@@ -160,10 +160,10 @@ namespace Beltara.Scope.Applications.DPOPower
         /// <param name="zoom"></param>
         /// <param name="removeLink"></param>
         /// <param name="cursorPos"></param>
-        public override void LinkCursorOnScope(bool[] cursors, int[] sources, double[] positions, bool zoom, bool removeLink, CursorPosition cursorPos = CursorPosition.OutsideOn)
+        public override void LinkCursorOnScope(bool[] cursors, int[] sources, double[] positions, bool zoom, bool removeLink, CursorPosition cursorPos = CursorPosition.OnLoss)
         {
             //do cursor linking. 
-            if (SequenceMode.ScopeSync == measSequnceMode || measSequnceMode == SequenceMode.FreeRun)
+            if (SequenceMode.SingleRun == measSequnceMode || measSequnceMode == SequenceMode.FreeRun)
             {
                 // Removing the link turns the cursors off. Zoom is turned off only if this method
                 // turned it on.
@@ -197,15 +197,15 @@ namespace Beltara.Scope.Applications.DPOPower
                         int stopIdx = measObj.LinkCursorStopIndexOffList[(int)positions[0]];
                         switch (cursorPos)
                         {
-                            case CursorPosition.OutsideOn:
+                            case CursorPosition.OnLoss:
                                 startIdx = measObj.LinkCursorStartIndexOnList[(int)positions[0]];
                                 stopIdx = measObj.LinkCursorStopIndexOnList[(int)positions[0]];
                                 break;
-                            case CursorPosition.InsideOffOn:
+                            case CursorPosition.ConductionLoss:
                                 startIdx = measObj.LinkCursorStopIndexOnList[(int)positions[0]];
                                 stopIdx = measObj.LinkCursorStartIndexOffList[(int)positions[0]];
                                 break;
-                            case CursorPosition.OutsideOff:
+                            case CursorPosition.OffLoss:
                                 startIdx = measObj.LinkCursorStartIndexOffList[(int)positions[0]];
                                 stopIdx = measObj.LinkCursorStopIndexOffList[(int)positions[0]];
                                 break;
@@ -272,7 +272,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (configType)
                 {
-                    case ConfigurationType.PWMDeviceType:
+                    case ConfigurationType.PwmDeviceUserProfile:
                         if (this.m_typePanel == null)
                         {
                             this.m_typePanel = this.mconfigpanelCreator.CreateConfigpanelUI(configType,
@@ -287,7 +287,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         retVal = this.m_typePanel;
                         break;
-                    case ConfigurationType.OnOffLevel:
+                    case ConfigurationType.SWLOnOffLevel:
                         if (this.m_OnOffLevelPanel == null)
                         {
                             this.m_OnOffLevelPanel = this.mconfigpanelCreator.CreateConfigpanelUI(configType,
@@ -302,7 +302,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         retVal = this.m_OnOffLevelPanel;
                         break;
-                    case ConfigurationType.SignalOption:
+                    case ConfigurationType.SwitchingLossOptions:
                         if (this.m_pulseWidthOptionsPanel == null)
                         {
                             this.m_pulseWidthOptionsPanel = this.mconfigpanelCreator.CreateConfigpanelUI(configType,
@@ -319,7 +319,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         retVal = this.m_pulseWidthOptionsPanel;
                         break;
 
-                    case ConfigurationType.GlobalConfig:
+                    case ConfigurationType.Global:
                         retVal = this.mconfigpanelCreator.CreateGlobalConfigpanelUI();
                         break;
 
@@ -334,14 +334,14 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             UserControl retVal = null;
             // Result panels are given only after a successful run; otherwise null is returned.
-            if (mMeasurementStatus == ResultStatus.OK)
+            if (mMeasurementStatus == ResultStatus.Success)
             {
                 switch (resultsType)
                 {
-                    case ResultsType.Detailed:
+                    case ResultsType.DetailedResults:
                         if (mMeasDetailResUC == null)
                         {
-                            mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.SwitchingLossDetailed, MeasResultData[0],
+                            mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_SL, MeasResultData[0],
                             ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                         }
                         else
@@ -388,7 +388,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 case "Switching ON & OFF Trajectory":
                     // Plot data comes from the last run's result table, so Execute must have run
                     // first.
-                    return BasePlotUICreator.GetPlotDetailsPanel(plotInfo, new SwitchingLossPlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis, measObj.PlotResultTable), PlotDetailedPalnels.TrajactoryPlots);
+                    return BasePlotUICreator.GetPlotDetailsPanel(plotInfo, new SwitchingLossPlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis, measObj.PlotResultTable), PlotDetailedPalnels.SwitchingLossPlot);
                 default:
                     return null;
             }
@@ -401,7 +401,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (plotInfo.PlotType)
                 {
-                    case PlotType.Trajectory:
+                    case PlotType.XYWithCursorLinking:
                         {
                             flag = true;
                         }
@@ -509,10 +509,10 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     profilesEnabled = true;
                 }
-                if (pwmDeviceUserProfileConfig.DeviceMode == DeviceMode.SwitchingMode)
+                if (pwmDeviceUserProfileConfig.DeviceMode == DeviceMode.User)
                 {
                     rdsOnEnabled = true;
-                    if (pwmDeviceUserProfileConfig.DeviceType == DeviceType.Mosfet)
+                    if (pwmDeviceUserProfileConfig.DeviceType == DeviceType.MOSFET)
                     {
                         if (!profilesEnabled)
                         {
@@ -573,7 +573,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 measObj.DeviceType = pwmDeviceUserProfileConfig.DeviceType.ToString();
                 measObj.SignalConditioning = signalPolarity.SignalCondition;
                 measObj.ProfileEnabled = profilesEnabled;
-                measObj.CursorGating = config.CursorGating.Equals(CursorGating.On);
+                measObj.CursorGating = config.CursorGating.Equals(CursorGating.ON);
                 measObj.Cursor1Pos = config.Cursor1Position;
                 measObj.Cursor2Pos = config.Cursor2Position;
                 measObj.ProbeType = config.ProbeSetting.CurrentProbe.ToString();
@@ -583,7 +583,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 measObj.Am503sRange = config.ProbeSetting.Range;
                 measObj.CurrentChannel = config.ProbeSetting.CurrentSource;
 
-                status = ResultStatus.Unknown;
+                status = ResultStatus.None;
 
                 measObj.IsLog = signalPolarity.IsLogRequired;
                 if (signalPolarity.IsLogRequired)
@@ -610,11 +610,11 @@ namespace Beltara.Scope.Applications.DPOPower
 
                     if (IsStopRequested())
                     {
-                        status = ResultStatus.Cancelled;
+                        status = ResultStatus.Stopped;
                     }
                     else
                     {
-                        status = ResultStatus.OK;
+                        status = ResultStatus.Success;
                     }
                 }
                 catch (Exception exception)
@@ -648,7 +648,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         if (!IsStopRequested())
                         {
-                            status = ResultStatus.NoData;
+                            status = ResultStatus.NotAvailable;
                             mesResult = new ResultCollection();
                             noData = true;
                         }
@@ -657,10 +657,10 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         // In ScopeSync mode a stopped run keeps its partial result and status.
                         // Other modes discard it as Cancelled.
-                        if (measSequnceMode != SequenceMode.ScopeSync)
+                        if (measSequnceMode != SequenceMode.SingleRun)
                         {
                             mesResult = new ResultCollection();
-                            status = ResultStatus.Cancelled;
+                            status = ResultStatus.Stopped;
                         }
                     }
                     else if (!noData)
@@ -669,7 +669,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         this.mResult = mesResult;
                         SwitchingLossResults mtResult = MeasResultData[0] as SwitchingLossResults;
                         mtResult.MeasurementName = MeasurementDisplayName;
-                        mtResult.ClearUpResults(ClearType.Execute, MeasurementDisplayName);
+                        mtResult.ClearUpResults(ClearType.Clear, MeasurementDisplayName);
                         PlotAndStatisticFlag = true;
                         //check after which the error 1023 has to be thrown
                         if ((0 == measObj.TonLossMin) & (0 == measObj.TonLossMax) & (0 == measObj.ToffLossMin) & (0 == measObj.ToffLossMax))
@@ -759,7 +759,7 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                this.mMeasurementStatus = ResultStatus.Unknown;
+                this.mMeasurementStatus = ResultStatus.None;
                 ClearScopeParameters();
                 return true;
             }
@@ -813,11 +813,11 @@ namespace Beltara.Scope.Applications.DPOPower
                 return retVal;
             }
 
-            if ((null != plotInfo) && (ResultStatus.OK == mMeasurementStatus))
+            if ((null != plotInfo) && (ResultStatus.Success == mMeasurementStatus))
             {
                 switch (plotInfo.PlotType)
                 {
-                    case PlotType.Trajectory:
+                    case PlotType.XYWithCursorLinking:
                         try
                         {
                             measObj.CreatePlotStructure(this.vertScaleDropDownIndex, plotInfo.CycleCount, plotInfo.DataSourceIndex);
@@ -1016,12 +1016,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 string mode = (deviceType as IPropertyInfo).GetProperty("DeviceMode").ToString();
                 // Device type and its parameters are reported only in switching mode, matching
                 // what Execute passes to the algorithm.
-                if (mode == DeviceMode.SwitchingMode.ToString())
+                if (mode == DeviceMode.User.ToString())
                 {
                     bool isProfile = (bool)((deviceType as IPropertyInfo).GetProperty("UseProfile"));
                     UtilityClass.AddConfigForReport(builder, deviceType, "DeviceType", true);
-                    string type = (deviceType as IPropertyInfo).GetProperty("DeviceType") as string;
-                    if (type == DeviceType.Mosfet.ToString())
+                    string type = (deviceType as IPropertyInfo).GetProperty("DeviceType").ToString();
+                    if (type == DeviceType.MOSFET.ToString())
                     {
                         if (!isProfile)
                             UtilityClass.AddConfigForReport(builder, deviceType, "RdsOn", true);
