@@ -65,5 +65,3 @@ namespace Zalrotor.Scope.Applications.Common.Proxies
 }
 
 namespace BeltaraDataSources.Interface { internal static class NamespaceMarker { } }
-namespace Zalrotor.Tekscope.DataStore.Vectors { internal static class NamespaceMarker { } }
-namespace Zalrotor.Tekscope.IO { internal static class NamespaceMarker { } }
