@@ -21,7 +21,10 @@ namespace Beltara.Interface.Proxies
 
 namespace Beltara.Scope.Applications.Common
 {
-    /// <summary>The scope's acquisition store: Open("CH1"), "MATH1", "REF1" give the source's current waveform and TOC.</summary>
+    /// <summary>
+    /// The scope's acquisition store: Open("CH1"), "MATH1", "REF1" gives the source's current waveform (the item
+    /// is the waveform itself, empty when the source holds none) with its TOC.
+    /// </summary>
     public class DataStore
     {
         /// <summary>Starts tracking changes of the items; the TOCs already change with every acquisition.</summary>
@@ -30,20 +33,33 @@ namespace Beltara.Scope.Applications.Common
             ScopeDevice.Instance.Write("data store: sequence started");
         }
 
+        /// <summary>Has the scope acquire once (Single, or one pass of Run): every item gets a new TOC.</summary>
+        public void Acquire()
+        {
+            ScopeDevice.Instance.Acquire();
+        }
+
         public IDataWrapper Open(string name)
         {
             return new DataWrapper(name);
         }
 
-        private class DataWrapper : IDataWrapper, IDataStatus
+        private class DataWrapper : NormalizedVector, IDataWrapper, IDataStatus
         {
             private readonly string mName;
+            private readonly long mToc;
 
-            public DataWrapper(string name) { mName = name; }
+            public DataWrapper(string name) : this(name, ScopeDevice.Instance.GetWaveform(name)) { }
+
+            private DataWrapper(string name, INormalizedVector wfm) : base(wfm ?? new NormalizedVector { SourceName = name })
+            {
+                mName = name;
+                mToc = ScopeDevice.Instance.GetToc(name);
+            }
 
             public string Name { get { return mName; } }
-            public INormalizedVector Waveform { get { return ScopeDevice.Instance.GetWaveform(mName); } }
-            public long TOC { get { return ScopeDevice.Instance.GetToc(mName); } }
+            public INormalizedVector Waveform { get { return this; } }
+            public long TOC { get { return mToc; } }
         }
     }
 }
@@ -65,3 +81,4 @@ namespace Zalrotor.Scope.Applications.Common.Proxies
 }
 
 namespace BeltaraDataSources.Interface { internal static class NamespaceMarker { } }
+namespace Proxies { internal static class NamespaceMarker { } }

@@ -202,6 +202,7 @@ namespace Beltara.Scope.Support
         public override bool Equals(object obj) { return obj is EdgeDirection && this == (EdgeDirection)obj; }
         public override int GetHashCode() { return mFalling ? 1 : 0; }
         public override string ToString() { return mFalling ? "Falling" : "Rising"; }
+        public static explicit operator int(EdgeDirection d) { return d.mFalling ? 1 : 0; }
     }
 
     /// <summary>One level crossing: Value/Focus at the mid level, Begin and End at the outer levels, in time order.</summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Beltara.Scope.Applications.Common;
-using Beltara.Scope.Applications.Common.DataStore;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.Utils;
 using Beltara.Scope.Applications.Common.Worker;

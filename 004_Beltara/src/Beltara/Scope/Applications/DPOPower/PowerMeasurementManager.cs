@@ -1,5 +1,5 @@
 using System;
-using Beltara.Scope.Applications.Common.DataStore;
+using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Error;
 using Beltara.Scope.Applications.Common.Help;
 using Beltara.Scope.Applications.Common.Interfaces;
