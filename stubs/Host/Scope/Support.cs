@@ -202,6 +202,7 @@ namespace Beltara.Scope.Support
         public override bool Equals(object obj) { return obj is EdgeDirection && this == (EdgeDirection)obj; }
         public override int GetHashCode() { return mFalling ? 1 : 0; }
         public override string ToString() { return mFalling ? "Falling" : "Rising"; }
+        public static explicit operator int(EdgeDirection d) { return d.mFalling ? 1 : 0; }
     }
 
     /// <summary>One level crossing: Value/Focus at the mid level, Begin and End at the outer levels, in time order.</summary>
@@ -455,10 +456,12 @@ namespace Beltara.Scope.Support
     }
 }
 
-namespace Beltara.Scope.Support.Achilles { }
-namespace Beltara.Scope.Support.PowerConstants { }
-namespace Beltara.Scope.Support.Utility { }
-namespace Beltara.Scope.Support.Algorithm.Utility { }
+// Namespaces the code imports without taking anything from them. A namespace of a referenced assembly is only
+// seen through its types, hence the internal marker.
+namespace Beltara.Scope.Support.Achilles { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.Support.PowerConstants { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.Support.Utility { internal static class NamespaceMarker { } }
+namespace Beltara.Scope.Support.Algorithm.Utility { internal static class NamespaceMarker { } }
 
 namespace BeltaraScriptingEngine
 {
