@@ -317,7 +317,7 @@ namespace Beltara.Scope.Applications.Common
             maxCurrentAcq = result.Maximum;
             meanCurrentAcq = result.Mean;
             peak2PeakCurrentAcq = result.PeakToPeak;
-            populationCurrentAcq = result.Population;
+            populationCurrentAcq = (long)result.Population;
             standardDeviationCurrentAcq = result.StandardDeviation;
         }
 

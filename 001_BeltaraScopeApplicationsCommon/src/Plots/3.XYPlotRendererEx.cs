@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Zalrotor.Components.Common.Plot;
-using Zalrotor.Components.Common.Plot.Win;
 using System.Diagnostics;
 using Beltara.Scope.Applications.Common.Utils;
 using System.Threading;

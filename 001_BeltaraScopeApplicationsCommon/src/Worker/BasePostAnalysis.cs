@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Beltara.Scope.Applications.Common.Factory;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.Utils;
-using Beltara.Scope.Applications.InventorySupportClasses;
 using Zalrotor.Scope.ISDBClient;
 using Beltara.Interface.Proxies;
 

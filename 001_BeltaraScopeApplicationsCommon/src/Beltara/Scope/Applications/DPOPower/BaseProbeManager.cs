@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Error;
-using Beltara.Scope.Applications.Common.Factory;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.Utils;
 using Zalrotor.Scope.ISDBClient;
