@@ -9,7 +9,6 @@ namespace Beltara.Scope.Applications.DPOPower
     using Beltara.Scope.Applications.Common.Utils;
     using Beltara.Scope.Applications.DPOPower.PowerConstants;
     using Beltara.Scope.Applications.DPOPower.Plots;
-    using Beltara.Scope.Applications.DPOPower.PowerUtility;
     using Beltara.Scope.Support;
 
     /// <summary>

@@ -7,7 +7,6 @@ using Beltara.Scope.Applications.Common.Framework;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.Utils;
 using Beltara.Scope.Applications.DPOPower.ModulationAnalysis;
-using Beltara.Scope.Applications.DPOPower.ModulationAnalysis.Algorithm;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
 using Beltara.Scope.Support;

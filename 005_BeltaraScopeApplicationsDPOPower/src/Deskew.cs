@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Beltara.Scope.Support;
 using Beltara.Scope.MeasurementCore;
-using Beltara.Scope.Applications.DPOPowerMath.Constants;
 using Zalrotor.Scope.UI.Constants;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Utils;

@@ -13,7 +13,6 @@ namespace Beltara.Scope.Applications.DPOPower
     using Beltara.Scope.Applications.DPOPower.Controller;
     using Beltara.Scope.Applications.DPOPower.PowerConstants;
     using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
-    using Beltara.Scope.Applications.DPOPower.PowerData.MeasurementResult;
     using System.Collections;
     using System.Reflection;
     using Beltara.Scope.Support.Achilles;

@@ -12,7 +12,6 @@ namespace Beltara.Scope.Applications.DPOPower
     using Beltara.Scope.Applications.DPOPower.ModulationAnalysis;
     using Beltara.Scope.Applications.DPOPower.PowerConstants;
     using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
-    using Beltara.Scope.Applications.DPOPower.PowerUtility;
     using Beltara.Scope.Support;
 
     /// <summary>

@@ -6,10 +6,8 @@ using Beltara.Scope.Support;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.UserInterface;
 using Beltara.Scope.Applications.Common.Utils;
-using Beltara.Scope.Applications.Common.PlotHandlers;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.DPOPower.Controller;
-using Beltara.Scope.Applications.DPOPower.PowerAlgorithms;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
 

@@ -4,13 +4,11 @@ using System.Text;
 using System.Windows.Forms;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
-using Beltara.Scope.Applications.Common.UserInterface.Controls;
 using Beltara.Scope.Applications.Common.Utils;
 using Beltara.Scope.Applications.DPOPower.OutputAnalysis;
 using Beltara.Scope.Support;
 using Beltara.Scope.Applications.DPOPower.InputAnalysis;
 using Beltara.Scope.Applications.DPOPower.Controller;
-using Beltara.Scope.Applications.DPOPower.LabelConstants;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Beltara.Scope.Applications.Common.Interfaces;
 

@@ -17,7 +17,6 @@ using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
 using Beltara.Scope.Applications.DPOPower.Plots;
 using Beltara.Scope.Applications.DPOPower.UIFactory;
-using Beltara.Scope.Application.Support.Interface;
 using Beltara.Scope.Support;
 using BeltaraConstants;
 using BeltaraScriptingEngine;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Beltara.Scope.Applications.Common;
-using Beltara.Scope.Applications.Common.UserInterface.Controls;
-using Beltara.Scope.Applications.Common.Plots.DisplayControllers;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.Utils;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
@@ -12,7 +10,6 @@ using Beltara.Scope.Support;
 using Beltara.Scope.Applications.DPOPower.OutputAnalysis;
 using Beltara.Scope.Applications.DPOPower.Controller;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
-using Beltara.Scope.Applications.Common.Plots.UserInterface;
 
 
 namespace Beltara.Scope.Applications.DPOPower

@@ -10,7 +10,6 @@ namespace Beltara.Scope.Applications.DPOPower
     using Common.Utils;
     using DPOPower.Controller;
     using Plots;
-    using PowerAlgorithms;
     using PowerData.Configurations;
     using Support;
     using Support.Algorithm.Utility;

@@ -6,8 +6,6 @@ using Zalrotor.Scope.UI.Constants;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.Utils;
-using Beltara.Scope.Applications.DPOPower.DPOPower;
-using Beltara.Scope.Applications.DPOPower.PowerAlgorithms;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Beltara.Scope.Applications.DPOPower.OutputAnalysis;
 using Beltara.Scope.Applications.DPOPower.OutputAnalysis.SpectralAlgorithms;

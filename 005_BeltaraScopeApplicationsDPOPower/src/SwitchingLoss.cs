@@ -16,8 +16,6 @@ namespace Beltara.Scope.Applications.DPOPower
     using System.IO;
     using Beltara.Scope.Applications.DPOPower.UIFactory;
     using Beltara.Scope.Applications.DPOPower.PowerConstants;
-    using Beltara.Scope.Applications.DPOPower.PowerAlgorithms;
-    using Beltara.Scope.Applications.DPOPower.Util;
     using System.Drawing;
 
     [LocationAttribute(0, 0)]

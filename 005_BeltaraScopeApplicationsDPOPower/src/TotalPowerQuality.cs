@@ -10,9 +10,7 @@ using Beltara.Scope.Applications.DPOPower.UIFactory;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Beltara.Scope.Applications.DPOPower.InputAnalysis;
-using Beltara.Scope.Applications.Common.SafeAreaUtils;
 using System.ComponentModel.Design;
-using Beltara.Scope.Applications.Common.ScopeConfigurations.CursorDisplayConfig;
 
 namespace Beltara.Scope.Applications.DPOPower
 {

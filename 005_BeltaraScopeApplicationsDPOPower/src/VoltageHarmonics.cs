@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Beltara.Scope.Applications.Common;
-using Beltara.Scope.Applications.Common.AutosetMap.MeasurementList;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.Utils;
 using Beltara.Scope.Applications.DPOPower.InputAnalysis;
@@ -16,8 +15,6 @@ using Beltara.Scope.Support;
 using ConfigType = Beltara.Scope.Applications.Common.ConfigurationType;
 
 using System.Text;
-using Beltara.Scope.Applications.DPOPower.InputMeasurements;
-using Beltara.Scope.Applications.DPOPower.PowerData.Results;
 
 
 

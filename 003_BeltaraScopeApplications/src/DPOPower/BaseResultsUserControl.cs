@@ -6,7 +6,6 @@ using System.Reflection;
  using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Beltara.Scope.Applications.Common.UserInterface;
 using Beltara.Scope.Applications.Common.UserInterface.Utils;
-using BeltaraApplicationCW;
 using Beltara.Scope.Applications.Common.Framework;
 using Beltara.Scope.ModulesCW;
 using Beltara.Scope.Applications.Common.Utils;

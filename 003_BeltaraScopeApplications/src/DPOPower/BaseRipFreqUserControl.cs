@@ -5,7 +5,6 @@ using Zalrotor.Scope.Applications.AILClassLibrary;
 using Zalrotor.Scope.UI.CommonControls;
 
 using Beltara.Scope.Applications.Common.Interfaces;
-using Beltara.Scope.Applications.Common.Internal;
 using Beltara.Scope.Applications.Common.Utils;
 
 namespace Beltara.Scope.Applications.DPOPower

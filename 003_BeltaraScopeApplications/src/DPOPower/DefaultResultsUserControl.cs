@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Resources;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Beltara.Scope.Applications.Common.UserInterface;
-using BeltaraApplicationCW;
 using Beltara.Scope.Applications.Common.Framework;
 using Beltara.Scope.ModulesCW;
 using Beltara.Scope.Applications.Common.Utils;

@@ -9,7 +9,6 @@ using Beltara.Scope.Applications.Common.Framework;
 
 using Zalrotor.Scope.UI.CommonControls;
 
-using Beltara.Scope.Applications.DPOPower.DPOPower;
 
 namespace Beltara.Scope.Applications.DPOPower
 {

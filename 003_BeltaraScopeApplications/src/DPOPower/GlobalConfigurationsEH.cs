@@ -6,7 +6,6 @@ using Zalrotor.Scope.Application.VISADriver;
 using Beltara.Scope.DataAccess;
 using Beltara.Scope.Applications.Common.PowerPlots;
 using Beltara.Scope.Applications.DPOPower.PowerData;
-using Beltara.Scope.Applications.DPOPower.PowerAlgorithms;
 using Beltara.Scope.Applications.Common.UserInterface;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Beltara.Scope.Application.VISADriver;

@@ -4,7 +4,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Beltara.Scope.Applications.Common.Interfaces;
-using Beltara.Scope.Applications.DPOPower.PowerAlgorithms;
 using Beltara.Scope.Applications.DPOPower.PowerData;
 using Zalrotor.Scope.ISDBClient;
 using Zalrotor.Scope.UI.CommonControls;

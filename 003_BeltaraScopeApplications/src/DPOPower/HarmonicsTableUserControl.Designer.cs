@@ -10,7 +10,6 @@ using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.Framework;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Beltara.Scope.Applications.Common.Utils;
-using Zalrotor.Scope.Applications.Common.Service;
 
 #endregion
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Beltara.Scope.Applications.Common.Interfaces;
-using Beltara.Scope.Applications.Common.Framework.Interfaces;
 using Beltara.Scope.Applications.Common.Framework;
 
 namespace Beltara.Scope.Applications.DPOPower

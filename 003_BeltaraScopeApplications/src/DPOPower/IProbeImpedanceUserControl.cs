@@ -7,11 +7,7 @@ using Zalrotor.Scope.UI.CommonControls;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.Utils;
 using Beltara.Scope.Applications.Common.UserInterface;
-using Beltara.Scope.Applications.DPOPower.PowerAlgorithms;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
-using Beltara.Scope.Applications.DPOPower.PowerDSPAnalysis;
-using Beltara.Scope.Applications.Common.UserInterface.Dialogs;
-using Beltara.Scope.Applications.Common.UserInterface.SetupProgressInterface;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
 
 namespace Beltara.Scope.Applications.DPOPower

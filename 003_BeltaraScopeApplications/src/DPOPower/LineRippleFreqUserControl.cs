@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using Beltara.Scope.Applications.Common.Utils;
 using Beltara.Scope.Applications.DPOPower;
-using Beltara.Scope.Applications.DPOPower.PowerAlgorithms;
 
 namespace Beltara.Scope.Applications.DPOPower
 {

@@ -5,11 +5,9 @@ using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.Utils;
 using Beltara.Scope.Applications.Common.UserInterface;
 using Zalrotor.Scope.Applications.AILClassLibrary;
-using Beltara.Scope.Applications.Common.UserInterface.Dialogs;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
 using Zalrotor.Scope.UI.CommonControls;
 using System.Windows.Forms;
-using Beltara.Scope.Applications.Common.UserInterface.SetupProgressInterface;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
 
 namespace Beltara.Scope.Applications.DPOPower 

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using Beltara.Scope.Applications.Common.Framework.UI;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
-using Beltara.Scope.Applications.DPOPower.PowerResults;
 using Zalrotor.Scope.Applications.AILClassLibrary;
 using Zalrotor.Scope.UI.CommonControls;
 using Beltara.Scope.Applications.Common.Framework;

@@ -15,7 +15,6 @@ using Zalrotor.Scope.Framework.Common;
 using Beltara.Scope.Applications.DPOPower;
 using Beltara.Scope.Applications.DPOPower.PowerData;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
-using Beltara.Scope.Applications.DPOPower.PowerAlgorithms;
 using Zalrotor.Scope.Applications.AILClassLibrary;
 
 namespace Beltara.Scope.Applications.DPOPower

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Zalrotor.Scope.UI.ControlWindows;
 using Zalrotor.Scope.UI.CommonControls;
-using Beltara.Scope.Applications.DPOPower.DPOPower;
 
 namespace Beltara.Scope.Applications.DPOPower
 {

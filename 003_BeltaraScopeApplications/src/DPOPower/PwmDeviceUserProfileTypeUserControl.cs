@@ -9,7 +9,6 @@ using Beltara.Scope.Applications.Common.PowerPlots.SourceConfiguration;
 using Beltara.Scope.Applications.Common.Utils;
 using Zalrotor.Scope.UI.CommonControls;
 
-using Beltara.Scope.Applications.DPOPower.PowerAlgorithms;
 using Zalrotor.Scope.Applications.AILClassLibrary;
 
 namespace Beltara.Scope.Applications.DPOPower

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using Proxies;
-using Zalrotor.Scope.DPOPower;
 using Zalrotor.Scope.Applications.UI.CommonControls;
 using Zalrotor.Scope.Applications.UI.UserDataService;
 using Zalrotor.Scope.Applications.UtilityDialog;

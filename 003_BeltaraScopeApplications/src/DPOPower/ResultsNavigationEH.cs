@@ -19,8 +19,6 @@ using Beltara.Scope.Applications.Common.Utils;
 using Beltara.Scope.Applications.Common.UserInterface.Utils;
 using System.Data;
 using System.Security.AccessControl;
-using Beltara.Scope.Applications.DPOPower.Algorithm;
-using PowerAlgorithms;
 
 namespace Beltara.Scope.Applications.DPOPower
 {

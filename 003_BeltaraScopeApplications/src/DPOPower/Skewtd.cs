@@ -3,10 +3,8 @@ namespace Beltara.Scope.Applications.DPOPower
     using Beltara.Scope.Applications.Common;
     using Beltara.Scope.Applications.Common.Framework;
     using Beltara.Scope.Applications.Common.Interfaces;
-    using Beltara.Scope.Applications.Common.UI.AppDialog;
     using Beltara.Scope.Applications.Common.UserInterface;
     using Beltara.Scope.Applications.Common.Utils;
-    using Beltara.Scope.Applications.Common.UI.ControlFramework;
     using Beltara.Scope.Applications.DPOPower.PowerConstants;
     using Beltara.Scope.Applications.DPOPower.PowerData;
     using System;

@@ -11,7 +11,6 @@ using Beltara.Scope.Applications.Common.Interfaces;
 using Zalrotor.Scope.UI.CommonControls;
 using PowerConstants = Beltara.Scope.Applications.DPOPower.PowerConstants;
 using PowerData = Beltara.Scope.Applications.DPOPower.PowerData;
-using Beltara.Scope.Applications.DPOPower.PowerAlgorithms;
 #endregion Namespace
 
 namespace Beltara.Scope.Applications.DPOPower

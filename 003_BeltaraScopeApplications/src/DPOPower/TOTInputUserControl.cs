@@ -5,7 +5,6 @@ using Zalrotor.Scope.Applications.AILClassLibrary;
 using Zalrotor.Scope.UI.CommonControls;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Beltara.Scope.Applications.DPOPower.PowerData;
-using Beltara.Scope.Applications.DPOPower.PowerUserDefinedUtilities;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.Utils;
 

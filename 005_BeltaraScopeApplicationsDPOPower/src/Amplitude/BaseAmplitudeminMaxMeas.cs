@@ -6,7 +6,6 @@ using System.Xml.Schema;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.Utils;
-using Beltara.Scope.Applications.DPOPower.AutosetFunction;
 using Beltara.Scope.Applications.DPOPower.Controller;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
 using Beltara.Scope.Support;

@@ -5,19 +5,14 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using Beltara.Scope.Applications.Common;
-using Beltara.Scope.Applications.Common.Autoset;
 using Beltara.Scope.Support;
 
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Beltara.Scope.Applications.DPOPower.Controller;
 using Beltara.Scope.Applications.Common.Utils;
 using Beltara.Scope.Applications.Common.Interfaces;
-using Beltara.Scope.Applications.Common.UserInterface.TContainer;
 using Beltara.Scope.Applications.DPOPower.PowerData;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
-using Beltara.Scope.Applications.Common.UserInterface.UINodes;
-using Beltara.Scope.Applications.Common.UserInterface.ApplicationControl;
-using Beltara.Scope.Applications.Common.UserInterface.ApplicationData;
 using Beltara.Scope.Applications.DPOPower.UIFactory;
 using BeltaraDataSources.Interface;
 using Beltara.Scope.Applications.DPOPower.Plots;

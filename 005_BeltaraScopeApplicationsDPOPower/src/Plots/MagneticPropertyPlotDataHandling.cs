@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.DPOPower.PowerData;
-using Beltara.Scope.Applications.DPOPower.Measurements;
 
 namespace Beltara.Scope.Applications.DPOPower.Plots
 {

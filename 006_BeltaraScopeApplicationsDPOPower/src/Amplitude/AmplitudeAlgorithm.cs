@@ -5,8 +5,6 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
     using System.Linq;
     using Beltara.Scope.Support.PowerConstants;
     using Beltara.Scope.Support;
-    using Beltara.Scope.Applications.DPOPower.Algorithms;
-    using Beltara.Scope.Applications.DPOPower.Constants;
 
     /// <summary>
     /// Measures a per-cycle amplitude between edge pairs by averaging, or by taking the histogram

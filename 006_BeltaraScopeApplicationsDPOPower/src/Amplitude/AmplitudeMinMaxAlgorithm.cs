@@ -4,9 +4,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
     using System.Linq;
     using Beltara.Scope.Support.PowerConstants;
     using Beltara.Scope.Support;
-    using Beltara.Scope.Applications.DPOPower.Algorithms;
     using System.Collections.Generic;
-    using Beltara.Scope.Applications.DPOPower.Constants;
 
     /// <summary>
     /// Per-cycle minimum, maximum or peak-to-peak between edges for AC signals, or a single value

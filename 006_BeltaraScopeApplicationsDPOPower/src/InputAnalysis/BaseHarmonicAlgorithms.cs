@@ -2,7 +2,6 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
 {
     using System;
     using System.Linq;
-    using Beltara.Scope.Applications.DPOPower.Constants;
     using Beltara.Scope.Support;
 
     public class BaseHarmonicAlgorithms : BasePowerAlgorithm

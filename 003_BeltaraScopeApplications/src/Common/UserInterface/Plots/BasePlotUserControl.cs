@@ -15,7 +15,6 @@ using System.ComponentModel;
 using Beltara.Scope.Applications.Common.Plots;
 using Beltara.Scope.Applications.DPOPower;
 using Beltara.Scope.Applications.Common.UserInterface.Plots;
-using Beltara.Scope.Applications.DPOPower.DPOPowerVariables;
 using Beltara.Scope.Applications.DPOPower.PowerData;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
 

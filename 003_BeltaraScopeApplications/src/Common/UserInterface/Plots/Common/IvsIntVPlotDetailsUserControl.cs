@@ -3,8 +3,6 @@ using System.Resources;
 using System.Windows.Forms;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.Plots;
-using Beltara.Scope.Applications.Common.Plots.Undo;
-using Beltara.Scope.Applications.Common.UserInterface.ControlClasses;
 using Beltara.Scope.Applications.Common.Utils;
 using Zalrotor.Components.Common.Plot;
 using Zalrotor.Scope.UI.CommonControls;

@@ -12,7 +12,6 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
     using Zalrotor.Components.Common.Plot;
     using MeasurementsUIApp.DisplayTypes;
     using MeasurementsUIApp.ParameterGrid;
-    using BeltaraLabel;
     using BeltaraNumericControls.NumericControlTypes;
     using System.Collections.Concurrent;
 

@@ -6,13 +6,10 @@ using Beltara.Scope.Applications.Common.Utils;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common;
-using Beltara.Scope.Applications.DPOPower.PowerData.Plots;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
 using static Beltara.Scope.Applications.Common.Constants;
-using Beltara.Scope.Applications.DPOPower.Common;
 
 using Zalrotor.Scope.UI.Constants;
-using Beltara.Scope.Applications.Common.PowerPlots.PlotData;
 
 #endregion
 
