@@ -513,7 +513,7 @@ namespace Beltara.Scope.Applications.DPOPower
         public IResultCollection AccumelatedReslut { get { return mResult; } }
         public IMeasurementResult ExecutionResult { get { return mExecutionResult; } }
         public IMeasurementResult AccumulatedResults { get { return mExecutionResult; } }
-        public ResultStatisticsInfo ResultStatisticsInfo { get { return mResultStatisticsInfo; } }
+        public ResultStatisticsInfo ResultStatisticsInfo { get { return mResultStatisticsInfo; } protected set { mResultStatisticsInfo = value; } }
 
         /// <summary>
         /// Adds the last result (mResult) to the statistics and rebuilds the summary and
@@ -735,7 +735,7 @@ namespace Beltara.Scope.Applications.DPOPower
         /// Hands the computed data of one plot to its plot info and tells the plot manager.
         /// </summary>
         public bool UpdatePlots(string displayName, double[] xArray, double[] yArray, string xLabel, string yLabel, string xUnit, string yUnit,
-            string graphDataKey, Color graphColor, bool mask, double[] maskX = null, double[] maskY = null)
+            string graphDataKey, Color graphColor, bool mask = false, double[] maskX = null, double[] maskY = null)
         {
             IPlotInfo plotInfo = GetPlotInfo(displayName);
             if (plotInfo == null)

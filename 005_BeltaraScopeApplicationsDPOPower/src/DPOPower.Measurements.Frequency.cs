@@ -462,9 +462,9 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             // These autoset hints ask for at least 10 cycles in a record of no more than 500000
             // points, with the record length checked against that limit.
-            Autoset.AutosetFunction.GetInstance().MinNumberOfCycles = 10;
-            Autoset.AutosetFunction.GetInstance().MaxRecordLength = 500000;
-            Autoset.AutosetFunction.GetInstance().RecordLengthCheck = true;
+            AutosetFunction.GetInstance().MinNumberOfCycles = 10;
+            AutosetFunction.GetInstance().MaxRecordLength = 500000;
+            AutosetFunction.GetInstance().RecordLengthCheck = true;
             return true;
         }
 

@@ -168,7 +168,7 @@ namespace Beltara.Scope.Applications.DPOPower
                                                                                       MeasConfigurationData[0],
                                                                                        ref m_dutyCycleEdgePanel,
                                                                                        ref m_dutyCycleEdgePanelControlsList,
-                                                                                       out m_dutyCycleEdgeControl);
+                                                                                       ref m_dutyCycleEdgeControl);
                         }
                         else
                         {
@@ -186,7 +186,7 @@ namespace Beltara.Scope.Applications.DPOPower
                                                                                       MeasConfigurationData[1],
                                                                                        ref m_dutyCycleOptionsPanel,
                                                                                        ref m_dutyCycleOptionsPanelControlsList,
-                                                                                       out m_dutyCycleOptionsPanelControl);
+                                                                                       ref m_dutyCycleOptionsPanelControl);
                         }
                         else
                         {
@@ -233,7 +233,7 @@ namespace Beltara.Scope.Applications.DPOPower
                                                                         MeasResultData[0],
                                                                         ref this.mMeasDetailResUC,
                                                                         ref this.mlistDetailResultsPanelControls,
-                                                                        out this.mHandleDetailResultsPanel);
+                                                                        ref this.mHandleDetailResultsPanel);
                         }
                         else
                         {
@@ -258,7 +258,7 @@ namespace Beltara.Scope.Applications.DPOPower
                                                                             MeasResultData[0],
                                                                             ref this.mMeasMoreResUC,
                                                                             ref this.mlistMoreResultsPanelControls,
-                                                                            out this.mHandleMoreResultsPanel);
+                                                                            ref this.mHandleMoreResultsPanel);
                         }
                         else
                         {

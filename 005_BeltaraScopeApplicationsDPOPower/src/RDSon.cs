@@ -15,6 +15,7 @@ namespace Beltara.Scope.Applications.DPOPower
     using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
     using C = Beltara.Scope.Applications.DPOPower.PowerConstants;
     using Beltara.Scope.Applications.DPOPower.PowerData;
+    using Beltara.Scope.Applications.DPOPower.Controller;
 
 
     /// <summary>

@@ -449,7 +449,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             // This reads the shared RBW setting. The algorithm still uses config.RBW, which was
             // set above.
-            double Rbw = SpectralResolutionBandwidth.GetRBW();
+            SpectralResolutionBandwidth Rbw = SpectralResolutionBandwidth.GetRBW();
             Settings settingobj = new Settings();
             measObj.VoltageWaveform = inputWFMs[0];
             measObj.VerticalUnit = measObj.VoltageWaveform.Vertical.Units;

@@ -386,7 +386,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 case "Switching ON & OFF Trajectory":
                     // Plot data comes from the last run's result table, so Execute must have run
                     // first.
-                    return BasePlotUICreator.GetPlotDetailsPanel(plotInfo, new SwitchingLossPlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis, measObj.PlotResultTable), PlotDetailedPalnels.SwitchingLossPlot);
+                    return BasePlotUICreator.GetPlotDetailsPanel(plotInfo, new SwitchingLossPlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis, measObj.PlotResultTable), PlotDetailedPalnels.SwitchingLossPlot, null);
                 default:
                     return null;
             }

@@ -66,7 +66,7 @@ namespace Beltara.Scope.Applications.DPOPower
             if(mSelectedSources!=null)
             {
                 mSelectedSources.Clear();
-                List<BaseChannel> _probeList;
+                string[] _probeList;
                 _probeList = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance().DeskewStaticConfig.ProbeList;
                 SetVoltageSource(_probeList);
             }

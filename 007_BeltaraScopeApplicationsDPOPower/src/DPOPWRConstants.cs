@@ -12,6 +12,11 @@ namespace Beltara.Scope.Applications.DPOPower.PowerConstants
         public const string UIAssemblyName = "Beltara.Scope.Applications.Common.UserInterface.dll";
         #endregion
 
+        /// <summary>
+        /// Full name of the application, as its title bar, messages and reports show it.
+        /// </summary>
+        public const string ApplicationLongName = "Advanced Power Analysis";
+
         // <summary>
         // String array representing the Source channel for different measurement task.
         // </summary>

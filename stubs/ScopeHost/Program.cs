@@ -4,6 +4,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Beltara.Scope.Applications.DPOPower;
+using ScopeStandIn;
 using Zalrotor.Scope.Applications.AILClassLibrary;
 using Zalrotor.Scope.UI.Interface;
 
@@ -57,7 +58,7 @@ namespace ScopeHost
 
             try
             {
-                ScopeDevice.Instance.LoadScene(args[0]);
+                ScopeDevice.LoadScene(args[0]);
             }
             catch (Exception e)
             {

@@ -31,6 +31,16 @@ namespace Beltara.Scope.Applications.DPOPower
         protected MPKModel mpkModelRefHighPercnt;
         protected MPKModel mpkModelRefLowAbs;
         protected MPKModel mpkModelRefLowPercnt;
+
+        /// <summary>
+        /// Default reference levels of the derived panels, named by their values.
+        /// </summary>
+        protected const double REF_HIGH_PERCENTAGE_90 = 90;
+        protected const double REF_HIGH_ABSOLUTE_5 = 5;
+        protected const double REF_HIGH_ABSOLUTE_10 = 10;
+        protected const double REF_LOW_PERCENTAGE_10 = 10;
+        protected const double REF_LOW_ABSOLUTE_1 = 1;
+        protected const double REF_ABSOLUTE_5 = 5;
         #endregion Protected Members
 
         #region Private Members

@@ -42,11 +42,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
             // drop-down and the overview grid they sit beside.
             Init();
             // BasePlotUserControl related design-time customizations
-            Initialize(
-                isMarkerListEnabled: true,
-                isDataGridVisible: true,
-                isTimeMarkerFormat: true,
-                isUnitMarkerDataLabel: true);
+            Initialize(true, true, true, true);
             this.mVerScaleDropDown.Location = new System.Drawing.Point(635, 32);
             this.mVerScaleDropDown.ForeColor = Color.White;
             this.mMarkerValueLabel.Location = new System.Drawing.Point(10, 3);

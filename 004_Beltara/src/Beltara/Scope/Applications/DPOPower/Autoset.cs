@@ -31,7 +31,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
         public Channel[] channels = new Channel[4];
         public string MeasName { get; set; }
-        public string SCurrentSource { get; set; }
+        public List<int> CurrentSources = new List<int>();
         public double SampleRate { get; set; }
         public double Recordlength { get; set; }
         public double DefaultSamplingRate { get; set; }
@@ -46,6 +46,17 @@ namespace Beltara.Scope.Applications.DPOPower
         public bool SamplingrateCheck { get; set; }
         public bool RecordLengthCheck { get; set; }
         public bool MeasurementSpecificAutoset { get; set; }
+
+        /// <summary>
+        /// Marks the channel of the given zero-based index as a current source.
+        /// </summary>
+        public void SCurrentSource(int index)
+        {
+            if (!CurrentSources.Contains(index))
+            {
+                CurrentSources.Add(index);
+            }
+        }
     }
 
     /// <summary>

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Beltara.Scope.Applications.Common.Utils;
+using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Zalrotor.Scope.Applications.AILClassLibrary;
 
 namespace Beltara.Scope.Applications.DPOPower
@@ -40,7 +41,7 @@ namespace Beltara.Scope.Applications.DPOPower
         /// </summary>
         public string Name
         {
-            get { return "Advanced Power Analysis"; }
+            get { return DPOPWRConstants.ApplicationLongName; }
         }
 
         #endregion

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Beltara.Scope.Applications.Common.Error;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.Utils;
+using Beltara.Scope.Applications.DPOPower.PowerConstants;
 
 namespace Beltara.Scope.Applications.DPOPower
 {

@@ -40,7 +40,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			// as the index; the loop counter i picks the channel.
 			for (int i = 0; i < 4; i++)
 			{
-				int chanindx = DPOPWRConstants.channelList[i];
+				string chanindx = DPOPWRConstants.channelList[i];
 				CISDBParameter mSPMCoupling = CISDBClient.ISDBParameter["signalPathMgr.coupling"];
 				mSPMCoupling[i].StringValue = couplinType;
 			}
@@ -57,7 +57,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			// channelList holds.
 			for (int i = 0; i < 4; i++)
 			{
-				int chanindx = DPOPWRConstants.channelList[i];
+				string chanindx = DPOPWRConstants.channelList[i];
 				CISDBParameter mSPMBandwith = CISDBClient.ISDBParameter["signalPathMgr.bandwidthReq"];
 				mSPMBandwith[i].StringValue = bandWidth;
 			}
