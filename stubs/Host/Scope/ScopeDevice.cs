@@ -42,7 +42,7 @@ namespace ScopeStandIn
         private ScopeDevice()
         {
             Set("hwAccount.Acq_numChannels", 0, "4");
-            Set("hwAccount.Scope_config", 0, "SIM4");
+            Set("hwAccount.Scope_config", 0, "SIM5034");
             Set("hwAccount.Scope_version", 0, "1.0.0");
             Set("autosetMgr.autosetInProgress", 0, "AUTOSETrtlIdle");
             Set("acqMgr.acqStatus", 0, "ACQstopped");

@@ -35,6 +35,11 @@ namespace Zalrotor.Scope.UI.CommonControls
 
     public class BeltaraLine : Control
     {
+        public BeltaraLine()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
         public Color LineColor { get; set; } = Color.White;
 
         public EnumLineDirection LineDirection { get; set; }
