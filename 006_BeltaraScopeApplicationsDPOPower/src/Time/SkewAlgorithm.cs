@@ -220,7 +220,7 @@ namespace Beltara.Scope.Applications.DPOPower.Time
         decreament = 1;
 
       // if last edge slopes of src1 and src2 are same, decreament = 0
-      if (edge1.Direction[edge1.Count] != edge2.Direction[edge2.Count])     
+      if (edge1.Direction[edge1.Count - 1] != edge2.Direction[edge2.Count - 1])     
         decreament++;
 
       int MinCount = Math.Min(edge1.Count, edge2.Count);     // extract minimum of two edge counts
