@@ -611,6 +611,8 @@ namespace Zalrotor.Scope.UI.CommonControls
                 Controls.Add(tab);
             }
 
+            // The tab strip grows to show all its tabs.
+            Height = Math.Max(Height, TabText.Count * TabSize.Height);
             ShowSelection();
         }
 
