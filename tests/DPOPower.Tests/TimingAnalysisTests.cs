@@ -20,10 +20,13 @@ namespace DPOPower.Tests
             return i => ((i - delay + 1000) % 100) >= 20 && ((i - delay + 1000) % 100) < 50 ? 10.0 : 0.0;
         }
 
-        /// <summary>Runs one measurement Single on the scene and gives its mean over the acquisition.</summary>
-        private static BaseBeltaraMeasurement RunSingle(string name, Action<IMeasurement> configure)
+        /// <summary>Runs one measurement Single on the pulse scene (or the one loaded) after configuring it.</summary>
+        private static BaseBeltaraMeasurement RunSingle(string name, Action<IMeasurement> configure, bool loadPulses = true)
         {
-            Scene.Load(2000, 1e-6, Scene.Source("CH1", "V", Pulses(0)), Scene.Source("CH2", "V", Pulses(7)));
+            if (loadPulses)
+            {
+                Scene.Load(2000, 1e-6, Scene.Source("CH1", "V", Pulses(0)), Scene.Source("CH2", "V", Pulses(7)));
+            }
             PowerMeasurementManager manager = PowerMeasurementManager.Instance;
             manager.RemoveAllMeasurementsFromActiveList();
             manager.AddMeasurementToActiveList(name);
@@ -64,6 +67,72 @@ namespace DPOPower.Tests
         {
             BaseBeltaraMeasurement m = RunSingle("Skew", meas => meas.SetSource(1, SourceName.Ch2));
             Assert.Equal(7e-6, m.ResultStatisticsInfo.MeanCurrentAcq, 9);
+        }
+
+        /// <summary>The same pulses with edges ramping over 10 samples: up from sample 20 to 30, down from 50 to 60.</summary>
+        private static double Ramped(int i)
+        {
+            int k = i % 100;
+            return k < 20 ? 0 : k < 30 ? k - 20 : k < 50 ? 10 : k < 60 ? 60 - k : 0;
+        }
+
+        private static BaseBeltaraMeasurement RunOnRamps(string name, params object[] options)
+        {
+            Scene.Load(2000, 1e-6, Scene.Source("CH1", "V", Ramped));
+            return RunSingle(name, meas =>
+            {
+                IConfiguration optionConfig = ((BaseBeltaraMeasurement)meas).MeasConfigurationData[1];
+                for (int i = 0; i < options.Length; i += 2)
+                {
+                    optionConfig.SetProperty((string)options[i], options[i + 1]);
+                }
+            }, false);
+        }
+
+        [Theory]
+        // At 20 % (2 V) the ramps are crossed at samples 22 and 58: 36 us; at 50 % at 25 and 55: 30 us.
+        [InlineData("Percentage", 20.0, 36e-6)]
+        [InlineData("Absolute", 2.0, 36e-6)]
+        [InlineData("Absolute", 5.0, 30e-6)]
+        public void PulseWidthIsTakenAtTheReferenceLevelInPercentOrVolts(string unit, double level, double width)
+        {
+            BaseBeltaraMeasurement m = RunOnRamps("Pulse Width", "EdgeSourceUnit", unit,
+                unit == "Absolute" ? "RefLevelAbsolute" : "RefLevelPercentage", level,
+                "HysteresisValueAbsolute", 0.5);
+            Assert.Equal(width, m.ResultStatisticsInfo.MeanCurrentAcq, 9);
+        }
+
+        [Fact]
+        public void HysteresisOverHalfTheAmplitudeGivesTheLevelsMessage()
+        {
+            BaseBeltaraMeasurement m = RunOnRamps("Pulse Width", "EdgeSourceUnit", "Absolute",
+                "RefLevelAbsolute", 5.0, "HysteresisValueAbsolute", 6.0);
+            Assert.NotEqual(ResultStatus.Success, m.MeasurementStatus);
+            Assert.Contains("Ref level and hysteresis are not applicable", m.GetLastError().ErrorDescription);
+        }
+
+        [Fact]
+        public void NegativePolarityMeasuresTheLowTime()
+        {
+            BaseBeltaraMeasurement m = RunSingle("Pulse Width", meas =>
+                ((BaseBeltaraMeasurement)meas).MeasConfigurationData[0].SetProperty("Polarity", "Negative"));
+            Assert.Equal(70e-6, m.ResultStatisticsInfo.MeanCurrentAcq, 9);
+        }
+
+        [Theory]
+        [InlineData("Rise", "Positive", 30.0)]
+        [InlineData("Fall", "Positive", 30.0)]
+        [InlineData("Rise", "Negative", 70.0)]
+        [InlineData("Fall", "Negative", 70.0)]
+        public void DutyCycleFollowsEdgeAndPolarity(string edge, string polarity, double duty)
+        {
+            BaseBeltaraMeasurement m = RunSingle("Duty Cycle", meas =>
+            {
+                IConfiguration edgeConfig = ((BaseBeltaraMeasurement)meas).MeasConfigurationData[0];
+                edgeConfig.SetProperty("EdgeType", edge);
+                edgeConfig.SetProperty("Polarity", polarity);
+            });
+            Assert.Equal(duty, m.ResultStatisticsInfo.MeanCurrentAcq, 6);
         }
     }
 }
