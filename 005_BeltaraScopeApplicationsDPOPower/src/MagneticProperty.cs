@@ -575,7 +575,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                     // Edge detection runs on current when the chosen edge source is the second
                     // input, and on voltage otherwise.
-                    if (magnetic.PhyCharSource == inputWFMs[1].SourceName) //Current
+                    if (magnetic.PhyCharSource.ToUpper() == inputWFMs[1].SourceName) //Current
                     {
                         parameterset = true;
                     }

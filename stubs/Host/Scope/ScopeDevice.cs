@@ -199,12 +199,6 @@ namespace ScopeStandIn
             return Array.IndexOf(SourceNames, ToSourceName(name));
         }
 
-        private static string DisplayName(string sourceName)
-        {
-            // "CH1" -> "Ch1", "MATH2" -> "Math2", "REF3" -> "Ref3", as the plug-in's SourceName enum spells them.
-            return sourceName.Substring(0, 1) + sourceName.Substring(1).ToLowerInvariant();
-        }
-
         /// <summary>
         /// Loads a scene folder: CH1.csv ... CH4.csv, REF1.csv ... (file format of Support.Reader: '# units=V' or 'A',
         /// optional '# probe=...', then 'time,value' rows with a uniform step). All sources must share count and step.
@@ -228,7 +222,7 @@ namespace ScopeStandIn
                     continue;
                 IDictionary<string, string> header;
                 INormalizedVector wfm = Reader.Read(file, out header);
-                wfm.SourceName = DisplayName(source);
+                wfm.SourceName = source;
                 string probe;
                 if (header.TryGetValue("probe", out probe)) probes[source] = probe;
                 loaded.Add(new KeyValuePair<string, INormalizedVector>(source, wfm));
@@ -340,7 +334,7 @@ namespace ScopeStandIn
             try
             {
                 var result = new MathExpression(expression, this).Evaluate();
-                result.SourceName = DisplayName(key);
+                result.SourceName = key;
                 lock (mLock)
                 {
                     mWaveforms[key] = result;

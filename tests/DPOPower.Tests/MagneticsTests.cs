@@ -1,0 +1,116 @@
+using System;
+using Beltara.Scope.Applications.Common;
+using Beltara.Scope.Applications.DPOPower;
+using Xunit;
+
+namespace DPOPower.Tests
+{
+    /// <summary>
+    /// The magnetics measurements on an inductor: a +-10 V square voltage on CH1 (100 us period, 1 us per sample)
+    /// and the triangular current it drives through L = 1 mH on CH2 (dI = V dt / L = 0.01 A a sample).
+    /// </summary>
+    [Collection("Scope")]
+    public class MagneticsTests
+    {
+        private const double L = 1e-3;
+        private const int Count = 2000;
+        private const double Step = 1e-6;
+
+        /// <summary>
+        /// The current is the running trapezoid integral of the voltage over L, centred on zero, plus V / R of a
+        /// resistor across the winding (none when R is infinite).
+        /// </summary>
+        private static void LoadInductor(double r = double.PositiveInfinity)
+        {
+            Func<int, double> volts = Scene.Square(-10, 10, 100);
+            double[] current = new double[Count];
+            for (int i = 1; i < Count; i++)
+            {
+                current[i] = current[i - 1] + (volts(i) + volts(i - 1)) / 2 * Step / L;
+            }
+            double mean = 0;
+            foreach (double c in current) mean += c / Count;
+            Scene.Load(Count, Step, Scene.Source("CH1", "V", volts), Scene.Source("CH2", "A", i => current[i] - mean + volts(i) / r));
+        }
+
+        private static BaseBeltaraMeasurement Run(string name, bool add = true)
+        {
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            if (add)
+            {
+                manager.RemoveAllMeasurementsFromActiveList();
+                manager.AddMeasurementToActiveList(name);
+            }
+            manager.GetMeasurement().SetSource(0, SourceName.Ch1);
+            manager.GetMeasurement().SetSource(1, SourceName.Ch2);
+            manager.ProcessMeasurements(SequenceMode.SingleRun);
+            Assert.True(manager.Worker.Wait(60000));
+            return (BaseBeltaraMeasurement)manager.GetMeasurement();
+        }
+
+        [Fact]
+        public void InductanceIsFluxOverCurrent()
+        {
+            LoadInductor();
+            BaseBeltaraMeasurement inductance = Run("Inductance");
+            Assert.Equal(L, inductance.ResultStatisticsInfo.MeanCurrentAcq, 5);
+        }
+
+        private static BaseBeltaraMeasurement RunMagneticProperty(string edgeSource)
+        {
+            LoadInductor();
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList("Magnetic Property");
+            BaseBeltaraMeasurement property = (BaseBeltaraMeasurement)manager.GetMeasurement();
+            property.MeasConfigurationData[1].SetProperty("CrossSectionArea", 1e-4);
+            property.MeasConfigurationData[1].SetProperty("MagneticLength", 0.1);
+            property.MeasConfigurationData[2].SetProperty("NoOfTurns", 10.0);
+            property.MeasConfigurationData[0].SetProperty("PhyCharSource", edgeSource);
+            property = Run("Magnetic Property", false);
+            return property;
+        }
+
+        /// <summary>
+        /// 10 turns on a core of 1 cm2 and 10 cm: B = flux linkage / (N A) peaks at 2.45e-4 Vs / 1e-3 m2 = 0.245 T
+        /// (H = N I / l peaks at 10 * 0.245 A / 0.1 m = 24.5 A/m), whether the cycles are found on the voltage or on
+        /// the current.
+        /// </summary>
+        [Theory]
+        [InlineData("Ch1")]
+        [InlineData("Ch2")]
+        public void MagneticPropertyGivesPeakFluxDensity(string edgeSource)
+        {
+            BaseBeltaraMeasurement property = RunMagneticProperty(edgeSource);
+            Assert.InRange(property.ResultStatisticsInfo.MeanCurrentAcq, 0.24, 0.25);
+        }
+
+        /// <summary>Mistaken inputs give the code's own message: no edges on a DC voltage, an edge source that is neither V nor I.</summary>
+        [Fact]
+        public void MistakenInputsGiveTheCodesMessage()
+        {
+            Scene.Load(Count, Step, Scene.Source("CH1", "V", i => 5.0), Scene.Source("CH2", "A", i => 1.0));
+            Assert.Equal(1795, Run("Inductance").GetLastError().ErrorCode);
+
+            Assert.Equal(1769, RunMagneticProperty("Ch3").GetLastError().ErrorCode);
+        }
+    
+        /// <summary>With 100 ohm across the winding the loss is V^2 / R = 100 / 100 = 1 W; the inductor adds none.</summary>
+        [Fact]
+        public void MagneticLossIsMeanPower()
+        {
+            LoadInductor(100);
+            BaseBeltaraMeasurement loss = Run("Magnetic Loss");
+            Assert.InRange(loss.ResultStatisticsInfo.MeanCurrentAcq, 0.99, 1.01);
+        }
+
+        /// <summary>The integral of V rises over each +10 V half cycle by 10 V * 49 us = 4.9e-4 Vs (= L dI).</summary>
+        [Fact]
+        public void IvsIntegralVGivesPeakFlux()
+        {
+            LoadInductor();
+            BaseBeltaraMeasurement locus = Run("I vs \u222BV");
+            Assert.Equal(4.9e-4, locus.ResultStatisticsInfo.MeanCurrentAcq, 6);
+        }
+    }
+}
