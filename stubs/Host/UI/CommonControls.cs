@@ -610,6 +610,8 @@ namespace Zalrotor.Scope.UI.CommonControls
                 };
                 Controls.Add(tab);
             }
+            // The tab strip is as high as its tabs (the designer's size is only a placeholder).
+            Size = new Size(Math.Max(Width, TabSize.Width), TabText.Count * TabSize.Height);
 
             ShowSelection();
         }
