@@ -332,7 +332,8 @@ namespace Beltara.Scope.Applications.Common.Plots
         /// <summary>
         /// Builds a plot from the plot info through the plot library's PlotFactory: a bar graph,
         /// a histogram or an X-Y plot with one data series per graph, the mask when it is enabled,
-        /// and logarithmic scales when the plot scale says so.
+        /// and logarithmic scales when the plot scale says so. The X-Y renderer draws its series on
+        /// each paint, since nothing here builds its offline bitmap.
         /// </summary>
         public IPlot SetupPlotComponent(IPlotInfo plotInfo, bool isUtilityPlot)
         {
@@ -371,7 +372,7 @@ namespace Beltara.Scope.Applications.Common.Plots
                 {
                     plot = PlotFactory.CreatePlot(
                         dataSource,
-                        new XYPlotRendererEx(),
+                        new XYPlotRendererEx { UseOfflineBitmap = false },
                         null,
                         new AxisRendererEx(),
                         new AxisRendererEx(),
