@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Beltara.Scope.Applications.DPOPower;
+using Xunit;
+using Zalrotor.Scope.Applications.AILClassLibrary;
+using Zalrotor.Scope.UI.CommonControls;
+
+namespace DPOPower.Tests
+{
+    /// <summary>
+    /// The start: the application object creates the control window with its five panes.
+    /// </summary>
+    [Collection("Scope")]
+    public class StartTests
+    {
+        [Fact]
+        public void StartShowsFivePanesAndTheSelectPaneListsTheCategories()
+        {
+            Scene.Load(200, 1e-6, Scene.Source("CH1", "V", Scene.Square(0, 1, 20)));
+            using (Form scope = new Form())
+            {
+                AILClass.Instance.SetParentForm(scope);
+                Control window = DPOPowerApplication.Instance.Start();
+                scope.Controls.Add(window);
+                scope.Show();
+                Application.DoEvents();
+
+                List<Control> all = Descendants(window).ToList();
+                Assert.Single(all.OfType<SelectNavigationBasePane>());
+                Assert.Single(all.OfType<ConfigNavigationBasePane>());
+                Assert.Single(all.OfType<ResultsNavigationBasePane>());
+                Assert.Single(all.OfType<PlotsNavigationBasePane>());
+                Assert.Single(all.OfType<ReportNavigationBasePane>());
+
+                BeltaraTab categories = Descendants(all.OfType<SelectNavigationBasePane>().Single()).OfType<BeltaraTab>().First();
+                Assert.Equal(new[] { "Switching Analysis", "Timing Analysis", "Magnetics", "Input Analysis", "Output Analysis", "Amplitude" },
+                    categories.Items);
+            }
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in Descendants(child))
+                {
+                    yield return grandChild;
+                }
+            }
+        }
+    }
+}
