@@ -18,7 +18,7 @@ namespace ScopeHost
         public ScopeWindow(string scene)
         {
             Text = "Scope - " + scene;
-            Width = 1024;
+            Width = 1040;
             Height = 768;
             MenuStrip menu = new MenuStrip();
             ToolStripMenuItem analyze = new ToolStripMenuItem("Analyze");
