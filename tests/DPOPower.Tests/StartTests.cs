@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,13 +10,28 @@ using Zalrotor.Scope.UI.CommonControls;
 namespace DPOPower.Tests
 {
     /// <summary>
-    /// The start: the application object creates the control window with its five panes.
+    /// The start: the application object creates the control window with its five panes. It runs in an
+    /// application domain of its own, as a started program has its own manager, so the window it leaves
+    /// subscribed to the manager doesn't reach the other tests.
     /// </summary>
     [Collection("Scope")]
     public class StartTests
     {
         [Fact]
         public void StartShowsFivePanesAndTheSelectPaneListsTheCategories()
+        {
+            AppDomain domain = AppDomain.CreateDomain("Start", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(StartInThisDomain);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void StartInThisDomain()
         {
             Scene.Load(200, 1e-6, Scene.Source("CH1", "V", Scene.Square(0, 1, 20)));
             using (Form scope = new Form())
