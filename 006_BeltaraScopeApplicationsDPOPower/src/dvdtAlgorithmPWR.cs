@@ -177,9 +177,9 @@ namespace Beltara.Scope.Applications.DPOPower
                     edgeData =
                         (IEdges)(BeltaraScriptingEngineEx.Evaluate(expression1, voltageWaveform));
                 }
-                // If the entry at index Count has zero begin and end times and more than one edge
-                // exists, the count is reduced by one before use.
-                if ((edgeData[edgeData.Count].Begin == 0) & (edgeData[edgeData.Count].End == 0) & ((edgeData.Count - 1) > 0))
+                // If the last edge has zero begin and end times and more than one edge exists, the
+                // count is reduced by one before use.
+                if ((edgeData[edgeData.Count - 1].Begin == 0) & (edgeData[edgeData.Count - 1].End == 0) & ((edgeData.Count - 1) > 0))
                 {
                     edgeData.Count = edgeData.Count - 1;
                 }
