@@ -372,7 +372,7 @@ namespace Zalrotor.Scope.UI.CommonControls
             {
                 items = value ?? new string[0];
                 combo.Items.Clear();
-                combo.Items.AddRange(items.Cast<object>().ToArray());
+                combo.Items.AddRange(items.Select(i => (object)(i ?? string.Empty)).ToArray());
             }
         }
 
@@ -611,6 +611,8 @@ namespace Zalrotor.Scope.UI.CommonControls
                 Controls.Add(tab);
             }
 
+            // The strip grows to show all its tabs.
+            Size = new Size(TabSize.Width, Math.Max(TabText.Count * TabSize.Height, Height));
             ShowSelection();
         }
 

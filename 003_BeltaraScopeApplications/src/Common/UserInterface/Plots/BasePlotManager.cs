@@ -85,7 +85,8 @@ namespace Beltara.Scope.Applications.Common.Plots
                 return true;
             }
 
-            plotInfo = new BasePlotInfo(plotType, displayName);
+            // Multi-graph, so a measurement can put several named traces on one plot.
+            plotInfo = new BaseMultiGraphPlotInfo(plotType, displayName);
             plotInfo.MeasName = measName;
             plotInfo.PlotTitle = measName + " : " + displayName;
             List<SourceName> sourceNames = new List<SourceName>();
