@@ -1,8 +1,8 @@
 using System;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.DPOPower;
+using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace DPOPower.Tests
 {
@@ -13,13 +13,6 @@ namespace DPOPower.Tests
     [Collection("Scope")]
     public class SwitchingAnalysisTests
     {
-        private readonly ITestOutputHelper output;
-
-        public SwitchingAnalysisTests(ITestOutputHelper output)
-        {
-            this.output = output;
-        }
-
         /// <summary>
         /// A PWM switch, 1000 samples (10 us) a cycle: on (1 V, 10 A) for samples 0..399, a 20-sample linear
         /// turn-off (V 1 -> 100 V, I 10 -> 0 A), off (100 V, 0 A), a 20-sample linear turn-on at 900.
@@ -40,7 +33,7 @@ namespace DPOPower.Tests
                 Scene.Source("CH2", "A", i => 10 * (1 - fraction(i))));
         }
 
-        private static BaseBeltaraMeasurement RunSingle(string name, params SourceName[] sources)
+        private static BaseBeltaraMeasurement Select(string name, params SourceName[] sources)
         {
             PowerMeasurementManager manager = PowerMeasurementManager.Instance;
             manager.RemoveAllMeasurementsFromActiveList();
@@ -49,9 +42,30 @@ namespace DPOPower.Tests
             {
                 manager.GetMeasurement().SetSource(i, sources[i]);
             }
+            return (BaseBeltaraMeasurement)manager.GetMeasurement();
+        }
+
+        private static BaseBeltaraMeasurement RunSingle(BaseBeltaraMeasurement m)
+        {
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
             manager.ProcessMeasurements(SequenceMode.SingleRun);
             Assert.True(manager.Worker.Wait(60000));
-            return (BaseBeltaraMeasurement)manager.GetMeasurement();
+            return m;
+        }
+
+        private static BaseBeltaraMeasurement RunSingle(string name, params SourceName[] sources)
+        {
+            return RunSingle(Select(name, sources));
+        }
+
+        /// <summary>Mask (voltage, current) points of a rectangle from (v0, i0) to (v1, i1).</summary>
+        private static void SetMask(BaseBeltaraMeasurement soa, params double[] points)
+        {
+            MaskConfig mask = (MaskConfig)soa.MeasConfigurationData[0];
+            for (int i = 0; i < points.Length; i += 2)
+            {
+                mask.SetMaskXYValues(-1, points[i], points[i + 1]);
+            }
         }
 
         [Fact]
@@ -95,19 +109,82 @@ namespace DPOPower.Tests
             Assert.Equal(-5e7, m.ResultStatisticsInfo.MinCurrentAcq, 1e5);
         }
 
-        [Theory]
-        [InlineData("dv/dt", 1)]
-        [InlineData("di/dt", 2)]
-        [InlineData("RDS(on)", 3)]
-        [InlineData("SOA", 3)]
-        [InlineData("Hi-Power Finder", 3)]
-        [InlineData("SOA X-Y (DPX)", 3)]
-        public void Probe(string name, int which)
+        [Fact]
+        public void RdsOnStaticIsVoltageOverCurrent()
+        {
+            // Current saws from 2 to 11.9 A, the voltage across the switch is 0.05 ohm times it.
+            Scene.Load(2000, 1e-8,
+                Scene.Source("CH1", "V", i => 0.05 * (2 + (i % 100) * 0.1)),
+                Scene.Source("CH2", "A", i => 2 + (i % 100) * 0.1));
+            BaseBeltaraMeasurement m = RunSingle("RDS(on)", SourceName.Ch1, SourceName.Ch2);
+
+            Assert.Equal(ResultStatus.Success, m.MeasurementStatus);
+            Assert.Equal(0.05, m.ResultStatisticsInfo.MeanCurrentAcq, 9);
+        }
+
+        [Fact]
+        public void RdsOnDynamicOnDcSignalsGivesTheCodesMessage()
+        {
+            Scene.Load(2000, 1e-8, Scene.Source("CH1", "V", i => 0.5), Scene.Source("CH2", "A", i => 10));
+            BaseBeltaraMeasurement m = Select("RDS(on)", SourceName.Ch1, SourceName.Ch2);
+            ((ResistanceConfig)m.MeasConfigurationData[0]).ResistanceMethod = false;
+            RunSingle(m);
+
+            Assert.Equal(1818, m.GetLastError().ErrorCode);
+            Assert.StartsWith("Make sure input signals are not DC", m.GetLastError().ErrorDescription);
+        }
+
+        [Fact]
+        public void HiPowerFinderFindsThePeakSwitchingPower()
         {
             LoadSwitchingPair();
-            BaseBeltaraMeasurement m = which == 1 ? RunSingle(name, SourceName.Ch1) : which == 2 ? RunSingle(name, SourceName.Ch2) : RunSingle(name, SourceName.Ch1, SourceName.Ch2);
-            output.WriteLine(m.MeasurementStatus + " " + m.ResultStatisticsInfo.MeanCurrentAcq + " " + m.ResultStatisticsInfo.Unit);
-            foreach (var r in m.MeasResultData) output.WriteLine(r.GetType().Name);
+            BaseBeltaraMeasurement m = RunSingle("Hi-Power Finder", SourceName.Ch1, SourceName.Ch2);
+
+            // Mid-crossover, sample 10 of 20: 50.5 V * 5 A = 252.5 W, at every edge.
+            Assert.Equal(252.5, m.ResultStatisticsInfo.MaxCurrentAcq, 6);
+            Assert.Equal(252.5, m.ResultStatisticsInfo.MinCurrentAcq, 6);
+        }
+
+        [Fact]
+        public void SoaCountsTrajectoryPointsInsideTheMask()
+        {
+            LoadSwitchingPair();
+            BaseBeltaraMeasurement m = Select("SOA", SourceName.Ch1, SourceName.Ch2);
+            // 42..58 V, 4.2..5.8 A: three points of each crossover, (45.55 V, 5.5 A), (50.5, 5), (55.45, 4.5);
+            // twelve crossovers give 36 hits.
+            SetMask(m, 42, 4.2, 58, 4.2, 58, 5.8, 42, 5.8);
+            RunSingle(m);
+
+            Assert.Equal(36, m.ResultStatisticsInfo.MeanCurrentAcq);
+            Assert.Equal("36", ((SOAResults)m.MeasResultData[0]).MaskHitsTable.Rows[0]["Value"]);
+        }
+
+        [Fact]
+        public void SoaRejectsAMaskOnAStraightLine()
+        {
+            LoadSwitchingPair();
+            BaseBeltaraMeasurement m = Select("SOA", SourceName.Ch1, SourceName.Ch2);
+            SetMask(m, 0, 0, 50, 5, 100, 10);
+            RunSingle(m);
+
+            Assert.Equal(ResultStatus.NotAvailable, m.MeasurementStatus);
+            Assert.Equal(1813, m.GetLastError().ErrorCode);
+            Assert.StartsWith("Invalid Mask points.", m.GetLastError().ErrorDescription);
+        }
+
+        [Fact]
+        public void SoaXySwitchesTheDisplayToXyAndClearRestoresIt()
+        {
+            LoadSwitchingPair();
+            ScopeUtility.SetDisplayFomrat("DSYytFormat");
+            ScopeUtility.SetDisplayPersistance("DSYoff");
+            BaseBeltaraMeasurement m = RunSingle("SOA X-Y (DPX)", SourceName.Ch1, SourceName.Ch2);
+
+            Assert.Equal("DSYxyFormat", ScopeUtility.GetDisplayFomrat());
+            Assert.Equal("DSYinfinite", ScopeUtility.GetDisplayPersistance());
+            PowerMeasurementManager.Instance.ClearMeasurementResults(ClearType.Clear);
+            Assert.Equal("DSYytFormat", ScopeUtility.GetDisplayFomrat());
+            Assert.Equal("DSYoff", ScopeUtility.GetDisplayPersistance());
         }
     }
 }
