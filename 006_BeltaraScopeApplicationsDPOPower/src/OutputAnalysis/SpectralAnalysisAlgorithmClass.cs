@@ -931,7 +931,7 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis
             }
 
             // spectral analysis
-            frequencyResolution = samplingRate / (waveformLength - 1);
+            frequencyResolution = samplingRate / waveformLength;
 
             acquisitionduration = waveformLength / (samplingRate); // measuring length of the signal
 

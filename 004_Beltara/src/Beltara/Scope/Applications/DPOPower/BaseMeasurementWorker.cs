@@ -154,10 +154,9 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             try
             {
-                if (!measurement.PreExecute())
-                {
-                    return;
-                }
+                // PreExecute tells whether the scope set-up it does was done (false, e.g., for a
+                // reference source or an unused filter); the measurement runs either way.
+                measurement.PreExecute();
                 IList<INormalizedVector> inputWFMs = ReadSources(measurement);
                 ResultStatus status;
                 measurement.Execute(inputWFMs, out status, cts, sequenceMode);
