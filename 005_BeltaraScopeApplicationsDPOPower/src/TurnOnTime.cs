@@ -550,27 +550,27 @@ namespace Beltara.Scope.Applications.DPOPower
                     for (int i = 0; i < inputWFMs.Count; i++)
                     {
                         // Only the source prefixed "V" becomes the input voltage waveform.
-                        // Prefixes "Source1" to "Source3" become outputs. Names are compared in
-                        // upper case.
-                        if (srcStr.DisplayPrefix == "V" && srcStr.SourceName.ToString().ToUpper() == inputWFMs[i].SourceName)
+                        // Prefixes "Source1" to "Source3" become outputs. Names are compared whatever
+                        // their case.
+                        if (srcStr.DisplayPrefix == "V" && string.Equals(srcStr.SourceName.ToString(), inputWFMs[i].SourceName, StringComparison.OrdinalIgnoreCase))
                         {
                             voltageData = inputWFMs[i];
                         }
                 
 
-                        if (srcStr.DisplayPrefix == "Source1" && srcStr.SourceName.ToString().ToUpper() == inputWFMs[i].SourceName)
+                        if (srcStr.DisplayPrefix == "Source1" && string.Equals(srcStr.SourceName.ToString(), inputWFMs[i].SourceName, StringComparison.OrdinalIgnoreCase))
                         {
                             opData.Add(inputWFMs[i]);
                             // The "outpeak" keys carry each output's full configured maximum,
                             // while the autoset was given half of it.
                             fSettings["outpeak1"] = Oconfig.MaxVoltageSource1;
                         }
-                        if (srcStr.DisplayPrefix == "Source2" && srcStr.SourceName.ToString().ToUpper() == inputWFMs[i].SourceName)
+                        if (srcStr.DisplayPrefix == "Source2" && string.Equals(srcStr.SourceName.ToString(), inputWFMs[i].SourceName, StringComparison.OrdinalIgnoreCase))
                         {
                             opData.Add(inputWFMs[i]);
                             fSettings["outpeak2"] = Oconfig.MaxVoltageSource2;
                         }
-                        if (srcStr.DisplayPrefix == "Source3" && srcStr.SourceName.ToString().ToUpper() == inputWFMs[i].SourceName)
+                        if (srcStr.DisplayPrefix == "Source3" && string.Equals(srcStr.SourceName.ToString(), inputWFMs[i].SourceName, StringComparison.OrdinalIgnoreCase))
                         {
                             opData.Add(inputWFMs[i]);
                             fSettings["outpeak3"] = Oconfig.MaxVoltageSource3;

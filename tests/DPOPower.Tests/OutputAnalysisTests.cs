@@ -77,5 +77,39 @@ namespace DPOPower.Tests
             Assert.Equal("30.00kHz", results.SpectralAnalysisTable.Rows[1][0]);
             Assert.Equal("353.6mV", results.SpectralAnalysisTable.Rows[1][1]);
         }
+
+        /// <summary>
+        /// Input (CH1) steps from 0 to 325 V after sample 99, crossing the AC-DC trigger of 230 V
+        /// at 0.99 ms; the 5 V output (CH2) ramps from sample 305 and passes 90 % (4.5 V) after
+        /// 3.94 ms: 2.95 ms, truncated to 0.1 ms, gives 2.9 ms.
+        /// </summary>
+        private static void LoadTurnOnScene(double inputHigh)
+        {
+            Scene.Load(1000, 10e-6,
+                Scene.Source("CH1", "V", i => i < 100 ? 0 : inputHigh),
+                Scene.Source("CH2", "V", i => Math.Max(0, Math.Min(5, 5 * (i - 305) / 100.0))));
+        }
+
+        [Fact]
+        public void TurnOnTimeRunsFromTheInputTriggerToNinetyPercentOfTheOutput()
+        {
+            LoadTurnOnScene(325);
+            BaseBeltaraMeasurement turnOn = RunSingle("Turn On Time", SourceName.Ch1);
+
+            Assert.Equal(ResultStatus.Success, turnOn.MeasurementStatus);
+            Assert.Equal(2.9e-3, turnOn.ResultStatisticsInfo.MeanCurrentAcq, 9);
+            TurnOnTimeResults results = (TurnOnTimeResults)turnOn.MeasResultData[0];
+            Assert.Equal("Turn-On Time of 5V at Ch2 is 2.900ms", results.TurnOnTimeTable.Rows[0][0]);
+        }
+
+        [Fact]
+        public void TurnOnTimeReportsAnInputThatNeverReachesTheTrigger()
+        {
+            LoadTurnOnScene(200);
+            BaseBeltaraMeasurement turnOn = RunSingle("Turn On Time", SourceName.Ch1);
+
+            Assert.Equal(ResultStatus.Error, turnOn.MeasurementStatus);
+            Assert.Equal(1815, turnOn.GetLastError().ErrorCode);
+        }
     }
 }

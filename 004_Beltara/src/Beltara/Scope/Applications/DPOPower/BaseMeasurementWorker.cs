@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Beltara.Scope.Applications.Common;
@@ -182,7 +183,8 @@ namespace Beltara.Scope.Applications.DPOPower
         }
 
         /// <summary>
-        /// The selected sources, then the additional sources, read from the data store.
+        /// The selected sources, then the additional sources that hold a waveform and are not read yet,
+        /// read from the data store.
         /// </summary>
         private IList<INormalizedVector> ReadSources(IMeasurement measurement)
         {
@@ -196,9 +198,10 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 foreach (string source in additional)
                 {
-                    if (!string.IsNullOrEmpty(source))
+                    INormalizedVector wfm = string.IsNullOrEmpty(source) ? null : ReadWaveform(source.ToUpper());
+                    if (wfm != null && wfm.Count > 0 && !inputWFMs.Any(w => w != null && w.SourceName == wfm.SourceName))
                     {
-                        inputWFMs.Add(ReadWaveform(source.ToUpper()));
+                        inputWFMs.Add(wfm);
                     }
                 }
             }
