@@ -1,5 +1,7 @@
 using System;
 using Beltara.Scope.Applications.Common;
+using Beltara.Scope.Applications.Common.Interfaces;
+using Beltara.Scope.Applications.DPOPower.OutputAnalysis;
 using Beltara.Scope.Applications.DPOPower;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
 using Xunit;
@@ -13,14 +15,15 @@ namespace DPOPower.Tests
     [Collection("Scope")]
     public class OutputAnalysisTests
     {
-        private static BaseBeltaraMeasurement RunSingle(string name, params SourceName[] sources)
+        private static BaseBeltaraMeasurement RunSingle(string name, SourceName source, Action<IConfiguration> configure = null)
         {
             PowerMeasurementManager manager = PowerMeasurementManager.Instance;
             manager.RemoveAllMeasurementsFromActiveList();
             manager.AddMeasurementToActiveList(name);
-            for (int i = 0; i < sources.Length; i++)
+            manager.GetMeasurement().SetSource(0, source);
+            if (configure != null)
             {
-                manager.GetMeasurement().SetSource(i, sources[i]);
+                configure(manager.GetMeasurement().MeasConfigurationData[0]);
             }
             manager.ProcessMeasurements(SequenceMode.SingleRun);
             Assert.True(manager.Worker.Wait(60000));
@@ -76,6 +79,42 @@ namespace DPOPower.Tests
             Assert.Equal("707.1mV", results.SpectralAnalysisTable.Rows[0][1]);
             Assert.Equal("30.00kHz", results.SpectralAnalysisTable.Rows[1][0]);
             Assert.Equal("353.6mV", results.SpectralAnalysisTable.Rows[1][1]);
+        }
+
+        /// <summary>
+        /// A 2 V offset under the two tones: with DC block the Hanning window still reads each
+        /// bin-centred tone at its RMS and the DC is gone; in dB a 1 V tone is 20*log10(1) - 3 dB.
+        /// </summary>
+        [Fact]
+        public void SpectralWindowDcBlockAndDbScale()
+        {
+            Scene.Load(1000, 1e-6, Scene.Source("CH1", "V",
+                i => 2 + Math.Sin(2 * Math.PI * i / 100.0) + 0.5 * Math.Sin(2 * Math.PI * i / (100.0 / 3))));
+            BaseBeltaraMeasurement spectral = RunSingle("Spectral Analysis", SourceName.Ch1, config =>
+            {
+                config.SetProperty("WindowType", "Hanning");
+                config.SetProperty("DCBlock", true);
+            });
+
+            SpectralAnalysisResults results = (SpectralAnalysisResults)spectral.MeasResultData[0];
+            Assert.Equal("10.00kHz", results.SpectralAnalysisTable.Rows[0][0]);
+            Assert.Equal("707.1mV", results.SpectralAnalysisTable.Rows[0][1]);
+            Assert.Equal("353.6mV", results.SpectralAnalysisTable.Rows[1][1]);
+            Assert.Equal(0, results.SpectralPlotMagnitude_Amp[0], 6);
+
+            SpectralAnalysisAlgorithmClass algorithm = new SpectralAnalysisAlgorithmClass();
+            Assert.Equal(-3.0, algorithm.RMStodB(1 / Math.Sqrt(2), 1), 6);
+        }
+
+        /// <summary>A stop frequency under one bin (1 kHz here) gives the code's message 1784.</summary>
+        [Fact]
+        public void SpectralStopBelowTheResolutionIsReported()
+        {
+            Scene.Load(1000, 1e-6, Scene.Source("CH1", "V", i => Math.Sin(2 * Math.PI * i / 100.0)));
+            BaseBeltaraMeasurement spectral = RunSingle("Spectral Analysis", SourceName.Ch1,
+                config => config.SetProperty("FrequencyStop", 500.0));
+
+            Assert.Equal(1784, spectral.GetLastError().ErrorCode);
         }
 
         /// <summary>
