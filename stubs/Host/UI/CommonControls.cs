@@ -611,6 +611,8 @@ namespace Zalrotor.Scope.UI.CommonControls
                 Controls.Add(tab);
             }
 
+            // The column grows to hold all its tabs.
+            Size = new Size(TabSize.Width, TabText.Count * TabSize.Height);
             ShowSelection();
         }
 
