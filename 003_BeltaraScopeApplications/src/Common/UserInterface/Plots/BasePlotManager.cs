@@ -85,7 +85,8 @@ namespace Beltara.Scope.Applications.Common.Plots
                 return true;
             }
 
-            plotInfo = new BasePlotInfo(plotType, displayName);
+            // Multi-graph, so a measurement can put several named traces on one plot.
+            plotInfo = new BaseMultiGraphPlotInfo(plotType, displayName);
             plotInfo.MeasName = measName;
             plotInfo.PlotTitle = measName + " : " + displayName;
             List<SourceName> sourceNames = new List<SourceName>();
@@ -332,7 +333,8 @@ namespace Beltara.Scope.Applications.Common.Plots
         /// <summary>
         /// Builds a plot from the plot info through the plot library's PlotFactory: a bar graph,
         /// a histogram or an X-Y plot with one data series per graph, the mask when it is enabled,
-        /// and logarithmic scales when the plot scale says so.
+        /// and logarithmic scales when the plot scale says so. The X-Y renderer draws its series on
+        /// each paint, since nothing here builds its offline bitmap.
         /// </summary>
         public IPlot SetupPlotComponent(IPlotInfo plotInfo, bool isUtilityPlot)
         {
@@ -371,7 +373,7 @@ namespace Beltara.Scope.Applications.Common.Plots
                 {
                     plot = PlotFactory.CreatePlot(
                         dataSource,
-                        new XYPlotRendererEx(),
+                        new XYPlotRendererEx { UseOfflineBitmap = false },
                         null,
                         new AxisRendererEx(),
                         new AxisRendererEx(),

@@ -1,0 +1,154 @@
+using System;
+using Beltara.Scope.Applications.Common;
+using Beltara.Scope.Applications.Common.Interfaces;
+using Beltara.Scope.Applications.DPOPower.OutputAnalysis;
+using Beltara.Scope.Applications.DPOPower;
+using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
+using Xunit;
+
+namespace DPOPower.Tests
+{
+    /// <summary>
+    /// The output-analysis measurements (line and switching ripple, spectral analysis, turn-on
+    /// time) run through the manager and the worker on scenes made here.
+    /// </summary>
+    [Collection("Scope")]
+    public class OutputAnalysisTests
+    {
+        private static BaseBeltaraMeasurement RunSingle(string name, SourceName source, Action<IConfiguration> configure = null)
+        {
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList(name);
+            manager.GetMeasurement().SetSource(0, source);
+            if (configure != null)
+            {
+                configure(manager.GetMeasurement().MeasConfigurationData[0]);
+            }
+            manager.ProcessMeasurements(SequenceMode.SingleRun);
+            Assert.True(manager.Worker.Wait(60000));
+            return (BaseBeltaraMeasurement)manager.GetMeasurement();
+        }
+
+        /// <summary>
+        /// 12 V DC with a 0.5 V (amplitude) 100 Hz line ripple and a 0.05 V 100 kHz switching
+        /// ripple, 2.5 us per sample, two line cycles: both peaks meet at 12.55 V and 11.45 V.
+        /// </summary>
+        private static void LoadRippleScene()
+        {
+            Scene.Load(8000, 2.5e-6, Scene.Source("CH1", "V",
+                i => 12 + 0.5 * Math.Cos(2 * Math.PI * i / 4000.0) + 0.05 * Math.Cos(Math.PI * i / 2.0)));
+        }
+
+        [Fact]
+        public void LineRippleGivesThePeakDeviationsAboutTheMean()
+        {
+            LoadRippleScene();
+            BaseBeltaraMeasurement ripple = RunSingle("Line Ripple", SourceName.Ch1);
+
+            Assert.Equal(ResultStatus.Success, ripple.MeasurementStatus);
+            Assert.Equal(0.55, ripple.ResultStatisticsInfo.MaxCurrentAcq, 4);
+            Assert.Equal(-0.55, ripple.ResultStatisticsInfo.MinCurrentAcq, 4);
+            Assert.Equal(1.1, ripple.ResultStatisticsInfo.Peak2PeakCurrentAcq, 4);
+        }
+
+        [Fact]
+        public void SwitchingRippleGivesThePeakDeviationsAboutTheMean()
+        {
+            LoadRippleScene();
+            BaseBeltaraMeasurement ripple = RunSingle("Switching Ripple", SourceName.Ch1);
+
+            Assert.Equal(ResultStatus.Success, ripple.MeasurementStatus);
+            Assert.Equal(1.1, ripple.ResultStatisticsInfo.Peak2PeakCurrentAcq, 4);
+        }
+
+        /// <summary>
+        /// 1 V at 10 kHz plus 0.5 V at 30 kHz, 1 us per sample, 1000 samples: whole cycles in the
+        /// record, so each tone falls on one bin of 1 kHz and reads its RMS, 0.7071 V and 0.3536 V.
+        /// </summary>
+        [Fact]
+        public void SpectralAnalysisFindsTheTonesAndTheirRmsAmplitudes()
+        {
+            Scene.Load(1000, 1e-6, Scene.Source("CH1", "V",
+                i => Math.Sin(2 * Math.PI * i / 100.0) + 0.5 * Math.Sin(2 * Math.PI * i / (100.0 / 3))));
+            BaseBeltaraMeasurement spectral = RunSingle("Spectral Analysis", SourceName.Ch1);
+
+            Assert.Equal(ResultStatus.Success, spectral.MeasurementStatus);
+            SpectralAnalysisResults results = (SpectralAnalysisResults)spectral.MeasResultData[0];
+            Assert.Equal("10.00kHz", results.SpectralAnalysisTable.Rows[0][0]);
+            Assert.Equal("707.1mV", results.SpectralAnalysisTable.Rows[0][1]);
+            Assert.Equal("30.00kHz", results.SpectralAnalysisTable.Rows[1][0]);
+            Assert.Equal("353.6mV", results.SpectralAnalysisTable.Rows[1][1]);
+        }
+
+        /// <summary>
+        /// A 2 V offset under the two tones: with DC block the Hanning window still reads each
+        /// bin-centred tone at its RMS and the DC is gone; in dB a 1 V tone is 20*log10(1) - 3 dB.
+        /// </summary>
+        [Fact]
+        public void SpectralWindowDcBlockAndDbScale()
+        {
+            Scene.Load(1000, 1e-6, Scene.Source("CH1", "V",
+                i => 2 + Math.Sin(2 * Math.PI * i / 100.0) + 0.5 * Math.Sin(2 * Math.PI * i / (100.0 / 3))));
+            BaseBeltaraMeasurement spectral = RunSingle("Spectral Analysis", SourceName.Ch1, config =>
+            {
+                config.SetProperty("WindowType", "Hanning");
+                config.SetProperty("DCBlock", true);
+            });
+
+            SpectralAnalysisResults results = (SpectralAnalysisResults)spectral.MeasResultData[0];
+            Assert.Equal("10.00kHz", results.SpectralAnalysisTable.Rows[0][0]);
+            Assert.Equal("707.1mV", results.SpectralAnalysisTable.Rows[0][1]);
+            Assert.Equal("353.6mV", results.SpectralAnalysisTable.Rows[1][1]);
+            Assert.Equal(0, results.SpectralPlotMagnitude_Amp[0], 6);
+
+            SpectralAnalysisAlgorithmClass algorithm = new SpectralAnalysisAlgorithmClass();
+            Assert.Equal(-3.0, algorithm.RMStodB(1 / Math.Sqrt(2), 1), 6);
+        }
+
+        /// <summary>A stop frequency under one bin (1 kHz here) gives the code's message 1784.</summary>
+        [Fact]
+        public void SpectralStopBelowTheResolutionIsReported()
+        {
+            Scene.Load(1000, 1e-6, Scene.Source("CH1", "V", i => Math.Sin(2 * Math.PI * i / 100.0)));
+            BaseBeltaraMeasurement spectral = RunSingle("Spectral Analysis", SourceName.Ch1,
+                config => config.SetProperty("FrequencyStop", 500.0));
+
+            Assert.Equal(1784, spectral.GetLastError().ErrorCode);
+        }
+
+        /// <summary>
+        /// Input (CH1) steps from 0 to 325 V after sample 99, crossing the AC-DC trigger of 230 V
+        /// at 0.99 ms; the 5 V output (CH2) ramps from sample 305 and passes 90 % (4.5 V) after
+        /// 3.94 ms: 2.95 ms, truncated to 0.1 ms, gives 2.9 ms.
+        /// </summary>
+        private static void LoadTurnOnScene(double inputHigh)
+        {
+            Scene.Load(1000, 10e-6,
+                Scene.Source("CH1", "V", i => i < 100 ? 0 : inputHigh),
+                Scene.Source("CH2", "V", i => Math.Max(0, Math.Min(5, 5 * (i - 305) / 100.0))));
+        }
+
+        [Fact]
+        public void TurnOnTimeRunsFromTheInputTriggerToNinetyPercentOfTheOutput()
+        {
+            LoadTurnOnScene(325);
+            BaseBeltaraMeasurement turnOn = RunSingle("Turn On Time", SourceName.Ch1);
+
+            Assert.Equal(ResultStatus.Success, turnOn.MeasurementStatus);
+            Assert.Equal(2.9e-3, turnOn.ResultStatisticsInfo.MeanCurrentAcq, 9);
+            TurnOnTimeResults results = (TurnOnTimeResults)turnOn.MeasResultData[0];
+            Assert.Equal("Turn-On Time of 5V at Ch2 is 2.900ms", results.TurnOnTimeTable.Rows[0][0]);
+        }
+
+        [Fact]
+        public void TurnOnTimeReportsAnInputThatNeverReachesTheTrigger()
+        {
+            LoadTurnOnScene(200);
+            BaseBeltaraMeasurement turnOn = RunSingle("Turn On Time", SourceName.Ch1);
+
+            Assert.Equal(ResultStatus.Error, turnOn.MeasurementStatus);
+            Assert.Equal(1815, turnOn.GetLastError().ErrorCode);
+        }
+    }
+}
