@@ -141,7 +141,7 @@ namespace Beltara.Scope.Support
         void Clear();
     }
 
-    /// <summary>Results of a measurement with their statistics (numeric values only).</summary>
+    /// <summary>Results of a measurement with their statistics (numeric values only; NaN when there are none).</summary>
     public class ResultCollection : IResultCollection
     {
         private readonly List<Result> mResults = new List<Result>();
@@ -163,9 +163,9 @@ namespace Beltara.Scope.Support
             return mResults.Where(r => r.Value is double).Select(r => (double)r.Value).ToArray();
         }
 
-        public double Mean { get { var v = Numbers(); return v.Length == 0 ? 0 : v.Average(); } }
-        public double Minimum { get { var v = Numbers(); return v.Length == 0 ? 0 : v.Min(); } }
-        public double Maximum { get { var v = Numbers(); return v.Length == 0 ? 0 : v.Max(); } }
+        public double Mean { get { var v = Numbers(); return v.Length == 0 ? double.NaN : v.Average(); } }
+        public double Minimum { get { var v = Numbers(); return v.Length == 0 ? double.NaN : v.Min(); } }
+        public double Maximum { get { var v = Numbers(); return v.Length == 0 ? double.NaN : v.Max(); } }
         public double PeakToPeak { get { return Maximum - Minimum; } }
 
         public double StandardDeviation
