@@ -156,7 +156,9 @@ namespace Beltara.Scope.Applications.DPOPower
             try
             {
                 // PreExecute tells whether the scope set-up it does was done (false, e.g., for a
-                // reference source or an unused filter); the measurement runs either way.
+                // reference source or an unused filter); the measurement runs either way. The
+                // math expression of the selected sources is built first: PreExecute applies it.
+                measurement.GetMathExpression();
                 measurement.PreExecute();
                 IList<INormalizedVector> inputWFMs = ReadSources(measurement);
                 ResultStatus status;
