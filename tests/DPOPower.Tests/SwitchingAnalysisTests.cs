@@ -2,6 +2,7 @@ using System;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.DPOPower;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
+using ScopeStandIn;
 using Xunit;
 
 namespace DPOPower.Tests
@@ -143,6 +144,19 @@ namespace DPOPower.Tests
             // Mid-crossover, sample 10 of 20: 50.5 V * 5 A = 252.5 W, at every edge.
             Assert.Equal(252.5, m.ResultStatisticsInfo.MaxCurrentAcq, 6);
             Assert.Equal(252.5, m.ResultStatisticsInfo.MinCurrentAcq, 6);
+            // The power waveform its cursors measure energy on is the scope's math channel (Math1 by default).
+            Assert.Equal("Ch1*Ch2", ScopeDevice.Instance.GetParameter("mathWfmMgr.exprMath", 0));
+        }
+
+        [Fact]
+        public void HiPowerFinderWithoutACurrentWaveformGivesTheCodesMessage()
+        {
+            LoadSwitchingPair();
+            // The scene holds nothing on CH3: an empty current waveform beside a 6000-sample voltage.
+            BaseBeltaraMeasurement m = RunSingle("Hi-Power Finder", SourceName.Ch1, SourceName.Ch3);
+
+            Assert.Equal(ResultStatus.NotAvailable, m.MeasurementStatus);
+            Assert.Equal(1701, m.GetLastError().ErrorCode);
         }
 
         [Fact]
