@@ -155,7 +155,7 @@ namespace Beltara.Scope.Applications.DPOPower
                             // the list and the handle must stay alive between calls.
                             if (mMeasResMoreUC == null)
                             {
-                                mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI(resultsType, MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel);
+                                mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_PQ1, MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel);
                             }
                             else
                             {

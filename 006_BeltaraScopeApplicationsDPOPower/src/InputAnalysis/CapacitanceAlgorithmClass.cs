@@ -347,12 +347,13 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                     acc_ch = acc_ch + charge;
                     Inst_charge[i - start_index] = charge;
                     ACC_charge[i - start_index] = acc_ch;                
-                    // Where the voltage is exactly zero, capacitance is skipped and the slot keeps
-                    // its initial 0, which avoids infinity. A voltage that is merely near zero can
-                    // still give a very large value.
+                    // Capacitance is the charge accumulated since the region start over the
+                    // voltage (C = Q / V). Where the voltage is exactly zero, capacitance is
+                    // skipped and the slot keeps its initial 0, which avoids infinity. A voltage
+                    // that is merely near zero can still give a very large value.
                     if (v_data[i] != 0)
                     {
-                        Inst_cap[i - start_index] = charge / v_data[i];
+                        Inst_cap[i - start_index] = acc_ch / v_data[i];
                         // Time_base receives the same charge / voltage value as Inst_cap, not a
                         // time.
                         Time_base[i - start_index] = charge / v_data[i];

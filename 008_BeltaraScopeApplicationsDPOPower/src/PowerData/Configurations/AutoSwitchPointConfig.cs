@@ -95,6 +95,7 @@ public class OptionConfig : BaseMeasurementConfiguration
     protected virtual void RestoreToDefaults(ConfigurationType configuration)
     {
         switch (configuration) {
+            case ConfigurationType.InRushCurrent:
             case ConfigurationType.DvDtOptions:
 				m_strEdgeSourceUnit = "Percentage";
 				m_dHysteresisPercentage = 5;

@@ -154,10 +154,9 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             try
             {
-                if (!measurement.PreExecute())
-                {
-                    return;
-                }
+                // The measurements' PreExecute results tell whether an autoset or filter step ran,
+                // not whether to execute (Current Harmonics and Spectral Analysis return false).
+                measurement.PreExecute();
                 IList<INormalizedVector> inputWFMs = ReadSources(measurement);
                 ResultStatus status;
                 measurement.Execute(inputWFMs, out status, cts, sequenceMode);

@@ -1,0 +1,155 @@
+using System;
+using System.Data;
+using System.Linq;
+using Beltara.Scope.Applications.Common;
+using Beltara.Scope.Applications.Common.Interfaces;
+using Beltara.Scope.Applications.DPOPower;
+using Xunit;
+
+namespace DPOPower.Tests
+{
+    /// <summary>
+    /// The input-analysis measurements (power quality, harmonics, in-rush, input capacitance) run through the
+    /// manager and the worker on mains waveforms made here.
+    /// </summary>
+    [Collection("Scope")]
+    public class InputAnalysisTests
+    {
+        // 50 Hz mains, 20 us per sample (1000 samples a cycle), 10 cycles.
+        private const int Count = 10000;
+        private const double Step = 20e-6;
+        private const double W = 2 * Math.PI * 50 * Step;
+
+        /// <summary>230 Vrms sine on CH1; on CH2 a current of 8 A rms fundamental, 4 A rms 3rd and 2 A rms 5th.</summary>
+        private static void LoadMains()
+        {
+            Scene.Load(Count, Step,
+                Scene.Source("CH1", "V", i => 230 * Math.Sqrt(2) * Math.Sin(W * i)),
+                Scene.Source("CH2", "A", i => Math.Sqrt(2) * (8 * Math.Sin(W * i) + 4 * Math.Sin(3 * W * i) + 2 * Math.Sin(5 * W * i))));
+        }
+
+        private static IMeasurement RunSingle(string name, params SourceName[] sources)
+        {
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList(name);
+            IMeasurement meas = manager.GetMeasurement();
+            for (int i = 0; i < sources.Length; i++)
+            {
+                meas.SetSource(i, sources[i]);
+            }
+            manager.ProcessMeasurements(SequenceMode.SingleRun);
+            Assert.True(manager.Worker.Wait(60000));
+            return meas;
+        }
+
+        [Fact]
+        public void PowerQualityGivesTruePowerAndPowerFactor()
+        {
+            LoadMains();
+            IMeasurement meas = RunSingle("Power Quality", SourceName.Ch1, SourceName.Ch2);
+
+            // Irms = sqrt(8² + 4² + 2²) = 9.165 A; only the fundamental carries power: P = 230 * 8 = 1840 W;
+            // PF = 1840 / (230 * 9.165) = 0.8729.
+            PowerQualityResults results = (PowerQualityResults)meas.MeasResultData[0];
+            Assert.Equal("230.0V", results.VoltageTable.Rows[0]["Value"]);
+            Assert.Equal("9.165A", results.VoltageTable.Rows[1]["Value"]);
+            Assert.Equal("1.840kW", results.CurrentTable.Rows[1]["Value"]);
+            Assert.Equal("872.9m", results.CurrentTable.Rows[3]["Value"]);
+        }
+    
+        [Fact]
+        public void CurrentHarmonicsGivesHarmonicAmplitudesAgainstClassALimits()
+        {
+            LoadMains();
+            IMeasurement meas = RunSingle("Current Harmonics", SourceName.Ch1, SourceName.Ch2);
+
+            // THD = sqrt(4² + 2²) / 8 = 55.90 %; Class A limits: 3rd 2.30 A, 5th 1.14 A, so both fail.
+            CurrentHarmonicsResults results = (CurrentHarmonicsResults)meas.MeasResultData[0];
+            Assert.Equal("55.90%", results.ResultSmallTable.Rows[2][1]);
+            DataTable harmonics = results.ResultHarmonicsADiffTable;
+            Assert.Equal(4.0, (double)harmonics.Rows[2][1], 3);
+            Assert.Equal(2.0, (double)harmonics.Rows[4][1], 3);
+            Assert.Equal("Fail", harmonics.Rows[2][4]);
+            Assert.Equal("Fail", harmonics.Rows[4][4]);
+            Assert.Equal("Pass", harmonics.Rows[6][4]);
+        }
+
+        [Theory]
+        [InlineData("Class C", "Fail", "Fail")]
+        [InlineData("Class D", "Fail", "Pass")]
+        public void HarmonicLimitsFollowTheClass(string harmonicClass, string third, string fifth)
+        {
+            // 1 A fundamental in phase (P = 230 W), 0.9 A 3rd and 0.3 A 5th: Class A (3rd 2.30 A) passes both;
+            // Class D allows 3.4 mA/W * 230 W = 0.782 A and 1.9 mA/W * 230 W = 0.437 A;
+            // Class C allows 30 % * PF (0.726) * 1 A = 0.218 A and 10 % * 1 A = 0.1 A.
+            Scene.Load(Count, Step,
+                Scene.Source("CH1", "V", i => 230 * Math.Sqrt(2) * Math.Sin(W * i)),
+                Scene.Source("CH2", "A", i => Math.Sqrt(2) * (Math.Sin(W * i) + 0.9 * Math.Sin(3 * W * i) + 0.3 * Math.Sin(5 * W * i))));
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList("Current Harmonics");
+            IMeasurement meas = manager.GetMeasurement();
+            meas.SetSource(0, SourceName.Ch1);
+            meas.SetSource(1, SourceName.Ch2);
+            meas.MeasConfigurationData[2].SetProperty("Class", harmonicClass);
+            manager.ProcessMeasurements(SequenceMode.SingleRun);
+            Assert.True(manager.Worker.Wait(60000));
+
+            DataTable harmonics = ((CurrentHarmonicsResults)meas.MeasResultData[0]).ResultHarmonicsADiffTable;
+            Assert.Equal(third, harmonics.Rows[2][4]);
+            Assert.Equal(fifth, harmonics.Rows[4][4]);
+        }
+
+        [Fact]
+        public void TotalPowerQualityGivesPowerAndHarmonics()
+        {
+            LoadMains();
+            IMeasurement meas = RunSingle("Total Power Quality", SourceName.Ch1, SourceName.Ch2);
+
+            // Same waveforms as power quality and current harmonics: 1840 W, 2108 VA, 3rd harmonic 4 A.
+            CurrentHarmonicsResults results = (CurrentHarmonicsResults)meas.MeasResultData[0];
+            Assert.Contains(results.ResultSmallTable.Rows.Cast<DataRow>(), r => "True Power".Equals(r[0]) && "1.840kW".Equals(r[1]));
+            Assert.Contains(results.ResultSmallTable.Rows.Cast<DataRow>(), r => "Apparent Power".Equals(r[0]) && "2.108kVA".Equals(r[1]));
+            Assert.Equal(4.0, (double)results.ResultHarmonicsADiffTable.Rows[2][1], 3);
+        }
+
+        [Fact]
+        public void VoltageHarmonicsGivesThdAndHarmonicVolts()
+        {
+            // 230 V fundamental with a 23 V 3rd harmonic: THD = 10 %.
+            Scene.Load(Count, Step, Scene.Source("CH1", "V", i => Math.Sqrt(2) * (230 * Math.Sin(W * i) + 23 * Math.Sin(3 * W * i))));
+            IMeasurement meas = RunSingle("Voltage Harmonics", SourceName.Ch1);
+
+            VoltageHarmonicsResults results = (VoltageHarmonicsResults)meas.MeasResultData[0];
+            Assert.Equal("10.00%", results.ResultSmallTable.Rows[0][1]);
+            Assert.Equal(23.0, Convert.ToDouble(results.ResultHarmonicsADiffTable.Rows[2][2]), 3);
+        }
+
+        [Fact]
+        public void InRushCurrentGivesThePeakOfEachCycle()
+        {
+            // Half cycles of 30 A, -20 A and 10 A, then 2 A: the levels (50 % of -20..30 A = 5 A) take the first three.
+            double[] amplitudes = { 30, 20, 10 };
+            Scene.Load(Count, Step, Scene.Source("CH1", "A", i => (i / 500 < 3 ? amplitudes[i / 500] : 2) * Math.Sin(W * i)));
+            IMeasurement meas = RunSingle("In Rush Current", SourceName.Ch1);
+
+            DataTable peaks = ((InRushCurrentResults)meas.MeasResultData[0]).PeakTable;
+            Assert.Equal(3, peaks.Rows.Count);
+            Assert.Equal("30.00A", peaks.Rows[0][1]);
+            Assert.Equal("-20.00A", peaks.Rows[1][1]);
+        }
+
+        [Fact]
+        public void InputCapacitanceGivesChargeOverVoltage()
+        {
+            // 100 V through 10 ohm into 1000 uF (tau 10 ms) from 2 ms on: C = Q / V = 1000 uF.
+            Scene.Load(Count, Step,
+                Scene.Source("CH1", "V", i => i < 100 ? 0 : 100 * (1 - Math.Exp(-(i - 100) * Step / 0.01))),
+                Scene.Source("CH2", "A", i => i < 100 ? 0 : 10 * Math.Exp(-(i - 100) * Step / 0.01)));
+            IMeasurement meas = RunSingle("Input Capacitance", SourceName.Ch1, SourceName.Ch2);
+
+            Assert.InRange(((BaseBeltaraMeasurement)meas).ResultStatisticsInfo.MeanCurrentAcq, 0.98e-3, 1.03e-3);
+        }
+    }
+}
