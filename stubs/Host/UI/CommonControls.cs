@@ -372,7 +372,7 @@ namespace Zalrotor.Scope.UI.CommonControls
             {
                 items = value ?? new string[0];
                 combo.Items.Clear();
-                combo.Items.AddRange(items.Cast<object>().ToArray());
+                combo.Items.AddRange(items.Select(i => (object)(i ?? string.Empty)).ToArray());
             }
         }
 
@@ -610,7 +610,11 @@ namespace Zalrotor.Scope.UI.CommonControls
                 };
                 Controls.Add(tab);
             }
+            // The tab strip is as high as its tabs (the designer's size is only a placeholder).
+            Size = new Size(Math.Max(Width, TabSize.Width), TabText.Count * TabSize.Height);
 
+            // The strip grows to show all its tabs.
+            Size = new Size(TabSize.Width, Math.Max(TabText.Count * TabSize.Height, Height));
             ShowSelection();
         }
 
