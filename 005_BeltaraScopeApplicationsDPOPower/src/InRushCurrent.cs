@@ -93,6 +93,11 @@ namespace Beltara.Scope.Applications.DPOPower
 				mSupportedResults.Add(ResultsType.DetailedResults);
 				mSupportedResults.Add(ResultsType.More);
 			}
+			// RunPlots draws the per-cycle current.
+			if (null != mSuportedPlotTypes)
+			{
+				mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.TimeTrend, "Current Waveform"));
+			}
 			if (null != MeasConfigurationData)
 			{
 				// Index 0 of MeasConfigurationData must stay the InRushCurrentConfig, because

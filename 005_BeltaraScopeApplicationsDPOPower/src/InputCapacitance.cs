@@ -105,6 +105,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 this.mSupportedConfigurations.Add(ConfigurationType.Global);
             }
 
+            //Plots: RunPlots draws the instantaneous capacitance.
+            if (this.mSuportedPlotTypes != null)
+            {
+                this.mSuportedPlotTypes.Add(new PlotTypeClass(PlotType.TimeTrend, "Capacitance"));
+            }
+
             //Results
             if (this.mSupportedResults != null)
             {
