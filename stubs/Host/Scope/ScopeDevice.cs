@@ -289,6 +289,8 @@ namespace ScopeStandIn
         /// <summary>One acquisition: every source gets a new TOC and the math channels are recomputed.</summary>
         public void Acquire()
         {
+            // An acquisition takes the scope time (trigger, transfer): Run gets about ten a second.
+            System.Threading.Thread.Sleep(100);
             for (int m = 0; m < 4; m++) ComputeMath(m);
             lock (mLock)
             {

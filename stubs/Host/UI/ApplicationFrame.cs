@@ -111,8 +111,9 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
             RunBtnHandle.Click += (s, e) =>
             {
                 string item = RunBtnHandle.Text;
-                RunBtnHandle.Text = item == "Run" ? "Stop" : "Run";
                 OnAppSeqCtrlRunBtnClick?.Invoke(this, new ClickArgAppSeqCtrl(item));
+                // After the handler: the application resets the sequencer (SetDefaults) as Run clears results.
+                RunBtnHandle.Text = item == "Run" ? "Stop" : "Run";
             };
             SingleBtnHandle.Click += (s, e) => OnAppSeqCtrlRunBtnClick?.Invoke(this, new ClickArgAppSeqCtrl("Single"));
             RecalcBtnHandle.Click += (s, e) => OnAppSeqCtrlRunBtnClick?.Invoke(this, new ClickArgAppSeqCtrl("Recalc"));

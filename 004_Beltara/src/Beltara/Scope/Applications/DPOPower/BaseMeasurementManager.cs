@@ -87,6 +87,11 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 WorkerMeasSummaryResultsChanged?.Invoke(s, e);
                 MeasResultsUpdated?.Invoke(s, new MeasurementResultsUpdateEventArgs(e.SummaryResultsAvailable));
+                // While Run goes on, its button (now Stop) is the one the sequencer offers.
+                if (worker.CurrentSequenceMode == SequenceMode.FreeRun)
+                {
+                    RaiseSequencerControlsUpdated(false, false, true);
+                }
             };
             worker.MeasurementAccumulatedResultsUpdated += (s, e) =>
             {
