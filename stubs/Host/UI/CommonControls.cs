@@ -611,6 +611,8 @@ namespace Zalrotor.Scope.UI.CommonControls
                 Controls.Add(tab);
             }
 
+            // The column grows to show every tab, as the scope's tab control does.
+            Size = new Size(Math.Max(Width, TabSize.Width), TabText.Count * TabSize.Height);
             ShowSelection();
         }
 
