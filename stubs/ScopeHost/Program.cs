@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using Beltara.Scope.Applications.DPOPower;
 using ScopeStandIn;
 using Zalrotor.Scope.Applications.AILClassLibrary;
@@ -21,6 +22,11 @@ namespace ScopeHost
             Width = 1024;
             Height = 768;
             MenuStrip menu = new MenuStrip();
+            ToolStripMenuItem file = new ToolStripMenuItem("File");
+            file.DropDownItems.Add("Save Setup...", null, (s, e) => SaveSetup());
+            file.DropDownItems.Add("Recall Setup...", null, (s, e) => RecallSetup());
+            file.DropDownItems.Add("Default Setup", null, (s, e) => PowerMeasurementManager.Instance.SetDefaultProperties(new XmlDocument()));
+            menu.Items.Add(file);
             ToolStripMenuItem analyze = new ToolStripMenuItem("Analyze");
             analyze.DropDownItems.Add(DPOPowerApplication.Instance.Name, null, (s, e) => StartApplication());
             ToolStripMenuItem help = new ToolStripMenuItem("Help");
@@ -31,6 +37,33 @@ namespace ScopeHost
             Controls.Add(controlWindowArea);
             Controls.Add(menu);
             MainMenuStrip = menu;
+        }
+
+        /// <summary>The scope's setup file: the application writes its part through ISaveRecall.</summary>
+        private void SaveSetup()
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Setup (*.xml)|*.xml" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    XmlDocument setup = new XmlDocument();
+                    PowerMeasurementManager.Instance.SetProperties(setup);
+                    setup.Save(dialog.FileName);
+                }
+            }
+        }
+
+        private void RecallSetup()
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog { Filter = "Setup (*.xml)|*.xml" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    XmlDocument setup = new XmlDocument();
+                    setup.Load(dialog.FileName);
+                    PowerMeasurementManager.Instance.LoadProperties(setup);
+                }
+            }
         }
 
         /// <summary>Starts the plug-in and shows its control window; closing it closes the scope window.</summary>

@@ -50,14 +50,14 @@ namespace Zalrotor.Scope.Applications.AILClassLibrary
     }
 
     /// <summary>
-    /// Sections and values of a setup file: a section is a &lt;Section name=".."&gt; element below the root,
+    /// Sections and values of a setup file: a section is a &lt;section name=".."&gt; element below the root,
     /// a value a &lt;Value name=".."&gt; element in its section.
     /// </summary>
     public static class SaveRecallXmlUtility
     {
         public static XmlElement GetSection(XmlDocument doc, string name)
         {
-            return doc == null ? null : FindNamed(doc.DocumentElement, "Section", name);
+            return doc == null ? null : FindNamed(doc.DocumentElement, "section", name);
         }
 
         public static XmlElement CreateSection(XmlDocument doc, string name)
@@ -67,7 +67,7 @@ namespace Zalrotor.Scope.Applications.AILClassLibrary
                 doc.AppendChild(doc.CreateElement("Setup"));
             }
 
-            return GetSection(doc, name) ?? AppendNamed(doc, doc.DocumentElement, "Section", name);
+            return GetSection(doc, name) ?? AppendNamed(doc, doc.DocumentElement, "section", name);
         }
 
         public static string GetValue(XmlElement section, string name)

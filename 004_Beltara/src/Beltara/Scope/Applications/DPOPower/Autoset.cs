@@ -81,6 +81,7 @@ namespace Beltara.Scope.Applications.DPOPower
         private const double VERTICAL_DIVISIONS = 10.0;
         private const double HORIZONTAL_DIVISIONS = 10.0;
         private static readonly Dictionary<string, string> undoValues = new Dictionary<string, string>();
+        private static readonly Dictionary<int, double> undoScales = new Dictionary<int, double>();
 
         /// <summary>
         /// Scales the current source so that the expected in-rush current fills the screen.
@@ -123,15 +124,27 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     UtilityClass.SetScopeParam(entry.Key, entry.Value, true);
                 }
+                foreach (KeyValuePair<int, double> entry in undoScales)
+                {
+                    ISDBCLASSRef.SetScaleForChannel(entry.Key, entry.Value);
+                }
+                undoScales.Clear();
                 undoValues.Clear();
                 return;
             }
+            AutosetFunction hints = AutosetFunction.GetInstance();
+            hints.channels = new Channel[4];
+            hints.CurrentSources.Clear();
             if (measurement == null || !measurement.GetConfigsForAutoset())
             {
                 return;
             }
             undoValues.Clear();
-            AutosetFunction hints = AutosetFunction.GetInstance();
+            undoScales.Clear();
+            if (type != PreRequisiteType.HorizontalAutoSet)
+            {
+                VerticalAutoset(measurement, hints);
+            }
             if (type != PreRequisiteType.VertAutoSet)
             {
                 double recordLength = hints.Recordlength > 0 ? hints.Recordlength : hints.DefaultRecordLength;
@@ -146,11 +159,43 @@ namespace Beltara.Scope.Applications.DPOPower
                 }
                 if (recordLength > 0)
                 {
-                    SetParam("HORizontal:RECOrdlength", recordLength);
+                    SetParam("horzCmdr.mainRecLength", recordLength);
                 }
                 if (recordLength > 0 && sampleRate > 0)
                 {
-                    SetParam("HORizontal:SCAle", recordLength / sampleRate / HORIZONTAL_DIVISIONS);
+                    SetParam("horzCmdr.mainTimePerDiv", recordLength / sampleRate / HORIZONTAL_DIVISIONS);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Scales each channel source so that its peak-to-peak spans the middle of the channel
+        /// hint's divisions; current sources are marked in the hints.
+        /// </summary>
+        private static void VerticalAutoset(IMeasurement measurement, AutosetFunction hints)
+        {
+            foreach (SourceChannel source in measurement.SelectedSources)
+            {
+                int channel = UtilityClass.GetChannelIndexForString(source.SourceName.ToString());
+                if (channel < 0 || channel >= hints.channels.Length || !source.SourceName.ToString().StartsWith("Ch"))
+                {
+                    continue;
+                }
+                if (source.DisplayPrefix == "I")
+                {
+                    hints.SCurrentSource(channel);
+                }
+                Channel hint = hints.channels[channel] ?? new Channel();
+                string wfm = "WFMch" + (channel + 1);
+                double peakToPeak = ISDBCLASSRef.DoImmedMeas(wfm, string.Empty, "MEASmax") - ISDBCLASSRef.DoImmedMeas(wfm, string.Empty, "MEASmin");
+                if (peakToPeak > 0)
+                {
+                    if (!undoScales.ContainsKey(channel))
+                    {
+                        undoScales[channel] = ISDBCLASSRef.GetScaleForChannel(channel);
+                    }
+                    ISDBCLASSRef.SetScaleForChannel(channel, peakToPeak
+                        / ((hint.MinNumberOfDevisionsForVerticalScale + hint.MaxNumberOfDevisionsForVerticalScale) / 2));
                 }
             }
         }

@@ -12,6 +12,7 @@ using Beltara.Scope.Applications.Common.Reports;
 using Beltara.Scope.Applications.Common.Utils;
 using Beltara.Scope.Applications.Common.Worker;
 using Zalrotor.Components.Common.Plot;
+using Zalrotor.Scope.Applications.AILClassLibrary;
 using Zalrotor.Scope.UI.Constants;
 
 namespace Beltara.Scope.Applications.DPOPower
@@ -27,6 +28,9 @@ namespace Beltara.Scope.Applications.DPOPower
         // Framework error codes (FrameworkErrorCreator).
         private const int NO_MEASUREMENT_SELECTED = 502;
         private const int MEASUREMENT_NAME_EXISTS = 516;
+        private const string ACTIVE_MEASUREMENTS_SECTION = "ActiveMeasurements";
+        private const string MEASUREMENT_SECTION = "Measurement";
+        private const string CURRENT_MEASUREMENT_SECTION = "CurrentMeasuremnt";
 
         protected readonly List<IMeasurement> activeMeasurements = new List<IMeasurement>();
         protected BaseMeasurementWorker worker;
@@ -709,9 +713,54 @@ namespace Beltara.Scope.Applications.DPOPower
             RemoveAllMeasurementsFromActiveList();
         }
 
+        /// <summary>
+        /// Recalls the report and global configuration, then the active measurements with their
+        /// display names, sources and configurations (each configuration reads the measurement's
+        /// section as "CurrentMeasuremnt").
+        /// </summary>
         public virtual void LoadProperties(XmlDocument srXmlDocument)
         {
             reportManager.LoadProperties(srXmlDocument);
+            IConfiguration globalConfig = GetGlobalConfig();
+            if (globalConfig != null)
+            {
+                globalConfig.LoadProperties(srXmlDocument);
+            }
+            XmlElement listSection = SaveRecallXmlUtility.GetSection(srXmlDocument, ACTIVE_MEASUREMENTS_SECTION);
+            if (listSection == null)
+            {
+                return;
+            }
+            RemoveAllMeasurementsFromActiveList();
+            int count = int.Parse(SaveRecallXmlUtility.GetValue(listSection, "Count"));
+            for (int i = 0; i < count; i++)
+            {
+                XmlElement section = SaveRecallXmlUtility.GetSection(srXmlDocument, MEASUREMENT_SECTION + i);
+                IMeasurement measurement = MeasurementFactory.Instance.CreateMeasurement(SaveRecallXmlUtility.GetValue(section, "Name"));
+                if (measurement == null)
+                {
+                    continue;
+                }
+                measurement.MeasurementDisplayName = SaveRecallXmlUtility.GetValue(section, "DisplayName");
+                string[] sources = SaveRecallXmlUtility.GetValue(section, "Sources").Split(',');
+                for (int j = 0; j < sources.Length && j < measurement.SelectedSources.Count; j++)
+                {
+                    measurement.SetSource(j, GetSourceNameForString(sources[j]));
+                }
+                section.SetAttribute("name", CURRENT_MEASUREMENT_SECTION);
+                foreach (IConfiguration configuration in measurement.MeasConfigurationData)
+                {
+                    configuration.LoadProperties(srXmlDocument);
+                }
+                section.SetAttribute("name", MEASUREMENT_SECTION + i);
+                measurement.PlotStateChanged += HandleMeasurementPlotStateChanged;
+                measurement.MeasProgressDataUpdated += (s, e) => { AppStateChanged?.Invoke(s, e); };
+                activeMeasurements.Add(measurement);
+            }
+            int selected;
+            int.TryParse(SaveRecallXmlUtility.GetValue(listSection, "Selected"), out selected);
+            selectedMeasurementIndex = Math.Min(selected, activeMeasurements.Count - 1);
+            ActiveMeasurementListUpdated?.Invoke(this, new ActiveMeasurementEventArgs(-1, selectedMeasurementIndex));
         }
 
         public virtual void SetDefaultProperties(XmlDocument srXmlDocument)
@@ -720,9 +769,34 @@ namespace Beltara.Scope.Applications.DPOPower
             reportManager.SetDefaultProperties(srXmlDocument);
         }
 
+        /// <summary>
+        /// Saves the report and global configuration, then each active measurement in its own
+        /// section: name, display name, sources and its configurations.
+        /// </summary>
         public virtual void SetProperties(XmlDocument srXmlDocument)
         {
             reportManager.SetProperties(srXmlDocument);
+            IConfiguration globalConfig = GetGlobalConfig();
+            if (globalConfig != null)
+            {
+                globalConfig.SetProperties(srXmlDocument);
+            }
+            XmlElement listSection = SaveRecallXmlUtility.CreateSection(srXmlDocument, ACTIVE_MEASUREMENTS_SECTION);
+            SaveRecallXmlUtility.SetValue(srXmlDocument, listSection, "Count", activeMeasurements.Count.ToString());
+            SaveRecallXmlUtility.SetValue(srXmlDocument, listSection, "Selected", selectedMeasurementIndex.ToString());
+            for (int i = 0; i < activeMeasurements.Count; i++)
+            {
+                IMeasurement measurement = activeMeasurements[i];
+                XmlElement section = SaveRecallXmlUtility.CreateSection(srXmlDocument, MEASUREMENT_SECTION + i);
+                SaveRecallXmlUtility.SetValue(srXmlDocument, section, "Name", measurement.MeasurementName);
+                SaveRecallXmlUtility.SetValue(srXmlDocument, section, "DisplayName", measurement.MeasurementDisplayName);
+                SaveRecallXmlUtility.SetValue(srXmlDocument, section, "Sources",
+                    string.Join(",", measurement.SelectedSources.Select(source => source.SourceName.ToString())));
+                foreach (IConfiguration configuration in measurement.MeasConfigurationData)
+                {
+                    configuration.SetProperties(srXmlDocument);
+                }
+            }
         }
 
         #endregion Save and recall
