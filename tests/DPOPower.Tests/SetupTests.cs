@@ -1,0 +1,135 @@
+using System.Collections.Generic;
+using System.Xml;
+using Beltara.Scope.Applications.Common;
+using Beltara.Scope.Applications.Common.Interfaces;
+using Beltara.Scope.Applications.DPOPower;
+using ScopeStandIn;
+using Xunit;
+using Zalrotor.Scope.UI.Constants;
+
+namespace DPOPower.Tests
+{
+    /// <summary>
+    /// The jobs around the measurements as the control window and its dialogs drive them through the
+    /// manager: sources, deskew, auto-zero, degauss, source autoset and save/recall of the setup.
+    /// </summary>
+    [Collection("Scope")]
+    public class SetupTests
+    {
+        private static PowerMeasurementManager Start(string measurement, SourceName source)
+        {
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList(measurement);
+            manager.GetMeasurement().SetSource(0, source);
+            return manager;
+        }
+
+        /// <summary>Runs a pre-requisite and returns the codes of the messages it gave.</summary>
+        private static List<int> RunPreRequisite(PowerMeasurementManager manager, PreRequisiteType type)
+        {
+            List<int> codes = new List<int>();
+            ErrorResponseEventHandler handler = (s, e) => { codes.Add(e.ErrorData.ErrorCode); return ErrorDialogResult.OK; };
+            manager.ErrorResponseStateUpdated += handler;
+            manager.ProcessMeasurements(type);
+            Assert.True(manager.Worker.Wait(120000));
+            manager.ErrorResponseStateUpdated -= handler;
+            return codes;
+        }
+
+        [Fact]
+        public void RealTimeDeskewWritesTheSkewOfCh2()
+        {
+            // 1 ns per sample; both start low, CH2 is CH1 delayed by 5 samples: a 5 ns skew.
+            Scene.Load(1000, 1e-9, Scene.Source("CH1", "V", i => Scene.Square(0, 10, 200)(i + 100)),
+                Scene.Source("CH2", "V", i => i < 5 ? 0 : Scene.Square(0, 10, 200)(i + 95)));
+            PowerMeasurementManager manager = Start("Period", SourceName.Ch1);
+            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
+            global.DeskewSelected = "Deskew Real Time";
+            global.DeskewStaticConfig.FromSource = global.ObjDeskewRealTime.FromSource = "Ch1";
+            global.DeskewStaticConfig.ToSource = global.ObjDeskewRealTime.ToSource = "Ch2";
+            global.ObjDeskewRealTime.SourceType = "External";
+            global.ObjDeskewRealTime.Edge = 1;
+
+            List<int> codes = RunPreRequisite(manager, PreRequisiteType.Deskew);
+
+            Assert.Equal(5e-9, ScopeDevice.Instance.GetNumber("tposMgr.UIchannelDeskew", 1), 12);
+            Assert.Contains(1791, codes);
+        }
+
+        [Fact]
+        public void AutoZeroSetsTheMeasuredDcOffsetOnTheChannel()
+        {
+            // CH3 holds 0.25 V +- 10 mV with the probe off the DUT.
+            Scene.Load(1000, 1e-9, Scene.Source("CH3", "V", i => 0.25 + (i % 2 == 0 ? 0.01 : -0.01)));
+            PowerMeasurementManager manager = Start("Period", SourceName.Ch3);
+
+            List<int> codes = RunPreRequisite(manager, PreRequisiteType.AutoZero);
+
+            Assert.Equal(new[] { 1010, 1842, 1841 }, codes.ToArray());
+            Assert.Equal(0.25, ScopeDevice.Instance.GetNumber("signalPathMgr.UIoffset", 2), 9);
+        }
+
+        [Fact]
+        public void DegaussDegaussesOnlyCurrentProbes()
+        {
+            Scene.Load(1000, 1e-9, Scene.Source("CH1", "V", Scene.Square(0, 10, 200)));
+            PowerMeasurementManager manager = Start("Period", SourceName.Ch1);
+            // No current probe: the code's own message 1802.
+            Assert.Contains(1802, RunPreRequisite(manager, PreRequisiteType.DeGauss));
+
+            ScopeDevice.Instance.SetParameter("signalPathMgr.probeType", 0, "TCP0030A");
+            ScopeDevice.Instance.SetParameter("signalPathMgr.probeDegaussStatus", 0, "DEGAUSSneeded");
+            List<int> codes = RunPreRequisite(manager, PreRequisiteType.DeGauss);
+
+            Assert.Contains(1025, codes);
+            Assert.Equal("DEGAUSSOK", ScopeDevice.Instance.GetParameter("signalPathMgr.probeDegaussStatus", 0));
+        }
+
+        [Fact]
+        public void VerticalAutosetScalesTheSourceAndUndoRestoresIt()
+        {
+            // 0..12 V: the scene sets 1.5 V/div; the default hint of 4 to 8 divisions asks for 6: 2 V/div.
+            Scene.Load(1000, 1e-9, Scene.Source("CH1", "V", Scene.Square(0, 12, 200)));
+            PowerMeasurementManager manager = Start("Period", SourceName.Ch1);
+
+            manager.ProcessMeasurements(PreRequisiteType.VertAutoSet);
+            Assert.Equal(2.0, ScopeDevice.Instance.GetNumber("signalPathMgr.UIgain", 0), 9);
+            manager.ProcessMeasurements(PreRequisiteType.UndoAutoSet);
+            Assert.Equal(1.5, ScopeDevice.Instance.GetNumber("signalPathMgr.UIgain", 0), 9);
+        }
+
+        [Fact]
+        public void RecallRestoresMeasurementsSourcesAndNames()
+        {
+            Scene.Load(1000, 1e-9, Scene.Source("CH1", "V", Scene.Square(0, 10, 200)));
+            PowerMeasurementManager manager = Start("Period", SourceName.Ch2);
+            manager.AddMeasurementToActiveList("Skew");
+            Assert.Equal(0, manager.UpdateMeasurementDisplayName("Skew A"));
+            XmlDocument setup = new XmlDocument();
+            manager.SetProperties(setup);
+
+            manager.SetDefaultProperties(new XmlDocument());
+            Assert.Empty(manager.ActiveMeasurements);
+            manager.LoadProperties(setup);
+
+            Assert.Equal(2, manager.ActiveMeasurements.Count);
+            Assert.Equal(SourceName.Ch2, manager.GetMeasurement(0).SelectedSources[0].SourceName);
+            Assert.Equal("Skew A", manager.GetMeasurement(1).MeasurementDisplayName);
+        }
+
+        [Fact]
+        public void ApplyLikeSourcesAndRenameRules()
+        {
+            PowerMeasurementManager manager = Start("Period", SourceName.Ch1);
+            manager.AddMeasurementToActiveList("Skew");
+            manager.UpdateSourceConfig("V", "Ch3");
+            manager.SelectedMeasurementIndex = 1;
+            Assert.True(manager.ApplyLikeSources());
+            Assert.Equal(SourceName.Ch3, manager.GetMeasurement(0).SelectedSources[0].SourceName);
+
+            // A display name already in use is refused with the framework's 516.
+            Assert.Equal(516, manager.UpdateMeasurementDisplayName("Period"));
+        }
+    }
+}
