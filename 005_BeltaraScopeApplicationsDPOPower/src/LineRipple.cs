@@ -73,7 +73,7 @@ namespace Beltara.Scope.Applications.DPOPower
             //Add Measurement results to list.
             if (MeasResultData != null)
             {
-                MeasResultData.Add(new BaseMeasurementResult());
+                MeasResultData.Add(new RippleResults());
             }
 
             //Populate Supported ResultPannel type
@@ -260,6 +260,11 @@ namespace Beltara.Scope.Applications.DPOPower
                     if (mResult != null && !double.IsNaN(mResult.Mean))
                     {
                         mMeasurementStatus = ResultStatus.Success;
+
+                        RippleResults rippleResults = MeasResultData[0] as RippleResults;
+                        rippleResults.MeasurementName = MeasurementDisplayName;
+                        rippleResults.ClearUpResults(ClearType.Clear, MeasurementDisplayName);
+                        rippleResults.AddRippleResults(measConfig.LineRippleFreq, mResult.PeakToPeak, mResult.VUnits);
                     }
                     else
                     {

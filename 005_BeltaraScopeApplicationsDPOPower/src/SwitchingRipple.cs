@@ -81,7 +81,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 // One result object is added at index 0. Execute and the results panels read
                 // MeasResultData[0].
-                MeasResultData.Add(new BaseMeasurementResult());
+                MeasResultData.Add(new RippleResults());
             }
 
             if (mSupportedResults!= null)
@@ -258,6 +258,11 @@ namespace Beltara.Scope.Applications.DPOPower
 
                     this.mResult = measObj.Output;
                     status = ResultStatus.Success;
+
+                    RippleResults rippleResults = MeasResultData[0] as RippleResults;
+                    rippleResults.MeasurementName = MeasurementDisplayName;
+                    rippleResults.ClearUpResults(ClearType.Clear, MeasurementDisplayName);
+                    rippleResults.AddRippleResults(config.SwitchingRippleFreq, mResult.PeakToPeak, mResult.VUnits);
                 }
                 catch (Exception ex)
                 {

@@ -76,6 +76,19 @@ namespace Beltara.Scope.Applications.DPOPower
         }                
 
         /// <summary>
+        /// Appends the ripple frequency and the peak-to-peak ripple measured at it.
+        /// </summary>
+        public void AddRippleResults(double frequency, double peakToPeak, string unit)
+        {
+            if (null == this.RippleTable)
+            {
+                this.CreateRippleTable();
+            }
+            this.RippleTable.Rows.Add(new object[] { UtilityClass.GetFormattedValue(frequency, "Hz", 4),
+                UtilityClass.GetFormattedValue(peakToPeak, unit, 4) });
+        }
+
+        /// <summary>
         /// Clear up the results.
         /// </summary>
         /// <param name="clearType">Type of the clear.</param>

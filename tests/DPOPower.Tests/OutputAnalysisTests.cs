@@ -44,12 +44,17 @@ namespace DPOPower.Tests
         public void LineRippleGivesThePeakDeviationsAboutTheMean()
         {
             LoadRippleScene();
-            BaseBeltaraMeasurement ripple = RunSingle("Line Ripple", SourceName.Ch1);
+            BaseBeltaraMeasurement ripple = RunSingle("Line Ripple", SourceName.Ch1,
+                config => config.SetProperty("LineRippleFreq", 100.0));
 
             Assert.Equal(ResultStatus.Success, ripple.MeasurementStatus);
             Assert.Equal(0.55, ripple.ResultStatisticsInfo.MaxCurrentAcq, 4);
             Assert.Equal(-0.55, ripple.ResultStatisticsInfo.MinCurrentAcq, 4);
             Assert.Equal(1.1, ripple.ResultStatisticsInfo.Peak2PeakCurrentAcq, 4);
+            // The details panel reads the ripple table of the measurement's RippleResults.
+            RippleResults results = (RippleResults)ripple.MeasResultData[0];
+            Assert.Equal("Line Ripple", results.MeasurementName);
+            Assert.Equal(new object[] { "100.0Hz", "1.100V" }, results.RippleTable.Rows[0].ItemArray);
         }
 
         [Fact]
