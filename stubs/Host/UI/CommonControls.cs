@@ -107,7 +107,10 @@ namespace Zalrotor.Scope.UI.CommonControls
 
         private void ShowFace()
         {
-            base.Text = (caption.Length > 0 && buttonText.Length > 0) ? caption + "\n" + buttonText : caption + buttonText;
+            // A Normal label shows the button text alone (the plot panels' Prev/Next/Save keep the
+            // designer's "Label" caption).
+            base.Text = ButtonLabel == ButtonLabelOption.Normal ? buttonText
+                : (caption.Length > 0 && buttonText.Length > 0) ? caption + "\n" + buttonText : caption + buttonText;
         }
     }
 
