@@ -183,6 +183,7 @@ namespace Beltara.Scope.Applications.Common.Framework.UI
         #region Windows Form Designer generated code
 
         private MultiPlotContainer2D plotContainer;
+        private Panel plotPanel;
         private DataGridView maskGridView;
         private RadioButton linearRadioButton;
         private RadioButton logRadioButton;
@@ -191,6 +192,7 @@ namespace Beltara.Scope.Applications.Common.Framework.UI
         private void InitializeComponent()
         {
             this.plotContainer = new Zalrotor.Components.Common.Plot.MultiPlotContainer2D();
+            this.plotPanel = new System.Windows.Forms.Panel();
             this.maskGridView = new System.Windows.Forms.DataGridView();
             this.linearRadioButton = new System.Windows.Forms.RadioButton();
             this.logRadioButton = new System.Windows.Forms.RadioButton();
@@ -198,9 +200,14 @@ namespace Beltara.Scope.Applications.Common.Framework.UI
             ((System.ComponentModel.ISupportInitialize)(this.maskGridView)).BeginInit();
             this.SuspendLayout();
             // 
+            // plotPanel: the plot container fills its parent, so it gets a panel of its own
+            // 
+            this.plotPanel.Location = new System.Drawing.Point(12, 12);
+            this.plotPanel.Size = new System.Drawing.Size(420, 300);
+            this.plotPanel.Controls.Add(this.plotContainer);
+            // 
             // plotContainer
             // 
-            this.plotContainer.Location = new System.Drawing.Point(12, 12);
             this.plotContainer.Name = "plotContainer";
             this.plotContainer.Size = new System.Drawing.Size(420, 300);
             this.plotContainer.TabIndex = 0;
@@ -243,7 +250,7 @@ namespace Beltara.Scope.Applications.Common.Framework.UI
             // MaskPreviewOCW
             // 
             this.ClientSize = new System.Drawing.Size(656, 324);
-            this.Controls.Add(this.plotContainer);
+            this.Controls.Add(this.plotPanel);
             this.Controls.Add(this.maskGridView);
             this.Controls.Add(this.linearRadioButton);
             this.Controls.Add(this.logRadioButton);

@@ -98,7 +98,9 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             m_dVoltageLevelPercentage = 5;
             m_dVoltageLevelAbsolute = 5;
             // The math destination is stored as the enum name text, not as its numeric value.
-            m_strMathDestination = SourceName.Undefined.ToString();
+            // Math1 is what the panel shows and where the expression goes by default, and the
+            // cursors and energy read this name back.
+            m_strMathDestination = SourceName.Math1.ToString();
         }
         /// <summary>
         /// Set the all the properties for save session

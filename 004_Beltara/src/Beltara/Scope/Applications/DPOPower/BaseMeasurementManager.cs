@@ -527,12 +527,18 @@ namespace Beltara.Scope.Applications.DPOPower
             return plotManager.ShowPlots(isShowPlots, selectedPlot);
         }
 
+        /// <summary>
+        /// A results panel's plot button: adds the measurement's plot as the Plots tab does, or
+        /// brings it to front when it is added (a Show Plot event without the plot shows nothing).
+        /// </summary>
         public void ShowPlot(IMeasurement measurement, string plotDispName)
         {
-            IPlotInfo plotInfo = measurement != null ? measurement.GetPlotInfo(plotDispName) : null;
-            if (plotInfo != null)
+            if (measurement != null)
             {
-                PlotStateChanged?.Invoke(this, new PlotStateEventArgs(PlotStateEventArgs.SHOW_PLOT) { PlotInfo = plotInfo });
+                IPlotInfo plotInfo = measurement.GetPlotInfo(plotDispName);
+                PlotTypeClass supported = measurement.SuportedPlotTypes?.FirstOrDefault(p => p.DisplayName == plotDispName);
+                PlotType plotType = supported != null ? supported.PlotType : plotInfo != null ? plotInfo.PlotType : default(PlotType);
+                plotManager.AddPlot(measurement.MeasurementDisplayName, plotType, plotDispName);
             }
         }
 
