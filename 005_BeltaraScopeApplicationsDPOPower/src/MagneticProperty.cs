@@ -976,6 +976,9 @@ namespace Beltara.Scope.Applications.DPOPower
                 switch (plotInfo.PlotType)
                 {
                     case PlotType.XY:
+                        // The details panel reads the whole loop from the plot info, as UpdatePlotInfo sets it for cycle 0.
+                        plotInfo.X_Axis = this.measObj.GetPlotArrayX(0);
+                        plotInfo.Y_Axis = this.measObj.GetPlotArrayY(0);
                         isPlotting = UpdatePlots(plotInfo.DisplayName, this.measObj.GetPlotArrayX(0), this.measObj.GetPlotArrayY(0), "Field Intensity (H)", "Flux Density (B)", measObj.HUnit, measObj.BUnit, "test1" + (count), Color.Yellow, false, null, null);
                         isPlotting = UpdatePlots(plotInfo.DisplayName, this.measObj.BPeakXArray, this.measObj.BPeakYArray, "Field Intensity (H)", "Flux Density (B)", measObj.HUnit, measObj.BUnit, "test2" + (count), Color.Red, false, null, null);
                         count++;
