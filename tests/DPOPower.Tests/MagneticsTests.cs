@@ -1,6 +1,7 @@
 using System;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.DPOPower;
+using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
 using Xunit;
 
 namespace DPOPower.Tests
@@ -30,7 +31,8 @@ namespace DPOPower.Tests
             }
             double mean = 0;
             foreach (double c in current) mean += c / Count;
-            Scene.Load(Count, Step, Scene.Source("CH1", "V", volts), Scene.Source("CH2", "A", i => current[i] - mean + volts(i) / r));
+            Scene.Load(Count, Step, Scene.Source("CH1", "V", volts), Scene.Source("CH2", "A", i => current[i] - mean + volts(i) / r),
+                Scene.Source("CH3", "A", i => current[i] - mean));
         }
 
         private static BaseBeltaraMeasurement Run(string name, bool add = true)
@@ -56,7 +58,7 @@ namespace DPOPower.Tests
             Assert.Equal(L, inductance.ResultStatisticsInfo.MeanCurrentAcq, 5);
         }
 
-        private static BaseBeltaraMeasurement RunMagneticProperty(string edgeSource)
+        private static BaseBeltaraMeasurement RunMagneticProperty(string edgeSource, Action<BaseBeltaraMeasurement> configure = null)
         {
             LoadInductor();
             PowerMeasurementManager manager = PowerMeasurementManager.Instance;
@@ -67,6 +69,7 @@ namespace DPOPower.Tests
             property.MeasConfigurationData[1].SetProperty("MagneticLength", 0.1);
             property.MeasConfigurationData[2].SetProperty("NoOfTurns", 10.0);
             property.MeasConfigurationData[0].SetProperty("PhyCharSource", edgeSource);
+            configure?.Invoke(property);
             property = Run("Magnetic Property", false);
             return property;
         }
@@ -83,6 +86,29 @@ namespace DPOPower.Tests
         {
             BaseBeltaraMeasurement property = RunMagneticProperty(edgeSource);
             Assert.InRange(property.ResultStatisticsInfo.MeanCurrentAcq, 0.24, 0.25);
+        }
+
+        /// <summary>
+        /// A second winding of 5 turns on CH3 (carrying the primary's current) is saved and read back as a "More" winding
+        /// file: the net current is I + 5 / 10 I, so H = N I / l peaks at 10 * 1.5 * 0.245 A / 0.1 m = 36.75 A/m while B
+        /// stays 0.245 T.
+        /// </summary>
+        [Fact]
+        public void MoreWindingsAddToTheMagnetisingCurrent()
+        {
+            BaseBeltaraMeasurement property = RunMagneticProperty("Ch1", m =>
+            {
+                m.MeasConfigurationData[2].SetProperty("NoOfWinding", "Multiple");
+                m.MeasConfigurationData[2].SetProperty("MultiNoOfWinding", "More");
+                MagneticPropertySourceConfig source = (MagneticPropertySourceConfig)m.MeasConfigurationData[0];
+                source.MoreWindingsSource = "Ch3";
+                source.NumOfTurns = 5;
+                source.AddMoreWindingsInfo();
+                source.YesNo = "No";
+            });
+            MagneticPropertyResults results = (MagneticPropertyResults)property.MeasResultData[0];
+            Assert.Equal(36.75, results.Hmax, 2);
+            Assert.InRange(results.Bpeak, 0.24, 0.25);
         }
 
         /// <summary>Mistaken inputs give the code's own message: no edges on a DC voltage, an edge source that is neither V nor I.</summary>
