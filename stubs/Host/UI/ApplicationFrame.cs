@@ -12,6 +12,12 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
     /// <summary>The base of the panes shown under the navigation tabs.</summary>
     public class NavigationBasePane : UserControl
     {
+        /// <summary>
+        /// The scope lays its panes out in pixels at its own font: a pane does not rescale its controls
+        /// to the font (a larger default font would push them under the sequencer).
+        /// </summary>
+        public new AutoScaleMode AutoScaleMode { get; set; }
+
         public virtual bool DrawScreenImage(Graphics p_objGrx, ColorSchemes p_eDrawMode)
         {
             return true;

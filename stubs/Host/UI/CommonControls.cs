@@ -84,10 +84,23 @@ namespace Zalrotor.Scope.UI.CommonControls
             set { caption = value ?? string.Empty; ShowFace(); }
         }
 
+        private ButtonLabelOption buttonLabel;
+        private CaptionSourceOption captionSource;
+
+        public ButtonLabelOption ButtonLabel
+        {
+            get { return buttonLabel; }
+            set { buttonLabel = value; ShowFace(); }
+        }
+
+        public CaptionSourceOption CaptionSource
+        {
+            get { return captionSource; }
+            set { captionSource = value; ShowFace(); }
+        }
+
         public ButtonTypes ButtonMode { get; set; }
-        public ButtonLabelOption ButtonLabel { get; set; }
         public FaceContentOption FaceContents { get; set; }
-        public CaptionSourceOption CaptionSource { get; set; }
         public ControlSizeOption SizeMode { get; set; }
         public string VectorImageSource { get; set; }
         public string UICurrentStringValue { get; set; }
@@ -105,9 +118,14 @@ namespace Zalrotor.Scope.UI.CommonControls
         public ImageColorSource ImageColorSource { get; set; }
         public int IndexEnumString { get; set; }
 
+        /// <summary>
+        /// The face shows the caption where the button takes its label from it (UseCaption, or a caption
+        /// set as an expression, as the report buttons do); otherwise the button text.
+        /// </summary>
         private void ShowFace()
         {
-            base.Text = (caption.Length > 0 && buttonText.Length > 0) ? caption + "\n" + buttonText : caption + buttonText;
+            bool useCaption = buttonLabel == ButtonLabelOption.UseCaption || captionSource == CaptionSourceOption.Expression;
+            base.Text = (useCaption && caption.Length > 0) || buttonText.Length == 0 ? caption : buttonText;
         }
     }
 
@@ -152,7 +170,7 @@ namespace Zalrotor.Scope.UI.CommonControls
 
         public event OnButtonClick ButtonClicked;
 
-        private readonly Label captionLabel = new Label { AutoSize = false, Height = 16 };
+        private readonly Label captionLabel = new Label { AutoSize = false, Height = 26 };
         private long currentEnum;
 
         public BeltaraButtonPad()
@@ -259,22 +277,39 @@ namespace Zalrotor.Scope.UI.CommonControls
             }
         }
 
+        /// <summary>
+        /// A horizontal pad puts its buttons in one row. Any other pad fills a grid row by row: as many
+        /// 80-pixel columns as the pad's width holds (one full-width column for a narrow pad), rows up to
+        /// 66 pixels apart under a 28-pixel caption line. Callers move single buttons by these steps
+        /// (e.g. the Select pane's "SOA X-Y (DPX)" by -160/+79 to the first column of a new row).
+        /// </summary>
         private void LayoutButtons()
         {
             List<Control> buttons = Controls.Cast<Control>().Where(c => c != captionLabel).ToList();
-            int top = captionLabel.Visible ? captionLabel.Height : 0;
+            int top = string.IsNullOrEmpty(captionLabel.Text) ? 0 : 28;
             captionLabel.SetBounds(0, 0, Width, captionLabel.Height);
             if (buttons.Count == 0)
             {
                 return;
             }
 
-            bool horizontal = LayoutOrder == LayoutOrder.Horizontal;
-            int width = horizontal ? Math.Max(20, Width / buttons.Count) : Math.Max(20, Width);
-            int height = horizontal ? Math.Max(20, Height - top) : Math.Max(20, Math.Min(40, (Height - top) / buttons.Count));
+            if (LayoutOrder == LayoutOrder.Horizontal)
+            {
+                int width = Math.Max(20, Width / buttons.Count);
+                for (int i = 0; i < buttons.Count; i++)
+                {
+                    buttons[i].SetBounds(i * width, top, width, Math.Max(20, Height - top));
+                }
+
+                return;
+            }
+
+            int columns = Math.Max(1, Math.Min(buttons.Count, Width / 80));
+            int rows = (buttons.Count + columns - 1) / columns;
+            int pitch = Math.Max(24, Math.Min(66, (Height - top) / rows));
             for (int i = 0; i < buttons.Count; i++)
             {
-                buttons[i].SetBounds(horizontal ? i * width : 0, horizontal ? top : top + i * height, width, height);
+                buttons[i].SetBounds((i % columns) * 80, top + (i / columns) * pitch, columns == 1 ? Width : 75, pitch - 5);
             }
         }
 
@@ -601,7 +636,9 @@ namespace Zalrotor.Scope.UI.CommonControls
                     Appearance = Appearance.Button,
                     Text = TabText[i].Text,
                     TextAlign = ContentAlignment.MiddleCenter,
-                    Bounds = new Rectangle(0, i * TabSize.Height, TabSize.Width, TabSize.Height)
+                    Bounds = new Rectangle(0, i * TabSize.Height, TabSize.Width, TabSize.Height),
+                    // The scope draws its tabs dark; these plain light tabs keep the system's text colour.
+                    ForeColor = SystemColors.ControlText
                 };
                 tab.Click += (s, e) =>
                 {
