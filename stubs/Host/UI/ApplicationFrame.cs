@@ -160,11 +160,13 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
 
         private readonly UserControl[] tabPanels = new UserControl[5];
         private readonly Label smallProgress;
-        private readonly Point paneLocation = new Point(80, 20);
+        // The pane sits below the title line, where ApplicationControlWindow expects it: its selected-measurement
+        // grid at (631, 41) in the window stands at (547, 6) in the Select pane.
+        private readonly Point paneLocation = new Point(84, 35);
 
         public BeltaraApplicationCW()
         {
-            Size = new Size(1000, 280);
+            Size = new Size(1000, 285);
             m_objCWWithTitleControl = new CWWithTitleControl { Bounds = new Rectangle(0, 0, 600, 18), Font = new Font("Arial", 9F, FontStyle.Bold) };
             m_objNavigationPanel = new NavigationPanel((s, e) => ShowNavigationPanel(s, e)) { Bounds = new Rectangle(0, 20, 78, 256) };
             AppSequencerControl = new AppSequencerControl { Location = new Point(896, 15) };
