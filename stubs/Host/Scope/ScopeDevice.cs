@@ -310,6 +310,21 @@ namespace ScopeStandIn
             }
         }
 
+        /// <summary>Recalls a waveform file (Writer's format) into a source slot ("REF1", "Ref1" ...).</summary>
+        public void RecallWaveform(string path, string name)
+        {
+            INormalizedVector wfm = Reader.Read(path);
+            string key = ToSourceName(name);
+            wfm.SourceName = key;
+            lock (mLock)
+            {
+                mWaveforms[key] = wfm;
+                long toc;
+                mToc[key] = mToc.TryGetValue(key, out toc) ? toc + 1 : 1;
+            }
+            Write("recalled " + path + " into " + key);
+        }
+
         /// <summary>Change token of a source: it changes at each acquisition (0 when the source holds no waveform).</summary>
         public long GetToc(string name)
         {

@@ -132,6 +132,12 @@ namespace BeltaraVISANet
                 scope.SetScpiSetting("MATHARBFLT" + filter.Groups[1].Value + ":FILEPATH", argument.Trim('\'', '"'));
                 return string.Empty;
             }
+            if (Is(header, "RECALL:WAVEFORM") && !query)
+            {
+                int comma = argument.LastIndexOf(',');
+                scope.RecallWaveform(argument.Substring(0, comma).Trim().Trim('"'), argument.Substring(comma + 1).Trim());
+                return string.Empty;
+            }
             if (Is(header, "AUTOSET") && !query)
                 return string.Empty; // the scene's vertical settings already fit the data
             if (Is(header, "ACQUIRE:STATE"))
