@@ -89,7 +89,7 @@ namespace ScopeHost
                 return 2;
             }
 
-            InstallDataFiles();
+            Installer.InstallDataFiles();
             try
             {
                 ScopeDevice.LoadScene(args[0]);
@@ -107,27 +107,5 @@ namespace ScopeHost
             Application.Run(window);
             return 0;
         }
-
-        /// <summary>
-        /// Stands in for the scope's installer: the plug-in's data files, built beside this program under
-        /// C:/ProgramData/..., are linked where the plug-in's own C:\ProgramData\... paths reach them from the working
-        /// folder under Mono: as one file name (File.Exists looks there) and, with MONO_IOMAP, in folders (files open
-        /// there). Linked through libc, which no path mapping touches.
-        /// </summary>
-        private static void InstallDataFiles()
-        {
-            string root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "C:", "ProgramData");
-            if (Path.DirectorySeparatorChar != '/' || !Directory.Exists(root)) return;
-            foreach (string file in Directory.GetFiles(root, "*.xml", SearchOption.AllDirectories))
-            {
-                string relative = file.Substring(root.Length);
-                Directory.CreateDirectory(Path.GetDirectoryName("C:/ProgramData" + relative));
-                symlink(file, "C:/ProgramData" + relative);
-                symlink(file, @"C:\ProgramData" + relative.Replace('/', '\\'));
-            }
-        }
-
-        [System.Runtime.InteropServices.DllImport("libc")]
-        private static extern int symlink(string target, string link);
     }
 }

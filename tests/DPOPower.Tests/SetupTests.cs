@@ -58,6 +58,37 @@ namespace DPOPower.Tests
         }
 
         [Fact]
+        public void StaticDeskewWritesTheDelayOfTheDetectedProbe()
+        {
+            // Probe_Delays.xml gives TCP305 5 ns; CH1's probe is not listed ("Other": no delay): 5 ns on CH2.
+            Installer.InstallDataFiles();
+            Scene.Load(1000, 1e-9, Scene.Source("CH1", "V", Scene.Square(0, 10, 200)), Scene.Source("CH2", "A", Scene.Square(0, 2, 200)));
+            ScopeDevice.Instance.SetParameter("signalPathMgr.probeType", 1, "TCP305");
+            PowerMeasurementManager manager = Start("Period", SourceName.Ch1);
+            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
+            global.DeskewSelected = "Deskew Static";
+            global.DeskewStaticConfig.RestoreToCurrentValues();
+            Assert.Equal("5ns", global.DeskewStaticConfig.ToProbeValue);
+
+            Assert.Contains(1791, RunPreRequisite(manager, PreRequisiteType.Deskew));
+            Assert.Equal(5e-9, ScopeDevice.Instance.GetNumber("tposMgr.UIchannelDeskew", 1), 12);
+        }
+
+        [Fact]
+        public void DeskewOfAChannelAgainstItselfWarnsWith1772AndGoesOn()
+        {
+            Scene.Load(1000, 1e-9, Scene.Source("CH1", "V", Scene.Square(0, 10, 200)));
+            PowerMeasurementManager manager = Start("Period", SourceName.Ch1);
+            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
+            global.DeskewSelected = "Deskew Real Time";
+            global.DeskewStaticConfig.FromSource = global.ObjDeskewRealTime.FromSource = "Ch1";
+            global.DeskewStaticConfig.ToSource = global.ObjDeskewRealTime.ToSource = "Ch1";
+
+            // After the autoset question (1797), 1772 is a warning: the deskew still runs (no skew) and reports success.
+            Assert.Equal(new[] { 1797, 1772, 1791 }, RunPreRequisite(manager, PreRequisiteType.Deskew).ToArray());
+        }
+
+        [Fact]
         public void AutoZeroSetsTheMeasuredDcOffsetOnTheChannel()
         {
             // CH3 holds 0.25 V +- 10 mV with the probe off the DUT.
