@@ -194,11 +194,11 @@ namespace Beltara.Scope.Applications.DPOPower
                         // Returning to idle enables them again. Other states leave them as they
                         // are.
                         case WorkerState.SourceAutoset:
-                            UpdateOnSourceAutoset(false);
+                            UpdateOnSourceAutoset(true);
                             break;
                         case WorkerState.Idle:
                         case WorkerState.JustBeforeIdle:
-                            UpdateOnSourceAutoset(true);
+                            UpdateOnSourceAutoset(false);
 							break;
 						default:
 							break;
@@ -213,8 +213,8 @@ namespace Beltara.Scope.Applications.DPOPower
 		}
 
         /// <summary>
-        /// Despite its name, the parameter true means the autoset is idle, which enables the
-        /// buttons and shows the wait cursor. false disables them.
+        /// true while the autoset runs: the buttons are disabled and the wait cursor is shown.
+        /// false enables them again.
         /// </summary>
         private void UpdateOnSourceAutoset(bool isAutosetInProgress)
         {
