@@ -89,6 +89,7 @@ namespace ScopeHost
                 return 2;
             }
 
+            Installer.InstallDataFiles();
             try
             {
                 ScopeDevice.LoadScene(args[0]);
