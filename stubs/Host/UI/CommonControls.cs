@@ -611,6 +611,7 @@ namespace Zalrotor.Scope.UI.CommonControls
                 Controls.Add(tab);
             }
 
+            Height = Math.Max(Height, TabText.Count * TabSize.Height);
             ShowSelection();
         }
 
