@@ -85,7 +85,14 @@ namespace Zalrotor.Scope.UI.CommonControls
         }
 
         public ButtonTypes ButtonMode { get; set; }
-        public ButtonLabelOption ButtonLabel { get; set; }
+        private ButtonLabelOption buttonLabel;
+
+        /// <summary>Normal: the face shows the button text alone when there is one.</summary>
+        public ButtonLabelOption ButtonLabel
+        {
+            get { return buttonLabel; }
+            set { buttonLabel = value; ShowFace(); }
+        }
         public FaceContentOption FaceContents { get; set; }
         public CaptionSourceOption CaptionSource { get; set; }
         public ControlSizeOption SizeMode { get; set; }
@@ -107,6 +114,11 @@ namespace Zalrotor.Scope.UI.CommonControls
 
         private void ShowFace()
         {
+            if (buttonLabel == ButtonLabelOption.Normal && buttonText.Length > 0)
+            {
+                base.Text = buttonText;
+                return;
+            }
             base.Text = (caption.Length > 0 && buttonText.Length > 0) ? caption + "\n" + buttonText : caption + buttonText;
         }
     }
