@@ -12,6 +12,16 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
     /// <summary>The base of the panes shown under the navigation tabs.</summary>
     public class NavigationBasePane : UserControl
     {
+        /// <summary>The scope lays its panes out at their designed size, whatever font the system measures.</summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+        }
+
+        protected override bool ScaleChildren
+        {
+            get { return false; }
+        }
+
         public virtual bool DrawScreenImage(Graphics p_objGrx, ColorSchemes p_eDrawMode)
         {
             return true;

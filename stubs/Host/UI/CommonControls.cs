@@ -87,7 +87,7 @@ namespace Zalrotor.Scope.UI.CommonControls
         public ButtonTypes ButtonMode { get; set; }
         private ButtonLabelOption buttonLabel;
 
-        /// <summary>Normal: the face shows the button text alone when there is one.</summary>
+        /// <summary>Normal: the face shows the button text alone when there is one; None: the caption alone.</summary>
         public ButtonLabelOption ButtonLabel
         {
             get { return buttonLabel; }
@@ -117,6 +117,11 @@ namespace Zalrotor.Scope.UI.CommonControls
             if (buttonLabel == ButtonLabelOption.Normal && buttonText.Length > 0)
             {
                 base.Text = buttonText;
+                return;
+            }
+            if (buttonLabel == ButtonLabelOption.None && caption.Length > 0)
+            {
+                base.Text = caption;
                 return;
             }
             base.Text = (caption.Length > 0 && buttonText.Length > 0) ? caption + "\n" + buttonText : caption + buttonText;
