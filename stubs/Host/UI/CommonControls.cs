@@ -57,7 +57,7 @@ namespace Zalrotor.Scope.UI.CommonControls
         }
     }
 
-    /// <summary>A push button: Text is the control's identifier; it shows Caption and ButtonText.</summary>
+    /// <summary>A push button: Text is the control's identifier; its face shows ButtonText or Caption.</summary>
     public class BeltaraPushButton : Button
     {
         public enum drawingTypes { None = 0, NONE = 0, ImageOnly, _Square, StandardButton, LETTER, Triangle, Bitmap }
@@ -85,16 +85,17 @@ namespace Zalrotor.Scope.UI.CommonControls
         }
 
         public ButtonTypes ButtonMode { get; set; }
-        private ButtonLabelOption buttonLabel;
-
-        /// <summary>Normal: the face shows the button text alone when there is one; None: the caption alone.</summary>
-        public ButtonLabelOption ButtonLabel
-        {
-            get { return buttonLabel; }
-            set { buttonLabel = value; ShowFace(); }
-        }
+        public ButtonLabelOption ButtonLabel { get; set; }
         public FaceContentOption FaceContents { get; set; }
-        public CaptionSourceOption CaptionSource { get; set; }
+
+        private CaptionSourceOption captionSource;
+
+        /// <summary>Expression: the face shows the caption; otherwise it shows the button text (the caption when there is none).</summary>
+        public CaptionSourceOption CaptionSource
+        {
+            get { return captionSource; }
+            set { captionSource = value; ShowFace(); }
+        }
         public ControlSizeOption SizeMode { get; set; }
         public string VectorImageSource { get; set; }
         public string UICurrentStringValue { get; set; }
@@ -114,17 +115,7 @@ namespace Zalrotor.Scope.UI.CommonControls
 
         private void ShowFace()
         {
-            if (buttonLabel == ButtonLabelOption.Normal && buttonText.Length > 0)
-            {
-                base.Text = buttonText;
-                return;
-            }
-            if (buttonLabel == ButtonLabelOption.None && caption.Length > 0)
-            {
-                base.Text = caption;
-                return;
-            }
-            base.Text = (caption.Length > 0 && buttonText.Length > 0) ? caption + "\n" + buttonText : caption + buttonText;
+            base.Text = (captionSource == CaptionSourceOption.Expression || buttonText.Length == 0) ? caption : buttonText;
         }
     }
 
