@@ -140,7 +140,13 @@ namespace Zalrotor.Scope.UI.Error
                 box.Shown += (s, e) => timer.Start();
             }
 
-            if (parent != null && parent.Visible) box.Show(parent); else box.Show();
+            // A timed notifier does not block; any other dialog waits for the answer, which the callback hands back.
+            if (type != ErrorDialogType.TimedNotifier)
+            {
+                if (parent != null && parent.Visible) box.ShowDialog(parent); else box.ShowDialog();
+                box.Dispose();
+            }
+            else if (parent != null && parent.Visible) box.Show(parent); else box.Show();
         }
     }
 }
