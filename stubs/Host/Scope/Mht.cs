@@ -40,9 +40,9 @@ namespace CDO
             if (flags == CdoMHTMLFlags.cdoSuppressNone)
             {
                 var seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-                foreach (Match m in Regex.Matches(html, "(?:src|background|href)\\s*=\\s*[\"']?([^\"'\\s>]+)", RegexOptions.IgnoreCase))
+                foreach (Match m in Regex.Matches(html, "(?:src|background|href)\\s*=\\s*(?:\"([^\"]*)\"|'([^']*)'|([^\"'\\s>]+))", RegexOptions.IgnoreCase))
                 {
-                    string link = m.Groups[1].Value;
+                    string link = m.Groups[1].Value + m.Groups[2].Value + m.Groups[3].Value;
                     if (Regex.IsMatch(link, "^(https?|mailto|javascript|data):", RegexOptions.IgnoreCase) || link.StartsWith("#")) continue;
                     string path = Regex.IsMatch(link, "^file:", RegexOptions.IgnoreCase) ? ToPath(link)
                         : Path.GetFullPath(Path.Combine(folder, Uri.UnescapeDataString(link).Replace('\\', Path.DirectorySeparatorChar)));
