@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Beltara.Scope.Applications.DPOPower;
 using ScopeStandIn;
 using Zalrotor.Scope.Applications.AILClassLibrary;
+using Zalrotor.Scope.Applications.UI.CommonControls;
 using Zalrotor.Scope.UI.Interface;
 
 namespace ScopeHost
@@ -25,12 +26,32 @@ namespace ScopeHost
             analyze.DropDownItems.Add(DPOPowerApplication.Instance.Name, null, (s, e) => StartApplication());
             ToolStripMenuItem help = new ToolStripMenuItem("Help");
             help.DropDownItems.Add("About " + DPOPowerApplication.Instance.Name, null, (s, e) => DPOPowerApplication.Instance.ShowAbout());
-            help.DropDownItems.Add(DPOPowerApplication.Instance.Name + " Help", null, (s, e) => DPOPowerApplication.Instance.ShowHelp());
+            help.DropDownItems.Add(DPOPowerApplication.Instance.Name + " Help", null, (s, e) => ShowHelp());
             menu.Items.Add(analyze);
             menu.Items.Add(help);
             Controls.Add(controlWindowArea);
             Controls.Add(menu);
             MainMenuStrip = menu;
+        }
+
+        /// <summary>
+        /// Asks the application to show its help; there is no help viewer here, so the scope says which file and
+        /// topic the application's control window names.
+        /// </summary>
+        public void ShowHelp()
+        {
+            DPOPowerApplication.Instance.ShowHelp();
+            foreach (Control control in controlWindowArea.Controls)
+            {
+                BeltaraApplicationCW controlWindow = control as BeltaraApplicationCW;
+                if (controlWindow != null)
+                {
+                    string helpFileName;
+                    string contextID;
+                    controlWindow.ReturnHelpInformation(out helpFileName, out contextID);
+                    MessageBox.Show(this, "No help viewer here. Help would open " + helpFileName + " at topic " + contextID + ".", "Help");
+                }
+            }
         }
 
         /// <summary>Starts the plug-in and shows its control window; closing it closes the scope window.</summary>

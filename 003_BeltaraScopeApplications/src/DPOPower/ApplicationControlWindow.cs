@@ -1379,6 +1379,22 @@ namespace Beltara.Scope.Applications.DPOPower
                             this.SmallProgressControlVisible = false;
                         }
                     }
+                    else if (eventName == AppEventArgs.SHOW_ABOUT_OCW)
+                    {
+                        using (AboutDialogOCW about = new AboutDialogOCW(DPOPowerApplication.Instance, mMeasurementManager.GetAppVersion()))
+                        {
+                            about.ShowDialog(AILClass.Instance.getParentForm());
+                        }
+                    }
+                    else if (eventName == AppEventArgs.SHOW_HELP_FILE)
+                    {
+                        // Opens the help file at the topic of the current tab and measurement.
+                        string helpFileName;
+                        string contextID;
+                        ReturnHelpInformation(out helpFileName, out contextID);
+                        DebugTracer.WriteInfo(CLASS_NAME, "ShowHelpFile", helpFileName + " : " + contextID);
+                        Help.ShowHelp(this, helpFileName, HelpNavigator.Topic, contextID);
+                    }
                 }
             }
             else
