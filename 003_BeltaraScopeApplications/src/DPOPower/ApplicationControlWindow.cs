@@ -107,6 +107,8 @@ namespace Beltara.Scope.Applications.DPOPower
             DebugTracer.WriteDebug(CLASS_NAME, "ctor", "EXIT");
         }
 
+        private AboutDialogOCW mAboutDialog;
+
         /// <summary>
         /// This method closes application 
         /// </summary>
@@ -1381,10 +1383,13 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
                     else if (eventName == AppEventArgs.SHOW_ABOUT_OCW)
                     {
-                        using (AboutDialogOCW about = new AboutDialogOCW(DPOPowerApplication.Instance, mMeasurementManager.GetAppVersion()))
+                        // OK only hides the dialog; the same one is shown again.
+                        if (mAboutDialog == null || mAboutDialog.IsDisposed)
                         {
-                            about.ShowDialog(AILClass.Instance.getParentForm());
+                            mAboutDialog = new AboutDialogOCW(DPOPowerApplication.Instance, mMeasurementManager.GetAppVersion());
                         }
+                        mAboutDialog.Show();
+                        mAboutDialog.BringToFront();
                     }
                     else if (eventName == AppEventArgs.SHOW_HELP_FILE)
                     {
