@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using Beltara.Scope.Applications.DPOPower;
 using ScopeStandIn;
 using Zalrotor.Scope.Applications.AILClassLibrary;
@@ -19,9 +20,14 @@ namespace ScopeHost
         public ScopeWindow(string scene)
         {
             Text = "Scope - " + scene;
-            Width = 1024;
+            Width = 1040;
             Height = 768;
             MenuStrip menu = new MenuStrip();
+            ToolStripMenuItem file = new ToolStripMenuItem("File");
+            file.DropDownItems.Add("Save Setup...", null, (s, e) => SaveSetup());
+            file.DropDownItems.Add("Recall Setup...", null, (s, e) => RecallSetup());
+            file.DropDownItems.Add("Default Setup", null, (s, e) => PowerMeasurementManager.Instance.SetDefaultProperties(new XmlDocument()));
+            menu.Items.Add(file);
             ToolStripMenuItem analyze = new ToolStripMenuItem("Analyze");
             analyze.DropDownItems.Add(DPOPowerApplication.Instance.Name, null, (s, e) => StartApplication());
             ToolStripMenuItem help = new ToolStripMenuItem("Help");
@@ -50,6 +56,33 @@ namespace ScopeHost
                     string contextID;
                     controlWindow.ReturnHelpInformation(out helpFileName, out contextID);
                     MessageBox.Show(this, "No help viewer here. Help would open " + helpFileName + " at topic " + contextID + ".", "Help");
+                }
+            }
+        }
+
+        /// <summary>The scope's setup file: the application writes its part through ISaveRecall.</summary>
+        private void SaveSetup()
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Setup (*.xml)|*.xml" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    XmlDocument setup = new XmlDocument();
+                    PowerMeasurementManager.Instance.SetProperties(setup);
+                    setup.Save(dialog.FileName);
+                }
+            }
+        }
+
+        private void RecallSetup()
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog { Filter = "Setup (*.xml)|*.xml" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    XmlDocument setup = new XmlDocument();
+                    setup.Load(dialog.FileName);
+                    PowerMeasurementManager.Instance.LoadProperties(setup);
                 }
             }
         }

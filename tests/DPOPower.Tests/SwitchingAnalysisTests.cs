@@ -1,0 +1,204 @@
+using System;
+using Beltara.Scope.Applications.Common;
+using Beltara.Scope.Applications.DPOPower;
+using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
+using ScopeStandIn;
+using Xunit;
+
+namespace DPOPower.Tests
+{
+    /// <summary>
+    /// The switching-analysis measurements (Switching Loss, Hi-Power Finder, RDS(on), dv/dt, di/dt, SOA, SOA X-Y)
+    /// run through the manager and worker as the control window drives them.
+    /// </summary>
+    [Collection("Scope")]
+    public class SwitchingAnalysisTests
+    {
+        /// <summary>
+        /// A PWM switch, 1000 samples (10 us) a cycle: on (1 V, 10 A) for samples 0..399, a 20-sample linear
+        /// turn-off (V 1 -> 100 V, I 10 -> 0 A), off (100 V, 0 A), a 20-sample linear turn-on at 900.
+        /// </summary>
+        private static void LoadSwitchingPair()
+        {
+            Func<int, double> fraction = i =>
+            {
+                int k = i % 1000;
+                if (k < 400) return 0;
+                if (k < 420) return (k - 400) / 20.0;
+                if (k < 900) return 1;
+                if (k < 920) return 1 - (k - 900) / 20.0;
+                return 0;
+            };
+            Scene.Load(6000, 1e-8,
+                Scene.Source("CH1", "V", i => 1 + 99 * fraction(i)),
+                Scene.Source("CH2", "A", i => 10 * (1 - fraction(i))));
+        }
+
+        private static BaseBeltaraMeasurement Select(string name, params SourceName[] sources)
+        {
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList(name);
+            for (int i = 0; i < sources.Length; i++)
+            {
+                manager.GetMeasurement().SetSource(i, sources[i]);
+            }
+            return (BaseBeltaraMeasurement)manager.GetMeasurement();
+        }
+
+        private static BaseBeltaraMeasurement RunSingle(BaseBeltaraMeasurement m)
+        {
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.ProcessMeasurements(SequenceMode.SingleRun);
+            Assert.True(manager.Worker.Wait(60000));
+            return m;
+        }
+
+        private static BaseBeltaraMeasurement RunSingle(string name, params SourceName[] sources)
+        {
+            return RunSingle(Select(name, sources));
+        }
+
+        /// <summary>Mask (voltage, current) points of a rectangle from (v0, i0) to (v1, i1).</summary>
+        private static void SetMask(BaseBeltaraMeasurement soa, params double[] points)
+        {
+            MaskConfig mask = (MaskConfig)soa.MeasConfigurationData[0];
+            for (int i = 0; i < points.Length; i += 2)
+            {
+                mask.SetMaskXYValues(-1, points[i], points[i + 1]);
+            }
+        }
+
+        [Fact]
+        public void SwitchingLossComputesTurnOnTurnOffAndConductionLoss()
+        {
+            LoadSwitchingPair();
+            BaseBeltaraMeasurement m = RunSingle("Switching Loss", SourceName.Ch1, SourceName.Ch2);
+
+            // Conduction (Auto mode, MOSFET, 0.02 ohm): I^2 R t = 100 * 0.02 * 4.8 us = 9.6 uJ, 0.96 W at 100 kHz.
+            SwitchingLossResults r = (SwitchingLossResults)m.MeasResultData[0];
+            Assert.Equal("9.600µJ", r.EnergyTable.Rows[2]["Average"]);
+            // Each crossover: 200 ns * 10 * (50 - 33) = 34 uJ, so about (34 + 34 + 9.6) uJ * 100 kHz = 7.76 W a cycle.
+            Assert.Equal(7.76, m.ResultStatisticsInfo.MeanCurrentAcq, 0.1);
+        }
+
+        [Fact]
+        public void DvDtMeasuresEveryRisingAndFallingEdge()
+        {
+            LoadSwitchingPair();
+            BaseBeltaraMeasurement m = RunSingle("dv/dt", SourceName.Ch1);
+
+            // Six turn-offs and six turn-ons, each 99 V in 200 ns: +-495 MV/s; the last edge counts too.
+            RiseFallEdgesResults r = (RiseFallEdgesResults)m.MeasResultData[0];
+            Assert.Equal(6, r.RisingEdgesTable.Rows.Count);
+            Assert.Equal(6, r.FallingEdgesTable.Rows.Count);
+            Assert.Equal(4.95e8, m.ResultStatisticsInfo.MaxCurrentAcq, 1e6);
+            Assert.Equal(-4.95e8, m.ResultStatisticsInfo.MinCurrentAcq, 1e6);
+        }
+
+        [Fact]
+        public void DiDtMeasuresEveryRisingAndFallingEdge()
+        {
+            LoadSwitchingPair();
+            BaseBeltaraMeasurement m = RunSingle("di/dt", SourceName.Ch2);
+
+            // Current edges: 10 A in 200 ns, +-50 MA/s.
+            RiseFallEdgesResults r = (RiseFallEdgesResults)m.MeasResultData[0];
+            Assert.Equal(6, r.RisingEdgesTable.Rows.Count);
+            Assert.Equal(6, r.FallingEdgesTable.Rows.Count);
+            Assert.Equal(5e7, m.ResultStatisticsInfo.MaxCurrentAcq, 1e5);
+            Assert.Equal(-5e7, m.ResultStatisticsInfo.MinCurrentAcq, 1e5);
+        }
+
+        [Fact]
+        public void RdsOnStaticIsVoltageOverCurrent()
+        {
+            // Current saws from 2 to 11.9 A, the voltage across the switch is 0.05 ohm times it.
+            Scene.Load(2000, 1e-8,
+                Scene.Source("CH1", "V", i => 0.05 * (2 + (i % 100) * 0.1)),
+                Scene.Source("CH2", "A", i => 2 + (i % 100) * 0.1));
+            BaseBeltaraMeasurement m = RunSingle("RDS(on)", SourceName.Ch1, SourceName.Ch2);
+
+            Assert.Equal(ResultStatus.Success, m.MeasurementStatus);
+            Assert.Equal(0.05, m.ResultStatisticsInfo.MeanCurrentAcq, 9);
+        }
+
+        [Fact]
+        public void RdsOnDynamicOnDcSignalsGivesTheCodesMessage()
+        {
+            Scene.Load(2000, 1e-8, Scene.Source("CH1", "V", i => 0.5), Scene.Source("CH2", "A", i => 10));
+            BaseBeltaraMeasurement m = Select("RDS(on)", SourceName.Ch1, SourceName.Ch2);
+            ((ResistanceConfig)m.MeasConfigurationData[0]).ResistanceMethod = false;
+            RunSingle(m);
+
+            Assert.Equal(1818, m.GetLastError().ErrorCode);
+            Assert.StartsWith("Make sure input signals are not DC", m.GetLastError().ErrorDescription);
+        }
+
+        [Fact]
+        public void HiPowerFinderFindsThePeakSwitchingPower()
+        {
+            LoadSwitchingPair();
+            BaseBeltaraMeasurement m = RunSingle("Hi-Power Finder", SourceName.Ch1, SourceName.Ch2);
+
+            // Mid-crossover, sample 10 of 20: 50.5 V * 5 A = 252.5 W, at every edge.
+            Assert.Equal(252.5, m.ResultStatisticsInfo.MaxCurrentAcq, 6);
+            Assert.Equal(252.5, m.ResultStatisticsInfo.MinCurrentAcq, 6);
+            // The power waveform its cursors measure energy on is the scope's math channel (Math1 by default).
+            Assert.Equal("Ch1*Ch2", ScopeDevice.Instance.GetParameter("mathWfmMgr.exprMath", 0));
+        }
+
+        [Fact]
+        public void HiPowerFinderWithoutACurrentWaveformGivesTheCodesMessage()
+        {
+            LoadSwitchingPair();
+            // The scene holds nothing on CH3: an empty current waveform beside a 6000-sample voltage.
+            BaseBeltaraMeasurement m = RunSingle("Hi-Power Finder", SourceName.Ch1, SourceName.Ch3);
+
+            Assert.Equal(ResultStatus.NotAvailable, m.MeasurementStatus);
+            Assert.Equal(1701, m.GetLastError().ErrorCode);
+        }
+
+        [Fact]
+        public void SoaCountsTrajectoryPointsInsideTheMask()
+        {
+            LoadSwitchingPair();
+            BaseBeltaraMeasurement m = Select("SOA", SourceName.Ch1, SourceName.Ch2);
+            // 42..58 V, 4.2..5.8 A: three points of each crossover, (45.55 V, 5.5 A), (50.5, 5), (55.45, 4.5);
+            // twelve crossovers give 36 hits.
+            SetMask(m, 42, 4.2, 58, 4.2, 58, 5.8, 42, 5.8);
+            RunSingle(m);
+
+            Assert.Equal(36, m.ResultStatisticsInfo.MeanCurrentAcq);
+            Assert.Equal("36", ((SOAResults)m.MeasResultData[0]).MaskHitsTable.Rows[0]["Value"]);
+        }
+
+        [Fact]
+        public void SoaRejectsAMaskOnAStraightLine()
+        {
+            LoadSwitchingPair();
+            BaseBeltaraMeasurement m = Select("SOA", SourceName.Ch1, SourceName.Ch2);
+            SetMask(m, 0, 0, 50, 5, 100, 10);
+            RunSingle(m);
+
+            Assert.Equal(ResultStatus.NotAvailable, m.MeasurementStatus);
+            Assert.Equal(1813, m.GetLastError().ErrorCode);
+            Assert.StartsWith("Invalid Mask points.", m.GetLastError().ErrorDescription);
+        }
+
+        [Fact]
+        public void SoaXySwitchesTheDisplayToXyAndClearRestoresIt()
+        {
+            LoadSwitchingPair();
+            ScopeUtility.SetDisplayFomrat("DSYytFormat");
+            ScopeUtility.SetDisplayPersistance("DSYoff");
+            BaseBeltaraMeasurement m = RunSingle("SOA X-Y (DPX)", SourceName.Ch1, SourceName.Ch2);
+
+            Assert.Equal("DSYxyFormat", ScopeUtility.GetDisplayFomrat());
+            Assert.Equal("DSYinfinite", ScopeUtility.GetDisplayPersistance());
+            PowerMeasurementManager.Instance.ClearMeasurementResults(ClearType.Clear);
+            Assert.Equal("DSYytFormat", ScopeUtility.GetDisplayFomrat());
+            Assert.Equal("DSYoff", ScopeUtility.GetDisplayPersistance());
+        }
+    }
+}
