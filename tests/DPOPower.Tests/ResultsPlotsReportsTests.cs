@@ -3,6 +3,8 @@ using System.Data;
 using System.IO;
 using System.Threading;
 using Beltara.Scope.Applications.Common;
+using Beltara.Scope.Applications.Common.Interfaces;
+
 using Beltara.Scope.Applications.DPOPower;
 using Zalrotor.Scope.UI.Constants;
 using Xunit;
@@ -78,6 +80,32 @@ namespace DPOPower.Tests
             Assert.Contains("bench note", html);
             Assert.Contains("RefLevel: 50.00%", html);
             Assert.Contains("<td>100.0µs</td>", html);
+        }
+
+        /// <summary>Counts the cursor updates the post-analysis runs.</summary>
+        private class CursorCount : PowerPostAnalysis
+        {
+            public int Updates;
+            public CursorCount() : base(new DataStore()) { }
+            protected override void UpdateCursors() { Updates++; }
+        }
+
+        [Fact]
+        public void CursorPostAnalysisRunsOnlyWhileTheSourcesKeepTheirTOC()
+        {
+            IMeasurement period = RunPeriod().GetMeasurement("Period");
+            CursorCount postAnalysis = new CursorCount();
+
+            postAnalysis.UpdateWfmTOCs(new[] { SourceName.Ch1 });
+            postAnalysis.StartProcessing(period, PostAnalysisMode.Cursor);
+            postAnalysis.PerformPostAnalysis();
+            Assert.Equal(1, postAnalysis.Updates);
+
+            postAnalysis.UpdateWfmTOCs(new[] { SourceName.Ch1 });
+            postAnalysis.StartProcessing(period, PostAnalysisMode.Cursor);
+            new DataStore().Acquire();
+            postAnalysis.PerformPostAnalysis();
+            Assert.Equal(1, postAnalysis.Updates);
         }
 
         [Fact]
