@@ -51,7 +51,7 @@ namespace Beltara.Scope.Applications.Common.Plots
         #region Public Methods
 
         /// <summary>
-        /// Shows the plot under its plot title, replacing the plot shown before under that title.
+        /// Shows the plot under its plot title, replacing the plot shown before under that title; a new plot is selected.
         /// </summary>
         public void UpdatePlots(IPlot plot, IPlotInfo plotInfo)
         {
@@ -69,6 +69,8 @@ namespace Beltara.Scope.Applications.Common.Plots
             if (!this.multiPlotContainer.Contains(plot))
             {
                 this.multiPlotContainer.AddPlot(plot);
+                // Full view shows the selected plot: the plot just added is the one shown.
+                this.multiPlotContainer.SelectedPlot = plot;
             }
             mPlots[title] = plot;
             mPlotInfos[title] = plotInfo;
