@@ -366,8 +366,8 @@ namespace Zalrotor.Components.Common.Plot
 				return;
 			}
 
-			// If the removed plot is selected and another plot follows it in the list, selection
-			// moves to that next plot. The field is assigned directly, so no border change and no
+			// If the removed plot is selected, selection moves to the plot that follows it in the list, or to the first.
+			// The field is assigned directly, so no border change and no
 			// SelectedPlotChanged event happen here.
 			if (selectedPlot != null && _plot.Equals(selectedPlot))
 			{
@@ -375,6 +375,11 @@ namespace Zalrotor.Components.Common.Plot
 				if (selectedIndex + 1 < plotList.Count)
 				{
 					selectedPlot = plotList[selectedIndex + 1];
+				}
+				else
+				{
+					// The last plot in the list: full view then selects the first plot left.
+					selectedPlot = null;
 				}
 			}
 			UnsubscribeFromPlotEvents(_plot);
