@@ -17,9 +17,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerConstants
         public const int TableSize = 100;
 
         /// <summary> Folder of the current harmonics table files. </summary>
-        public static readonly string Folder = Path.Combine(
-            Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
-            "Zalrotor", "BeltaraApplications", "Advanced Power Analysis", "CurrentHarmonics");
+        public const string Folder = "C:\\ProgramData\\Zalrotor\\BeltaraApplications\\Advanced Power Analysis\\CurrentHarmonics";
 
         private double[] dataArray = CreateDefault();
 

@@ -316,8 +316,6 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
             RMSCurrent = mRMS;
             totalCurrentHarmonicDistortion = THD_F_Current;
 
-            ClassharmonicArrayAmpPer = harmonicArrayAmpPer;
-
             // The current-probe table and impedance array are passed for the voltage waveform too,
             // exactly as for current.
             CalculateHarmonics(voltageWaveform, HarmonicOrder, currentHarmonicsIProbeTableEnabled, impedanceArray, mStartIndex, mStopIndex);

@@ -107,9 +107,9 @@ namespace Zalrotor.Scope.UI.CommonControls
 
         private void ShowFace()
         {
-            // A Normal label shows the button text alone (the plot panels' Prev/Next/Save keep the
-            // designer's "Label" caption).
-            base.Text = ButtonLabel == ButtonLabelOption.Normal ? buttonText
+            // A Normal or Text label shows the button text alone (the plot panels' Prev/Next/Save and
+            // the harmonics results' Save Data keep the designer's "Label" caption).
+            base.Text = ButtonLabel == ButtonLabelOption.Normal || ButtonLabel == ButtonLabelOption.Text ? buttonText
                 : (caption.Length > 0 && buttonText.Length > 0) ? caption + "\n" + buttonText : caption + buttonText;
         }
     }
