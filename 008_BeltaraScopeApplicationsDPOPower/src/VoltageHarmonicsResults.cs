@@ -17,6 +17,12 @@ namespace Beltara.Scope.Applications.DPOPower
 
         public void AddDataTables(DataTable resultTableDb, DataTable resultTableVolt, DataTable smallResultTable)
         {
+            // The window reads each overview row as field, value and unit; the voltage overview has
+            // formatted values and no unit column.
+            if (smallResultTable != null && smallResultTable.Columns.Count < 3)
+            {
+                smallResultTable.Columns.Add("Unit", typeof(string));
+            }
             AddDataTables(resultTableDb, resultTableVolt, resultTableDb, resultTableVolt, smallResultTable);
         }
     }
