@@ -4,6 +4,7 @@ using System.Linq;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.DPOPower;
+using ScopeStandIn;
 using Xunit;
 
 namespace DPOPower.Tests
@@ -138,6 +139,22 @@ namespace DPOPower.Tests
             Assert.Equal(3, peaks.Rows.Count);
             Assert.Equal("30.00A", peaks.Rows[0][1]);
             Assert.Equal("-20.00A", peaks.Rows[1][1]);
+        }
+
+        [Fact]
+        public void InRushCurrentCursorsFrameThePickedCycle()
+        {
+            // As the results panel does on a click of the 2nd row: the split cursors go on CH1 around the
+            // -20 A half cycle (peak at 15 ms), from where the 30 A half cycle falls below 5 A (9.47 ms) to
+            // where the 10 A one rises above it (21.67 ms).
+            double[] amplitudes = { 30, 20, 10 };
+            Scene.Load(Count, Step, Scene.Source("CH1", "A", i => (i / 500 < 3 ? amplitudes[i / 500] : 2) * Math.Sin(W * i)));
+            IMeasurement meas = RunSingle("In Rush Current", SourceName.Ch1);
+
+            meas.LinkCursorOnScope(new bool[4], new int[4], new double[] { 1, 0, 0, 0 }, true, false, CursorPosition.Cycle);
+            Assert.Equal("ON", ScopeDevice.Instance.GetParameter("cursorMgr.state", 0));
+            Assert.InRange(ScopeDevice.Instance.GetNumber("cursorMgr.cursor1VBarPosReadOut", 0), 9.4e-3, 9.5e-3);
+            Assert.InRange(ScopeDevice.Instance.GetNumber("cursorMgr.cursor2VBarPosReadOut", 0), 21.6e-3, 21.7e-3);
         }
 
         [Fact]
