@@ -166,7 +166,7 @@ namespace DPOPower.Tests
                 Scene.Source("CH2", "A", i => i < 100 ? 0 : 10 * Math.Exp(-(i - 100) * Step / 0.01)));
             IMeasurement meas = RunSingle("Input Capacitance", SourceName.Ch1, SourceName.Ch2);
 
-            Assert.InRange(((BaseBeltaraMeasurement)meas).ResultStatisticsInfo.MeanCurrentAcq, 0.98e-3, 1.03e-3);
+            Assert.InRange(((BaseBeltaraMeasurement)meas).ResultStatisticsInfo.MeanCurrentAcq, 0.995e-3, 1.01e-3);
         }
     }
 }

@@ -348,15 +348,15 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                     Inst_charge[i - start_index] = charge;
                     ACC_charge[i - start_index] = acc_ch;                
                     // Capacitance is the charge accumulated since the region start over the
-                    // voltage (C = Q / V). Where the voltage is exactly zero, capacitance is
-                    // skipped and the slot keeps its initial 0, which avoids infinity. A voltage
-                    // that is merely near zero can still give a very large value.
-                    if (v_data[i] != 0)
+                    // voltage at the same sample, i + 1 (C = Q / V). Where the voltage is exactly
+                    // zero, capacitance is skipped and the slot keeps its initial 0, which avoids
+                    // infinity. A voltage that is merely near zero can still give a very large value.
+                    if (v_data[i + 1] != 0)
                     {
-                        Inst_cap[i - start_index] = acc_ch / v_data[i];
+                        Inst_cap[i - start_index] = acc_ch / v_data[i + 1];
                         // Time_base receives the same charge / voltage value as Inst_cap, not a
                         // time.
-                        Time_base[i - start_index] = charge / v_data[i];
+                        Time_base[i - start_index] = charge / v_data[i + 1];
                     }
             }
 
