@@ -107,6 +107,8 @@ namespace Beltara.Scope.Applications.DPOPower
             DebugTracer.WriteDebug(CLASS_NAME, "ctor", "EXIT");
         }
 
+        private AboutDialogOCW mAboutDialog;
+
         /// <summary>
         /// This method closes application 
         /// </summary>
@@ -1378,6 +1380,25 @@ namespace Beltara.Scope.Applications.DPOPower
                         {
                             this.SmallProgressControlVisible = false;
                         }
+                    }
+                    else if (eventName == AppEventArgs.SHOW_ABOUT_OCW)
+                    {
+                        // OK only hides the dialog; the same one is shown again.
+                        if (mAboutDialog == null || mAboutDialog.IsDisposed)
+                        {
+                            mAboutDialog = new AboutDialogOCW(DPOPowerApplication.Instance, mMeasurementManager.GetAppVersion());
+                        }
+                        mAboutDialog.Show();
+                        mAboutDialog.BringToFront();
+                    }
+                    else if (eventName == AppEventArgs.SHOW_HELP_FILE)
+                    {
+                        // Opens the help file at the topic of the current tab and measurement.
+                        string helpFileName;
+                        string contextID;
+                        ReturnHelpInformation(out helpFileName, out contextID);
+                        DebugTracer.WriteInfo(CLASS_NAME, "ShowHelpFile", helpFileName + " : " + contextID);
+                        Help.ShowHelp(this, helpFileName, HelpNavigator.Topic, contextID);
                     }
                 }
             }
