@@ -275,15 +275,20 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                         if (!isLimitcrossed)
                         {
                             peaklist.Add(total);
-                            // yvals is never filled, so the stored index is the offset within the
-                            // cycle, not within the record.
+                            // The index is offset into the concatenated plot data, which holds the
+                            // kept cycles one after the other.
                             peakIndexlist.Add(peakid + yvals.Count);
+                            for (int j = 0; j < sub.Length; j++)
+                            {
+                                yvals.Add(sub[j]);
+                                xvals.Add((startIndex[i] + j) * dt);
+                            }
                         }
                     }
                 }
             }
-            yData = null;
-            xData = null;
+            yData = yvals.ToArray();
+            xData = xvals.ToArray();
             peaks = peaklist.ToArray();
             means = meanlist.ToArray();
             peakIndexes = peakIndexlist.ToArray();
