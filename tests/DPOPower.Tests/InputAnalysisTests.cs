@@ -4,6 +4,7 @@ using System.Linq;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.DPOPower;
+using ScopeStandIn;
 using Xunit;
 
 namespace DPOPower.Tests
@@ -141,6 +142,22 @@ namespace DPOPower.Tests
         }
 
         [Fact]
+        public void InRushCurrentCursorsFrameThePickedCycle()
+        {
+            // As the results panel does on a click of the 2nd row: the split cursors go on CH1 around the
+            // -20 A half cycle (peak at 15 ms), from where the 30 A half cycle falls below 5 A (9.47 ms) to
+            // where the 10 A one rises above it (21.67 ms).
+            double[] amplitudes = { 30, 20, 10 };
+            Scene.Load(Count, Step, Scene.Source("CH1", "A", i => (i / 500 < 3 ? amplitudes[i / 500] : 2) * Math.Sin(W * i)));
+            IMeasurement meas = RunSingle("In Rush Current", SourceName.Ch1);
+
+            meas.LinkCursorOnScope(new bool[4], new int[4], new double[] { 1, 0, 0, 0 }, true, false, CursorPosition.Cycle);
+            Assert.Equal("ON", ScopeDevice.Instance.GetParameter("cursorMgr.state", 0));
+            Assert.InRange(ScopeDevice.Instance.GetNumber("cursorMgr.cursor1VBarPosReadOut", 0), 9.4e-3, 9.5e-3);
+            Assert.InRange(ScopeDevice.Instance.GetNumber("cursorMgr.cursor2VBarPosReadOut", 0), 21.6e-3, 21.7e-3);
+        }
+
+        [Fact]
         public void InputCapacitanceGivesChargeOverVoltage()
         {
             // 100 V through 10 ohm into 1000 uF (tau 10 ms) from 2 ms on: C = Q / V = 1000 uF.
@@ -149,7 +166,7 @@ namespace DPOPower.Tests
                 Scene.Source("CH2", "A", i => i < 100 ? 0 : 10 * Math.Exp(-(i - 100) * Step / 0.01)));
             IMeasurement meas = RunSingle("Input Capacitance", SourceName.Ch1, SourceName.Ch2);
 
-            Assert.InRange(((BaseBeltaraMeasurement)meas).ResultStatisticsInfo.MeanCurrentAcq, 0.98e-3, 1.03e-3);
+            Assert.InRange(((BaseBeltaraMeasurement)meas).ResultStatisticsInfo.MeanCurrentAcq, 0.995e-3, 1.01e-3);
         }
     }
 }
