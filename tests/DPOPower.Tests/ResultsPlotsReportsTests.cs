@@ -82,6 +82,36 @@ namespace DPOPower.Tests
             Assert.Contains("<td>100.0µs</td>", html);
         }
 
+        /// <summary>
+        /// A 1 V 10 kHz sine on CH1, 1000 samples at 1 us: the Spectrum plot's details panel saves the plotted
+        /// points, 1 kHz apart, with the tone at 10 kHz reading 707.1 mV rms.
+        /// </summary>
+        [Fact]
+        public void SpectrumSaveDataWritesThePlottedPoints()
+        {
+            Scene.Load(1000, 1e-6, Scene.Source("CH1", "V", i => Math.Sin(2 * Math.PI * i / 100.0)));
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList("Spectral Analysis");
+            manager.GetMeasurement().SetSource(0, SourceName.Ch1);
+            manager.AddPlot("Spectral Analysis", PlotType.FrequencyDomain, "Spectrum");
+            manager.ProcessMeasurements(SequenceMode.SingleRun);
+            Assert.True(manager.Worker.Wait(60000));
+            IPlotInfo plotInfo = ((BaseBeltaraMeasurement)manager.GetMeasurement()).SelectedPlotInfoList[0];
+            string csv = Path.Combine(Path.GetTempPath(), "dpopower-spectrum-" + Guid.NewGuid().ToString("N") + ".csv");
+
+            new Beltara.Scope.Applications.DPOPower.Plots.SpectralAnalysisPlotDataHandling(
+                plotInfo.X_Axis, plotInfo.Y_Axis, "V", 0).HandleSavePlot(csv);
+
+            string[] lines = File.ReadAllLines(csv);
+            Assert.Equal("X-Axis Data,Y-Axis Data", lines[3]);
+            Assert.Equal(plotInfo.X_Axis.Length + 4, lines.Length);
+            string[] tone = lines[4 + 10].Split(',');
+            Assert.Equal(10000, double.Parse(tone[0]), 6);
+            Assert.Equal(0.7071, double.Parse(tone[1]), 4);
+            manager.RemoveAllPlots();
+        }
+
         /// <summary>Counts the cursor updates the post-analysis runs.</summary>
         private class CursorCount : PowerPostAnalysis
         {
