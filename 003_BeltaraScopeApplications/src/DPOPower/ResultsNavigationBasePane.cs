@@ -35,6 +35,7 @@ namespace Beltara.Scope.Applications.DPOPower
         private AccumulatedResultsUserControl mAccumulatedResultsPanel;
         private BaseResultsUserControl mNoResultsPanel;
         private bool mIsUpdating = false;
+        private volatile bool mIsRefreshPosted = false;
 
         /// <summary>
         /// Taken once per pane from the shared PowerMeasurementManager instance.
@@ -58,6 +59,7 @@ namespace Beltara.Scope.Applications.DPOPower
             mMeasurementManager.WorkerMeasSummaryResultsChanged += HandleMeasurementManager_ResultsChanged;
             mMeasurementManager.WorkerMeasAccumulatedResultsChanged += HandleMeasurementManager_ResultsChanged;
             mMeasurementManager.MeasResultsUpdated += HandleMeasurementManager_ResultsChanged;
+            mMeasurementManager.ClearResultsOperation += HandleMeasurementManager_ResultsChanged;
 
             UpdateResultsPanel();
         }
@@ -89,8 +91,16 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if (InvokeRequired)
             {
+                // A free run reports every pass; one refresh waiting on the UI thread covers them
+                // all, so the UI thread is not flooded.
+                if (mIsRefreshPosted)
+                {
+                    return;
+                }
+                mIsRefreshPosted = true;
                 BeginInvoke((System.Windows.Forms.MethodInvoker)delegate()
                 {
+                    mIsRefreshPosted = false;
                     UpdateResultsPanel();
                 });
                 return;
@@ -286,6 +296,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 mMeasurementManager.WorkerMeasSummaryResultsChanged -= HandleMeasurementManager_ResultsChanged;
                 mMeasurementManager.WorkerMeasAccumulatedResultsChanged -= HandleMeasurementManager_ResultsChanged;
                 mMeasurementManager.MeasResultsUpdated -= HandleMeasurementManager_ResultsChanged;
+                mMeasurementManager.ClearResultsOperation -= HandleMeasurementManager_ResultsChanged;
             }
             base.Dispose(disposing);
         }

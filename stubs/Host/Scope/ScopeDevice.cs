@@ -280,9 +280,13 @@ namespace ScopeStandIn
             for (int m = 0; m < 4; m++) ComputeMath(m);
         }
 
+        /// <summary>Time one acquisition takes (trigger and record): it paces a free run.</summary>
+        private const int AcquisitionMilliseconds = 100;
+
         /// <summary>One acquisition: every source gets a new TOC and the math channels are recomputed.</summary>
         public void Acquire()
         {
+            System.Threading.Thread.Sleep(AcquisitionMilliseconds);
             for (int m = 0; m < 4; m++) ComputeMath(m);
             lock (mLock)
             {

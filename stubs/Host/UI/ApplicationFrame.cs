@@ -104,20 +104,30 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
         {
             Size = new Size(90, 140);
             RunBtnHandle = AddButton("Run", 0);
+            stopButton = AddButton("Stop", 0);
+            stopButton.Visible = false;
             SingleBtnHandle = AddButton("Single", 1);
             RecalcBtnHandle = AddButton("Recalc", 2);
             Button clear = AddButton("Clear", 3);
 
+            // Run and Stop share one place: a click on either shows the other. Stop is its own
+            // button, so disabling RunBtnHandle while a run is going leaves Stop usable.
             RunBtnHandle.Click += (s, e) =>
             {
-                string item = RunBtnHandle.Text;
-                RunBtnHandle.Text = item == "Run" ? "Stop" : "Run";
-                OnAppSeqCtrlRunBtnClick?.Invoke(this, new ClickArgAppSeqCtrl(item));
+                ShowStop(true);
+                OnAppSeqCtrlRunBtnClick?.Invoke(this, new ClickArgAppSeqCtrl("Run"));
+            };
+            stopButton.Click += (s, e) =>
+            {
+                ShowStop(false);
+                OnAppSeqCtrlRunBtnClick?.Invoke(this, new ClickArgAppSeqCtrl("Stop"));
             };
             SingleBtnHandle.Click += (s, e) => OnAppSeqCtrlRunBtnClick?.Invoke(this, new ClickArgAppSeqCtrl("Single"));
             RecalcBtnHandle.Click += (s, e) => OnAppSeqCtrlRunBtnClick?.Invoke(this, new ClickArgAppSeqCtrl("Recalc"));
             clear.Click += (s, e) => OnAppSeqCtrlClearBtnClick?.Invoke(this, new ClickArgAppSeqCtrl("Clear"));
         }
+
+        private readonly Button stopButton;
 
         public Button RunBtnHandle { get; private set; }
 
@@ -125,13 +135,19 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
 
         public Button RecalcBtnHandle { get; private set; }
 
-        /// <summary>Back to idle: Run shows "Run", all buttons enabled.</summary>
+        /// <summary>Back to idle: Run in place of Stop, all buttons enabled.</summary>
         public void SetDefaults()
         {
-            RunBtnHandle.Text = "Run";
+            ShowStop(false);
             RunBtnHandle.Enabled = true;
             SingleBtnHandle.Enabled = true;
             RecalcBtnHandle.Enabled = true;
+        }
+
+        private void ShowStop(bool stop)
+        {
+            stopButton.Visible = stop;
+            RunBtnHandle.Visible = !stop;
         }
 
         private Button AddButton(string text, int row)

@@ -455,7 +455,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 measurement.ClearResults(clearType);
             }
             worker.ClearResults();
-            ClearResultsOperation?.Invoke(this, EventArgs.Empty);
+            // Only a full clear is a clear operation, not the summary cleared before Single or Run;
+            // while a sequence runs, it resets the sequencer itself when it ends.
+            if (clearType == ClearType.Clear && !worker.IsProcessing)
+            {
+                ClearResultsOperation?.Invoke(this, EventArgs.Empty);
+            }
             return true;
         }
 
