@@ -886,6 +886,9 @@ namespace Beltara.Scope.Applications.DPOPower
 
                     if (index >= 0 && index < measurementGridView.Rows.Count)
                     {
+                        // The grid is single-select, but selecting a row by code does not
+                        // deselect the other one on every platform.
+                        measurementGridView.ClearSelection();
                         measurementGridView.Rows[index].Selected = true;
                         UpdateIndividualNavigationPanes();
                     }

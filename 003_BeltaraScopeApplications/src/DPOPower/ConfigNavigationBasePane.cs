@@ -111,6 +111,9 @@ namespace Beltara.Scope.Applications.DPOPower
                 int configIndex = this.SelectedMeasurementGridCtrl.SelectedRows[0].Index;
 
                 mMeasurementManager.SelectedMeasurementIndex = configIndex;
+                // A new selection refreshes this pane again from the manager's event (the grid's
+                // selection handler); the tabs it filled in are replaced here, not added to.
+                this.mCategoryTab.TabText.Clear();
                 IMeasurement activeMeasurement = mMeasurementManager.ActiveMeasurements[configIndex];
 
                 if (activeMeasurement != null)

@@ -22,6 +22,7 @@ namespace Beltara.Scope.Applications.DPOPower
         private IMeasurementManager mMeasurementManager = PowerMeasurementManager.Instance;
         private ResultsNavigationEH eventHandler;
         private DataTable summaryTable;
+        private bool isRebinding;
         #region Constructor
 
         /// <summary>
@@ -98,8 +99,10 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             DebugTracer.WriteDebug(CLASS_NAME, "mSelectedMeasurementList_SelectionChanged", "Enter");
             // The grid is full-row and single-select, so at most one row is selected. The count
-            // check skips the moments when the data source is swapped and no row is selected.
-            if (this.mSelectedMeasurementList.SelectedRows.Count > 0)
+            // check skips the moments when the data source is swapped and no row is selected; the
+            // rows the grid selects while it is rebound and set back to the manager's selection are
+            // not the user's choice either.
+            if (this.mSelectedMeasurementList.SelectedRows.Count > 0 && !this.isRebinding)
             {
                 DataGridViewCell presentCell = this.mSelectedMeasurementList.SelectedRows[0].Cells[0];
                 // Column 0 holds the measurement name, and that name becomes the selection key for
@@ -129,6 +132,7 @@ namespace Beltara.Scope.Applications.DPOPower
             // UpdatActiveMeasurement then selects nothing.
             this.eventHandler.BuildSummaryTable(this.mMeasurementManager, ref this.summaryTable);
 
+            this.isRebinding = true;
             if (this.summaryTable != null)
             {
                 this.mSelectedMeasurementList.DataSource = this.summaryTable;
@@ -143,6 +147,7 @@ namespace Beltara.Scope.Applications.DPOPower
             // Runs after the rebind, because setting DataSource resets the selection. Without
             // this, the active measurement would be lost on every refresh.
             this.UpdatActiveMeasurement(measurementselected);
+            this.isRebinding = false;
             DebugTracer.WriteDebug(CLASS_NAME, "UpdateSummaryTable", "Exit");
         }
 
@@ -204,8 +209,7 @@ namespace Beltara.Scope.Applications.DPOPower
                             }
                             this.mSelectedMeasurementList.Rows[index].Selected = true;
                             // Setting CurrentCell as well as Selected moves the focus rectangle
-                            // and scrolls the row into view. It also raises SelectionChanged,
-                            // which writes the same name back to the measurement manager.
+                            // and scrolls the row into view.
                             this.mSelectedMeasurementList.CurrentCell = this.mSelectedMeasurementList.Rows[index].Cells[0];
                             break;
                         }

@@ -175,6 +175,9 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
         public BeltaraApplicationCW()
         {
             Size = new Size(1000, 280);
+            // The window has its binding context from the start: Mono makes row 0 of every grid in
+            // it current again when a pane shown later creates the context.
+            BindingContext = new BindingContext();
             m_objCWWithTitleControl = new CWWithTitleControl { Bounds = new Rectangle(0, 0, 600, 18), Font = new Font("Arial", 9F, FontStyle.Bold) };
             m_objNavigationPanel = new NavigationPanel((s, e) => ShowNavigationPanel(s, e)) { Bounds = new Rectangle(0, 20, 78, 256) };
             AppSequencerControl = new AppSequencerControl { Location = new Point(896, 15) };
