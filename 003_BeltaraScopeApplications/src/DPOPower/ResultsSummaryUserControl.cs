@@ -129,9 +129,6 @@ namespace Beltara.Scope.Applications.DPOPower
             // UpdatActiveMeasurement then selects nothing.
             this.eventHandler.BuildSummaryTable(this.mMeasurementManager, ref this.summaryTable);
 
-            // Read before the rebind: setting DataSource selects the first row, and its selection
-            // change makes that row's measurement the selected one.
-            string measurementselected = mMeasurementManager.SelectedMeasurementDisplayName;
             if (this.summaryTable != null)
             {
                 this.mSelectedMeasurementList.DataSource = this.summaryTable;
@@ -142,6 +139,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             this.mSelectedMeasurementList.Invalidate();
 
+            string measurementselected = mMeasurementManager.SelectedMeasurementDisplayName;
             // Runs after the rebind, because setting DataSource resets the selection. Without
             // this, the active measurement would be lost on every refresh.
             this.UpdatActiveMeasurement(measurementselected);
