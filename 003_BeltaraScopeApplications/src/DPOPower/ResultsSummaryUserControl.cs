@@ -99,7 +99,9 @@ namespace Beltara.Scope.Applications.DPOPower
             DebugTracer.WriteDebug(CLASS_NAME, "mSelectedMeasurementList_SelectionChanged", "Enter");
             // The grid is full-row and single-select, so at most one row is selected. The count
             // check skips the moments when the data source is swapped and no row is selected.
-            if (this.mSelectedMeasurementList.SelectedRows.Count > 0)
+            // A rebind of the grid while its tab is hidden selects its first row; only a shown grid
+            // passes its selection on.
+            if (this.mSelectedMeasurementList.Visible && this.mSelectedMeasurementList.SelectedRows.Count > 0)
             {
                 DataGridViewCell presentCell = this.mSelectedMeasurementList.SelectedRows[0].Cells[0];
                 // Column 0 holds the measurement name, and that name becomes the selection key for
