@@ -124,6 +124,9 @@ namespace Beltara.Scope.Applications.DPOPower
 
                         if (supportedconfigList != null)
                         {
+                            // Setting the selected index above refreshes this pane once more, and
+                            // that call has already added its tabs.
+                            this.mCategoryTab.TabText.Clear();
                             foreach (ConfigurationType config in supportedconfigList)
                             {
                                 this.mCategoryTab.TabText.Add(new BeltaraTabItem(mapper.GetConfigPanelName(config)));
