@@ -163,6 +163,47 @@ namespace Zalrotor.Scope.UI.CommonControls
         public bool UseCustomVectorImage { get; set; }
     }
 
+    /// <summary>The items of a button pad or tab strip: every change rebuilds the owner's buttons once.</summary>
+    public class RebuildingCollection<T> : Collection<T>
+    {
+        private readonly Action rebuild;
+        private bool adding;
+
+        internal RebuildingCollection(Action rebuild)
+        {
+            this.rebuild = rebuild;
+        }
+
+        public void AddRange(IEnumerable<T> items)
+        {
+            adding = true;
+            foreach (T item in items)
+            {
+                Add(item);
+            }
+
+            adding = false;
+            rebuild();
+        }
+
+        protected override void InsertItem(int index, T item)
+        {
+            base.InsertItem(index, item);
+            if (!adding) rebuild();
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            base.RemoveItem(index);
+            rebuild();
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            rebuild();
+        }
+    }
     /// <summary>A pad of buttons, one per item of ButtonTextArray; a click raises ButtonClicked(button, index).</summary>
     public class BeltaraButtonPad : UserControl
     {
@@ -175,11 +216,11 @@ namespace Zalrotor.Scope.UI.CommonControls
 
         public BeltaraButtonPad()
         {
-            ButtonTextArray = new ItemCollection(this);
+            ButtonTextArray = new RebuildingCollection<ButtonTextItem>(Rebuild);
             Controls.Add(captionLabel);
         }
 
-        public ItemCollection ButtonTextArray { get; private set; }
+        public RebuildingCollection<ButtonTextItem> ButtonTextArray { get; private set; }
 
         public string Caption
         {
@@ -319,46 +360,6 @@ namespace Zalrotor.Scope.UI.CommonControls
             LayoutButtons();
         }
 
-        public class ItemCollection : Collection<ButtonTextItem>
-        {
-            private readonly BeltaraButtonPad owner;
-            private bool adding;
-
-            internal ItemCollection(BeltaraButtonPad owner)
-            {
-                this.owner = owner;
-            }
-
-            public void AddRange(IEnumerable<ButtonTextItem> items)
-            {
-                adding = true;
-                foreach (ButtonTextItem item in items)
-                {
-                    Add(item);
-                }
-
-                adding = false;
-                owner.Rebuild();
-            }
-
-            protected override void InsertItem(int index, ButtonTextItem item)
-            {
-                base.InsertItem(index, item);
-                if (!adding) owner.Rebuild();
-            }
-
-            protected override void RemoveItem(int index)
-            {
-                base.RemoveItem(index);
-                owner.Rebuild();
-            }
-
-            protected override void ClearItems()
-            {
-                base.ClearItems();
-                owner.Rebuild();
-            }
-        }
 
         /// <summary>Click argument: its text is the index of the clicked button.</summary>
         private class ButtonIndexArgs : EventArgs
@@ -600,10 +601,10 @@ namespace Zalrotor.Scope.UI.CommonControls
 
         public BeltaraTab()
         {
-            TabText = new TabCollection(this);
+            TabText = new RebuildingCollection<BeltaraTabItem>(Rebuild);
         }
 
-        public TabCollection TabText { get; private set; }
+        public RebuildingCollection<BeltaraTabItem> TabText { get; private set; }
 
         public string[] Items
         {
@@ -663,46 +664,6 @@ namespace Zalrotor.Scope.UI.CommonControls
             }
         }
 
-        public class TabCollection : Collection<BeltaraTabItem>
-        {
-            private readonly BeltaraTab owner;
-            private bool adding;
-
-            internal TabCollection(BeltaraTab owner)
-            {
-                this.owner = owner;
-            }
-
-            public void AddRange(IEnumerable<BeltaraTabItem> items)
-            {
-                adding = true;
-                foreach (BeltaraTabItem item in items)
-                {
-                    Add(item);
-                }
-
-                adding = false;
-                owner.Rebuild();
-            }
-
-            protected override void InsertItem(int index, BeltaraTabItem item)
-            {
-                base.InsertItem(index, item);
-                if (!adding) owner.Rebuild();
-            }
-
-            protected override void RemoveItem(int index)
-            {
-                base.RemoveItem(index);
-                owner.Rebuild();
-            }
-
-            protected override void ClearItems()
-            {
-                base.ClearItems();
-                owner.Rebuild();
-            }
-        }
     }
 
     /// <summary>
