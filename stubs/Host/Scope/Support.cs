@@ -215,20 +215,11 @@ namespace Beltara.Scope.Support
         public EdgeDirection Direction;
     }
 
-    /// <summary>Edge directions; reading past the end gives the last direction.</summary>
-    public class EdgeDirectionList : List<EdgeDirection>
-    {
-        public new EdgeDirection this[int index]
-        {
-            get { return index < Count ? base[index] : (Count > 0 ? base[Count - 1] : EdgeDirection.Rising); }
-        }
-    }
-
     public interface IEdges : IEnumerable<Edge>
     {
         int Count { get; set; }
         Edge this[int index] { get; }
-        EdgeDirectionList Direction { get; }
+        IList<EdgeDirection> Direction { get; }
         EdgeDirection FirstEdgeDirection { get; }
         IList<Edge> Rise { get; }
         IList<Edge> Fall { get; }
@@ -251,12 +242,11 @@ namespace Beltara.Scope.Support
             set { if (value >= 0 && value < mEdges.Count) mEdges.RemoveRange(value, mEdges.Count - value); }
         }
 
-        /// <summary>Reading past the end gives an empty edge (all times 0).</summary>
-        public Edge this[int index] { get { return index < mEdges.Count ? mEdges[index] : new Edge(); } }
+        public Edge this[int index] { get { return mEdges[index]; } }
 
-        public EdgeDirectionList Direction
+        public IList<EdgeDirection> Direction
         {
-            get { var list = new EdgeDirectionList(); list.AddRange(mEdges.Select(e => e.Direction)); return list; }
+            get { return mEdges.Select(e => e.Direction).ToList(); }
         }
 
         public EdgeDirection FirstEdgeDirection { get { return mEdges.Count > 0 ? mEdges[0].Direction : EdgeDirection.Rising; } }
