@@ -544,6 +544,11 @@ namespace Beltara.Scope.Applications.DPOPower
                 PlotTypeClass supported = measurement.SuportedPlotTypes?.FirstOrDefault(p => p.DisplayName == plotDispName);
                 PlotType plotType = supported != null ? supported.PlotType : plotInfo != null ? plotInfo.PlotType : default(PlotType);
                 plotManager.AddPlot(measurement.MeasurementDisplayName, plotType, plotDispName);
+                // A plot info the measurement holds itself (the shared SOA overlay) is drawn as it stands.
+                if (plotInfo != null && !measurement.SelectedPlotInfoList.Contains(plotInfo))
+                {
+                    plotManager.UpdatePlots(plotInfo);
+                }
             }
         }
 
