@@ -379,6 +379,8 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             lastSequenceMode = seqMode;
             SequenceModeChanged?.Invoke(this, new ActiveSequenceModeEventArgs(seqMode));
+            // Each run draws its plots anew, also after a closed plot form cancelled the earlier updates.
+            plotManager.SetupPlotUpdationCancellationTokenSource();
             worker.StartProcessing(activeMeasurements, seqMode);
         }
 
