@@ -83,6 +83,23 @@ namespace DPOPower.Tests
         }
 
         [Fact]
+        public void SwitchingLossWithAnRdsOnProfileGrowsRdsOnWithTheCurrent()
+        {
+            LoadSwitchingPair();
+            BaseBeltaraMeasurement m = Select("Switching Loss", SourceName.Ch1, SourceName.Ch2);
+            // The Rds(On) Setup dialog of a User MOSFET with Use Profile: Rds(on) = 0.05 + 0.01 * I.
+            PwmDeviceUserProfileConfig device = (PwmDeviceUserProfileConfig)m.MeasConfigurationData[0];
+            device.DeviceMode = Beltara.Scope.Applications.DPOPower.PowerConstants.DeviceMode.User;
+            device.UseProfile = true;
+            device.RDSMin = 0.05;
+            device.RDSCoEfficient = 0.01;
+            RunSingle(m);
+
+            // At 10 A, 0.15 ohm: 100 * 0.15 * 4.8 us = 72 uJ.
+            Assert.Equal("72.00µJ", ((SwitchingLossResults)m.MeasResultData[0]).EnergyTable.Rows[2]["Average"]);
+        }
+
+        [Fact]
         public void DvDtMeasuresEveryRisingAndFallingEdge()
         {
             LoadSwitchingPair();
