@@ -1,9 +1,12 @@
 // Stand-in for the scope's own program: loads a scene into the scope stand-in, opens the scope window and
-// starts the power-analysis plug-in in its control-window area.
+// starts the power-analysis plug-in in its control-window area. Its Scope menu stands in for the scope's own
+// acquisition, cursor and zoom controls: after a cursor or zoom change the scope asks the application to re-analyse.
 using System;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
+using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.DPOPower;
 using ScopeStandIn;
 using Zalrotor.Scope.Applications.AILClassLibrary;
@@ -28,6 +31,11 @@ namespace ScopeHost
             file.DropDownItems.Add("Recall Setup...", null, (s, e) => RecallSetup());
             file.DropDownItems.Add("Default Setup", null, (s, e) => PowerMeasurementManager.Instance.SetDefaultProperties(new XmlDocument()));
             menu.Items.Add(file);
+            ToolStripMenuItem scope = new ToolStripMenuItem("Scope");
+            scope.DropDownItems.Add("Single", null, (s, e) => ScopeDevice.Instance.Acquire());
+            scope.DropDownItems.Add("Move Cursors", null, (s, e) => MoveCursors());
+            scope.DropDownItems.Add("Zoom In", null, (s, e) => ZoomIn());
+            menu.Items.Add(scope);
             ToolStripMenuItem analyze = new ToolStripMenuItem("Analyze");
             analyze.DropDownItems.Add(DPOPowerApplication.Instance.Name, null, (s, e) => StartApplication());
             ToolStripMenuItem help = new ToolStripMenuItem("Help");
@@ -58,6 +66,29 @@ namespace ScopeHost
                     MessageBox.Show(this, "No help viewer here. Help would open " + helpFileName + " at topic " + contextID + ".", "Help");
                 }
             }
+        }
+
+        /// <summary>A cursor change: the vertical bars move 5 % inwards (back out when they meet) and the selected
+        /// measurement is post-analysed.</summary>
+        private void MoveCursors()
+        {
+            ScopeDevice scope = ScopeDevice.Instance;
+            double position = scope.GetNumber("cursorMgr.cursor1VBarPos", 0) + 5;
+            position = position >= 50 ? 10 : position;
+            scope.SetParameter("cursorMgr.state", 0, "ON");
+            scope.SetParameter("cursorMgr.cursor1VBarPos", 0, position.ToString(CultureInfo.InvariantCulture));
+            scope.SetParameter("cursorMgr.cursor2VBarPos", 0, (100 - position).ToString(CultureInfo.InvariantCulture));
+            PowerMeasurementManager.Instance.PostProcess(PowerMeasurementManager.Instance.SelectedMeasurementDisplayName, PostAnalysisMode.Cursor);
+        }
+
+        /// <summary>A zoom change: the zoom factor (zoomMgr.horzScale) doubles and the selected measurement is
+        /// post-analysed.</summary>
+        private void ZoomIn()
+        {
+            ScopeDevice scope = ScopeDevice.Instance;
+            scope.SetParameter("zoomMgr.state", 0, "ON");
+            scope.SetParameter("zoomMgr.horzScale", 0, (scope.GetNumber("zoomMgr.horzScale", 0) * 2).ToString(CultureInfo.InvariantCulture));
+            PowerMeasurementManager.Instance.PostProcess(PowerMeasurementManager.Instance.SelectedMeasurementDisplayName, PostAnalysisMode.Zoom);
         }
 
         /// <summary>The scope's setup file: the application writes its part through ISaveRecall.</summary>
