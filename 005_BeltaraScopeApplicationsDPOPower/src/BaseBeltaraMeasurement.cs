@@ -722,6 +722,8 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             foreach (IPlotInfo plotInfo in mSelectedPlotInfo)
             {
+                // Rebuilt as the plot manager first titles a plot, so a title a run extends does not grow run by run.
+                plotInfo.PlotTitle = MeasurementDisplayName + " : " + plotInfo.DisplayName;
                 NotifyUpdatePlotInfo(plotInfo, PlotStateEventArgs.UPDATE_PLOT_TITLE);
             }
         }

@@ -527,8 +527,9 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
         /// </summary>
         public override void FillVerticalUnitsDropDwonValue()
         {
-            // set the scope parameter values into the vertical units drop down
-            this.SetVerticalScaleDropdown(new string[2] { "dBu", "Rms" });
+            // set the scope parameter values into the vertical units drop down, in the order of HarmonicsUnits
+            // (the measurement draws the units at the drop-down's index)
+            this.SetVerticalScaleDropdown(new string[2] { "Rms", "dBu" });
         }
 
         /// <summary>

@@ -379,6 +379,8 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             lastSequenceMode = seqMode;
             SequenceModeChanged?.Invoke(this, new ActiveSequenceModeEventArgs(seqMode));
+            // A closed plot window cancels the plot updates of the run it was showing; each run draws again.
+            plotManager.SetupPlotUpdationCancellationTokenSource();
             worker.StartProcessing(activeMeasurements, seqMode);
         }
 
