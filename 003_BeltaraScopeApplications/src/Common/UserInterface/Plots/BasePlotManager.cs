@@ -107,7 +107,9 @@ namespace Beltara.Scope.Applications.Common.Plots
             RaisePlotStateChanged(PlotStateEventArgs.ADD_PLOT, plotInfo, null);
 
             // The measurement fills the plot info from its latest results and reports it back
-            // through UpdatePlots; without results it plots nothing yet.
+            // through UpdatePlots; without results it plots nothing yet. A plot window closed earlier
+            // cancelled the updates of its run; the added plot is drawn anew.
+            SetupPlotUpdationCancellationTokenSource();
             measurement.RunPlots(plotInfo);
 
             DebugTracer.WriteDebug(CLASS_NAME, "AddPlot", "EXIT");
