@@ -340,7 +340,10 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
                 if (dialog is SaveFileDialog) ((SaveFileDialog)dialog).OverwritePrompt = false;
                 if (dialog.ShowDialog(FindForm()) == DialogResult.OK)
                 {
-                    TakePath(dialog.FileName);
+                    // The scope, a Windows program, hands back "folder\name": the file name after a backslash.
+                    string picked = dialog.FileName;
+                    int slash = picked.LastIndexOf('/');
+                    TakePath(slash < 0 ? picked : picked.Substring(0, slash) + "\\" + picked.Substring(slash + 1));
                 }
             }
         }
