@@ -82,6 +82,41 @@ namespace DPOPower.Tests
             Assert.Contains("<td>100.0µs</td>", html);
         }
 
+        /// <summary>Save after one run, Append after a second: the report holds both entries, each with its comment.</summary>
+        [Fact]
+        public void AppendedReportHoldsBothRuns()
+        {
+            PowerMeasurementManager manager = RunPeriod();
+            string name = "dpopower-append-" + Guid.NewGuid().ToString("N") + ".mht";
+            string report = Path.Combine(Path.GetTempPath(), name);
+            // Waits for a finished report (the MIME closing boundary) other than the one given.
+            Func<string, string> written = previous =>
+            {
+                string text = null;
+                for (int i = 0; i < 300 && (text == null || text == previous || !text.EndsWith("--\r\n")); i++)
+                {
+                    Thread.Sleep(100);
+                    text = File.Exists(report) ? File.ReadAllText(report) : null;
+                }
+                return text;
+            };
+            manager.ChangeReportState(ReportConfigType.ViewReportAfterGenerating.ToString(), false);
+            manager.ChangeReportState(ReportConfigType.CurrentFilePath.ToString(), Path.GetTempPath().TrimEnd('/') + "\\" + name);
+            manager.ChangeReportState(ReportConfigType.UserComment.ToString(), "first run");
+            manager.ChangeReportState(ReportConfigType.ActionType.ToString(), ReportActionType.Save);
+            string saved = written(null);
+
+            RunPeriod();
+            manager.ChangeReportState(ReportConfigType.UserComment.ToString(), "second run");
+            manager.ChangeReportState(ReportConfigType.ActionType.ToString(), ReportActionType.Append);
+            string html = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(
+                written(saved).Split(new[] { "\r\n\r\n" }, StringSplitOptions.None)[3]));
+
+            Assert.Contains("first run", html);
+            Assert.Contains("second run", html);
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(html, "Current Acq").Count);
+        }
+
         /// <summary>
         /// A 1 V 10 kHz sine on CH1, 1000 samples at 1 us: the Spectrum plot's details panel saves the plotted
         /// points, 1 kHz apart, with the tone at 10 kHz reading 707.1 mV rms.
