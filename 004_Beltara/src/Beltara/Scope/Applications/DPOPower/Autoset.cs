@@ -22,11 +22,20 @@ namespace Beltara.Scope.Applications.DPOPower
     /// </summary>
     public class AutosetFunction
     {
-        private static readonly AutosetFunction instance = new AutosetFunction();
+        private static AutosetFunction instance = new AutosetFunction();
 
         public static AutosetFunction GetInstance()
         {
             return instance;
+        }
+
+        /// <summary>
+        /// Starts fresh hints of both kinds, so that no hint of an earlier measurement is applied.
+        /// </summary>
+        internal static void Clear()
+        {
+            instance = new AutosetFunction();
+            FastMeasAutoSet.fastInstance = new FastMeasAutoSet();
         }
 
         public Channel[] channels = new Channel[4];
@@ -64,7 +73,7 @@ namespace Beltara.Scope.Applications.DPOPower
     /// </summary>
     public class FastMeasAutoSet : AutosetFunction
     {
-        private static readonly FastMeasAutoSet fastInstance = new FastMeasAutoSet();
+        internal static FastMeasAutoSet fastInstance = new FastMeasAutoSet();
 
         public static new FastMeasAutoSet GetInstance()
         {
@@ -132,13 +141,13 @@ namespace Beltara.Scope.Applications.DPOPower
                 undoValues.Clear();
                 return;
             }
-            AutosetFunction hints = AutosetFunction.GetInstance();
-            hints.channels = new Channel[4];
-            hints.CurrentSources.Clear();
+            AutosetFunction.Clear();
             if (measurement == null || !measurement.GetConfigsForAutoset())
             {
                 return;
             }
+            // The amplitude measurements give their hints in the fast-measurement autoset.
+            AutosetFunction hints = FastMeasAutoSet.GetInstance().MaxRecordLength > 0 ? FastMeasAutoSet.GetInstance() : AutosetFunction.GetInstance();
             undoValues.Clear();
             undoScales.Clear();
             if (type != PreRequisiteType.HorizontalAutoSet)
