@@ -766,6 +766,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 section.SetAttribute("name", CURRENT_MEASUREMENT_SECTION);
                 foreach (IConfiguration configuration in measurement.MeasConfigurationData)
                 {
+                    LoadSavedValues(configuration, section);
                     configuration.LoadProperties(srXmlDocument);
                 }
                 section.SetAttribute("name", MEASUREMENT_SECTION + i);
@@ -777,6 +778,23 @@ namespace Beltara.Scope.Applications.DPOPower
             int.TryParse(SaveRecallXmlUtility.GetValue(listSection, "Selected"), out selected);
             selectedMeasurementIndex = Math.Min(selected, activeMeasurements.Count - 1);
             ActiveMeasurementListUpdated?.Invoke(this, new ActiveMeasurementEventArgs(-1, selectedMeasurementIndex));
+        }
+
+        /// <summary>
+        /// Sets each plain property of the configuration whose value the section holds under its name,
+        /// as the report configuration loads its own; the configurations' LoadProperties read only lists.
+        /// </summary>
+        private static void LoadSavedValues(IConfiguration configuration, XmlElement section)
+        {
+            foreach (PropertyInfo property in configuration.GetType().GetProperties())
+            {
+                string value = SaveRecallXmlUtility.GetValue(section, property.Name);
+                if (!string.IsNullOrEmpty(value) && property.CanWrite && typeof(IConvertible).IsAssignableFrom(property.PropertyType))
+                {
+                    configuration.SetProperty(property.Name, property.PropertyType.IsEnum
+                        ? Enum.Parse(property.PropertyType, value) : Convert.ChangeType(value, property.PropertyType));
+                }
+            }
         }
 
         public virtual void SetDefaultProperties(XmlDocument srXmlDocument)
