@@ -117,17 +117,9 @@ namespace ADODB
 
         public void SaveToFile(string fileName, SaveOptionsEnum options)
         {
-            // ADODB reports every failed write as its error 3004 (a COM error), not as a file-system exception.
-            try
-            {
-                if (options == SaveOptionsEnum.adSaveCreateNotExist && File.Exists(fileName))
-                    throw new IOException("File exists: " + fileName);
-                File.WriteAllText(fileName, mText, new UTF8Encoding(false));
-            }
-            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
-            {
-                throw new System.Runtime.InteropServices.COMException("Write to file failed.", unchecked((int)0x800A0BBC));
-            }
+            if (options == SaveOptionsEnum.adSaveCreateNotExist && File.Exists(fileName))
+                throw new IOException("File exists: " + fileName);
+            File.WriteAllText(fileName, mText, new UTF8Encoding(false));
         }
 
         public void Flush() { }
