@@ -877,7 +877,8 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     DataTable table = result.GetType().GetProperty(propName).GetValue(result, null) as DataTable;
                     string key = MeasurementDisplayName + " " + propName;
-                    if (table != null && table.Rows.Count > 0 && !tables.ContainsKey(key))
+                    // The summary and accumulated tables are already the report's results summary.
+                    if (table != null && table.Rows.Count > 0 && !tables.ContainsKey(key) && propName != "Summary" && propName != "AccumulatedResults")
                     {
                         string xmlPath;
                         UtilityClass.CreateXMLForReport(key, table, appSpecialFolder, out xmlPath);

@@ -59,7 +59,11 @@
         <table>
           <xsl:for-each select="document(Value)/*/*">
             <xsl:if test="position() = 1">
-              <tr><xsl:for-each select="*"><th><xsl:value-of select="local-name()"/></th></xsl:for-each></tr>
+              <!-- A space in a column name is written as _x0020_ in the table's XML. -->
+              <tr><xsl:for-each select="*"><th><xsl:choose>
+                <xsl:when test="contains(local-name(), '_x0020_')"><xsl:value-of select="concat(substring-before(local-name(), '_x0020_'), ' ', substring-after(local-name(), '_x0020_'))"/></xsl:when>
+                <xsl:otherwise><xsl:value-of select="local-name()"/></xsl:otherwise>
+              </xsl:choose></th></xsl:for-each></tr>
             </xsl:if>
             <tr><xsl:for-each select="*"><td><xsl:value-of select="."/></td></xsl:for-each></tr>
           </xsl:for-each>
