@@ -379,7 +379,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             lastSequenceMode = seqMode;
             SequenceModeChanged?.Invoke(this, new ActiveSequenceModeEventArgs(seqMode));
-            // A closed plot window cancels the plot updates of the run it was showing; each run draws again.
+            // Each run draws its plots anew, also after a closed plot form cancelled the earlier updates.
             plotManager.SetupPlotUpdationCancellationTokenSource();
             worker.StartProcessing(activeMeasurements, seqMode);
         }
@@ -546,6 +546,11 @@ namespace Beltara.Scope.Applications.DPOPower
                 PlotTypeClass supported = measurement.SuportedPlotTypes?.FirstOrDefault(p => p.DisplayName == plotDispName);
                 PlotType plotType = supported != null ? supported.PlotType : plotInfo != null ? plotInfo.PlotType : default(PlotType);
                 plotManager.AddPlot(measurement.MeasurementDisplayName, plotType, plotDispName);
+                // A plot info the measurement holds itself (the shared SOA overlay) is drawn as it stands.
+                if (plotInfo != null && !measurement.SelectedPlotInfoList.Contains(plotInfo))
+                {
+                    plotManager.UpdatePlots(plotInfo);
+                }
             }
         }
 
@@ -768,6 +773,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 section.SetAttribute("name", CURRENT_MEASUREMENT_SECTION);
                 foreach (IConfiguration configuration in measurement.MeasConfigurationData)
                 {
+                    LoadSavedValues(configuration, section);
                     configuration.LoadProperties(srXmlDocument);
                 }
                 section.SetAttribute("name", MEASUREMENT_SECTION + i);
@@ -779,6 +785,23 @@ namespace Beltara.Scope.Applications.DPOPower
             int.TryParse(SaveRecallXmlUtility.GetValue(listSection, "Selected"), out selected);
             selectedMeasurementIndex = Math.Min(selected, activeMeasurements.Count - 1);
             ActiveMeasurementListUpdated?.Invoke(this, new ActiveMeasurementEventArgs(-1, selectedMeasurementIndex));
+        }
+
+        /// <summary>
+        /// Sets each plain property of the configuration whose value the section holds under its name,
+        /// as the report configuration loads its own; the configurations' LoadProperties read only lists.
+        /// </summary>
+        private static void LoadSavedValues(IConfiguration configuration, XmlElement section)
+        {
+            foreach (PropertyInfo property in configuration.GetType().GetProperties())
+            {
+                string value = SaveRecallXmlUtility.GetValue(section, property.Name);
+                if (!string.IsNullOrEmpty(value) && property.CanWrite && typeof(IConvertible).IsAssignableFrom(property.PropertyType))
+                {
+                    configuration.SetProperty(property.Name, property.PropertyType.IsEnum
+                        ? Enum.Parse(property.PropertyType, value) : Convert.ChangeType(value, property.PropertyType));
+                }
+            }
         }
 
         public virtual void SetDefaultProperties(XmlDocument srXmlDocument)
