@@ -202,5 +202,21 @@ namespace DPOPower.Tests
                 manager.ErrorResponseStateUpdated -= confirmer;
             }
         }
+
+        /// <summary>Closing the plot window cancels the plot updates (as Single's clear does); the next run draws again.</summary>
+        [Fact]
+        public void RunDrawsItsPlotAgainAfterThePlotWindowCancelledTheUpdates()
+        {
+            PowerMeasurementManager manager = RunPeriod();
+            manager.AddPlot("Period", PlotType.TimeTrend, "Time Trend");
+            manager.ClearMeasurementPlots(ClearType.Clear);
+            manager.CancelPlotUpdation();
+            Assert.False(manager.IsPlotsDataAvailable());
+
+            manager.ProcessMeasurements(SequenceMode.SingleRun);
+            Assert.True(manager.Worker.Wait(60000));
+            Assert.True(manager.IsPlotsDataAvailable());
+            manager.RemoveAllPlots();
+        }
     }
 }
