@@ -66,6 +66,12 @@ namespace Zalrotor.Scope.UI.CommonControls
         private string buttonText = string.Empty;
         private string caption = string.Empty;
 
+        public BeltaraPushButton()
+        {
+            // The scope's buttons show an '&' as written ("Vert & Horiz"), not as a mnemonic.
+            UseMnemonic = false;
+        }
+
         public new string Text
         {
             get { return id; }
@@ -383,7 +389,8 @@ namespace Zalrotor.Scope.UI.CommonControls
     {
         public event ChangeStringHandler ChangeString;
 
-        private readonly Label captionLabel = new Label { Dock = DockStyle.Top, Height = 16 };
+        // An empty caption takes no room: the list then fills the control.
+        private readonly Label captionLabel = new Label { Dock = DockStyle.Top, Height = 16, Visible = false };
         private readonly ComboBox combo = new ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList };
         private string[] items = new string[0];
 
@@ -398,7 +405,7 @@ namespace Zalrotor.Scope.UI.CommonControls
         public string Caption
         {
             get { return captionLabel.Text; }
-            set { captionLabel.Text = value; }
+            set { captionLabel.Text = value; captionLabel.Visible = !string.IsNullOrEmpty(value); }
         }
 
         public string[] Items
