@@ -1,8 +1,10 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.DPOPower;
+using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
 using ScopeStandIn;
 using Xunit;
 using Zalrotor.Scope.UI.Constants;
@@ -137,6 +139,7 @@ namespace DPOPower.Tests
             PowerMeasurementManager manager = Start("Period", SourceName.Ch2);
             manager.AddMeasurementToActiveList("Skew");
             Assert.Equal(0, manager.UpdateMeasurementDisplayName("Skew A"));
+            manager.GetMeasurement(0).MeasConfigurationData.OfType<ModulationAnalysisEdgeConfig>().Single().EdgeType = "Fall";
             XmlDocument setup = new XmlDocument();
             manager.SetProperties(setup);
 
@@ -147,6 +150,7 @@ namespace DPOPower.Tests
             Assert.Equal(2, manager.ActiveMeasurements.Count);
             Assert.Equal(SourceName.Ch2, manager.GetMeasurement(0).SelectedSources[0].SourceName);
             Assert.Equal("Skew A", manager.GetMeasurement(1).MeasurementDisplayName);
+            Assert.Equal("Fall", manager.GetMeasurement(0).MeasConfigurationData.OfType<ModulationAnalysisEdgeConfig>().Single().EdgeType);
         }
 
         [Fact]
