@@ -856,6 +856,9 @@ namespace Beltara.Scope.Applications.DPOPower
                                     || (!measObj.Linearmask && vertScaleDropDownIndex == (int)VertScaleIndex.Log));
                         IPlotInfo otherPlotInfo = GetPlotInfo(plotInfo.DisplayName);
                         otherPlotInfo.Plot_Scale = (vertScaleDropDownIndex == (int)VertScaleIndex.Linear) ? "LinearScale" : "Log";
+                        // The details panel reads (marker, Save) the plotted points from the plot info.
+                        otherPlotInfo.X_Axis = measObj.GetMaskHitColllectionX(this.VertScaleDropDownIndex);
+                        otherPlotInfo.Y_Axis = measObj.GetMaskHitColllectionY(this.VertScaleDropDownIndex);
 
                         isRunPlotSuccess = UpdatePlots(plotInfo.DisplayName, measObj.GetMaskHitColllectionX(this.VertScaleDropDownIndex), measObj.GetMaskHitColllectionY(this.VertScaleDropDownIndex), "Voltage", "Current", "V", "A", measObj.PlotId, measObj.PlotColors, enableMaskHits, measObj.XArray_mask, measObj.YArray_mask);
                         // A fixed 500 ms pause follows each plot update.
@@ -935,6 +938,8 @@ namespace Beltara.Scope.Applications.DPOPower
                     // switches the view back to linear.
                     vertScaleDropDownIndex = (plotInfo.Y_Units == "Log-Log") ?
                            (int)VertScaleIndex.Log : (int)VertScaleIndex.Linear;
+                    plotInfo.X_Axis = measObj.GetMaskHitColllectionX(this.VertScaleDropDownIndex);
+                    plotInfo.Y_Axis = measObj.GetMaskHitColllectionY(this.VertScaleDropDownIndex);
                     // The highlight condition matches the one in RunPlots. If the mask is defined
                     // in linear and displayed in log, or the reverse, the hits are drawn without
                     // highlighting.

@@ -849,6 +849,9 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 XPlotData = measObj.XPlotsData;
                 YPlotData = measObj.YPlotsData;
+                // The details panel saves the ON-period samples from the plot info.
+                plotInfo.X_Axis = (XPlotData.Count > 0) ? XPlotData[0] : null;
+                plotInfo.Y_Axis = (YPlotData.Count > 0) ? YPlotData[0] : null;
             }
             else
             {
