@@ -218,5 +218,44 @@ namespace DPOPower.Tests
             Assert.True(manager.IsPlotsDataAvailable());
             manager.RemoveAllPlots();
         }
+
+        /// <summary>
+        /// 100 samples at 1 us, CH1 0..99 V, CH2 10..0.1 A: the SOA Graph's details panel saves the plotted
+        /// trajectory, one voltage,current row a sample (row 51: 50 V, 5 A).
+        /// </summary>
+        [Fact]
+        public void SoaGraphSaveDataWritesTheTrajectory()
+        {
+            Scene.Load(100, 1e-6, Scene.Source("CH1", "V", i => i), Scene.Source("CH2", "A", i => 10 - i / 10.0));
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList("SOA");
+            BaseBeltaraMeasurement m = (BaseBeltaraMeasurement)manager.GetMeasurement();
+            m.SetSource(0, SourceName.Ch1);
+            m.SetSource(1, SourceName.Ch2);
+            Beltara.Scope.Applications.DPOPower.PowerData.Configurations.MaskConfig mask =
+                (Beltara.Scope.Applications.DPOPower.PowerData.Configurations.MaskConfig)m.MeasConfigurationData[0];
+            mask.SetMaskXYValues(-1, 0, 20);
+            mask.SetMaskXYValues(-1, 120, 20);
+            mask.SetMaskXYValues(-1, 120, 0);
+            manager.AddPlot("SOA", PlotType.Mask, "SOA Graph");
+            manager.ProcessMeasurements(SequenceMode.SingleRun);
+            Assert.True(manager.Worker.Wait(60000));
+            IPlotInfo plotInfo = m.SelectedPlotInfoList[0];
+            string csv = Path.Combine(Path.GetTempPath(), "dpopower-soa-" + Guid.NewGuid().ToString("N") + ".csv");
+
+            Beltara.Scope.Applications.DPOPower.Plots.SOAPlotDataHandling handling =
+                new Beltara.Scope.Applications.DPOPower.Plots.SOAPlotDataHandling(plotInfo.X_Axis, plotInfo.Y_Axis);
+            handling.MMeas = m;
+            handling.PlotInfo = plotInfo;
+            handling.HandleSavePlot(csv);
+
+            string[] lines = File.ReadAllLines(csv);
+            Assert.Equal(104, lines.Length);
+            string[] row = lines[4 + 50].Split(',');
+            Assert.Equal(50, double.Parse(row[0]), 6);
+            Assert.Equal(5, double.Parse(row[1]), 6);
+            manager.RemoveAllPlots();
+        }
     }
 }
