@@ -376,10 +376,6 @@ namespace Beltara.Scope.Applications.DPOPower
         /// <returns>Result collection</returns>
         public override IResultCollection Execute(IList<INormalizedVector> inputWFMs, out ResultStatus status)
         {
-            // A new algorithm object is created on every run, so the edge arrays and plot data
-            // used later by RunPlots and LinkCursorOnScope always belong to the most recent
-            // execution.
-            measObj = new didtAlgorithmPWR();
             DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Entry");
             IResultCollection rColl = new ResultCollection();
             status = ResultStatus.None;
@@ -388,6 +384,9 @@ namespace Beltara.Scope.Applications.DPOPower
             if (!this.IsStopRequested())
             {
                 DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Stop - " + this.IsStopRequested().ToString());
+                // A new algorithm object is created on every run that goes ahead, so the edge arrays
+                // used later by RunPlots and LinkCursorOnScope belong to the results shown.
+                measObj = new didtAlgorithmPWR();
 
                 OptionConfigWithRefHighAndLow optionConfig = this.MeasConfigurationData[0] as OptionConfigWithRefHighAndLow;
                 if (optionConfig != null)
