@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Threading;
 using System.Windows.Forms;
 using Beltara.Scope.Applications.Common;
+using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.DPOPower;
+using Beltara.Scope.Support;
 using Xunit;
 
 namespace DPOPower.Tests
@@ -59,6 +63,28 @@ namespace DPOPower.Tests
 
                 Assert.Equal(1, manager.SelectedMeasurementIndex);
             }
+        }
+
+        [Fact]
+        public void DiDtDetailsStillBuildWhenARunPassStartsAfterStop()
+        {
+            // Stop can land between the worker's check and Execute: that pass measures nothing, and the
+            // Details panel keeps linking its cursors to the edges of the pass before (10 A in 100 ns).
+            Scene.Load(2000, 1e-8, Scene.Source("CH1", "A", i => Math.Min(10, Math.Max(0, 100 - Math.Abs(i % 200 - 100)))));
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList("di/dt");
+            IMeasurement didt = manager.GetMeasurement();
+            didt.SetSource(0, SourceName.Ch1);
+            manager.ProcessMeasurements(SequenceMode.SingleRun);
+            Assert.True(manager.Worker.Wait(60000));
+
+            CancellationTokenSource stopped = new CancellationTokenSource();
+            stopped.Cancel();
+            ResultStatus status;
+            didt.Execute(new List<INormalizedVector> { (INormalizedVector)new DataStore().Open("CH1") }, out status, stopped, SequenceMode.FreeRun);
+
+            Assert.NotNull(didt.GetResultsPanel(ResultsType.DetailedResults));
         }
     }
 }
