@@ -591,8 +591,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 double val = (double)ss;
                 int idx = 0;
-                // When every value is equal, inc is 0 and no counts are recorded. The y array
-                // stays all zero.
+                // When every value is equal, inc is 0 and every value is counted in the first bucket.
                 if (inc > 0)
                 {
                     idx = (int)((val - minValue) / inc);//this gets index for each value lies in array
@@ -603,8 +602,8 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         idx--;
                     }
-                    ++yValues[idx];
                 }
+                ++yValues[idx];
             }
             xArr = new double[totalBuckets];
             for (int i = 0; i < totalBuckets; i++)
