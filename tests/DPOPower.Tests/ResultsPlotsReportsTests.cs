@@ -257,5 +257,28 @@ namespace DPOPower.Tests
             Assert.Equal(5, double.Parse(row[1]), 6);
             manager.RemoveAllPlots();
         }
+
+        /// <summary>
+        /// A 5 V square wave of 1000 samples at 1 us (period 100 us): every High is 5 V, and the High's
+        /// Histogram counts all of them in its first bucket, at 5 V.
+        /// </summary>
+        [Fact]
+        public void HistogramOfEqualResultsCountsThemInTheFirstBucket()
+        {
+            Scene.Load(1000, 1e-6, Scene.Source("CH1", "V", Scene.Square(0, 5, 100)));
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList("High");
+            manager.GetMeasurement().SetSource(0, SourceName.Ch1);
+            manager.AddPlot("High", PlotType.Histogram, "Histogram");
+            manager.ProcessMeasurements(SequenceMode.SingleRun);
+            Assert.True(manager.Worker.Wait(60000));
+            IPlotInfo plotInfo = ((BaseBeltaraMeasurement)manager.GetMeasurement()).SelectedPlotInfoList[0];
+
+            Assert.Equal(5, plotInfo.X_Axis[0], 6);
+            Assert.Equal(9, plotInfo.Y_Axis[0]);
+            Assert.Equal(9, System.Linq.Enumerable.Sum(plotInfo.Y_Axis));
+            manager.RemoveAllPlots();
+        }
     }
 }

@@ -118,10 +118,9 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
                 System.Data.DataTable rippleData = lossTable as System.Data.DataTable;
                 object avgLossTable = ((IPropertyInfo)this.MMeas.MeasResultData[0]).GetProperty("AverageLossTable");
                 System.Data.DataTable avgLossData = avgLossTable as System.Data.DataTable;
-                string avgPower = this.MMeas.ExecutionResult.GetResultFieldInSummary(ResultField.Mean);
-                // The summary average is parsed and truncated toward zero, so 12.9 shows as 12; a
-                // non-numeric summary throws here.
-                decimal val = decimal.Truncate(decimal.Parse(avgPower));
+                // The summary's average (its text carries the unit, e.g. "13.99W") is truncated
+                // toward zero, so 12.9 shows as 12; an average that is not a number throws here.
+                decimal val = decimal.Truncate((decimal)((BaseBeltaraMeasurement)this.MMeas).ResultStatisticsInfo.MeanCurrentAcq);
 
                 if (rippleData != null)
                 {
