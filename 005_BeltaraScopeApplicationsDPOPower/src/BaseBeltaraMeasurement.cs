@@ -853,13 +853,13 @@ namespace Beltara.Scope.Applications.DPOPower
 
         public string ReportOutConfigData()
         {
-            StringBuilder builder = new StringBuilder();
-            UtilityClass.AddSourceForReport(builder, this, true);
-            return PropertyValuesToString(builder);
+            return PropertyValuesToString(new StringBuilder());
         }
 
+        /// <summary>The sources, then the measurement's settings (the overrides add their sources themselves).</summary>
         protected virtual string PropertyValuesToString(StringBuilder builder)
         {
+            UtilityClass.AddSourceForReport(builder, this, true);
             return builder.ToString();
         }
 

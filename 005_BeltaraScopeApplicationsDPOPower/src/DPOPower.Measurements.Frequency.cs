@@ -592,12 +592,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (found.Equals("Percentage"))
                 {
                     UtilityClass.AddConfigForReport(builder, configValue, "RefLevelPercentage", true);
-                    UtilityClass.AddConfigForReport(builder, configValue, "HysteresisValuePercentage", false);
+                    UtilityClass.AddConfigForReport(builder, configValue, "HysteresisValuePercentage", true);
                 }
                 else if (found.Equals("Absolute"))
                 {
                     UtilityClass.AddConfigForReport(builder, configValue, "RefLevelAbsolute", true);
-                    UtilityClass.AddConfigForReport(builder, configValue, "HysteresisValueAbsolute", false);
+                    UtilityClass.AddConfigForReport(builder, configValue, "HysteresisValueAbsolute", true);
                 }
 
                 IConfiguration edgeConfigInfo = UtilityClass.GetConfiguration("EdgeType", MeasConfigurationData);

@@ -642,12 +642,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (reportValue.Equals("Percentage"))
                 {
                     UtilityClass.AddConfigForReport(builder, configuration, "RefLevelPercentage", true);
-                    UtilityClass.AddConfigForReport(builder, configuration, "HysteresisValuePercentage", false);
+                    UtilityClass.AddConfigForReport(builder, configuration, "HysteresisValuePercentage", true);
                 }
                 else if (reportValue.Equals("Absolute"))
                 {
                     UtilityClass.AddConfigForReport(builder, configuration, "RefLevelAbsolute", true);
-                    UtilityClass.AddConfigForReport(builder, configuration, "HysteresisValueAbsolute", false);
+                    UtilityClass.AddConfigForReport(builder, configuration, "HysteresisValueAbsolute", true);
                 }
 
                 IConfiguration eType = UtilityClass.GetConfiguration("EdgeType", this.MeasConfigurationData);

@@ -423,12 +423,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (refUnit.Equals("Percentage") )
                 {
                     UtilityClass.AddConfigForReport(builder, edgeSourceUnitConfig, "RefLevelPercentage", true);
-                    UtilityClass.AddConfigForReport(builder, edgeSourceUnitConfig, "HysteresisValuePercentage", false);
+                    UtilityClass.AddConfigForReport(builder, edgeSourceUnitConfig, "HysteresisValuePercentage", true);
                 }
                 else if (refUnit.Equals("Absolute"))
                 {
                     UtilityClass.AddConfigForReport(builder, edgeSourceUnitConfig, "RefLevelAbsolute", true);
-                    UtilityClass.AddConfigForReport(builder, edgeSourceUnitConfig, "HysteresisValueAbsolute", false);
+                    UtilityClass.AddConfigForReport(builder, edgeSourceUnitConfig, "HysteresisValueAbsolute", true);
                 }
 
 		  		IConfiguration edgeSourceConfig = UtilityClass.GetConfiguration("EdgeSource", MeasConfigurationData);

@@ -1000,12 +1000,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (strTaeUnit.Equals("Percentage"))
                 {
                     UtilityClass.AddConfigForReport(builder, eSettings, "RefLevelPercentage", true);
-                    UtilityClass.AddConfigForReport(builder, eSettings, "HysteresisValuePercentage", false);
+                    UtilityClass.AddConfigForReport(builder, eSettings, "HysteresisValuePercentage", true);
                 }
                 else if (strTaeUnit.Equals("Absolute"))
                 {
                     UtilityClass.AddConfigForReport(builder, eSettings, "RefLevelAbsolute", true);
-                    UtilityClass.AddConfigForReport(builder, eSettings, "HysteresisValueAbsolute", false);
+                    UtilityClass.AddConfigForReport(builder, eSettings, "HysteresisValueAbsolute", true);
                 }
 
                 {

@@ -635,12 +635,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (sourceSimple1.Equals("Percentage"))
                 {
                     UtilityClass.AddConfigForReport(builder, dutyCyle, "RefLevelPercentage", true);
-                    UtilityClass.AddConfigForReport(builder, dutyCyle, "HysteresisValuePercentage", false);
+                    UtilityClass.AddConfigForReport(builder, dutyCyle, "HysteresisValuePercentage", true);
                 }
                 else if (sourceSimple1.Equals("Absolute"))
                 {
                     UtilityClass.AddConfigForReport(builder, dutyCyle, "RefLevelAbsolute", true);
-                    UtilityClass.AddConfigForReport(builder, dutyCyle, "HysteresisValueAbsolute", false);
+                    UtilityClass.AddConfigForReport(builder, dutyCyle, "HysteresisValueAbsolute", true);
                 }
 
                 IConfiguration edge = UtilityClass.GetConfiguration("EdgeType", base.MeasConfigurationData);

@@ -581,12 +581,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (unit.Equals("Percentage"))
                 {
                     UtilityClass.AddConfigForReport(builder, edgeConfigObj, "RefLevelPercentage", true);
-                    UtilityClass.AddConfigForReport(builder, edgeConfigObj, "HysteresisValuePercentage", false);
+                    UtilityClass.AddConfigForReport(builder, edgeConfigObj, "HysteresisValuePercentage", true);
                 }
                 else if (unit.Equals("Absolute"))
                 {
                     UtilityClass.AddConfigForReport(builder, edgeConfigObj, "RefLevelAbsolute", true);
-                    UtilityClass.AddConfigForReport(builder, edgeConfigObj, "HysteresisValueAbsolute", false);
+                    UtilityClass.AddConfigForReport(builder, edgeConfigObj, "HysteresisValueAbsolute", true);
                 }
                 IConfiguration polarityConfigObj= UtilityClass.GetConfiguration("Polarity", this.MeasConfigurationData);
                 UtilityClass.AddConfigForReport(builder, polarityConfigObj, "Polarity", true);

@@ -525,12 +525,12 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (opt.Equals("Percentage"))
                 {
                     UtilityClass.AddConfigForReport(builder, options, "RefLevelPercentage");
-                    UtilityClass.AddConfigForReport(builder, options, "HysteresisValuePercentage", false);
+                    UtilityClass.AddConfigForReport(builder, options, "HysteresisValuePercentage", true);
                 }
                 else if (opt.Equals("Absolute"))
                 {
                     UtilityClass.AddConfigForReport(builder, options, "RefLevelAbsolute");
-                    UtilityClass.AddConfigForReport(builder, options, "HysteresisValueAbsolute", false);
+                    UtilityClass.AddConfigForReport(builder, options, "HysteresisValueAbsolute", true);
                 }
 
                 IConfiguration edgeConfig = UtilityClass.GetConfiguration("FromEdge", this.MeasConfigurationData);

@@ -975,6 +975,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 }
                 else
                 {
+                    UtilityClass.AddSeparatorForReport(builder);
                     UtilityClass.AddConfigForReport(builder, configHandle, "WindowType", true);
                     UtilityClass.AddConfigForReport(builder, configHandle, "RBW", true);
                     UtilityClass.AddContentForReport(builder, "SpectralFilter: Disabled");

@@ -780,7 +780,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (convertor == "AC-DC")
                 {
                     UtilityClass.AddConfigForReport(builder, inputConfig, "Frequency", true);
-                    UtilityClass.AddConfigForReport(builder, inputConfig, "MaxVoltageACDC", false);
+                    UtilityClass.AddConfigForReport(builder, inputConfig, "MaxVoltageACDC", true);
                     if (isLive)
                     {
                         UtilityClass.AddConfigForReport(builder, inputConfig, "TriggerLevelACDC", true);
@@ -792,7 +792,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 }
                 else if (convertor == "DC-DC")
                 {
-                    UtilityClass.AddConfigForReport(builder, inputConfig, "MaxVoltageDCDC", false);
+                    UtilityClass.AddConfigForReport(builder, inputConfig, "MaxVoltageDCDC", true);
                     if (isLive)
                     {
                         UtilityClass.AddConfigForReport(builder, inputConfig, "TriggerLevelDCDC", true);

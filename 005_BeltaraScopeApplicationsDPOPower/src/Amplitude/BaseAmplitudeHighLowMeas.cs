@@ -350,7 +350,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                   UtilityClass.AddConfigForReport(builder, edgeData, "RefLevelPercentage", true);
 
                   //Add Edge - Percentage Mid
-                  UtilityClass.AddConfigForReport(builder, edgeData, "HysteresisValuePercentage", false);
+                  UtilityClass.AddConfigForReport(builder, edgeData, "HysteresisValuePercentage", true);
               }
               else if (edgeType.Equals("Absolute"))
               {
@@ -358,7 +358,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                   UtilityClass.AddConfigForReport(builder, edgeData, "RefLevelAbsolute", true);
 
                   //Add Edge - Absolute Mid
-                  UtilityClass.AddConfigForReport(builder, edgeData, "HysteresisValueAbsolute", false);
+                  UtilityClass.AddConfigForReport(builder, edgeData, "HysteresisValueAbsolute", true);
               }
 
                 //Add Method

@@ -1,4 +1,5 @@
 using Beltara.Scope.Applications.Common;
+using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.Utils;
 using System.Xml;
 using Zalrotor.Scope.Applications.AILClassLibrary;
@@ -14,6 +15,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
         private string m_strPWMType;
         private bool m_boolGateVoltageEnable;
         private double m_dGateVoltageLevel;
+        [UserAttribute("PWMType", "")]
         public string PWMType
         {
             get { 
