@@ -78,7 +78,8 @@ namespace DPOPower.Tests
             string html = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(
                 File.ReadAllText(report).Split(new[] { "\r\n\r\n" }, StringSplitOptions.None)[3]));
             Assert.Contains("bench note", html);
-            Assert.Contains("RefLevel: 50.00%", html);
+            // The configuration line names the source once and separates every setting.
+            Assert.Contains("<td>V:Ch1; EdgeSource Unit: Percentage; RefLevel: 50.00%; Hysteresis: 5.000%; EdgeType: Rise; </td>", html);
             Assert.Contains("<td>100.0µs</td>", html);
         }
 
