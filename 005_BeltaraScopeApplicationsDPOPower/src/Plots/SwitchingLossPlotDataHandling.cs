@@ -118,9 +118,9 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
                 System.Data.DataTable rippleData = lossTable as System.Data.DataTable;
                 object avgLossTable = ((IPropertyInfo)this.MMeas.MeasResultData[0]).GetProperty("AverageLossTable");
                 System.Data.DataTable avgLossData = avgLossTable as System.Data.DataTable;
-                string avgPower = this.MMeas.ExecutionResult.GetResultFieldInSummary(ResultField.Mean);
-                // The summary average is parsed and truncated toward zero, so 12.9 shows as 12; a
-                // non-numeric summary throws here.
+                string avgPower = this.MMeas.ExecutionResult.GetResultFieldInSummary(ResultField.Population);
+                // The summary's population (the number of cycles, e.g. "2.000") is parsed and
+                // truncated to the whole count shown under "Cycle #".
                 decimal val = decimal.Truncate(decimal.Parse(avgPower));
 
                 if (rippleData != null)

@@ -384,7 +384,7 @@ namespace Zalrotor.Scope.UI.CommonControls
         }
     }
 
-    /// <summary>A drop-down list with a caption; picking an item raises ChangeString(this, item).</summary>
+    /// <summary>A drop-down list with a caption; picking an item, or setting SelectedIndex to another item, raises ChangeString(this, item).</summary>
     public class BeltaraDropDown : UserControl
     {
         public event ChangeStringHandler ChangeString;
@@ -413,16 +413,33 @@ namespace Zalrotor.Scope.UI.CommonControls
             get { return items; }
             set
             {
+                // The selected position stays when the new list still has it.
+                int selected = combo.SelectedIndex;
                 items = value ?? new string[0];
                 combo.Items.Clear();
                 combo.Items.AddRange(items.Select(i => (object)(i ?? string.Empty)).ToArray());
+                combo.SelectedIndex = selected < combo.Items.Count ? selected : -1;
             }
         }
 
         public long SelectedIndex
         {
             get { return combo.SelectedIndex; }
-            set { combo.SelectedIndex = (value >= 0 && value < combo.Items.Count) ? (int)value : -1; }
+            set
+            {
+                // Like the scope's control, a change made from code raises ChangeString with the new item.
+                int index = (value >= 0 && value < combo.Items.Count) ? (int)value : -1;
+                if (index == combo.SelectedIndex)
+                {
+                    return;
+                }
+
+                combo.SelectedIndex = index;
+                if (index >= 0)
+                {
+                    ChangeString?.Invoke(this, combo.SelectedItem as string);
+                }
+            }
         }
 
         public string UICurrentStringValue

@@ -30,6 +30,9 @@ namespace Beltara.Scope.Applications.Common.Plots
         private Dictionary<string, IPlot> mPlots = new Dictionary<string, IPlot>();
         private Dictionary<string, IPlotInfo> mPlotInfos = new Dictionary<string, IPlotInfo>();
         private Panel mPlotDetailsPanel;
+        // The plot title and the run result whose details panel is shown.
+        private string mDetailsTitle;
+        private IMeasurementResult mDetailsResult;
 
         #endregion
 
@@ -219,23 +222,34 @@ namespace Beltara.Scope.Applications.Common.Plots
             {
                 if (entry.Value == selectedPlot)
                 {
-                    ShowPlotDetails(entry.Key);
+                    if (entry.Key != mDetailsTitle)
+                    {
+                        ShowPlotDetails(entry.Key);
+                    }
                     break;
                 }
             }
         }
 
         /// <summary>
-        /// Shows the measurement's details panel for the plot under the plots.
+        /// Shows the measurement's details panel for the plot under the plots. A plot updated
+        /// within the same run keeps its panel (its view, table and selection), given the new plot.
         /// </summary>
         private void ShowPlotDetails(string plotTitle)
         {
-            ClearPlotDetails();
             try
             {
                 IPlotInfo plotInfo = mPlotInfos[plotTitle];
                 IPlot plot = mPlots[plotTitle];
                 IMeasurement measurement = mMeasurementManager.GetMeasurement(plotInfo.MeasName);
+                IPlotDetailsUserControl shownDetails = (mPlotDetailsPanel.Controls.Count > 0) ? mPlotDetailsPanel.Controls[0] as IPlotDetailsUserControl : null;
+                if (shownDetails != null && plotTitle == mDetailsTitle && measurement != null && measurement.ExecutionResult == mDetailsResult)
+                {
+                    shownDetails.Initialize(measurement, plotInfo, plot);
+                    return;
+                }
+
+                ClearPlotDetails();
                 if (measurement == null || !measurement.isPlotDetailsPanelAvailable(plotInfo))
                 {
                     return;
@@ -254,6 +268,8 @@ namespace Beltara.Scope.Applications.Common.Plots
                 }
                 detailsPanel.Location = new Point(0, 0);
                 mPlotDetailsPanel.Controls.Add(detailsPanel);
+                mDetailsTitle = plotTitle;
+                mDetailsResult = measurement.ExecutionResult;
                 mPlotDetailsPanel.Height = detailsPanel.Height;
                 mPlotDetailsPanel.Visible = true;
             }
@@ -270,6 +286,7 @@ namespace Beltara.Scope.Applications.Common.Plots
         {
             mPlotDetailsPanel.Controls.Clear();
             mPlotDetailsPanel.Visible = false;
+            mDetailsTitle = null;
         }
 
         #endregion

@@ -624,7 +624,8 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots
                 {
                     mVerScaleDropDown.SelectedIndex = m_Measurement.VertScaleDropDownIndex;
                 }
-                // Attach a Event Handler
+                // Attach a Event Handler (once: the panel is initialised again for each new plot)
+                mVerScaleDropDown.ChangeString -= new ChangeStringHandler(mVerScaleDropDown_ChangeStringHandling);
                 mVerScaleDropDown.ChangeString += new ChangeStringHandler(mVerScaleDropDown_ChangeStringHandling);
                 if (m_PlotDataHandling != null)
                 {
@@ -641,6 +642,11 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots
                     this.mMarkerValueDataGrid.Refresh();
                 }
 
+                m_Plot.MouseDown -= new MouseEventHandler(this.m_Plot_MouseDown);
+                m_Plot.MouseUp -= new MouseEventHandler(this.m_Plot_MouseUpHandle);
+                this.mVerScaleDropDown.MouseDown -= new MouseEventHandler(this.m_MouseEventHandlerCommon);
+                this.mNextButton.MouseDown -= new MouseEventHandler(this.m_MouseEventHandlerCommon);
+                this.mPrevButton.MouseDown -= new MouseEventHandler(this.m_MouseEventHandlerCommon);
                 m_Plot.MouseDown += new MouseEventHandler(this.m_Plot_MouseDown);
                 m_Plot.MouseUp += new MouseEventHandler(this.m_Plot_MouseUpHandle);
                 this.mVerScaleDropDown.MouseDown += new MouseEventHandler(this.m_MouseEventHandlerCommon);
