@@ -746,9 +746,6 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             SetPlotLabels(plotInfo, xLabel, yLabel, xUnit, yUnit);
             IMultiGraphPlotInfo multiGraph = plotInfo as IMultiGraphPlotInfo;
-            // The plot info keeps the last data handed in, also of a graph (details panels read it).
-            plotInfo.X_Axis = xArray;
-            plotInfo.Y_Axis = yArray;
             if (multiGraph != null && graphDataKey != null)
             {
                 multiGraph.AddGraphData(new List<double[]> { xArray }, new List<double[]> { yArray },
@@ -756,6 +753,8 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             else
             {
+                plotInfo.X_Axis = xArray;
+                plotInfo.Y_Axis = yArray;
                 if (graphColor != Color.Empty)
                 {
                     plotInfo.GraphColor = graphColor;
