@@ -138,5 +138,21 @@ namespace DPOPower.Tests
             BaseBeltaraMeasurement locus = Run("I vs \u222BV");
             Assert.Equal(4.9e-4, locus.ResultStatisticsInfo.MeanCurrentAcq, 6);
         }
+
+        /// <summary>
+        /// The Physical Char 2 panel shows the configured winding sources in its drop-downs, whose items come from
+        /// the measurement's sources: the third winding's default "Unused" is the last of Ch1..Ch4, Unused.
+        /// </summary>
+        [Fact]
+        public void PhysicalChar2PanelShowsTheConfiguredWindingSources()
+        {
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList("Magnetic Property");
+            var panel = (BaseUserControl)manager.GetMeasurement().GetConfigPanel(ConfigurationType.PhysicalChars2);
+            panel.UpdateAllTheControls();
+            var winding3 = (Zalrotor.Scope.UI.CommonControls.BeltaraDropDown)panel.Controls.Find("m_winding3SourceBeltaraDropDown", true)[0];
+            Assert.Equal("Unused", winding3.UICurrentStringValue);
+        }
     }
 }

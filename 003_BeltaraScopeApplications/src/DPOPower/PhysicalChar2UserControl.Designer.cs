@@ -150,12 +150,12 @@ namespace Beltara.Scope.Applications.DPOPower
 
             //get Winding2Source
             string winding2Source = (string)GetConfiguration("Winding2Source");
-            int winding2SourceIndex = Array.IndexOf(DPOPWRConstants.PhyCharWinding2Source, winding2Source);
+            int winding2SourceIndex = FindItemInDropDown(m_winding2SourceBeltaraDropDown, winding2Source);
             m_winding2SourceBeltaraDropDown.SelectedIndex = winding2SourceIndex;
 
             //get Winding3Source
             string winding3Source = (string)GetConfiguration("Winding3Source");
-            int winding3SourceIndex = Array.IndexOf(DPOPWRConstants.PhyCharWinding3Source, winding3Source);
+            int winding3SourceIndex = FindItemInDropDown(m_winding3SourceBeltaraDropDown, winding3Source);
             m_winding3SourceBeltaraDropDown.SelectedIndex = winding3SourceIndex;
 
             //get NoOfTurnsWinding2
@@ -460,14 +460,14 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             else if (property.Equals("Winding2Source"))
             {
-                int winding2SourceIndex = Array.IndexOf(DPOPWRConstants.PhyCharWinding2Source, propertyValue.ToString());
+                int winding2SourceIndex = FindItemInDropDown(m_winding2SourceBeltaraDropDown, propertyValue.ToString());
                 m_winding2SourceBeltaraDropDown.SelectedIndex = winding2SourceIndex;
 
                 return;
             }
             else if (property.Equals("Winding3Source"))
             {
-                int winding3SourceIndex = Array.IndexOf(DPOPWRConstants.PhyCharWinding3Source, propertyValue.ToString());
+                int winding3SourceIndex = FindItemInDropDown(m_winding3SourceBeltaraDropDown, propertyValue.ToString());
                 m_winding3SourceBeltaraDropDown.SelectedIndex = winding3SourceIndex;
 
                 return;
