@@ -118,9 +118,10 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
                 System.Data.DataTable rippleData = lossTable as System.Data.DataTable;
                 object avgLossTable = ((IPropertyInfo)this.MMeas.MeasResultData[0]).GetProperty("AverageLossTable");
                 System.Data.DataTable avgLossData = avgLossTable as System.Data.DataTable;
-                // The summary's average (its text carries the unit, e.g. "13.99W") is truncated
-                // toward zero, so 12.9 shows as 12; an average that is not a number throws here.
-                decimal val = decimal.Truncate((decimal)((BaseBeltaraMeasurement)this.MMeas).ResultStatisticsInfo.MeanCurrentAcq);
+                string avgPower = this.MMeas.ExecutionResult.GetResultFieldInSummary(ResultField.Population);
+                // The summary's population (the number of cycles, e.g. "2.000") is parsed and
+                // truncated to the whole count shown under "Cycle #".
+                decimal val = decimal.Truncate(decimal.Parse(avgPower));
 
                 if (rippleData != null)
                 {
