@@ -78,7 +78,8 @@ namespace DPOPower.Tests
             string html = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(
                 File.ReadAllText(report).Split(new[] { "\r\n\r\n" }, StringSplitOptions.None)[3]));
             Assert.Contains("bench note", html);
-            Assert.Contains("RefLevel: 50.00%", html);
+            // The configuration line names the source once and separates every setting.
+            Assert.Contains("<td>V:Ch1; EdgeSource Unit: Percentage; RefLevel: 50.00%; Hysteresis: 5.000%; EdgeType: Rise; </td>", html);
             Assert.Contains("<td>100.0µs</td>", html);
         }
 
@@ -255,6 +256,29 @@ namespace DPOPower.Tests
             string[] row = lines[4 + 50].Split(',');
             Assert.Equal(50, double.Parse(row[0]), 6);
             Assert.Equal(5, double.Parse(row[1]), 6);
+            manager.RemoveAllPlots();
+        }
+
+        /// <summary>
+        /// A 5 V square wave of 1000 samples at 1 us (period 100 us): every High is 5 V, and the High's
+        /// Histogram counts all of them in its first bucket, at 5 V.
+        /// </summary>
+        [Fact]
+        public void HistogramOfEqualResultsCountsThemInTheFirstBucket()
+        {
+            Scene.Load(1000, 1e-6, Scene.Source("CH1", "V", Scene.Square(0, 5, 100)));
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList("High");
+            manager.GetMeasurement().SetSource(0, SourceName.Ch1);
+            manager.AddPlot("High", PlotType.Histogram, "Histogram");
+            manager.ProcessMeasurements(SequenceMode.SingleRun);
+            Assert.True(manager.Worker.Wait(60000));
+            IPlotInfo plotInfo = ((BaseBeltaraMeasurement)manager.GetMeasurement()).SelectedPlotInfoList[0];
+
+            Assert.Equal(5, plotInfo.X_Axis[0], 6);
+            Assert.Equal(9, plotInfo.Y_Axis[0]);
+            Assert.Equal(9, System.Linq.Enumerable.Sum(plotInfo.Y_Axis));
             manager.RemoveAllPlots();
         }
     }
