@@ -106,7 +106,7 @@ namespace Beltara.Scope.Applications.DPOPower {
 
             // Keys in this table are the measurement name followed directly by the
             // ConfigurationType member name, with no separator. Concatenating the enum uses its
-            // ToString, so this key becomes "Switching LossSourceConfig". The literal keys below
+            // ToString, so this key becomes "Switching LossPwmDeviceUserProfile". The literal keys below
             // must be spelled the same way to be found by FindContextID(string,
             // ConfigurationType).
             m_objConfigureTable.Add("Switching Loss" + Beltara.Scope.Applications.Common.ConfigurationType.PwmDeviceUserProfile, "Power_Dissipation_Switching_Loss_Type.htm");
@@ -200,13 +200,11 @@ namespace Beltara.Scope.Applications.DPOPower {
             m_objResultTable.Add("PeriodDetailedResults", "Clock_Period_Modulation_Viewing_Results_cpm.htm");
             m_objResultTable.Add("FrequencyDetailedResults", "Frequency_Modulation_Viewing_Results_fm.htm");
 
-            // This key has no ResultsType suffix. It is reached only by a caller that passes a key
-            // equal to "Magnetic Property" after concatenation.
-            m_objResultTable.Add("Magnetic Property", "B_H_Analysis_Viewing_Results_B_H_Analysis.htm");
+            m_objResultTable.Add("Magnetic PropertyDetailedResults", "B_H_Analysis_Viewing_Results_B_H_Analysis.htm");
 
-            m_objResultTable.Add("Magnetic Loss", "B_H_Analysis_Viewing_Results_B_H_Analysis.htm");
+            m_objResultTable.Add("Magnetic LossDetailedResults", "B_H_Analysis_Viewing_Results_B_H_Analysis.htm");
 
-            m_objResultTable.Add("I vs ∫V", "B_H_Analysis_Viewing_Results_B_H_Analysis.htm");
+            m_objResultTable.Add("I vs ∫VDetailedResults", "B_H_Analysis_Viewing_Results_B_H_Analysis.htm");
 
             m_objResultTable.Add("Power QualityDetailedResults", "Power_Quality_Viewing_Results_power_quality.htm");
             m_objResultTable.Add("Current HarmonicsDetailedResults", "Current_Harmonics_Viewing_Results_currentharmonics.htm");
