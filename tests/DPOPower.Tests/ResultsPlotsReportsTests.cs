@@ -281,5 +281,25 @@ namespace DPOPower.Tests
             Assert.Equal(9, System.Linq.Enumerable.Sum(plotInfo.Y_Axis));
             manager.RemoveAllPlots();
         }
+
+        /// <summary>The Details tab of Magnetic Property gives the B-H results topic, not the welcome page.</summary>
+        [Fact]
+        public void HelpTopicOfTheMagneticPropertyDetailsTab()
+        {
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList("Magnetic Property");
+            using (ResultsNavigationBasePane pane = new ResultsNavigationBasePane())
+            {
+                pane.UpdateResultsPanel();
+                ((Zalrotor.Scope.UI.CommonControls.BeltaraTab)pane.Controls["mResultsTab"]).CurrentTab = 2;
+                pane.SetHelpContext();
+            }
+
+            string helpFile;
+            string topic;
+            manager.ReturnHelpInformation(out helpFile, out topic);
+            Assert.Equal("B_H_ANALYSIS_VIEWING_RESULTS_B_H_ANALYSIS.HTM", topic);
+        }
     }
 }
