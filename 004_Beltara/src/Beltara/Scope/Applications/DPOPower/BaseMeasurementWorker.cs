@@ -118,6 +118,11 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             try
             {
+                // A measurement sequence gates on the scope's cursor bars as they are when it starts.
+                if (WorkerStateFor(sequenceMode) == WorkerState.Sequencing)
+                {
+                    MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance().ApplyCursors();
+                }
                 do
                 {
                     if (sequenceMode != SequenceMode.ReCalc && UtilityClass.IsAcquisitionRequired(measurements))
