@@ -2,6 +2,7 @@ using System;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.DPOPower;
+using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Xunit;
 using Zalrotor.Scope.UI.Constants;
 
@@ -73,6 +74,35 @@ namespace DPOPower.Tests
             Func<int, double> alternating = i => i % 100 == 0 ? 6 + (i / 100) % 2 : Pulse(i);
             Assert.Equal(59.0 / 9, Run("Cycle Max", alternating).ResultStatisticsInfo.MeanCurrentAcq, 6);
             Assert.Equal(7.0, Run("Cycle Max", alternating, m => m.SetConfiguration("SignalType", "DC")).ResultStatisticsInfo.MeanCurrentAcq, 6);
+        }
+
+        [Fact]
+        public void HighLowOfARecordEndingOnAnEdgeDropsTheUnfinishedCycle()
+        {
+            // 1 V / 5 V square wave shifted by 25 samples: 20 edges, the last (rising, 974.5) opens no high half.
+            // Nine cycles of 4 V, in volts.
+            BaseBeltaraMeasurement highLow = Run("High Low", i => Scene.Square(1, 5, 100)(i + 25));
+            Assert.Equal(4.0, highLow.ResultStatisticsInfo.MeanCurrentAcq, 6);
+            Assert.Equal("V", highLow.ResultStatisticsInfo.Unit);
+        }
+
+        [Fact]
+        public void CursorGatingTakesTheCyclesBetweenTheScopesCursorBars()
+        {
+            // The scope's bars stand at 10 % and 90 % (samples 100 and 900): the first edge from there is the
+            // falling one at 149.5, the last the rising one at 899.5, eight cycles of 6 V pk-pk (nine ungated).
+            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
+            global.CursorGating = CursorGating.ON;
+            try
+            {
+                BaseBeltaraMeasurement pkpk = Run("Cycle PkPk", Pulse);
+                Assert.Equal(6.0, pkpk.ResultStatisticsInfo.MeanCurrentAcq, 6);
+                Assert.Equal(8, pkpk.ResultStatisticsInfo.PopulationCurrentAcq);
+            }
+            finally
+            {
+                global.CursorGating = CursorGating.OFF;
+            }
         }
 
         [Fact]
