@@ -118,9 +118,11 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             try
             {
-                // A measurement sequence gates on the scope's cursor bars as they are when it starts.
+                // A measurement sequence sets the global acquisition settings and gates on the scope's
+                // cursor bars as they are when it starts.
                 if (WorkerStateFor(sequenceMode) == WorkerState.Sequencing)
                 {
+                    MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance().ApplyGlobalConfigs(true);
                     MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance().ApplyCursors();
                 }
                 do
