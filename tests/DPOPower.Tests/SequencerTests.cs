@@ -5,7 +5,9 @@ using System.Windows.Forms;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.DPOPower;
+using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Beltara.Scope.Support;
+using ScopeStandIn;
 using Xunit;
 
 namespace DPOPower.Tests
@@ -85,6 +87,28 @@ namespace DPOPower.Tests
             didt.Execute(new List<INormalizedVector> { (INormalizedVector)new DataStore().Open("CH1") }, out status, stopped, SequenceMode.FreeRun);
 
             Assert.NotNull(didt.GetResultsPanel(ResultsType.DetailedResults));
+        }
+
+        [Fact]
+        public void ASequenceSetsTheGlobalAcquisitionModeOnTheScope()
+        {
+            Scene.Load(2000, 1e-6, Scene.Source("CH1", "V", Scene.Square(0, 10, 100)));
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList("Period");
+            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
+            AcquisitionMode before = global.AcquisitionMode;
+            global.AcquisitionMode = AcquisitionMode.ACQUISITION_MODE_AVERAGE;
+            try
+            {
+                manager.ProcessMeasurements(SequenceMode.SingleRun);
+                Assert.True(manager.Worker.Wait(60000));
+                Assert.Equal("DIGaverage", ScopeDevice.Instance.GetParameter("horzCmdr.acqMode", 0));
+            }
+            finally
+            {
+                global.AcquisitionMode = before;
+            }
         }
     }
 }
