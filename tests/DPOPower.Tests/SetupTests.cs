@@ -190,5 +190,27 @@ namespace DPOPower.Tests
             Assert.Equal(2 * single, statistics.PopulationAcuumulatedAcq);
             Assert.Equal(100e-6, statistics.MeanAcuumulatedAcq, 9);
         }
+
+        [Fact]
+        public void RecallRestoresDvDtRefLevelsAndKeepsTheStaticDeskewProbeList()
+        {
+            PowerMeasurementManager manager = Start("dv/dt", SourceName.Ch1);
+            OptionConfigWithRefHighAndLow levels = manager.GetMeasurement().MeasConfigurationData.OfType<OptionConfigWithRefHighAndLow>().Single();
+            levels.RefHighPercentageValue = 80;
+            levels.RefLowAbsoluteValue = 2;
+            DeskewStaticConfig deskew = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance().DeskewStaticConfig;
+            string[] probes = deskew.ProbeList;
+            XmlDocument setup = new XmlDocument();
+            manager.SetProperties(setup);
+
+            manager.SetDefaultProperties(new XmlDocument());
+            manager.LoadProperties(setup);
+
+            levels = manager.GetMeasurement().MeasConfigurationData.OfType<OptionConfigWithRefHighAndLow>().Single();
+            Assert.Equal(80, levels.RefHighPercentageValue);
+            Assert.Equal(2, levels.RefLowAbsoluteValue);
+            // ProbeList is not in the setup: the recall keeps it (it came back null).
+            Assert.Equal(probes, deskew.ProbeList);
+        }
     }
 }

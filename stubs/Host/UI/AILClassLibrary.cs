@@ -70,10 +70,11 @@ namespace Zalrotor.Scope.Applications.AILClassLibrary
             return GetSection(doc, name) ?? AppendNamed(doc, doc.DocumentElement, "section", name);
         }
 
+        /// <summary>A value missing from the section (or a missing section) reads as empty text: the callers test for it.</summary>
         public static string GetValue(XmlElement section, string name)
         {
             XmlElement value = FindNamed(section, "Value", name);
-            return value == null ? null : value.InnerText;
+            return value == null ? string.Empty : value.InnerText;
         }
 
         public static void SetValue(XmlDocument doc, XmlElement section, string name, string value)

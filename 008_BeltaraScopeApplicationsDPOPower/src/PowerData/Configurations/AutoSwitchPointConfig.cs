@@ -314,10 +314,10 @@ public class OptionConfigWithRefHighAndLow : OptionConfig
         SaveRecallXmlUtility.SetValue(srXmlDocument, xmlSection, "HysteresisValueAbsolute", HysteresisValueAbsolute.ToString());
         SaveRecallXmlUtility.SetValue(srXmlDocument, xmlSection, "RefLevelAbsolute", RefLevelAbsolute.ToString());
         SaveRecallXmlUtility.SetValue(srXmlDocument, xmlSection, "RefLevelPercentage", RefLevelPercentage.ToString());
-        SaveRecallXmlUtility.SetValue(srXmlDocument, xmlSection, "RefHighAbsolute", RefHighAbsoluteValue.ToString());
-        SaveRecallXmlUtility.SetValue(srXmlDocument, xmlSection, "RefHighPercentage", RefHighPercentageValue.ToString());
-        SaveRecallXmlUtility.SetValue(srXmlDocument, xmlSection, "RefLowAbsolute", RefLowAbsoluteValue.ToString());
-        SaveRecallXmlUtility.SetValue(srXmlDocument, xmlSection, "RefLowPercentage", RefLowPercentageValue.ToString());
+        SaveRecallXmlUtility.SetValue(srXmlDocument, xmlSection, "RefHighAbsoluteValue", RefHighAbsoluteValue.ToString());
+        SaveRecallXmlUtility.SetValue(srXmlDocument, xmlSection, "RefHighPercentageValue", RefHighPercentageValue.ToString());
+        SaveRecallXmlUtility.SetValue(srXmlDocument, xmlSection, "RefLowAbsoluteValue", RefLowAbsoluteValue.ToString());
+        SaveRecallXmlUtility.SetValue(srXmlDocument, xmlSection, "RefLowPercentageValue", RefLowPercentageValue.ToString());
 
         SaveRecallXmlUtility.SetValue(srXmlDocument, xmlSection, PropFilterCurrent, FilterCurrent.ToString());
 
