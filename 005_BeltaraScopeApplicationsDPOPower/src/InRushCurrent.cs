@@ -528,9 +528,8 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 SourceAutoSet SourceAutosetWnd;
 
-                // Reference waveforms cannot be autoset, so a source whose type contains "ref"
-                // makes PreExecute fail.
-                if (!mSelectedSources[0].SourceType.ToString().ToLower().Contains("ref"))
+                // Only a live channel is autoset; a reference or math source makes PreExecute fail.
+                if (mSelectedSources[0].SourceType == SourceChannelType.Live)
                 { 
                     // SourceName is used as an index into the channel name table.
                     string sourceName = DPOPWRConstants.sourceChannels[Convert.ToInt16(mSelectedSources[0].SourceName)];

@@ -625,7 +625,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 InRushCurrentConfig inrushconfig = this.MeasConfigurationData[0] as InRushCurrentConfig;
                 double _detCurrent = inrushconfig.ExpInRushCurrent;
                 if (!mSelectedSources[0].SourceType.ToString().ToLower().Contains("ref") &&
-                    !mSelectedSources[1].SourceType.ToString().ToLower().Contains("ref"))
+                    mSelectedSources[1].SourceType == SourceChannelType.Live)
                 {
                     // The current source's name is converted to a number and used as an index into
                     // sourceChannels to get the channel passed to autoset.
@@ -635,7 +635,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     // The expected inrush current from the configuration sets the autoset target
                     // for the current channel.
                     flag = sourceAutoset1.CurrentInrushAutoset(currentChanel, _detCurrent);
-                }//if either one of source has configured as ref then autoset should not happen
+                }//if either source is a ref, or the current source is not a live channel, autoset should not happen
                 else
                 {
                     // If either source is a reference waveform, autoset is skipped and the method

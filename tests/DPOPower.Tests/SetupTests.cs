@@ -212,5 +212,19 @@ namespace DPOPower.Tests
             // ProbeList is not in the setup: the recall keeps it (it came back null).
             Assert.Equal(probes, deskew.ProbeList);
         }
+
+        [Fact]
+        public void InRushCurrentOnAMathSourceIsMeasured()
+        {
+            // Math1 = Ch1, a 10 A square wave: the in-rush peak is 10 A (the autoset is for live channels only).
+            Scene.Load(1000, 1e-6, Scene.Source("CH1", "A", Scene.Square(0, 10, 100)));
+            ScopeDevice.Instance.SetParameter("mathWfmMgr.exprMath", 0, "Ch1");
+            PowerMeasurementManager manager = Start("In Rush Current", SourceName.Math1);
+
+            manager.ProcessMeasurements(SequenceMode.SingleRun);
+            Assert.True(manager.Worker.Wait(60000));
+
+            Assert.Equal(10, ((BaseBeltaraMeasurement)manager.GetMeasurement()).ResultStatisticsInfo.MaxCurrentAcq, 6);
+        }
     }
 }
