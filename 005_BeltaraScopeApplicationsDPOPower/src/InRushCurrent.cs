@@ -88,11 +88,6 @@ namespace Beltara.Scope.Applications.DPOPower
 				mSupportedConfigurations.Add(ConfigurationType.InRushCurrent);
 				mSupportedConfigurations.Add(ConfigurationType.Global);
 			}
-			if (null != mSupportedResults)
-			{
-				mSupportedResults.Add(ResultsType.DetailedResults);
-				mSupportedResults.Add(ResultsType.More);
-			}
 			// RunPlots draws the per-cycle current.
 			if (null != mSuportedPlotTypes)
 			{

@@ -129,11 +129,6 @@ namespace Beltara.Scope.Applications.DPOPower
             this.mconfigpanelCreator = new BaseUICreator();
             this.mlistPanelControls = new List<Control>();
             this.mHandleConfigPanel = new Control();
-            if (this.mSupportedResults != null)
-            {
-                this.mSupportedResults.Add(ResultsType.DetailedResults);
-                this.mSupportedResults.Add(ResultsType.More);
-            }
             // Create Results info class
             if (this.MeasResultData != null)
             {
