@@ -301,5 +301,19 @@ namespace DPOPower.Tests
             manager.ReturnHelpInformation(out helpFile, out topic);
             Assert.Equal("B_H_ANALYSIS_VIEWING_RESULTS_B_H_ANALYSIS.HTM", topic);
         }
+
+        /// <summary>In Rush Current's Results tab offers Summary, Accumulated, Details and More once each.</summary>
+        [Fact]
+        public void InRushCurrentResultsTabsAreNotDoubled()
+        {
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList("In Rush Current");
+            using (ResultsNavigationBasePane pane = new ResultsNavigationBasePane())
+            {
+                pane.UpdateResultsPanel();
+                Assert.Equal(4, ((Zalrotor.Scope.UI.CommonControls.BeltaraTab)pane.Controls["mResultsTab"]).TabText.Count);
+            }
+        }
     }
 }
