@@ -217,5 +217,24 @@ namespace DPOPower.Tests
             Assert.Equal("DSYytFormat", ScopeUtility.GetDisplayFomrat());
             Assert.Equal("DSYoff", ScopeUtility.GetDisplayPersistance());
         }
+
+        [Fact]
+        public void HiPowerFinderMoreMeasuresTheEnergyBetweenTheSwitchingPairCursors()
+        {
+            LoadSwitchingPair();
+            BaseBeltaraMeasurement m = RunSingle("Hi-Power Finder", SourceName.Ch1, SourceName.Ch2);
+            Beltara.Scope.Applications.Common.Interfaces.IMeasurementResult r = m.MeasResultData[0];
+            r.SetProperty("ProcStatus", "start");
+            bool prev, next;
+            System.Data.DataTable table;
+            double onTime, energy;
+            new Beltara.Scope.Applications.DPOPower.PowerData.ScopeUtilities().SwitchFinder(r, out prev, out next, out table, out onTime, out energy);
+            for (int t = 0; t < 100 && (string)r.GetProperty("ProcStatus") != "done"; t++) System.Threading.Thread.Sleep(100);
+
+            // The first on-time pair, turn-on peak 910 to turn-off peak 1410 (cursors 15.17 % and 23.5 %): half of
+            // each crossover (17.21 uJ each) and 480 samples of 10 W conduction (48 uJ) in 5 us.
+            Assert.Equal("5.000µ", r.GetProperty("OnTime"));
+            Assert.Equal("82.42µ", r.GetProperty("Energy"));
+        }
     }
 }
