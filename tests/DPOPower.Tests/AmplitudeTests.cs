@@ -3,6 +3,7 @@ using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.DPOPower;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
+using ScopeStandIn;
 using Xunit;
 using Zalrotor.Scope.UI.Constants;
 
@@ -93,6 +94,8 @@ namespace DPOPower.Tests
             // falling one at 149.5, the last the rising one at 899.5, eight cycles of 6 V pk-pk (nine ungated).
             MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
             global.CursorGating = CursorGating.ON;
+            ScopeDevice.Instance.SetParameter("cursorMgr.cursor1VBarPos", 0, "10");
+            ScopeDevice.Instance.SetParameter("cursorMgr.cursor2VBarPos", 0, "90");
             try
             {
                 BaseBeltaraMeasurement pkpk = Run("Cycle PkPk", Pulse);
