@@ -633,8 +633,8 @@ namespace Beltara.Scope.Applications.DPOPower
                 }//if either source is a ref, or the current source is not a live channel, autoset should not happen
                 else
                 {
-                    // If either source is a reference waveform, autoset is skipped and the method
-                    // returns false.
+                    // If either source is a reference waveform, or the current source is not a live
+                    // channel, autoset is skipped and the method returns false.
                     flag = false;
                 }
             }

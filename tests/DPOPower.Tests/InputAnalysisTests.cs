@@ -142,6 +142,17 @@ namespace DPOPower.Tests
         }
 
         [Fact]
+        public void InRushCurrentOnAMathSourceIsMeasured()
+        {
+            // Math1 = Ch1, a 10 A square wave: the in-rush peak is 10 A (the autoset is for live channels only).
+            Scene.Load(1000, 1e-6, Scene.Source("CH1", "A", Scene.Square(0, 10, 100)));
+            ScopeDevice.Instance.SetParameter("mathWfmMgr.exprMath", 0, "Ch1");
+            IMeasurement meas = RunSingle("In Rush Current", SourceName.Math1);
+
+            Assert.Equal(10, ((BaseBeltaraMeasurement)meas).ResultStatisticsInfo.MaxCurrentAcq, 6);
+        }
+
+        [Fact]
         public void InRushCurrentCursorsFrameThePickedCycle()
         {
             // As the results panel does on a click of the 2nd row: the split cursors go on CH1 around the

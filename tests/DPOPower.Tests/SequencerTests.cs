@@ -68,6 +68,33 @@ namespace DPOPower.Tests
         }
 
         [Fact]
+        public void RecalcMeasuresTheLastRecordAgainWithoutAcquiring()
+        {
+            // 1 us per sample, 100 samples per cycle: Single gives 100 us periods; Recalc adds the same ones again.
+            Scene.Load(2000, 1e-6, Scene.Source("CH1", "V", Scene.Square(0, 10, 100)));
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList("Period");
+            manager.GetMeasurement().SetSource(0, SourceName.Ch1);
+            manager.ProcessMeasurements(SequenceMode.SingleRun);
+            Assert.True(manager.Worker.Wait(60000));
+            ResultStatisticsInfo statistics = ((BaseBeltaraMeasurement)manager.GetMeasurement()).ResultStatisticsInfo;
+            long single = statistics.PopulationAcuumulatedAcq;
+
+            int acquisitions = 0;
+            System.EventHandler count = (s, e) => acquisitions++;
+            ScopeDevice.Instance.Acquired += count;
+            manager.ProcessMeasurements(SequenceMode.ReCalc);
+            Assert.True(manager.Worker.Wait(60000));
+            ScopeDevice.Instance.Acquired -= count;
+
+            Assert.Equal(0, acquisitions);
+            statistics = ((BaseBeltaraMeasurement)manager.GetMeasurement()).ResultStatisticsInfo;
+            Assert.Equal(2 * single, statistics.PopulationAcuumulatedAcq);
+            Assert.Equal(100e-6, statistics.MeanAcuumulatedAcq, 9);
+        }
+
+        [Fact]
         public void DiDtDetailsStillBuildWhenARunPassStartsAfterStop()
         {
             // Stop can land between the worker's check and Execute: that pass measures nothing, and the

@@ -168,30 +168,6 @@ namespace DPOPower.Tests
         }
 
         [Fact]
-        public void RecalcMeasuresTheLastRecordAgainWithoutAcquiring()
-        {
-            // 1 us per sample, 100 samples per cycle: Single gives 100 us periods; Recalc adds the same ones again.
-            Scene.Load(2000, 1e-6, Scene.Source("CH1", "V", Scene.Square(0, 10, 100)));
-            PowerMeasurementManager manager = Start("Period", SourceName.Ch1);
-            manager.ProcessMeasurements(SequenceMode.SingleRun);
-            Assert.True(manager.Worker.Wait(60000));
-            ResultStatisticsInfo statistics = ((BaseBeltaraMeasurement)manager.GetMeasurement()).ResultStatisticsInfo;
-            long single = statistics.PopulationAcuumulatedAcq;
-
-            int acquisitions = 0;
-            System.EventHandler count = (s, e) => acquisitions++;
-            ScopeDevice.Instance.Acquired += count;
-            manager.ProcessMeasurements(SequenceMode.ReCalc);
-            Assert.True(manager.Worker.Wait(60000));
-            ScopeDevice.Instance.Acquired -= count;
-
-            Assert.Equal(0, acquisitions);
-            statistics = ((BaseBeltaraMeasurement)manager.GetMeasurement()).ResultStatisticsInfo;
-            Assert.Equal(2 * single, statistics.PopulationAcuumulatedAcq);
-            Assert.Equal(100e-6, statistics.MeanAcuumulatedAcq, 9);
-        }
-
-        [Fact]
         public void RecallRestoresDvDtRefLevelsAndKeepsTheStaticDeskewProbeList()
         {
             PowerMeasurementManager manager = Start("dv/dt", SourceName.Ch1);
@@ -211,20 +187,6 @@ namespace DPOPower.Tests
             Assert.Equal(2, levels.RefLowAbsoluteValue);
             // ProbeList is not in the setup: the recall keeps it (it came back null).
             Assert.Equal(probes, deskew.ProbeList);
-        }
-
-        [Fact]
-        public void InRushCurrentOnAMathSourceIsMeasured()
-        {
-            // Math1 = Ch1, a 10 A square wave: the in-rush peak is 10 A (the autoset is for live channels only).
-            Scene.Load(1000, 1e-6, Scene.Source("CH1", "A", Scene.Square(0, 10, 100)));
-            ScopeDevice.Instance.SetParameter("mathWfmMgr.exprMath", 0, "Ch1");
-            PowerMeasurementManager manager = Start("In Rush Current", SourceName.Math1);
-
-            manager.ProcessMeasurements(SequenceMode.SingleRun);
-            Assert.True(manager.Worker.Wait(60000));
-
-            Assert.Equal(10, ((BaseBeltaraMeasurement)manager.GetMeasurement()).ResultStatisticsInfo.MaxCurrentAcq, 6);
         }
     }
 }

@@ -229,7 +229,10 @@ namespace DPOPower.Tests
             System.Data.DataTable table;
             double onTime, energy;
             new Beltara.Scope.Applications.DPOPower.PowerData.ScopeUtilities().SwitchFinder(r, out prev, out next, out table, out onTime, out energy);
-            for (int t = 0; t < 100 && (string)r.GetProperty("ProcStatus") != "done"; t++) System.Threading.Thread.Sleep(100);
+            for (int t = 0; t < 100 && (string)r.GetProperty("ProcStatus") != "done"; t++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
 
             // The first on-time pair, turn-on peak 910 to turn-off peak 1410 (cursors 15.17 % and 23.5 %): half of
             // each crossover (17.21 uJ each) and 480 samples of 10 W conduction (48 uJ) in 5 us.

@@ -59,11 +59,9 @@
         <table>
           <xsl:for-each select="document(Value)/*/*">
             <xsl:if test="position() = 1">
-              <!-- A space in a column name is written as _x0020_ in the table's XML. -->
-              <tr><xsl:for-each select="*"><th><xsl:choose>
-                <xsl:when test="contains(local-name(), '_x0020_')"><xsl:value-of select="concat(substring-before(local-name(), '_x0020_'), ' ', substring-after(local-name(), '_x0020_'))"/></xsl:when>
-                <xsl:otherwise><xsl:value-of select="local-name()"/></xsl:otherwise>
-              </xsl:choose></th></xsl:for-each></tr>
+              <tr><xsl:for-each select="*"><th><xsl:call-template name="columnName">
+                <xsl:with-param name="name" select="local-name()"/>
+              </xsl:call-template></th></xsl:for-each></tr>
             </xsl:if>
             <tr><xsl:for-each select="*"><td><xsl:value-of select="."/></td></xsl:for-each></tr>
           </xsl:for-each>
@@ -78,6 +76,25 @@
       </xsl:for-each>
     </xsl:for-each>
     <hr/>
+  </xsl:template>
+
+  <!-- A column name as written: the table's XML writes each character a name cannot hold as _x00HH_
+       (a space as _x0020_, "Cycle #" as Cycle_x0020__x0023_). -->
+  <xsl:variable name="ascii"> !"#$%&amp;'()*+,-./0123456789:;&lt;=&gt;?@ABCDEFGHIJKLMNOPQRSTUVWXYZ[\]^_`abcdefghijklmnopqrstuvwxyz{|}~</xsl:variable>
+
+  <xsl:template name="columnName">
+    <xsl:param name="name"/>
+    <xsl:variable name="code" select="substring(substring-after($name, '_x00'), 1, 3)"/>
+    <xsl:choose>
+      <xsl:when test="substring($code, 3) = '_'">
+        <xsl:value-of select="substring-before($name, '_x00')"/>
+        <xsl:value-of select="substring($ascii, 16 * string-length(substring-before('0123456789ABCDEF', substring($code, 1, 1))) + string-length(substring-before('0123456789ABCDEF', substring($code, 2, 1))) - 31, 1)"/>
+        <xsl:call-template name="columnName">
+          <xsl:with-param name="name" select="substring(substring-after($name, '_x00'), 4)"/>
+        </xsl:call-template>
+      </xsl:when>
+      <xsl:otherwise><xsl:value-of select="$name"/></xsl:otherwise>
+    </xsl:choose>
   </xsl:template>
 
   <xsl:template name="pairs">

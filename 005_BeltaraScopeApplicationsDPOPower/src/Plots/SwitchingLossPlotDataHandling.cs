@@ -137,7 +137,7 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
                         }
 
                         this.MarkerValueTable.Rows.Clear();
-                        // The row holds the truncated average, column 3 of the first three loss
+                        // The row holds the cycle count, column 3 of the first three loss
                         // rows, and the average loss from the second table.
                         this.MarkerValueTable.Rows.Add(val, rippleData.Rows[0][3], rippleData.Rows[1][3], rippleData.Rows[2][3], avgLossData.Rows[0][1]);
                         Beltara.Scope.Applications.Common.Utils.DebugTracer.WriteDebug("SwitchingLossPlotDataHandling", "UpdateTable", "UpdateTable - Exit");

@@ -1,5 +1,6 @@
 // Stand-in for the scope's UI control library (Zalrotor.Scope.UI.CommonControls): plain Windows Forms
-// controls that show their text, hold their values and raise their events when the user acts on them.
+// controls that show their text, hold their values and raise their events when the user acts on them (a
+// drop-down also when code sets another selection).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -427,7 +428,8 @@ namespace Zalrotor.Scope.UI.CommonControls
             get { return combo.SelectedIndex; }
             set
             {
-                // Like the scope's control, a change made from code raises ChangeString with the new item.
+                // A change made from code raises ChangeString with the new item: the callers rely on it (a
+                // trajectory click on the Switching Loss plot sets the per-cycle view this way).
                 int index = (value >= 0 && value < combo.Items.Count) ? (int)value : -1;
                 if (index == combo.SelectedIndex)
                 {
