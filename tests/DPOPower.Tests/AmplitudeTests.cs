@@ -92,8 +92,6 @@ namespace DPOPower.Tests
         {
             // The scope's bars stand at 10 % and 90 % (samples 100 and 900): the first edge from there is the
             // falling one at 149.5, the last the rising one at 899.5, eight cycles of 6 V pk-pk (nine ungated).
-            ScopeStandIn.ScopeDevice.Instance.SetParameter("cursorMgr.cursor1VBarPos", 0, "10");
-            ScopeStandIn.ScopeDevice.Instance.SetParameter("cursorMgr.cursor2VBarPos", 0, "90");
             MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
             global.CursorGating = CursorGating.ON;
             ScopeDevice.Instance.SetParameter("cursorMgr.cursor1VBarPos", 0, "10");
