@@ -91,6 +91,10 @@ namespace Beltara.Scope.Applications.DPOPower
                 temp[i] = this.mVoltageWaveform.Horizontal.ValueToIndex(indexes[i]);
             }
 
+            if (temp.Length == 0) //no Edges ?
+            {
+                throw new Exception("1795");
+            }
             // Check for valid inputs
             if (temp[0] > mStartIndex && temp[0] > mStopIndex)
             {

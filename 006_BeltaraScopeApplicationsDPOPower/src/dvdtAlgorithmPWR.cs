@@ -177,16 +177,16 @@ namespace Beltara.Scope.Applications.DPOPower
                     edgeData =
                         (IEdges)(BeltaraScriptingEngineEx.Evaluate(expression1, voltageWaveform));
                 }
+                if (edgeData.Count == 0)
+                {
+                    
+                    throw new Exception("1795");
+                }
                 // If the last edge has zero begin and end times and more than one edge exists, the
                 // count is reduced by one before use.
                 if ((edgeData[edgeData.Count - 1].Begin == 0) & (edgeData[edgeData.Count - 1].End == 0) & ((edgeData.Count - 1) > 0))
                 {
                     edgeData.Count = edgeData.Count - 1;
-                }
-                if (edgeData.Count == 0)
-                {
-                    
-                    throw new Exception("1795");
                 }
                 double[] levels = new double[3];
                 levels[0] = upperRefLevel;
