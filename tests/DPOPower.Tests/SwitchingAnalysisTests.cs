@@ -239,5 +239,14 @@ namespace DPOPower.Tests
             Assert.Equal("5.000µ", r.GetProperty("OnTime"));
             Assert.Equal("82.42µ", r.GetProperty("Energy"));
         }
+
+        [Fact]
+        public void DvDtOfASignalWithNoEdgesGivesNoEdgesFound()
+        {
+            Scene.Load(1000, 1e-6, Scene.Source("CH1", "V", i => 1.0));
+            BaseBeltaraMeasurement m = RunSingle("dv/dt", SourceName.Ch1);
+            Assert.Equal(ResultStatus.Error, m.MeasurementStatus);
+            Assert.Equal(1795, m.GetLastError().ErrorCode);
+        }
     }
 }

@@ -134,5 +134,15 @@ namespace DPOPower.Tests
             });
             Assert.Equal(duty, m.ResultStatisticsInfo.MeanCurrentAcq, 6);
         }
+
+        [Theory]
+        [InlineData("Period")]
+        [InlineData("Frequency")]
+        public void ASignalWithNoEdgesGivesNoEdgesFound(string name)
+        {
+            Scene.Load(1000, 1e-6, Scene.Source("CH1", "V", i => 1.0));
+            BaseBeltaraMeasurement m = RunSingle(name, null, false);
+            Assert.Equal(1795, m.GetLastError().ErrorCode);
+        }
     }
 }
