@@ -21,6 +21,9 @@
       <h3><xsl:value-of select="ReportHeader/UserComments/Key"/></h3>
       <p><xsl:value-of select="ReportHeader/UserComments/Value"/></p>
     </xsl:if>
+    <xsl:for-each select="AppConfig">
+      <h3><xsl:value-of select="@Name"/></h3>
+    </xsl:for-each>
     <xsl:for-each select="AppConfig/ConfigSetup">
       <h3><xsl:value-of select="@Name"/></h3>
       <xsl:for-each select="SetupList/Setup">

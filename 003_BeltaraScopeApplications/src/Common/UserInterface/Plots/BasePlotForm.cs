@@ -164,6 +164,7 @@ namespace Beltara.Scope.Applications.Common.Plots
         public IDictionary<string, string> SavePlotImages(string imagePath, IList<string> plotTitles)
         {
             Dictionary<string, string> savedImages = new Dictionary<string, string>();
+            IPlot shown = this.multiPlotContainer.SelectedPlot;
             foreach (string title in plotTitles)
             {
                 IPlot plot;
@@ -172,7 +173,21 @@ namespace Beltara.Scope.Applications.Common.Plots
                     continue;
                 }
 
-                using (Bitmap image = plot.Get2DPlotImage())
+                // The plots share the container's control, which shows the selected plot: the plot takes
+                // the shown plot's place while its image is taken.
+                Rectangle box = plot.BoundingBox;
+                if (shown != null && shown != plot)
+                {
+                    plot.BoundingBox = shown.BoundingBox;
+                    shown.BoundingBox = box;
+                }
+                Bitmap image = plot.Get2DPlotImage();
+                if (shown != null && shown != plot)
+                {
+                    shown.BoundingBox = plot.BoundingBox;
+                    plot.BoundingBox = box;
+                }
+                using (image)
                 {
                     if (image == null)
                     {
