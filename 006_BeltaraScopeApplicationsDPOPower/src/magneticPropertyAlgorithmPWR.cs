@@ -545,7 +545,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 int stopArrayIndex = 0;
                 // With fewer than two pairs there is no full cycle. The error code shows whether
                 // the cursor window or the whole record was too short.
-                if (numberOfCycles == 0)
+                if (numberOfCycles <= 0)
                 {
                     if (iscursor)
                     {

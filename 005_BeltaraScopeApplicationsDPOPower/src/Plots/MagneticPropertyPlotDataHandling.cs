@@ -96,7 +96,7 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
             List<string> result = new List<string>(3);
 
             // in case singular values
-            if (mYPoints.Length > 1 && mXPoints.Length > 1 &&
+            if (mYPoints != null && mYPoints.Length > 1 && mXPoints.Length > 1 &&
                 mYPoints.Length > start &&
                 mYPoints.Length > stop &&
                 mXPoints.Length > start &&
