@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using Beltara.Scope.Applications.Common;
+using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.DPOPower;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
 using Xunit;
+using Zalrotor.Scope.UI.Constants;
 
 namespace DPOPower.Tests
 {
@@ -153,6 +156,29 @@ namespace DPOPower.Tests
             panel.UpdateAllTheControls();
             var winding3 = (Zalrotor.Scope.UI.CommonControls.BeltaraDropDown)panel.Controls.Find("m_winding3SourceBeltaraDropDown", true)[0];
             Assert.Equal("Unused", winding3.UICurrentStringValue);
+        }
+
+        /// <summary>
+        /// A 6-sample record (two edges) holds no full magnetic cycle: the code's own 1804 (acquire a longer record) is
+        /// the only message.
+        /// </summary>
+        [Fact]
+        public void ARecordWithoutAFullCycleGivesNoMagneticCyclesFound()
+        {
+            Scene.Load(6, Step, Scene.Source("CH1", "V", Scene.Square(-10, 10, 4)), Scene.Source("CH2", "A", Scene.Square(-1, 1, 4)));
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            List<int> codes = new List<int>();
+            ErrorResponseEventHandler handler = (s, e) => { codes.Add(e.ErrorData.ErrorCode); return ErrorDialogResult.OK; };
+            manager.ErrorResponseStateUpdated += handler;
+            try
+            {
+                Run("Magnetic Property");
+                Assert.Equal(new[] { 1804 }, codes);
+            }
+            finally
+            {
+                manager.ErrorResponseStateUpdated -= handler;
+            }
         }
     }
 }
