@@ -40,8 +40,11 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 //Adding the sources on which extension would be applicable.
                 mSelectedSources.Clear();
-                mSelectedSources.Add(new SourceChannel(UtilityClass.GetSourceNameForString(MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance().DeskewStaticConfig.FromSource), "V", SourceChannelType.Undefined));
-                mSelectedSources.Add(new SourceChannel(UtilityClass.GetSourceNameForString(MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance().DeskewStaticConfig.ToSource), "I", SourceChannelType.Undefined));
+                // Real-time deskew measures the waveforms of its own From and To channels, as Execute reads them.
+                MeasurementGlobalConfiguration globalConfig = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
+                bool isStatic = globalConfig.DeskewSelected.Contains("Stat");
+                mSelectedSources.Add(new SourceChannel(UtilityClass.GetSourceNameForString(isStatic ? globalConfig.DeskewStaticConfig.FromSource : globalConfig.ObjDeskewRealTime.FromSource), "V", SourceChannelType.Undefined));
+                mSelectedSources.Add(new SourceChannel(UtilityClass.GetSourceNameForString(isStatic ? globalConfig.DeskewStaticConfig.ToSource : globalConfig.ObjDeskewRealTime.ToSource), "I", SourceChannelType.Undefined));
             }
         }
         #endregion !--- Constructors ---!

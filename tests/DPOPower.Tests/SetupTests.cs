@@ -188,5 +188,23 @@ namespace DPOPower.Tests
             // ProbeList is not in the setup: the recall keeps it (it came back null).
             Assert.Equal(probes, deskew.ProbeList);
         }
+
+        [Fact]
+        public void RealTimeDeskewMeasuresItsOwnChannelsNotTheStaticPanels()
+        {
+            // CH2 is CH1 delayed by 5 ns; the static panel holds the reverse pair (Ch2 to Ch1): still +5 ns on CH2.
+            Scene.Load(1000, 1e-9, Scene.Source("CH1", "V", i => Scene.Square(0, 10, 200)(i + 100)),
+                Scene.Source("CH2", "V", i => i < 5 ? 0 : Scene.Square(0, 10, 200)(i + 95)));
+            PowerMeasurementManager manager = Start("Period", SourceName.Ch1);
+            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
+            global.DeskewSelected = "Deskew Real Time";
+            global.DeskewStaticConfig.FromSource = global.ObjDeskewRealTime.ToSource = "Ch2";
+            global.DeskewStaticConfig.ToSource = global.ObjDeskewRealTime.FromSource = "Ch1";
+            global.ObjDeskewRealTime.Edge = 1;
+
+            RunPreRequisite(manager, PreRequisiteType.Deskew);
+
+            Assert.Equal(5e-9, ScopeDevice.Instance.GetNumber("tposMgr.UIchannelDeskew", 1), 12);
+        }
     }
 }
