@@ -29,19 +29,12 @@ namespace DPOPower.Tests
         private static BaseBeltaraMeasurement Run(string name, Func<int, double> wave, Action<IMeasurement> configure = null)
         {
             Scene.Load(1000, 1e-6, Scene.Source("CH1", "V", wave));
-            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList(name);
-            IMeasurement measurement = manager.GetMeasurement();
-            measurement.SetSource(0, SourceName.Ch1);
+            BaseBeltaraMeasurement measurement = Measure.Select(name, SourceName.Ch1);
             if (configure != null)
             {
                 configure(measurement);
             }
-
-            manager.ProcessMeasurements(SequenceMode.SingleRun);
-            Assert.True(manager.Worker.Wait(60000));
-            return (BaseBeltaraMeasurement)measurement;
+            return Measure.Single(measurement);
         }
 
         [Theory]

@@ -29,26 +29,11 @@ namespace DPOPower.Tests
                 Scene.Source("CH2", "A", i => Math.Sqrt(2) * (8 * Math.Sin(W * i) + 4 * Math.Sin(3 * W * i) + 2 * Math.Sin(5 * W * i))));
         }
 
-        private static IMeasurement RunSingle(string name, params SourceName[] sources)
-        {
-            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList(name);
-            IMeasurement meas = manager.GetMeasurement();
-            for (int i = 0; i < sources.Length; i++)
-            {
-                meas.SetSource(i, sources[i]);
-            }
-            manager.ProcessMeasurements(SequenceMode.SingleRun);
-            Assert.True(manager.Worker.Wait(60000));
-            return meas;
-        }
-
         [Fact]
         public void PowerQualityGivesTruePowerAndPowerFactor()
         {
             LoadMains();
-            IMeasurement meas = RunSingle("Power Quality", SourceName.Ch1, SourceName.Ch2);
+            IMeasurement meas = Measure.Single("Power Quality", SourceName.Ch1, SourceName.Ch2);
 
             // Irms = sqrt(8² + 4² + 2²) = 9.165 A; only the fundamental carries power: P = 230 * 8 = 1840 W;
             // PF = 1840 / (230 * 9.165) = 0.8729.
@@ -63,7 +48,7 @@ namespace DPOPower.Tests
         public void CurrentHarmonicsGivesHarmonicAmplitudesAgainstClassALimits()
         {
             LoadMains();
-            IMeasurement meas = RunSingle("Current Harmonics", SourceName.Ch1, SourceName.Ch2);
+            IMeasurement meas = Measure.Single("Current Harmonics", SourceName.Ch1, SourceName.Ch2);
 
             // THD = sqrt(4² + 2²) / 8 = 55.90 %; Class A limits: 3rd 2.30 A, 5th 1.14 A, so both fail.
             CurrentHarmonicsResults results = (CurrentHarmonicsResults)meas.MeasResultData[0];
@@ -87,15 +72,9 @@ namespace DPOPower.Tests
             Scene.Load(Count, Step,
                 Scene.Source("CH1", "V", i => 230 * Math.Sqrt(2) * Math.Sin(W * i)),
                 Scene.Source("CH2", "A", i => Math.Sqrt(2) * (Math.Sin(W * i) + 0.9 * Math.Sin(3 * W * i) + 0.3 * Math.Sin(5 * W * i))));
-            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList("Current Harmonics");
-            IMeasurement meas = manager.GetMeasurement();
-            meas.SetSource(0, SourceName.Ch1);
-            meas.SetSource(1, SourceName.Ch2);
+            IMeasurement meas = Measure.Select("Current Harmonics", SourceName.Ch1, SourceName.Ch2);
             meas.MeasConfigurationData[2].SetProperty("Class", harmonicClass);
-            manager.ProcessMeasurements(SequenceMode.SingleRun);
-            Assert.True(manager.Worker.Wait(60000));
+            Measure.Single((BaseBeltaraMeasurement)meas);
 
             DataTable harmonics = ((CurrentHarmonicsResults)meas.MeasResultData[0]).ResultHarmonicsADiffTable;
             Assert.Equal(third, harmonics.Rows[2][4]);
@@ -106,7 +85,7 @@ namespace DPOPower.Tests
         public void TotalPowerQualityGivesPowerAndHarmonics()
         {
             LoadMains();
-            IMeasurement meas = RunSingle("Total Power Quality", SourceName.Ch1, SourceName.Ch2);
+            IMeasurement meas = Measure.Single("Total Power Quality", SourceName.Ch1, SourceName.Ch2);
 
             // Same waveforms as power quality and current harmonics: 1840 W, 2108 VA, 3rd harmonic 4 A.
             CurrentHarmonicsResults results = (CurrentHarmonicsResults)meas.MeasResultData[0];
@@ -120,7 +99,7 @@ namespace DPOPower.Tests
         {
             // 230 V fundamental with a 23 V 3rd harmonic: THD = 10 %.
             Scene.Load(Count, Step, Scene.Source("CH1", "V", i => Math.Sqrt(2) * (230 * Math.Sin(W * i) + 23 * Math.Sin(3 * W * i))));
-            IMeasurement meas = RunSingle("Voltage Harmonics", SourceName.Ch1);
+            IMeasurement meas = Measure.Single("Voltage Harmonics", SourceName.Ch1);
 
             VoltageHarmonicsResults results = (VoltageHarmonicsResults)meas.MeasResultData[0];
             Assert.Equal("10.00%", results.ResultSmallTable.Rows[0][1]);
@@ -133,7 +112,7 @@ namespace DPOPower.Tests
             // Half cycles of 30 A, -20 A and 10 A, then 2 A: the levels (50 % of -20..30 A = 5 A) take the first three.
             double[] amplitudes = { 30, 20, 10 };
             Scene.Load(Count, Step, Scene.Source("CH1", "A", i => (i / 500 < 3 ? amplitudes[i / 500] : 2) * Math.Sin(W * i)));
-            IMeasurement meas = RunSingle("In Rush Current", SourceName.Ch1);
+            IMeasurement meas = Measure.Single("In Rush Current", SourceName.Ch1);
 
             DataTable peaks = ((InRushCurrentResults)meas.MeasResultData[0]).PeakTable;
             Assert.Equal(3, peaks.Rows.Count);
@@ -147,7 +126,7 @@ namespace DPOPower.Tests
             // Math1 = Ch1, a 10 A square wave: the in-rush peak is 10 A (the autoset is for live channels only).
             Scene.Load(1000, 1e-6, Scene.Source("CH1", "A", Scene.Square(0, 10, 100)));
             ScopeDevice.Instance.SetParameter("mathWfmMgr.exprMath", 0, "Ch1");
-            IMeasurement meas = RunSingle("In Rush Current", SourceName.Math1);
+            IMeasurement meas = Measure.Single("In Rush Current", SourceName.Math1);
 
             Assert.Equal(10, ((BaseBeltaraMeasurement)meas).ResultStatisticsInfo.MaxCurrentAcq, 6);
         }
@@ -160,7 +139,7 @@ namespace DPOPower.Tests
             // where the 10 A one rises above it (21.67 ms).
             double[] amplitudes = { 30, 20, 10 };
             Scene.Load(Count, Step, Scene.Source("CH1", "A", i => (i / 500 < 3 ? amplitudes[i / 500] : 2) * Math.Sin(W * i)));
-            IMeasurement meas = RunSingle("In Rush Current", SourceName.Ch1);
+            IMeasurement meas = Measure.Single("In Rush Current", SourceName.Ch1);
 
             meas.LinkCursorOnScope(new bool[4], new int[4], new double[] { 1, 0, 0, 0 }, true, false, CursorPosition.Cycle);
             Assert.Equal("ON", ScopeDevice.Instance.GetParameter("cursorMgr.state", 0));
@@ -175,7 +154,7 @@ namespace DPOPower.Tests
             Scene.Load(Count, Step,
                 Scene.Source("CH1", "V", i => i < 100 ? 0 : 100 * (1 - Math.Exp(-(i - 100) * Step / 0.01))),
                 Scene.Source("CH2", "A", i => i < 100 ? 0 : 10 * Math.Exp(-(i - 100) * Step / 0.01)));
-            IMeasurement meas = RunSingle("Input Capacitance", SourceName.Ch1, SourceName.Ch2);
+            IMeasurement meas = Measure.Single("Input Capacitance", SourceName.Ch1, SourceName.Ch2);
 
             Assert.InRange(((BaseBeltaraMeasurement)meas).ResultStatisticsInfo.MeanCurrentAcq, 0.995e-3, 1.01e-3);
         }

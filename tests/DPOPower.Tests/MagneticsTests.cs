@@ -38,19 +38,17 @@ namespace DPOPower.Tests
                 Scene.Source("CH3", "A", i => current[i] - mean));
         }
 
-        private static BaseBeltaraMeasurement Run(string name, bool add = true)
+        /// <summary>Voltage on CH1, current on CH2, Single.</summary>
+        private static BaseBeltaraMeasurement Run(BaseBeltaraMeasurement measurement)
         {
-            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            if (add)
-            {
-                manager.RemoveAllMeasurementsFromActiveList();
-                manager.AddMeasurementToActiveList(name);
-            }
-            manager.GetMeasurement().SetSource(0, SourceName.Ch1);
-            manager.GetMeasurement().SetSource(1, SourceName.Ch2);
-            manager.ProcessMeasurements(SequenceMode.SingleRun);
-            Assert.True(manager.Worker.Wait(60000));
-            return (BaseBeltaraMeasurement)manager.GetMeasurement();
+            measurement.SetSource(0, SourceName.Ch1);
+            measurement.SetSource(1, SourceName.Ch2);
+            return Measure.Single(measurement);
+        }
+
+        private static BaseBeltaraMeasurement Run(string name)
+        {
+            return Run(Measure.Select(name));
         }
 
         [Fact]
@@ -64,17 +62,13 @@ namespace DPOPower.Tests
         private static BaseBeltaraMeasurement RunMagneticProperty(string edgeSource, Action<BaseBeltaraMeasurement> configure = null)
         {
             LoadInductor();
-            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList("Magnetic Property");
-            BaseBeltaraMeasurement property = (BaseBeltaraMeasurement)manager.GetMeasurement();
+            BaseBeltaraMeasurement property = Measure.Select("Magnetic Property");
             property.MeasConfigurationData[1].SetProperty("CrossSectionArea", 1e-4);
             property.MeasConfigurationData[1].SetProperty("MagneticLength", 0.1);
             property.MeasConfigurationData[2].SetProperty("NoOfTurns", 10.0);
             property.MeasConfigurationData[0].SetProperty("PhyCharSource", edgeSource);
             configure?.Invoke(property);
-            property = Run("Magnetic Property", false);
-            return property;
+            return Run(property);
         }
 
         /// <summary>
@@ -149,10 +143,7 @@ namespace DPOPower.Tests
         [Fact]
         public void PhysicalChar2PanelShowsTheConfiguredWindingSources()
         {
-            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList("Magnetic Property");
-            var panel = (BaseUserControl)manager.GetMeasurement().GetConfigPanel(ConfigurationType.PhysicalChars2);
+            var panel = (BaseUserControl)Measure.Select("Magnetic Property").GetConfigPanel(ConfigurationType.PhysicalChars2);
             panel.UpdateAllTheControls();
             var winding3 = (Zalrotor.Scope.UI.CommonControls.BeltaraDropDown)panel.Controls.Find("m_winding3SourceBeltaraDropDown", true)[0];
             Assert.Equal("Unused", winding3.UICurrentStringValue);

@@ -17,15 +17,7 @@ namespace DPOPower.Tests
         {
             // 1 us per sample, 100 samples per cycle: a 100 us period.
             Scene.Load(2000, 1e-6, Scene.Source("CH1", "V", Scene.Square(0, 10, 100)));
-            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList("Period");
-            manager.GetMeasurement().SetSource(0, SourceName.Ch1);
-
-            manager.ProcessMeasurements(SequenceMode.SingleRun);
-            Assert.True(manager.Worker.Wait(60000));
-
-            BaseBeltaraMeasurement period = (BaseBeltaraMeasurement)manager.GetMeasurement();
+            BaseBeltaraMeasurement period = Measure.Single("Period", SourceName.Ch1);
             Assert.Equal(100e-6, period.ResultStatisticsInfo.MeanCurrentAcq, 9);
         }
 
@@ -33,10 +25,8 @@ namespace DPOPower.Tests
         public void StopEndsARun()
         {
             Scene.Load(2000, 1e-6, Scene.Source("CH1", "V", Scene.Square(0, 10, 100)));
+            Measure.Select("Period", SourceName.Ch1);
             PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList("Period");
-            manager.GetMeasurement().SetSource(0, SourceName.Ch1);
 
             manager.ProcessMeasurements(SequenceMode.FreeRun);
             Thread.Sleep(500);

@@ -17,17 +17,12 @@ namespace DPOPower.Tests
     {
         private static BaseBeltaraMeasurement RunSingle(string name, SourceName source, Action<IConfiguration> configure = null)
         {
-            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList(name);
-            manager.GetMeasurement().SetSource(0, source);
+            BaseBeltaraMeasurement measurement = Measure.Select(name, source);
             if (configure != null)
             {
-                configure(manager.GetMeasurement().MeasConfigurationData[0]);
+                configure(measurement.MeasConfigurationData[0]);
             }
-            manager.ProcessMeasurements(SequenceMode.SingleRun);
-            Assert.True(manager.Worker.Wait(60000));
-            return (BaseBeltaraMeasurement)manager.GetMeasurement();
+            return Measure.Single(measurement);
         }
 
         /// <summary>

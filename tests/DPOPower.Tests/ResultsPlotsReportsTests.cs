@@ -22,13 +22,8 @@ namespace DPOPower.Tests
         private static PowerMeasurementManager RunPeriod()
         {
             Scene.Load(1000, 1e-6, Scene.Source("CH1", "V", Scene.Square(0, 10, 100)));
-            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList("Period");
-            manager.GetMeasurement().SetSource(0, SourceName.Ch1);
-            manager.ProcessMeasurements(SequenceMode.SingleRun);
-            Assert.True(manager.Worker.Wait(60000));
-            return manager;
+            Measure.Single("Period", SourceName.Ch1);
+            return PowerMeasurementManager.Instance;
         }
 
         [Fact]
@@ -126,14 +121,10 @@ namespace DPOPower.Tests
         public void SpectrumSaveDataWritesThePlottedPoints()
         {
             Scene.Load(1000, 1e-6, Scene.Source("CH1", "V", i => Math.Sin(2 * Math.PI * i / 100.0)));
+            BaseBeltaraMeasurement spectral = Measure.Select("Spectral Analysis", SourceName.Ch1);
             PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList("Spectral Analysis");
-            manager.GetMeasurement().SetSource(0, SourceName.Ch1);
             manager.AddPlot("Spectral Analysis", PlotType.FrequencyDomain, "Spectrum");
-            manager.ProcessMeasurements(SequenceMode.SingleRun);
-            Assert.True(manager.Worker.Wait(60000));
-            IPlotInfo plotInfo = ((BaseBeltaraMeasurement)manager.GetMeasurement()).SelectedPlotInfoList[0];
+            IPlotInfo plotInfo = Measure.Single(spectral).SelectedPlotInfoList[0];
             string csv = Path.Combine(Path.GetTempPath(), "dpopower-spectrum-" + Guid.NewGuid().ToString("N") + ".csv");
 
             new Beltara.Scope.Applications.DPOPower.Plots.SpectralAnalysisPlotDataHandling(
@@ -228,21 +219,15 @@ namespace DPOPower.Tests
         public void SoaGraphSaveDataWritesTheTrajectory()
         {
             Scene.Load(100, 1e-6, Scene.Source("CH1", "V", i => i), Scene.Source("CH2", "A", i => 10 - i / 10.0));
+            BaseBeltaraMeasurement m = Measure.Select("SOA", SourceName.Ch1, SourceName.Ch2);
             PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList("SOA");
-            BaseBeltaraMeasurement m = (BaseBeltaraMeasurement)manager.GetMeasurement();
-            m.SetSource(0, SourceName.Ch1);
-            m.SetSource(1, SourceName.Ch2);
             Beltara.Scope.Applications.DPOPower.PowerData.Configurations.MaskConfig mask =
                 (Beltara.Scope.Applications.DPOPower.PowerData.Configurations.MaskConfig)m.MeasConfigurationData[0];
             mask.SetMaskXYValues(-1, 0, 20);
             mask.SetMaskXYValues(-1, 120, 20);
             mask.SetMaskXYValues(-1, 120, 0);
             manager.AddPlot("SOA", PlotType.Mask, "SOA Graph");
-            manager.ProcessMeasurements(SequenceMode.SingleRun);
-            Assert.True(manager.Worker.Wait(60000));
-            IPlotInfo plotInfo = m.SelectedPlotInfoList[0];
+            IPlotInfo plotInfo = Measure.Single(m).SelectedPlotInfoList[0];
             string csv = Path.Combine(Path.GetTempPath(), "dpopower-soa-" + Guid.NewGuid().ToString("N") + ".csv");
 
             Beltara.Scope.Applications.DPOPower.Plots.SOAPlotDataHandling handling =
@@ -267,14 +252,10 @@ namespace DPOPower.Tests
         public void HistogramOfEqualResultsCountsThemInTheFirstBucket()
         {
             Scene.Load(1000, 1e-6, Scene.Source("CH1", "V", Scene.Square(0, 5, 100)));
+            BaseBeltaraMeasurement high = Measure.Select("High", SourceName.Ch1);
             PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList("High");
-            manager.GetMeasurement().SetSource(0, SourceName.Ch1);
             manager.AddPlot("High", PlotType.Histogram, "Histogram");
-            manager.ProcessMeasurements(SequenceMode.SingleRun);
-            Assert.True(manager.Worker.Wait(60000));
-            IPlotInfo plotInfo = ((BaseBeltaraMeasurement)manager.GetMeasurement()).SelectedPlotInfoList[0];
+            IPlotInfo plotInfo = Measure.Single(high).SelectedPlotInfoList[0];
 
             Assert.Equal(5, plotInfo.X_Axis[0], 6);
             Assert.Equal(9, plotInfo.Y_Axis[0]);
@@ -286,9 +267,8 @@ namespace DPOPower.Tests
         [Fact]
         public void HelpTopicOfTheMagneticPropertyDetailsTab()
         {
+            Measure.Select("Magnetic Property");
             PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList("Magnetic Property");
             using (ResultsNavigationBasePane pane = new ResultsNavigationBasePane())
             {
                 pane.UpdateResultsPanel();
@@ -306,9 +286,7 @@ namespace DPOPower.Tests
         [Fact]
         public void InRushCurrentResultsTabsAreNotDoubled()
         {
-            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList("In Rush Current");
+            Measure.Select("In Rush Current");
             using (ResultsNavigationBasePane pane = new ResultsNavigationBasePane())
             {
                 pane.UpdateResultsPanel();

@@ -25,9 +25,8 @@ namespace DPOPower.Tests
             // The control window resets the sequencer (Stop back to Run) on ClearResultsOperation;
             // Run clears the summary first and must keep its Stop.
             Scene.Load(2000, 1e-6, Scene.Source("CH1", "V", Scene.Square(0, 10, 100)));
+            Measure.Select("Period");
             PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList("Period");
             int clears = 0;
             EventHandler<EventArgs> count = (s, e) => clears++;
             manager.ClearResultsOperation += count;
@@ -72,13 +71,8 @@ namespace DPOPower.Tests
         {
             // 1 us per sample, 100 samples per cycle: Single gives 100 us periods; Recalc adds the same ones again.
             Scene.Load(2000, 1e-6, Scene.Source("CH1", "V", Scene.Square(0, 10, 100)));
+            ResultStatisticsInfo statistics = Measure.Single("Period", SourceName.Ch1).ResultStatisticsInfo;
             PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList("Period");
-            manager.GetMeasurement().SetSource(0, SourceName.Ch1);
-            manager.ProcessMeasurements(SequenceMode.SingleRun);
-            Assert.True(manager.Worker.Wait(60000));
-            ResultStatisticsInfo statistics = ((BaseBeltaraMeasurement)manager.GetMeasurement()).ResultStatisticsInfo;
             long single = statistics.PopulationAcuumulatedAcq;
 
             int acquisitions = 0;
@@ -100,13 +94,7 @@ namespace DPOPower.Tests
             // Stop can land between the worker's check and Execute: that pass measures nothing, and the
             // Details panel keeps linking its cursors to the edges of the pass before (10 A in 100 ns).
             Scene.Load(2000, 1e-8, Scene.Source("CH1", "A", i => Math.Min(10, Math.Max(0, 100 - Math.Abs(i % 200 - 100)))));
-            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList("di/dt");
-            IMeasurement didt = manager.GetMeasurement();
-            didt.SetSource(0, SourceName.Ch1);
-            manager.ProcessMeasurements(SequenceMode.SingleRun);
-            Assert.True(manager.Worker.Wait(60000));
+            IMeasurement didt = Measure.Single("di/dt", SourceName.Ch1);
 
             CancellationTokenSource stopped = new CancellationTokenSource();
             stopped.Cancel();
@@ -120,16 +108,13 @@ namespace DPOPower.Tests
         public void ASequenceSetsTheGlobalAcquisitionModeOnTheScope()
         {
             Scene.Load(2000, 1e-6, Scene.Source("CH1", "V", Scene.Square(0, 10, 100)));
-            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList("Period");
+            BaseBeltaraMeasurement period = Measure.Select("Period");
             MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
             AcquisitionMode before = global.AcquisitionMode;
             global.AcquisitionMode = AcquisitionMode.ACQUISITION_MODE_AVERAGE;
             try
             {
-                manager.ProcessMeasurements(SequenceMode.SingleRun);
-                Assert.True(manager.Worker.Wait(60000));
+                Measure.Single(period);
                 Assert.Equal("DIGaverage", ScopeDevice.Instance.GetParameter("horzCmdr.acqMode", 0));
             }
             finally

@@ -20,11 +20,8 @@ namespace DPOPower.Tests
     {
         private static PowerMeasurementManager Start(string measurement, SourceName source)
         {
-            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList(measurement);
-            manager.GetMeasurement().SetSource(0, source);
-            return manager;
+            Measure.Select(measurement, source);
+            return PowerMeasurementManager.Instance;
         }
 
         /// <summary>Runs a pre-requisite and returns the codes of the messages it gave.</summary>

@@ -34,31 +34,6 @@ namespace DPOPower.Tests
                 Scene.Source("CH2", "A", i => 10 * (1 - fraction(i))));
         }
 
-        private static BaseBeltaraMeasurement Select(string name, params SourceName[] sources)
-        {
-            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList(name);
-            for (int i = 0; i < sources.Length; i++)
-            {
-                manager.GetMeasurement().SetSource(i, sources[i]);
-            }
-            return (BaseBeltaraMeasurement)manager.GetMeasurement();
-        }
-
-        private static BaseBeltaraMeasurement RunSingle(BaseBeltaraMeasurement m)
-        {
-            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.ProcessMeasurements(SequenceMode.SingleRun);
-            Assert.True(manager.Worker.Wait(60000));
-            return m;
-        }
-
-        private static BaseBeltaraMeasurement RunSingle(string name, params SourceName[] sources)
-        {
-            return RunSingle(Select(name, sources));
-        }
-
         /// <summary>Mask (voltage, current) points of a rectangle from (v0, i0) to (v1, i1).</summary>
         private static void SetMask(BaseBeltaraMeasurement soa, params double[] points)
         {
@@ -73,7 +48,7 @@ namespace DPOPower.Tests
         public void SwitchingLossComputesTurnOnTurnOffAndConductionLoss()
         {
             LoadSwitchingPair();
-            BaseBeltaraMeasurement m = RunSingle("Switching Loss", SourceName.Ch1, SourceName.Ch2);
+            BaseBeltaraMeasurement m = Measure.Single("Switching Loss", SourceName.Ch1, SourceName.Ch2);
 
             // Conduction (Auto mode, MOSFET, 0.02 ohm): I^2 R t = 100 * 0.02 * 4.8 us = 9.6 uJ, 0.96 W at 100 kHz.
             SwitchingLossResults r = (SwitchingLossResults)m.MeasResultData[0];
@@ -86,14 +61,14 @@ namespace DPOPower.Tests
         public void SwitchingLossWithAnRdsOnProfileGrowsRdsOnWithTheCurrent()
         {
             LoadSwitchingPair();
-            BaseBeltaraMeasurement m = Select("Switching Loss", SourceName.Ch1, SourceName.Ch2);
+            BaseBeltaraMeasurement m = Measure.Select("Switching Loss", SourceName.Ch1, SourceName.Ch2);
             // The Rds(On) Setup dialog of a User MOSFET with Use Profile: Rds(on) = 0.05 + 0.01 * I.
             PwmDeviceUserProfileConfig device = (PwmDeviceUserProfileConfig)m.MeasConfigurationData[0];
             device.DeviceMode = Beltara.Scope.Applications.DPOPower.PowerConstants.DeviceMode.User;
             device.UseProfile = true;
             device.RDSMin = 0.05;
             device.RDSCoEfficient = 0.01;
-            RunSingle(m);
+            Measure.Single(m);
 
             // At 10 A, 0.15 ohm: 100 * 0.15 * 4.8 us = 72 uJ.
             Assert.Equal("72.00µJ", ((SwitchingLossResults)m.MeasResultData[0]).EnergyTable.Rows[2]["Average"]);
@@ -103,7 +78,7 @@ namespace DPOPower.Tests
         public void DvDtMeasuresEveryRisingAndFallingEdge()
         {
             LoadSwitchingPair();
-            BaseBeltaraMeasurement m = RunSingle("dv/dt", SourceName.Ch1);
+            BaseBeltaraMeasurement m = Measure.Single("dv/dt", SourceName.Ch1);
 
             // Six turn-offs and six turn-ons, each 99 V in 200 ns: +-495 MV/s; the last edge counts too.
             RiseFallEdgesResults r = (RiseFallEdgesResults)m.MeasResultData[0];
@@ -117,7 +92,7 @@ namespace DPOPower.Tests
         public void DiDtMeasuresEveryRisingAndFallingEdge()
         {
             LoadSwitchingPair();
-            BaseBeltaraMeasurement m = RunSingle("di/dt", SourceName.Ch2);
+            BaseBeltaraMeasurement m = Measure.Single("di/dt", SourceName.Ch2);
 
             // Current edges: 10 A in 200 ns, +-50 MA/s.
             RiseFallEdgesResults r = (RiseFallEdgesResults)m.MeasResultData[0];
@@ -134,7 +109,7 @@ namespace DPOPower.Tests
             Scene.Load(2000, 1e-8,
                 Scene.Source("CH1", "V", i => 0.05 * (2 + (i % 100) * 0.1)),
                 Scene.Source("CH2", "A", i => 2 + (i % 100) * 0.1));
-            BaseBeltaraMeasurement m = RunSingle("RDS(on)", SourceName.Ch1, SourceName.Ch2);
+            BaseBeltaraMeasurement m = Measure.Single("RDS(on)", SourceName.Ch1, SourceName.Ch2);
 
             Assert.Equal(ResultStatus.Success, m.MeasurementStatus);
             Assert.Equal(0.05, m.ResultStatisticsInfo.MeanCurrentAcq, 9);
@@ -144,9 +119,9 @@ namespace DPOPower.Tests
         public void RdsOnDynamicOnDcSignalsGivesTheCodesMessage()
         {
             Scene.Load(2000, 1e-8, Scene.Source("CH1", "V", i => 0.5), Scene.Source("CH2", "A", i => 10));
-            BaseBeltaraMeasurement m = Select("RDS(on)", SourceName.Ch1, SourceName.Ch2);
+            BaseBeltaraMeasurement m = Measure.Select("RDS(on)", SourceName.Ch1, SourceName.Ch2);
             ((ResistanceConfig)m.MeasConfigurationData[0]).ResistanceMethod = false;
-            RunSingle(m);
+            Measure.Single(m);
 
             Assert.Equal(1818, m.GetLastError().ErrorCode);
             Assert.StartsWith("Make sure input signals are not DC", m.GetLastError().ErrorDescription);
@@ -156,7 +131,7 @@ namespace DPOPower.Tests
         public void HiPowerFinderFindsThePeakSwitchingPower()
         {
             LoadSwitchingPair();
-            BaseBeltaraMeasurement m = RunSingle("Hi-Power Finder", SourceName.Ch1, SourceName.Ch2);
+            BaseBeltaraMeasurement m = Measure.Single("Hi-Power Finder", SourceName.Ch1, SourceName.Ch2);
 
             // Mid-crossover, sample 10 of 20: 50.5 V * 5 A = 252.5 W, at every edge.
             Assert.Equal(252.5, m.ResultStatisticsInfo.MaxCurrentAcq, 6);
@@ -170,7 +145,7 @@ namespace DPOPower.Tests
         {
             LoadSwitchingPair();
             // The scene holds nothing on CH3: an empty current waveform beside a 6000-sample voltage.
-            BaseBeltaraMeasurement m = RunSingle("Hi-Power Finder", SourceName.Ch1, SourceName.Ch3);
+            BaseBeltaraMeasurement m = Measure.Single("Hi-Power Finder", SourceName.Ch1, SourceName.Ch3);
 
             Assert.Equal(ResultStatus.NotAvailable, m.MeasurementStatus);
             Assert.Equal(1701, m.GetLastError().ErrorCode);
@@ -180,11 +155,11 @@ namespace DPOPower.Tests
         public void SoaCountsTrajectoryPointsInsideTheMask()
         {
             LoadSwitchingPair();
-            BaseBeltaraMeasurement m = Select("SOA", SourceName.Ch1, SourceName.Ch2);
+            BaseBeltaraMeasurement m = Measure.Select("SOA", SourceName.Ch1, SourceName.Ch2);
             // 42..58 V, 4.2..5.8 A: three points of each crossover, (45.55 V, 5.5 A), (50.5, 5), (55.45, 4.5);
             // twelve crossovers give 36 hits.
             SetMask(m, 42, 4.2, 58, 4.2, 58, 5.8, 42, 5.8);
-            RunSingle(m);
+            Measure.Single(m);
 
             Assert.Equal(36, m.ResultStatisticsInfo.MeanCurrentAcq);
             Assert.Equal("36", ((SOAResults)m.MeasResultData[0]).MaskHitsTable.Rows[0]["Value"]);
@@ -194,9 +169,9 @@ namespace DPOPower.Tests
         public void SoaRejectsAMaskOnAStraightLine()
         {
             LoadSwitchingPair();
-            BaseBeltaraMeasurement m = Select("SOA", SourceName.Ch1, SourceName.Ch2);
+            BaseBeltaraMeasurement m = Measure.Select("SOA", SourceName.Ch1, SourceName.Ch2);
             SetMask(m, 0, 0, 50, 5, 100, 10);
-            RunSingle(m);
+            Measure.Single(m);
 
             Assert.Equal(ResultStatus.NotAvailable, m.MeasurementStatus);
             Assert.Equal(1813, m.GetLastError().ErrorCode);
@@ -209,7 +184,7 @@ namespace DPOPower.Tests
             LoadSwitchingPair();
             ScopeUtility.SetDisplayFomrat("DSYytFormat");
             ScopeUtility.SetDisplayPersistance("DSYoff");
-            BaseBeltaraMeasurement m = RunSingle("SOA X-Y (DPX)", SourceName.Ch1, SourceName.Ch2);
+            BaseBeltaraMeasurement m = Measure.Single("SOA X-Y (DPX)", SourceName.Ch1, SourceName.Ch2);
 
             Assert.Equal("DSYxyFormat", ScopeUtility.GetDisplayFomrat());
             Assert.Equal("DSYinfinite", ScopeUtility.GetDisplayPersistance());
@@ -222,7 +197,7 @@ namespace DPOPower.Tests
         public void HiPowerFinderMoreMeasuresTheEnergyBetweenTheSwitchingPairCursors()
         {
             LoadSwitchingPair();
-            BaseBeltaraMeasurement m = RunSingle("Hi-Power Finder", SourceName.Ch1, SourceName.Ch2);
+            BaseBeltaraMeasurement m = Measure.Single("Hi-Power Finder", SourceName.Ch1, SourceName.Ch2);
             Beltara.Scope.Applications.Common.Interfaces.IMeasurementResult r = m.MeasResultData[0];
             r.SetProperty("ProcStatus", "start");
             bool prev, next;
@@ -244,7 +219,7 @@ namespace DPOPower.Tests
         public void DvDtOfASignalWithNoEdgesGivesNoEdgesFound()
         {
             Scene.Load(1000, 1e-6, Scene.Source("CH1", "V", i => 1.0));
-            BaseBeltaraMeasurement m = RunSingle("dv/dt", SourceName.Ch1);
+            BaseBeltaraMeasurement m = Measure.Single("dv/dt", SourceName.Ch1);
             Assert.Equal(ResultStatus.Error, m.MeasurementStatus);
             Assert.Equal(1795, m.GetLastError().ErrorCode);
         }

@@ -27,18 +27,12 @@ namespace DPOPower.Tests
             {
                 Scene.Load(2000, 1e-6, Scene.Source("CH1", "V", Pulses(0)), Scene.Source("CH2", "V", Pulses(7)));
             }
-            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
-            manager.RemoveAllMeasurementsFromActiveList();
-            manager.AddMeasurementToActiveList(name);
-            IMeasurement meas = manager.GetMeasurement();
-            meas.SetSource(0, SourceName.Ch1);
+            BaseBeltaraMeasurement meas = Measure.Select(name, SourceName.Ch1);
             if (configure != null)
             {
                 configure(meas);
             }
-            manager.ProcessMeasurements(SequenceMode.SingleRun);
-            Assert.True(manager.Worker.Wait(60000));
-            return (BaseBeltaraMeasurement)meas;
+            return Measure.Single(meas);
         }
 
         [Fact]

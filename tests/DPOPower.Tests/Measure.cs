@@ -1,0 +1,40 @@
+using Beltara.Scope.Applications.Common;
+using Beltara.Scope.Applications.DPOPower;
+using Xunit;
+
+namespace DPOPower.Tests
+{
+    /// <summary>
+    /// The manager as the control window drives it: one measurement selected with its sources, run Single.
+    /// </summary>
+    public static class Measure
+    {
+        /// <summary>Makes the named measurement the only active one and gives it the sources, in order.</summary>
+        public static BaseBeltaraMeasurement Select(string name, params SourceName[] sources)
+        {
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList(name);
+            BaseBeltaraMeasurement measurement = (BaseBeltaraMeasurement)manager.GetMeasurement();
+            for (int i = 0; i < sources.Length; i++)
+            {
+                measurement.SetSource(i, sources[i]);
+            }
+            return measurement;
+        }
+
+        /// <summary>Runs Single on the active measurements and waits for it to end.</summary>
+        public static BaseBeltaraMeasurement Single(BaseBeltaraMeasurement measurement)
+        {
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.ProcessMeasurements(SequenceMode.SingleRun);
+            Assert.True(manager.Worker.Wait(60000));
+            return measurement;
+        }
+
+        public static BaseBeltaraMeasurement Single(string name, params SourceName[] sources)
+        {
+            return Single(Select(name, sources));
+        }
+    }
+}
