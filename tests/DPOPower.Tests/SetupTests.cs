@@ -39,14 +39,15 @@ namespace DPOPower.Tests
         [Fact]
         public void RealTimeDeskewWritesTheSkewOfCh2()
         {
-            // 1 ns per sample; both start low, CH2 is CH1 delayed by 5 samples: a 5 ns skew.
+            // 1 ns per sample; both start low, CH2 is CH1 delayed by 5 samples: a 5 ns skew. The static panel
+            // holds the reverse pair (Ch2 to Ch1): real-time deskew measures its own channels, +5 ns on CH2.
             Scene.Load(1000, 1e-9, Scene.Source("CH1", "V", i => Scene.Square(0, 10, 200)(i + 100)),
                 Scene.Source("CH2", "V", i => i < 5 ? 0 : Scene.Square(0, 10, 200)(i + 95)));
             PowerMeasurementManager manager = Start("Period", SourceName.Ch1);
             MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
             global.DeskewSelected = "Deskew Real Time";
-            global.DeskewStaticConfig.FromSource = global.ObjDeskewRealTime.FromSource = "Ch1";
-            global.DeskewStaticConfig.ToSource = global.ObjDeskewRealTime.ToSource = "Ch2";
+            global.DeskewStaticConfig.FromSource = global.ObjDeskewRealTime.ToSource = "Ch2";
+            global.DeskewStaticConfig.ToSource = global.ObjDeskewRealTime.FromSource = "Ch1";
             global.ObjDeskewRealTime.SourceType = "External";
             global.ObjDeskewRealTime.Edge = 1;
 
@@ -184,24 +185,6 @@ namespace DPOPower.Tests
             Assert.Equal(2, levels.RefLowAbsoluteValue);
             // ProbeList is not in the setup: the recall keeps it (it came back null).
             Assert.Equal(probes, deskew.ProbeList);
-        }
-
-        [Fact]
-        public void RealTimeDeskewMeasuresItsOwnChannelsNotTheStaticPanels()
-        {
-            // CH2 is CH1 delayed by 5 ns; the static panel holds the reverse pair (Ch2 to Ch1): still +5 ns on CH2.
-            Scene.Load(1000, 1e-9, Scene.Source("CH1", "V", i => Scene.Square(0, 10, 200)(i + 100)),
-                Scene.Source("CH2", "V", i => i < 5 ? 0 : Scene.Square(0, 10, 200)(i + 95)));
-            PowerMeasurementManager manager = Start("Period", SourceName.Ch1);
-            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
-            global.DeskewSelected = "Deskew Real Time";
-            global.DeskewStaticConfig.FromSource = global.ObjDeskewRealTime.ToSource = "Ch2";
-            global.DeskewStaticConfig.ToSource = global.ObjDeskewRealTime.FromSource = "Ch1";
-            global.ObjDeskewRealTime.Edge = 1;
-
-            RunPreRequisite(manager, PreRequisiteType.Deskew);
-
-            Assert.Equal(5e-9, ScopeDevice.Instance.GetNumber("tposMgr.UIchannelDeskew", 1), 12);
         }
     }
 }
