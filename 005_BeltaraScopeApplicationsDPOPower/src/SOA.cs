@@ -856,11 +856,11 @@ namespace Beltara.Scope.Applications.DPOPower
                                     || (!measObj.Linearmask && vertScaleDropDownIndex == (int)VertScaleIndex.Log));
                         IPlotInfo otherPlotInfo = GetPlotInfo(plotInfo.DisplayName);
                         otherPlotInfo.Plot_Scale = (vertScaleDropDownIndex == (int)VertScaleIndex.Linear) ? "LinearScale" : "Log";
-                        // The details panel reads (marker, Save) the plotted points from the plot info.
+                        // The plot info holds the plotted points: the details panel reads them (marker, Save).
                         otherPlotInfo.X_Axis = measObj.GetMaskHitColllectionX(this.VertScaleDropDownIndex);
                         otherPlotInfo.Y_Axis = measObj.GetMaskHitColllectionY(this.VertScaleDropDownIndex);
 
-                        isRunPlotSuccess = UpdatePlots(plotInfo.DisplayName, measObj.GetMaskHitColllectionX(this.VertScaleDropDownIndex), measObj.GetMaskHitColllectionY(this.VertScaleDropDownIndex), "Voltage", "Current", "V", "A", measObj.PlotId, measObj.PlotColors, enableMaskHits, measObj.XArray_mask, measObj.YArray_mask);
+                        isRunPlotSuccess = UpdatePlots(plotInfo.DisplayName, otherPlotInfo.X_Axis, otherPlotInfo.Y_Axis, "Voltage", "Current", "V", "A", measObj.PlotId, measObj.PlotColors, enableMaskHits, measObj.XArray_mask, measObj.YArray_mask);
                         // A fixed 500 ms pause follows each plot update.
                         Thread.Sleep(500);
 
@@ -943,7 +943,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     // The highlight condition matches the one in RunPlots. If the mask is defined
                     // in linear and displayed in log, or the reverse, the hits are drawn without
                     // highlighting.
-                    UpdatePlots(plotInfo.DisplayName, measObj.GetMaskHitColllectionX(this.VertScaleDropDownIndex), measObj.GetMaskHitColllectionY(this.VertScaleDropDownIndex), "Voltage", "Current", "V", "A", measObj.PlotId, measObj.PlotColors, measObj.MaskValid && measObj.Linearmask == (vertScaleDropDownIndex == (int)VertScaleIndex.Linear), measObj.XArray_mask, measObj.YArray_mask);
+                    UpdatePlots(plotInfo.DisplayName, plotInfo.X_Axis, plotInfo.Y_Axis, "Voltage", "Current", "V", "A", measObj.PlotId, measObj.PlotColors, measObj.MaskValid && measObj.Linearmask == (vertScaleDropDownIndex == (int)VertScaleIndex.Linear), measObj.XArray_mask, measObj.YArray_mask);
                     break;
                 case "SOA Overlay":
                     // Setting the static event name makes NotifyUpdatePlotInfo report
