@@ -6,6 +6,7 @@ using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
 
 using Beltara.Scope.Applications.DPOPower;
+using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Zalrotor.Scope.UI.Constants;
 using Xunit;
 
@@ -163,6 +164,40 @@ namespace DPOPower.Tests
             new DataStore().Acquire();
             postAnalysis.PerformPostAnalysis();
             Assert.Equal(1, postAnalysis.Updates);
+        }
+
+        [Fact]
+        public void CursorPostAnalysisMeasuresTheHeldRecordInTheNewGate()
+        {
+            // 50 us periods in the first half of the record, 100 us in the second; the bars gate one half.
+            Scene.Load(1000, 1e-6, Scene.Source("CH1", "V", i => Scene.Square(0, 10, i < 500 ? 50 : 100)(i)));
+            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
+            global.CursorGating = CursorGating.ON;
+            try
+            {
+                Gate(10, 40);
+                BaseBeltaraMeasurement period = Measure.Single("Period", SourceName.Ch1);
+                Assert.Equal(50e-6, period.ResultStatisticsInfo.MeanCurrentAcq, 9);
+
+                // Twice: the second move finds the record's TOC kept by the first.
+                foreach (int bar in new[] { 60, 10 })
+                {
+                    Gate(bar, bar + 30);
+                    PowerMeasurementManager.Instance.PostProcess("Period", PostAnalysisMode.Cursor);
+                    Assert.True(PowerMeasurementManager.Instance.Worker.Wait(60000));
+                    Assert.Equal(bar < 50 ? 50e-6 : 100e-6, period.ResultStatisticsInfo.MeanCurrentAcq, 9);
+                }
+            }
+            finally
+            {
+                global.CursorGating = CursorGating.OFF;
+            }
+        }
+
+        private static void Gate(int bar1, int bar2)
+        {
+            ScopeStandIn.ScopeDevice.Instance.SetParameter("cursorMgr.cursor1VBarPos", 0, bar1.ToString());
+            ScopeStandIn.ScopeDevice.Instance.SetParameter("cursorMgr.cursor2VBarPos", 0, bar2.ToString());
         }
 
         [Fact]
