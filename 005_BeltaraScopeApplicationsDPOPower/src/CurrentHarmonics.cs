@@ -106,7 +106,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
 
                 // As in the try path, the final status comes only from the output. An output that
-                // is null or NaN is replaced with an empty collection and marked Unavailable.
+                // is null or NaN is replaced with an empty collection and marked NotAvailable.
                 if (chDataModel.Output == null || double.IsNaN(chDataModel.Output.Mean))
                 {
                     chDataModel.Output = new ResultCollection();
@@ -120,8 +120,8 @@ namespace Beltara.Scope.Applications.DPOPower
                     CurrentHarmonicsResults harmResults = MeasResultData[0] as CurrentHarmonicsResults;
                     harmResults.MeasurementDisplayName = MeasurementDisplayName;
 
-                    // Result tables are required for an Ok status. Without them the run is
-                    // reported Unavailable, even when the output has a valid mean.
+                    // Result tables are required for a Success status. Without them the run is
+                    // reported NotAvailable, even when the output has a valid mean.
                     if ( chDataModel.GetResultDataTables() != null)
                     {
                         
@@ -161,7 +161,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 DebugTracer.WriteDebug("CH meas UpdateExecutionResultSummary - Exit", "", " output Vertical units = " + mResult.VUnits);
                 // The overview always shows THD-F and THD-R as percentages and RMS current in
                 // amperes, each formatted with precision 4. This happens even when the status is
-                // Unavailable.
+                // NotAvailable.
                 pc.UpdateOverviewTableResults(UtilityClass.GetFormattedValue((chDataModel.THD_F_Current),4) + "%",
                 UtilityClass.GetFormattedValue((chDataModel.THD_R_Current),4) + "%",UtilityClass.GetFormattedValue((chDataModel.RMS_Current),4) + "A");
             }

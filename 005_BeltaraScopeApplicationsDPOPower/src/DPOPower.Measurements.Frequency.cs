@@ -211,8 +211,8 @@ namespace Beltara.Scope.Applications.DPOPower
                 switch (resultsType)
                 {
                     case ResultsType.DetailedResults:
-                        // The detail panel is created with the FrequencyDetail layout rather than
-                        // the plain Detail type that was requested.
+                        // The detail panel is created with the DetailedResults_MA layout rather than
+                        // the plain DetailedResults type that was requested.
                         if (mMeasDetailResUC == null)
                             mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_MA, MeasResultData[0], ref mMeasDetailResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                         else
@@ -311,7 +311,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                     // This check runs in finally, so it always overrides the status set in try or
                     // catch. A thrown algorithm that still leaves a valid Output with a non-NaN
-                    // Mean ends up as Pass, and a missing Output or a NaN Mean always ends as
+                    // Mean ends up as Success, and a missing Output or a NaN Mean always ends as
                     // Fail.
                     if (measObj.Output == null || double.IsNaN(measObj.Output.Mean))
                     {

@@ -25,8 +25,8 @@ namespace Beltara.Scope.Applications.DPOPower
         }
 
         /// <summary>
-        /// A degauss failure never changes status, so only PerformanceFailure would produce the
-        /// retry message. NotAvailable (no TCP probe present) falls through to success.
+        /// A degauss failure never changes status, and the retry message sits behind a second Fail
+        /// test, so it is never shown. NotAvailable (no TCP probe present) falls through to success.
         /// </summary>
         public override IResultCollection Execute(IList<INormalizedVector> inputWFMs, out ResultStatus status)
         {
@@ -148,7 +148,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
         /// <summary>
         /// Starts a degauss only when the probe does not already report OK, then polls every 5 s.
-        /// tempStatus stays Successful even on Failed or on timeout.
+        /// tempStatus stays Success even on Failed or on timeout.
         /// </summary>
         private void DeGaussProbe(int chNum, string channel, out ResultStatus tempStatus, out string failedChannel)
         {            

@@ -231,7 +231,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
         public override void LinkCursorOnScope(bool[] cursors, int[] sources, double[] positions, bool zoom, bool removeLink, CursorPosition pos)
         {
-            // Cursor linking only runs in Single or Trend sequence mode; in any other mode the
+            // Cursor linking only runs in SingleRun or FreeRun sequence mode; in any other mode the
             // call does nothing.
             if (measSequnceMode == SequenceMode.SingleRun || measSequnceMode == SequenceMode.FreeRun)
             {
@@ -480,7 +480,7 @@ namespace Beltara.Scope.Applications.DPOPower
                             this.detailedStatus = new MeasurementResultStateDetails();
                         }
 
-                        // A null collection or a NaN mean is reported as NoResults with an empty
+                        // A null collection or a NaN mean is reported as NotAvailable with an empty
                         // collection. This takes precedence over a stop request, so the edge
                         // results are not refreshed.
                         if (rColl == null || Double.IsNaN(rColl.Mean))
@@ -491,7 +491,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
                         else if (this.IsStopRequested())
                         {
-                            // In Continuous mode a stop request leaves the status as set in the
+                            // In FreeRun mode a stop request leaves the status as set in the
                             // try block, and the detailed edge results are not refreshed.
                             if (measSequnceMode != SequenceMode.FreeRun)
                             {

@@ -370,7 +370,7 @@ namespace Beltara.Scope.Applications.DPOPower
             finally
             {
                 // The finally block decides the final status from the output alone, so a thrown
-                // run with no output, or a NaN mean, ends as NoValidResults with an empty result
+                // run with no output, or a NaN mean, ends as NotAvailable with an empty result
                 // collection, overwriting the earlier status.
                 if (this.measObj.Output == null || double.IsNaN(this.measObj.Output.Mean))
                 {
@@ -418,7 +418,7 @@ namespace Beltara.Scope.Applications.DPOPower
         /// <param name="removeLink">Indicates whether to remove the link or not</param>
         public override void LinkCursorOnScope(bool[] cursors, int[] sources, double[] positions, bool zoom, bool removeLink)
         {
-            // Scope cursors and zoom are only changed in Normal or Iterate sequence mode; other
+            // Scope cursors and zoom are only changed in SingleRun or FreeRun sequence mode; other
             // modes leave the scope as it is.
             if (this.measSequnceMode == SequenceMode.SingleRun || this.measSequnceMode == SequenceMode.FreeRun)
             {
@@ -526,7 +526,7 @@ namespace Beltara.Scope.Applications.DPOPower
         public override bool ClearResults(ClearType cleanUpType)
         {
             // The base is cleared first; if clearing the algorithm throws, the status becomes
-            // ErrorinMeasurement and false is returned.
+            // Error and false is returned.
             base.ClearResults(cleanUpType);
             try
             {

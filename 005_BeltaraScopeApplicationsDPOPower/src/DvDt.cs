@@ -230,8 +230,8 @@ namespace Beltara.Scope.Applications.DPOPower
                         }
 
 
-                        // Only the Standard panel pushes the result data to its controls on each
-                        // request.
+                        // Only the DetailedResults panel pushes the result data to its controls on
+                        // each request.
                         this.MeasResultData[0].ResultsUpdated();
 
 

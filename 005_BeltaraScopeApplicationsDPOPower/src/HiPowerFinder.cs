@@ -414,7 +414,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 measObj.CurrentChannel = measurementInstance.ProbeSetting.CurrentSource;
 
 
-                // Status starts at Init so that the finally block and the caller see a defined
+                // Status starts at None so that the finally block and the caller see a defined
                 // value even if the first check throws.
                 status = ResultStatus.None;
 
@@ -436,7 +436,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                     results = measObj.Output;
                     // A stop requested while the algorithm was running still yields its output,
-                    // but the run is marked Stopped rather than Pass.
+                    // but the run is marked Stopped rather than Success.
                     if (base.IsStopRequested())
                     {
                         status = ResultStatus.Stopped;
@@ -492,7 +492,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                         DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");
                         // The detailed results are rebuilt from scratch on each passing run:
-                        // ClearAll runs first, so peaks from a previous acquisition never mix with
+                        // Clear runs first, so peaks from a previous acquisition never mix with
                         // the new ones.
                         HiPowerFinderResults localResults = this.MeasResultData[0] as HiPowerFinderResults;
                         localResults.MeasurementName = this.MeasurementDisplayName;

@@ -195,8 +195,8 @@ namespace Beltara.Scope.Applications.DPOPower
 			// If the status check fails, return null.
 			if (ResultStatus.Success != mMeasurementStatus)
 			{
-				// No panel is handed out unless the last Execute ended VALID. Results that are
-				// UNDEFINED, ERROR or OK after a clear give null.
+				// No panel is handed out unless the last Execute ended Success. Results that are
+				// None or Error give null.
 				return null;
 			}
 			#endregion Sanity check
@@ -373,7 +373,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         detailedStatus = new MeasurementResultStateDetails();
                     }
                    
-                    // Mean is marked NA, since only the peak results apply to this measurement.
+                    // Mean is NotAvailable, since only the peak results apply to this measurement.
                     detailedStatus.Mean = ResultStatus.NotAvailable;
                     detailedStatus.Result = mMeasurementStatus;
 
@@ -401,7 +401,7 @@ namespace Beltara.Scope.Applications.DPOPower
         #region LinkCursorOnScope
         public override void LinkCursorOnScope(bool[] cursors, int[] sources, double[] positions, bool zoom, bool removeLink)
         {
-            // The scope cursors and zoom are driven only in SOLO and DPOPBatchAnalysis modes. In
+            // The scope cursors and zoom are driven only in SingleRun and FreeRun modes. In
             // other modes the call does nothing.
             if (measSequnceMode == SequenceMode.SingleRun || measSequnceMode == SequenceMode.FreeRun)
             {
@@ -516,7 +516,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             bool status = true;
 
-            // In DPOPBatchAnalysis mode no scope autoset is done and true is returned.
+            // In FreeRun mode no scope autoset is done and true is returned.
             if (PowerMeasurementManager.Instance.SeqMode != SequenceMode.FreeRun.ToString())
             {
                 InRushCurrentConfig irc = MeasConfigurationData[0] as InRushCurrentConfig;
@@ -545,8 +545,8 @@ namespace Beltara.Scope.Applications.DPOPower
         #region Clear results
         public override bool ClearResults(ClearType cleanUpType)
         {
-            // The base class clears its state first. Status is then OK, not VALID, so the result
-            // panels and plots stay unavailable until the next Execute.
+            // The base class clears its state first. Status is then Success, the value a passing
+            // Execute also sets.
             base.ClearResults(cleanUpType);
             try
             {

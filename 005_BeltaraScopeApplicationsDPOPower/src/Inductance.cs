@@ -179,7 +179,7 @@ namespace Beltara.Scope.Applications.DPOPower
  				switch( resultsType )
 				{
 					case ResultsType.DetailedResults:
-					// Both result types share one panel, which is always built as ResultsMore.
+					// Both result types share one panel, which is always built as More.
 					case ResultsType.More:
 						if( mMeasResMoreUC == null )
 						{
@@ -298,9 +298,9 @@ namespace Beltara.Scope.Applications.DPOPower
 				}
                 finally
                 {
-					// The finally block decides the final status. A NaN mean gives InvalidData
-					// even after a catch set Error, and a valid mean gives NoError even if an
-					// exception was caught. The stored result is never null.
+					// The finally block decides the final status. A NaN mean gives Error, and a
+					// valid mean gives Success even if an exception was caught. The stored result
+					// is never null.
 					if (Result == null || Double.IsNaN(Result.Mean))
 					{
 						DebugTracer.WriteDebug( typeof(Inductance).ToString(), "Execute",  "Measurement returned no results" ) ;
@@ -319,7 +319,7 @@ namespace Beltara.Scope.Applications.DPOPower
 					{
 						detailedStatus = new MeasurementResultStateDetails() ;
 					}
-					// Std and pk-pk statistics are always reported as NoData for this measurement.
+					// Std and pk-pk statistics are always reported as NotAvailable for this measurement.
 					detailedStatus.Std = ResultStatus.NotAvailable;
 					detailedStatus.PktoPk = ResultStatus.NotAvailable;
 					detailedStatus.Result = status;
@@ -375,7 +375,7 @@ namespace Beltara.Scope.Applications.DPOPower
 				{
 					case PlotType.TimeTrend:
 						// The inductance curve is plotted from the arrays of the last Execute,
-						// with units A and Vs. This depends on mMeasurementStatus being NoError,
+						// with units A and Vs. This depends on mMeasurementStatus being Success,
 						// which only Execute sets.
 						plotsDrawn = UpdatePlots( plotInfo.DisplayName, measObj.XArray, measObj.YArray, Constants.InductanceYaxislabel, Constants.InductanceXaxislabel, "A", "Vs" ) ;
 						break;

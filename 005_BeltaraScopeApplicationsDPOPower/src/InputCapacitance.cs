@@ -212,7 +212,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             UserControl retVal = null;
 
-            // Results panels are returned only for a Valid measurement. In every other status this
+            // Results panels are returned only for a Success status. In every other status this
             // method returns null.
             if (this.mMeasurementStatus == ResultStatus.Success)
             {
@@ -498,7 +498,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     this.measObj.Hysterisys_pct = inrushCurrentConfig.HysteresisValuePercentage;
                     this.measObj.Hysteresys_abs = inrushCurrentConfig.HysteresisValueAbsolute;
 
-                    // The status starts as NoResults and is overwritten in the try, catch and
+                    // The status starts as NotAvailable and is overwritten in the try, catch and
                     // finally blocks. The finally block has the final say.
                     status = ResultStatus.NotAvailable;
                     try
@@ -535,7 +535,7 @@ namespace Beltara.Scope.Applications.DPOPower
                                 this.GetType().Name,
                                 "Execute",
                                 "Updating detailed results");
-                            // Any non-NaN mean marks the run Valid here, even if the try block
+                            // Any non-NaN mean marks the run Success here, even if the try block
                             // ended in the catch.
                             status = ResultStatus.Success;
                             InRushCurrentResults detailedResult =
@@ -545,7 +545,7 @@ namespace Beltara.Scope.Applications.DPOPower
                                     dataObj.getResultTableCapacitance(), "F");
                         }
 
-                        // The negative-peak prompt is raised only outside RunComputation and only
+                        // The negative-peak prompt is raised only outside FreeRun and only
                         // when the voltage source name does not contain "ref". Answering OK throws
                         // the results away.
                         if (this.measSequnceMode != SequenceMode.FreeRun
@@ -653,7 +653,7 @@ namespace Beltara.Scope.Applications.DPOPower
         public override bool ClearResults(ClearType cleanUpType)
         {
             // The base class clears its state first, and then this measurement's status is reset
-            // to NoResults.
+            // to NotAvailable.
             base.ClearResults(cleanUpType);
             try
             {
@@ -686,7 +686,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             bool retVal = false;
 
-            // Plots are drawn only after a Valid run, because dataObj holds the plot data only
+            // Plots are drawn only after a Success run, because dataObj holds the plot data only
             // after Execute.
             if (plotInfo != null
                     && this.mMeasurementStatus == ResultStatus.Success)

@@ -79,7 +79,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             #region Configuration Options 	1.Adds all the supported configuration options
             mconfigpanelCreator = new BaseUICreator();
-            // GLOBAL is the only configuration type added, since this measurement has no options
+            // Global is the only configuration type added, since this measurement has no options
             // panel of its own.
             mSupportedConfigurations.Add(ConfigurationType.Global);
             #endregion
@@ -170,8 +170,8 @@ namespace Beltara.Scope.Applications.DPOPower
 			switch ( resultsType )
 			{
 				#region GENERAL and DETAILED
-				// GENERAL and DETAILED share one cached panel, which is always built with the
-				// DETAILED layout.
+				// DetailedResults and More share one cached panel, which is always built with the
+				// More layout.
 				case ResultsType.DetailedResults: // General results panel
 				case ResultsType.More: // Detailed results panel
 					{
@@ -284,7 +284,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     detailedStatus = new MeasurementResultStateDetails();
                 }
-                // Std and peak-to-peak do not apply to this measurement and are marked NA.
+                // Std and peak-to-peak do not apply to this measurement and are marked NotAvailable.
                 detailedStatus.Std = ResultStatus.NotAvailable;
                 detailedStatus.PktoPk = ResultStatus.NotAvailable;
                 detailedStatus.Result = status;
@@ -329,7 +329,7 @@ namespace Beltara.Scope.Applications.DPOPower
             bool retStatus = false;
             if ((null != plotInfo) && (mMeasurementStatus == ResultStatus.Success))
             {
-                // X is current and Y is integrated voltage, taken from the last run. VALID status
+                // X is current and Y is integrated voltage, taken from the last run. Success status
                 // ensures that run produced output.
                 retStatus = UpdatePlots(plotInfo.DisplayName, measObj.getXAxisData, measObj.getIntVData,
                             "Current", "Voltage", "A", "V");
@@ -360,7 +360,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 switch (plotInfo.PlotType)
                 {
-                    // Only the LOCUS plot type has a details panel.
+                    // Only the XY plot type has a details panel.
                     case PlotType.XY:
                         {
                             retStatus = true;

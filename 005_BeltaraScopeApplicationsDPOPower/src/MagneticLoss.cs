@@ -94,8 +94,8 @@ namespace Beltara.Scope.Applications.DPOPower
                     case ResultsType.DetailedResults:
                     case ResultsType.More:
                         // The More panel is built once and then recreated in place on later calls,
-                        // reusing the same control list and handle. Main and More therefore share
-                        // one panel.
+                        // reusing the same control list and handle. DetailedResults and More
+                        // therefore share one panel.
                         if (mMeasResMoreUC == null)
                             mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.More, MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel);
                         else
@@ -182,8 +182,8 @@ namespace Beltara.Scope.Applications.DPOPower
             finally
             {
                 // The status is decided again here whatever happened in the try block. A NaN mean
-                // becomes Unavailable with an empty result set even after success, and any other
-                // mean becomes Ok even after an exception.
+                // becomes NotAvailable with an empty result set even after success, and any other
+                // mean becomes Success even after an exception.
                 if (results == null || double.IsNaN(results.Mean))
                 {
                     DebugTracer.WriteDebug(typeof(SwitchingRipple).ToString(), "Execute", "Measurement returned no results");
@@ -216,7 +216,7 @@ namespace Beltara.Scope.Applications.DPOPower
         public override bool ClearResults(ClearType cleanUpType)
         {
 
-            // The base clear runs first. Afterwards the status is always reset to Unexecuted, so
+            // The base clear runs first. Afterwards the status is always reset to None, so
             // GetResultsPanel returns null until the next successful run.
             base.ClearResults(cleanUpType);
             try

@@ -237,8 +237,8 @@ namespace Beltara.Scope.Applications.DPOPower
                     case ResultsType.DetailedResults:
                         if (mMeasResUC == null)
                         {
-                            // The per-cycle panel is built with the Stats1 layout, and both result
-                            // panels are bound to the same result object.
+                            // The per-cycle panel is built with the DetailedResults_MP0 layout, and
+                            // both result panels are bound to the same result object.
                             mMeasResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_MP0, this.MeasResultData[0], ref mMeasResUC, ref listResultsPanelControls, ref _mHandleResultsPanel);
                         }
                         else
@@ -522,7 +522,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     realwfm = null;
                     INormalizedVector extrawfm = (INormalizedVector)Beltara.Scope.Support.Reader.Read(_atFilePath);
                 }
-                // With YesNo set to "Yes" the pass ends here as Invalid, after only saving the
+                // With YesNo set to "Yes" the pass ends here as Error, after only saving the
                 // winding. Another pass is expected to do the B-H measurement.
                 parameterset = Convert.ToBoolean(magnetic.YesNo == "Yes");
             }
@@ -727,7 +727,7 @@ namespace Beltara.Scope.Applications.DPOPower
                             ClearAdditionalSources();
                         }
 
-                        // An empty or NaN mean is shown as NoResults with an empty collection, so
+                        // An empty or NaN mean is shown as NotAvailable with an empty collection, so
                         // the result panels still get something to show.
                         if (results == null || double.IsNaN(results.Mean))
                         {
@@ -795,7 +795,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
                     magnetic.ShouldBeExec = false;
                 }
-                // This overwrites the status computed in finally. The caller sees Valid even when
+                // This overwrites the status computed in finally. The caller sees Success even when
                 // the measurement failed or gave no results.
                 status = ResultStatus.Success;
                 return results;

@@ -226,8 +226,8 @@ namespace Beltara.Scope.Applications.DPOPower
                         
                         if (null == mMeasDetailResUC)
                         {
-                            // The detail panel is built with the ModulationDetail layout, not the
-                            // plain Detail type that was requested.
+                            // The detail panel is built with the DetailedResults_MA layout, not the
+                            // plain DetailedResults type that was requested.
                             mMeasDetailResUC = mconfigpanelCreator.CreateResultspanelUI(
                                                                         ResultsType.DetailedResults_MA,
                                                                         MeasResultData[0],
@@ -351,8 +351,8 @@ namespace Beltara.Scope.Applications.DPOPower
                 finally
                 {
                     // This block runs even after an exception. A null output or a NaN mean
-                    // replaces the Error status set in the catch with No_Data_Found and an empty
-                    // collection. Any non-NaN mean reports Ok, even after a failure.
+                    // replaces the Error status set in the catch with NotAvailable and an empty
+                    // collection. Any non-NaN mean reports Success, even after a failure.
                     if (measObj.Output == null || Double.IsNaN(measObj.Output.Mean))
                     {
                         measObj.Output = new ResultCollection();
@@ -403,7 +403,7 @@ namespace Beltara.Scope.Applications.DPOPower
         public override void LinkCursorOnScope(bool[] cursors, int[] sources, double[] positions, bool zoom, bool removeLink)
         {
             bool isrun = false;
-            // Cursor linking and unlinking only happen in SingleRun and ConstantMonitoring
+            // Cursor linking and unlinking only happen in SingleRun and FreeRun
             // sequence modes. In other modes this method does nothing.
             if ((measSequnceMode == SequenceMode.SingleRun) || (measSequnceMode == SequenceMode.FreeRun))
             { isrun = true; }

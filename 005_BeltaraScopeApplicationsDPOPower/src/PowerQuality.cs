@@ -168,8 +168,8 @@ namespace Beltara.Scope.Applications.DPOPower
                         {
                             if (mMeasResUC == null)
                             {
-                                // The standard results panel is built with the Measurements
-                                // layout, not with StandardResults.
+                                // The standard results panel is built with the DetailedResults_PQ0
+                                // layout, not with DetailedResults.
                                 mMeasResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_PQ0, MeasResultData[0], ref mMeasResUC, ref listResultsPanelControls, ref _mHandleResultsPanel);
                             }
                             else
@@ -289,7 +289,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     detailedStatus = new MeasurementResultStateDetails();
                 }
-                // Std, peak-to-peak, minimum and maximum are marked NotSupported on every run,
+                // Std, peak-to-peak, minimum and maximum are marked NotAvailable on every run,
                 // since this measurement gives only single derived values and no statistics for
                 // them.
                 detailedStatus.Std = ResultStatus.NotAvailable;

@@ -273,7 +273,7 @@ namespace Beltara.Scope.Applications.DPOPower
             ModulationAnalysisEdgeConfig edgeConfigObj = this.MeasConfigurationData[0] as ModulationAnalysisEdgeConfig;
             // The configuration order set in the constructor is relied on here: index 0 is the
             // edge config and index 1 is the option config. If either cast fails, the method
-            // reports Failed and returns null.
+            // reports Fail and returns null.
             OptionConfig ptConfigObj = this.MeasConfigurationData[1] as OptionConfig;
             MeasurementGlobalConfiguration curmeasurementConfiguration = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
 
@@ -330,7 +330,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     // This runs after both success and failure, so the status chosen in try or
                     // catch is replaced here. A run that threw but left a valid Output still ends
-                    // as Complete, and a missing or NaN mean always ends as Calculated_NaN with an
+                    // as Success, and a missing or NaN mean always ends as Error with an
                     // empty collection.
                     if (measObj.Output == null || double.IsNaN(measObj.Output.Mean))
                     {

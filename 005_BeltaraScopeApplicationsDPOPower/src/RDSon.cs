@@ -190,7 +190,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     case "Time Trend":
                         // The plot data comes from the last Execute and is valid only when that
-                        // run ended with NoError.
+                        // run ended with Success.
                         plotsDrawn = UpdatePlots(plotInfo.DisplayName, measObj.PlotDataX, measObj.PlotDataY, "Time", "Resistance", "s", "Ohm");
                         break;
 

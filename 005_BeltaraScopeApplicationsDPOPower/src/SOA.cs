@@ -424,7 +424,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         // Every added value equals maskHits, so the Minimum is above 0 exactly
                         // when at least one hit was counted and at least one entry was added. In
-                        // that case the run is reported as OutOfRange and the cumulative failure
+                        // that case the run is reported as Warning and the cumulative failure
                         // counter grows.
                         if (measObj.Output.Minimum > 0)
                         {
@@ -449,7 +449,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     detailedStatus.Maximum = ResultStatus.NotAvailable;
                     detailedStatus.Mean = ResultStatus.NotAvailable;
                 }
-                // This assignment repeats the one made above for Completed runs. It also covers
+                // This assignment repeats the one made above for Success runs. It also covers
                 // the no-results path, where Output is the empty collection created earlier.
                 mResult = measObj.Output;
                 DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating summary table");
@@ -810,7 +810,7 @@ namespace Beltara.Scope.Applications.DPOPower
         /// This Function Clears all the results 
         /// and updates the results UI and plot UI
         /// </summary>
-        /// <returns>On successful clearing, sets the status as Clear and returns true</returns>
+        /// <returns>On successful clearing, sets the status as None and returns true</returns>
         public override bool ClearResults(ClearType cleanUpType)
         {
             // Base clearing runs first. Afterwards, GetResultsPanel and RunPlots return nothing

@@ -151,8 +151,8 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 case ResultsType.DetailedResults:
                 case ResultsType.More:
-                    // The panel is created once and rebuilt on later requests. Both Results and
-                    // ResultsMore share this single ResultsMore panel.
+                    // The panel is created once and rebuilt on later requests. Both DetailedResults
+                    // and More share this single More panel.
                     if (mMeasResMoreUC == null)
                     {
                         mMeasResMoreUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.More, MeasResultData[0], ref mMeasResMoreUC, ref listResultsPanelControlsMore, ref _mHandleResultsMorePanel);
@@ -276,7 +276,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             ScopeParametersChanged = true;
             // No result collection is produced; the SOA view is the persistent X-Y display on the
-            // scope itself, and status stays NoEvaluationFound.
+            // scope itself, and status stays NotAvailable.
             return null;
         }
         #endregion

@@ -282,8 +282,8 @@ namespace Beltara.Scope.Applications.DPOPower
         /// <returns>Configuration panel</returns>
         public override UserControl GetConfigPanel(ConfigurationType configType) 
         {
-            // This returns null for configuration types other than Global and Input, or when the
-            // panel lists are missing.
+            // This returns null for configuration types other than Global and
+            // SpectralAnalysisInput, or when the panel lists are missing.
             UserControl retUI = null;           // store the UI
 
             if (mListInputPanelControls != null && mHandleInputConfigPanel != null)
@@ -580,14 +580,14 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
                 }   
                 // The status settled in this block replaces the Error set in the catch block. An
-                // error with no usable output therefore ends up as NotDetermined.
+                // error with no usable output therefore ends up as None.
                 mMeasurementStatus = status;
                 mResult = measObj.Output;
                 if (detailedStatus == null)
                 {
                     detailedStatus = new MeasurementResultStateDetails();
                 }
-                // The per-statistic states are fixed to MultiPageBusy. Only the overall Result
+                // The per-statistic states are fixed to NotAvailable. Only the overall Result
                 // reflects this run.
                 detailedStatus.Minimum = ResultStatus.NotAvailable;
                 detailedStatus.Std = ResultStatus.NotAvailable;
@@ -819,7 +819,7 @@ namespace Beltara.Scope.Applications.DPOPower
         /// <returns>true/false - bool</returns>
         public override bool ClearResults(ClearType cleanUpType)
         {
-            // The base results are cleared before the algorithm object. Status returns to OK
+            // The base results are cleared before the algorithm object. Status returns to Success
             // unless the clear throws.
             base.ClearResults(cleanUpType);
             try

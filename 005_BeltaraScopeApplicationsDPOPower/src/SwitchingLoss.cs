@@ -150,7 +150,7 @@ namespace Beltara.Scope.Applications.DPOPower
         }
 
         /// <summary>
-        /// Reset WFM Cursors on Scope in ScopeSync Mode
+        /// Reset WFM Cursors on Scope in SingleRun Mode
         /// </summary>
         /// <param name="cursors"></param>
         /// <param name="sources"></param>
@@ -641,7 +641,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
                     bool noData = false;
                     // A NaN mean counts as no data, but only when no stop was requested. A
-                    // cancelled run keeps the Cancelled status instead.
+                    // cancelled run keeps the Stopped status instead.
                     if (null == mesResult || double.IsNaN(mesResult.Mean))
                     {
                         if (!IsStopRequested())
@@ -653,8 +653,8 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
                     if (!noData && IsStopRequested())
                     {
-                        // In ScopeSync mode a stopped run keeps its partial result and status.
-                        // Other modes discard it as Cancelled.
+                        // In SingleRun mode a stopped run keeps its partial result and status.
+                        // Other modes discard it as Stopped.
                         if (measSequnceMode != SequenceMode.SingleRun)
                         {
                             mesResult = new ResultCollection();

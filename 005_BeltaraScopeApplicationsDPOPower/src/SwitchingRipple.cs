@@ -94,7 +94,7 @@ namespace Beltara.Scope.Applications.DPOPower
             if (MeasConfigurationData!= null)
             {
                 // The configuration at index 0 must be a SwitchingRippleConfig. Execute returns
-                // ALGO_ERROR otherwise, and autoset throws.
+                // Error otherwise, and autoset throws.
                 MeasConfigurationData.Add(new SwitchingRippleConfig());
             }
 
@@ -248,7 +248,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 // Only the first input waveform is read. The list must hold at least one waveform.
                 measObj.VoltageWaveform = inputWFMs[0];
 
-                // ERROR is only a starting value, and the try, catch and finally blocks each
+                // Error is only a starting value, and the try, catch and finally blocks each
                 // overwrite it.
                 status = ResultStatus.Error;
 
@@ -277,7 +277,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 finally
                 {
                     // The finally block re-evaluates the status and overrides whatever the try or
-                    // catch set. A null output or a NaN mean is always reported as NO_RESULTS,
+                    // catch set. A null output or a NaN mean is always reported as NotAvailable,
                     // even after an algorithm exception.
                     if ((measObj.Output == null) || double.IsNaN(measObj.Output.Mean))
                     {
@@ -304,7 +304,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         detailedStatus = new MeasurementResultStateDetails();
                     }
 
-                    // Population is always set to CALC_ERROR here, whatever the run produced. Only
+                    // Population is always set to Error here, whatever the run produced. Only
                     // Result reflects the actual status.
                     detailedStatus.Population = ResultStatus.Error;
 
@@ -356,7 +356,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             int sourceIndex = 0;
 
-            // Only CH1 to CH4 are mapped. Any other source name keeps index 0 and tunes channel
+            // Only Ch1 to Ch4 are mapped. Any other source name keeps index 0 and tunes channel
             // 1's autoset entry.
             switch (mSelectedSources[0].SourceName)
             {
@@ -409,7 +409,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     measObj.ClearResults();
                 }
 
-                // After a clear, the status is ERROR rather than DONE_NORMAL, so GetResultsPanel
+                // After a clear, the status is Error rather than Success, so GetResultsPanel
                 // returns null until the next successful run.
                 mMeasurementStatus = ResultStatus.Error;
                 return true;

@@ -49,7 +49,7 @@ namespace Beltara.Scope.Applications.DPOPower
         public TurnOnTime()
         {
             #region General Definition
-            // Average mode is not offered for this measurement.
+            // FreeRun mode is not offered for this measurement.
             ApplicableSeqModes.Remove(SequenceMode.FreeRun);
             isMathApplicable = false;
             this.mMeasurementName = "Turn On Time";
@@ -415,7 +415,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 SourceAutoSet sourceAutoSet = new SourceAutoSet();
 
 
-                // No Autoset in case of Average Mode of UI
+                // No Autoset in case of FreeRun Mode of UI
                 if (PowerMeasurementManager.Instance.SeqMode != SequenceMode.FreeRun.ToString())
                 {
                     // Dont perform Autoset in case Ref source is selected

@@ -139,7 +139,7 @@ namespace Beltara.Scope.Applications.DPOPower
                      case ResultsType.DetailedResults:
                          if (mMeasDetailedResUC == null)
                          {
-                             // The Basic request is served by the detailed results layout.
+                             // The DetailedResults request is served by the DetailedResults_VH layout.
                              mMeasDetailedResUC = (UserControl)mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_VH, MeasResultData[0],
                                  ref mMeasDetailedResUC, ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);
                          }
@@ -249,7 +249,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     VoltageHarmonicsResults measResList = MeasResultData[0] as VoltageHarmonicsResults;
                     measResList.MeasurementDisplayName = MeasurementDisplayName;
                     // All three tables must be present before any are handed on; otherwise the
-                    // stored results keep their previous tables and the status is marked Suspect.
+                    // stored results keep their previous tables and the status is marked Warning.
                     if (measObj.ResultTableDb != null && measObj.ResultTableVolt != null && measObj.SmallResultTable!=null)
                     {
                         measResList.MeasurementName = MeasurementName;
@@ -272,7 +272,8 @@ namespace Beltara.Scope.Applications.DPOPower
                 detailedStatus.Maximum = ResultStatus.NotAvailable;
 
                 // This check overrides the status chosen above: any non-empty output becomes
-                // Success and an empty one Mute, so a Suspect set earlier does not last past here.
+                // Success and an empty one NotAvailable, so a Warning set earlier does not last
+                // past here.
                 if (measObj.Output.Count > 0)
                 {
                     status = ResultStatus.Success;

@@ -967,7 +967,7 @@ namespace Beltara.Scope.Applications.DPOPower
         /// <returns>True</returns>
         public override bool ClearUpResults(ClearType clearType, string measName)
         {
-            // Only eAll clears anything; any other clear type, and measName in every case, is
+            // Only Clear clears anything; any other clear type, and measName in every case, is
             // ignored, and the method always returns true.
             if (ClearType.Clear == clearType)
             {

@@ -111,7 +111,7 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             if (ClearType.Clear == clearType)
             {
-                // Only eAll clears; the table is rebuilt when peak results are next added.
+                // Only Clear clears; the table is rebuilt when peak results are next added.
                 this.mPeakTable = null;
             }
             return true;

@@ -158,9 +158,9 @@ namespace Beltara.Scope.Applications.DPOPower
                         {
                             string message = string.Format(DPOPowerApplication.Instance.Name + 
                                 " " + "\n\n{0}", e.ErrorData.ErrorDescription + e.ErrorData.Message);
-                            // Confirmer with an exclamation icon is the default. ERROR,
-                            // INTERNAL_ERROR and any unlisted type keep this default, and only
-                            // INFO, WARNING and MAJOR become notifiers.
+                            // Confirmer with an exclamation icon is the default. Error,
+                            // Debug and any unlisted type keep this default, and only
+                            // Information, Warning and Fatal become notifiers.
                             ErrorDialogType dialogType = ErrorDialogType.Confirmer;
                             ErrorIcons dialogIcon = ErrorIcons.Exclamation;
                             switch (e.ErrorData.ErrorType)

@@ -179,8 +179,8 @@ namespace Beltara.Scope.Applications.DPOPower
                         ChangeCommentButtonCaption(comments);
                         break;
 
-                    // Mode is listed so it is explicitly ignored. Unlisted properties fall out of
-                    // the switch with no change.
+                    // ActionType is listed so it is explicitly ignored. Unlisted properties fall
+                    // out of the switch with no change.
                     case ReportConfigType.ActionType:
                         break;
                 }

@@ -2090,7 +2090,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
         public SourceName GetSourceNameForString(string source)
         {
-            // A blank or unrecognised string yields ScopeUser. Both the "ChN" and "ChanN"
+            // A blank or unrecognised string yields Undefined. Both the "ChN" and "ChanN"
             // spellings are accepted for channels.
             SourceName sourceName = SourceName.Undefined;
 

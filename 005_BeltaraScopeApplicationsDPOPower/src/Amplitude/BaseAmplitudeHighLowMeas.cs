@@ -86,7 +86,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                 MeasConfigurationData.Add(optConfig);
             }
             // This order must match the panel cases in GetConfigPanel. ActiveConfigIndex is taken
-            // from the position in this list: AmplitudeEdge is 0, Options is 1, Global is 2.
+            // from the position in this list: AmplitudeEdge is 0, AmplitudeOptions is 1, Global is 2.
             if (mSupportedConfigurations != null)
             {
                 mSupportedConfigurations.Add (ConfigurationType.AmplitudeEdge);
@@ -310,7 +310,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                 DebugTracer.WriteDebug(this.GetType().Name,
                     "ClearResults", "Exception -\n" + exp.ToString());
 
-                // If the algorithm's own clear fails, the measurement is marked FatalError and
+                // If the algorithm's own clear fails, the measurement is marked Error and
                 // false is returned.
                 mMeasurementStatus = ResultStatus.Error;
                 return false;

@@ -109,7 +109,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
 
                 MeasConfigurationData.Add(optConfig);
             }
-            // This order sets ActiveConfigIndex: SignalType is 0, Options is 1, Global is 2.
+            // This order sets ActiveConfigIndex: SignalType is 0, AmplitudeOptions is 1, Global is 2.
             if (mSupportedConfigurations != null)
             {
                 mSupportedConfigurations.Add(Common.ConfigurationType.SignalType);
@@ -216,7 +216,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             if ((MeasConfigurationData[0] as SignalTypeConfig).SignalType.ToLower().Contains("dc"))
             {
 
-                // A source other than CH1 to CH4 falls back to index 0, so the first channel's
+                // A source other than Ch1 to Ch4 falls back to index 0, so the first channel's
                 // settings are changed.
                 int channelIndex = 0;
                 switch (mSelectedSources[0].SourceName)

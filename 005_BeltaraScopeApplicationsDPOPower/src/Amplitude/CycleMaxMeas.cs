@@ -116,8 +116,8 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             }
             finally
             {
-                // The result is Valid only when the output exists and its mean is a number.
-                // Otherwise the status is UnDefined and an empty result collection is stored, so
+                // The result is Success only when the output exists and its mean is a number.
+                // Otherwise the status is None and an empty result collection is stored, so
                 // callers never receive a null result.
                 if ((null == measObj.Output) ||
                   (double.IsNaN(measObj.Output.Mean)))

@@ -111,8 +111,8 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             }
             finally
             {
-                // The finally block decides the final status, overriding the Stopping or NoError
-                // set in the try block: a missing output or a NaN mean always reports DataError
+                // The finally block decides the final status, overriding the Stopped or Success
+                // set in the try block: a missing output or a NaN mean always reports Error
                 // with an empty result collection.
                 if ((measObj.Output == null) || (double.IsNaN(measObj.Output.Mean)))
                 {

@@ -83,7 +83,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
         }
 
         /// <summary>
-        /// Publishes the algorithm output as the result, or an empty collection with DataError when
+        /// Publishes the algorithm output as the result, or an empty collection with Error when
         /// the output is missing or its mean is NaN.
         /// </summary>
         private ResultStatus UpdateMeasurementStatus()

@@ -103,7 +103,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             finally
             {
                 // The finally block overrides the earlier status: a missing output or a NaN mean
-                // always reports DataError with an empty result collection.
+                // always reports Error with an empty result collection.
                 if ((measObj.Output == null) || (double.IsNaN(measObj.Output.Mean)))
                 {
                     status = ResultStatus.Error;

@@ -330,7 +330,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                         {
                             if (this.mMeasDetailedResUC == null)
                             {
-                                // The INPUT_RESULTS request is built as the detailed harmonic
+                                // The DetailedResults request is built as the detailed harmonic
                                 // results panel.
                                 this.mMeasDetailedResUC = mconfigpanelCreator.CreateResultspanelUI(ResultsType.DetailedResults_CH, this.MeasResultData[0], ref this.mMeasDetailedResUC,
                                      ref mlistDetailResultsPanelControls, ref mHandleDetailResultsPanel);

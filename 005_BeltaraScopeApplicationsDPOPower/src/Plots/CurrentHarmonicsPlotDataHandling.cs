@@ -156,7 +156,7 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
                     }
                 }
 
-                // Reaching the final value index marks the state as last, so circular navigation
+                // Reaching the final value index marks the state as Last, so circular navigation
                 // wraps from there.
                 if (dataArrayIndex >= mValueIndexes.Length - 1)
                 {

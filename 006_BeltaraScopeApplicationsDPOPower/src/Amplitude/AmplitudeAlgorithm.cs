@@ -286,7 +286,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             amplitudeStartIndexList = new List<double>();
             amplitudeStopIndexList = new List<double>();
             // Steps by two so each iteration starts a new full cycle; the loop needs edge j+1, and
-            // the high-low branch edge j+2 (through computeIndiciesPair(j+1)).
+            // the high-low branch needs edge j+2 (through computeIndiciesPair(j+1)).
             for (int j = startHere; j < (edges1.Count - (high_lowMeasuement ? 2 : 1)); j = j + 2)
             {
                 computeIndiciesPair(edges1, j);

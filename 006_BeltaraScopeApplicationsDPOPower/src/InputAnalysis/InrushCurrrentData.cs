@@ -450,7 +450,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
 		/// </summary>
 		public double[] GetPlotDataX(int key)
 		{
-			// Null also for CHARGE measurements. The guard tests before incrementing, so with two
+			// Null also for Capacitance measurements. The guard tests before incrementing, so with two
 			// TimeBase entries the third nonzero call reads index 2 and throws.
 			if (plotCount > TimeBase.Count || Meas.Capacitance == meas)
 				return null;

@@ -214,7 +214,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots
         public BasePlotUserControl()
         {
             InitializeComponent();
-            // The designer-time constructor starts with NoAction, so the buttons are not disabled
+            // The designer-time constructor starts with None, so the buttons are not disabled
             // until a real state arrives.
             mPeakIndexState = ValueIndex.None;
         }
@@ -632,7 +632,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots
                     m_PlotDataHandling.MMeas = this.m_Measurement;
 
 
-                    // Starts from index 0 with NoAction, so the first marker position comes from
+                    // Starts from index 0 with None, so the first marker position comes from
                     // the handler rather than from a user step.
                     this.mCurrentIndex = m_PlotDataHandling.CalculateValueIndex(ValueIndex.None, 0);
 

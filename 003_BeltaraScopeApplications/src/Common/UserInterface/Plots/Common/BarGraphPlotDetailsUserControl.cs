@@ -298,7 +298,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
                         harmonicsView = HarmonicsViewType.Even;
                         // On a switch to Even or Odd, the marker moves to a bar of that parity
                         // before the view is stored. isNextButtonClicked is false here, so it
-                        // moves only if the current bar does not match. Both leaves the marker
+                        // moves only if the current bar does not match. All leaves the marker
                         // where it is.
                         UpdateDataMarkerForNextButtonClick(harmonicsView);
                     }
@@ -308,7 +308,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
                         UpdateDataMarkerForNextButtonClick(harmonicsView);
                     }
                     // The view is written even when the string matched no item, and it then falls
-                    // back to Both.
+                    // back to All.
                     config.HarmonicsView = harmonicsView;
 
                     // Update plot details
@@ -377,7 +377,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
                 var harmonicsView = harmonicsConfig.HarmonicsView;
                 var itemslist = mHarmonicsViewDropDown.Items;
                 // This restores the saved view in the drop-down. The item strings are the enum
-                // names set in Init, so the match succeeds for Both, Even and Odd.
+                // names set in Init, so the match succeeds for All, Even and Odd.
                 int index = Array.FindIndex(itemslist, item => item == harmonicsView.ToString());
                 mHarmonicsViewDropDown.SelectedIndex = index;
             }
@@ -550,7 +550,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
             }
             var harmonicsViewType = config.HarmonicsView;
 
-            // For Both, the base handler steps one bar at a time. For Odd and Even, the marker is
+            // For All, the base handler steps one bar at a time. For Odd and Even, the marker is
             // first moved to a bar of that parity, and the base handler then steps from the
             // adjusted mCurrentIndex.
             if (harmonicsViewType == HarmonicsViewType.All)
@@ -867,7 +867,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
                                 datamarkerseries.RenderInfo.AddDataMarkIndices(mCurrIndexArray);
                                 datamarkerseries.RenderInfo.ShowDataMarks = true;
                                 m_PlotDataHandling.UpdateMarker = true;
-                                // This stores one below the new mark so that the next Both step
+                                // This stores one below the new mark so that the next All step
                                 // continues two bars on from it.
                                 mTempCurrentIndex = new[] { mCurrIndexArray[0] - 1 };
                                 Plot.Invalidate();

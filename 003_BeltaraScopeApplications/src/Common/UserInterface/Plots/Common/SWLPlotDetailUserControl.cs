@@ -73,7 +73,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
 
             this.mVerScaleDropDown.Caption = "Plot View";
 
-            // Drop-down index 0 gives CURRENT_POINT, which disables Prev, Next and the cursor
+            // Drop-down index 0 gives None, which disables Prev, Next and the cursor
             // drop-down. Any other index enables them.
             mPeakIndexState = (this.mVerScaleDropDown.SelectedIndex == 0) ? ValueIndex.None : ValueIndex.Next;
             SetMarkerButtonState(mPeakIndexState);
@@ -563,7 +563,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
         /// </summary>
         public void SetMarkerButtonState(ValueIndex peakIndex)
         {
-            // CURRENT_POINT disables Prev, Next and the cursor drop-down; every other state
+            // None disables Prev, Next and the cursor drop-down; every other state
             // enables all three.
             if (peakIndex == ValueIndex.None)
             {
