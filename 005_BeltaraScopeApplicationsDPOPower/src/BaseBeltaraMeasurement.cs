@@ -100,12 +100,14 @@ namespace Beltara.Scope.Applications.DPOPower
 
         protected void OnMeasProgressDataUpdated(AppEventArgs e)
         {
-            MeasProgressDataUpdated?.Invoke(this, e);
+            if (MeasProgressDataUpdated != null)
+                MeasProgressDataUpdated(this, e);
         }
 
         protected virtual void NotifyUpdatePlotInfo(IPlotInfo plotInfo, string plotStateEvent)
         {
-            PlotStateChanged?.Invoke(this, new PlotStateEventArgs(plotStateEvent) { PlotInfo = plotInfo });
+            if (PlotStateChanged != null)
+                PlotStateChanged(this, new PlotStateEventArgs(plotStateEvent) { PlotInfo = plotInfo });
         }
 
         #endregion Events
@@ -532,8 +534,10 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 mExecutionResult = new BaseMeasurementResult(MeasurementDisplayName);
             }
-            MeasurementSummaryResultsUpdated?.Invoke(this, new MeasurementSummaryResultsUpdateEventArgs(true));
-            MeasurementAccumulatedResultsUpdated?.Invoke(this, new MeasurementAccumulatedResultsUpdateEventArgs(true));
+            if (MeasurementSummaryResultsUpdated != null)
+                MeasurementSummaryResultsUpdated(this, new MeasurementSummaryResultsUpdateEventArgs(true));
+            if (MeasurementAccumulatedResultsUpdated != null)
+                MeasurementAccumulatedResultsUpdated(this, new MeasurementAccumulatedResultsUpdateEventArgs(true));
         }
 
         public virtual bool ClearResults(ClearType clearType)
@@ -553,8 +557,10 @@ namespace Beltara.Scope.Applications.DPOPower
                     result.ClearUpResults(clearType, MeasurementDisplayName);
                 }
             }
-            MeasurementSummaryResultsUpdated?.Invoke(this, new MeasurementSummaryResultsUpdateEventArgs(false));
-            MeasurementAccumulatedResultsUpdated?.Invoke(this, new MeasurementAccumulatedResultsUpdateEventArgs(false));
+            if (MeasurementSummaryResultsUpdated != null)
+                MeasurementSummaryResultsUpdated(this, new MeasurementSummaryResultsUpdateEventArgs(false));
+            if (MeasurementAccumulatedResultsUpdated != null)
+                MeasurementAccumulatedResultsUpdated(this, new MeasurementAccumulatedResultsUpdateEventArgs(false));
             return true;
         }
 

@@ -86,11 +86,13 @@ namespace Beltara.Scope.Applications.DPOPower
             this.helpManager = helpManager;
             this.postAnalysis = postAnalysis;
 
-            worker.StateChanged += (s, e) => { WorkerStateChanged?.Invoke(this, e); };
+            worker.StateChanged += (s, e) => { if (WorkerStateChanged != null) WorkerStateChanged(this, e); };
             worker.MeasurementSummaryResultsUpdated += (s, e) =>
             {
-                WorkerMeasSummaryResultsChanged?.Invoke(s, e);
-                MeasResultsUpdated?.Invoke(s, new MeasurementResultsUpdateEventArgs(e.SummaryResultsAvailable));
+                if (WorkerMeasSummaryResultsChanged != null)
+                    WorkerMeasSummaryResultsChanged(s, e);
+                if (MeasResultsUpdated != null)
+                    MeasResultsUpdated(s, new MeasurementResultsUpdateEventArgs(e.SummaryResultsAvailable));
                 // While Run goes on, its button (now Stop) is the one the sequencer offers.
                 if (worker.CurrentSequenceMode == SequenceMode.FreeRun)
                 {
@@ -99,22 +101,24 @@ namespace Beltara.Scope.Applications.DPOPower
             };
             worker.MeasurementAccumulatedResultsUpdated += (s, e) =>
             {
-                WorkerMeasAccumulatedResultsChanged?.Invoke(s, e);
-                MeasResultsUpdated?.Invoke(s, new MeasurementResultsUpdateEventArgs(e.AccumulatedResultsAvailable));
+                if (WorkerMeasAccumulatedResultsChanged != null)
+                    WorkerMeasAccumulatedResultsChanged(s, e);
+                if (MeasResultsUpdated != null)
+                    MeasResultsUpdated(s, new MeasurementResultsUpdateEventArgs(e.AccumulatedResultsAvailable));
             };
             worker.ErrorStateUpdated += (s, e) => { NotifyError(e.ErrorCode); };
-            worker.AppProgressDataUpdated += (s, e) => { AppStateChanged?.Invoke(this, e); };
+            worker.AppProgressDataUpdated += (s, e) => { if (AppStateChanged != null) AppStateChanged(this, e); };
             if (plotManager != null)
             {
-                plotManager.PlotStateChanged += (s, e) => { PlotStateChanged?.Invoke(this, e); };
+                plotManager.PlotStateChanged += (s, e) => { if (PlotStateChanged != null) PlotStateChanged(this, e); };
             }
             if (reportManager != null)
             {
-                reportManager.ReportStateChanged += (s, e) => { ReportStateChanged?.Invoke(this, e); };
+                reportManager.ReportStateChanged += (s, e) => { if (ReportStateChanged != null) ReportStateChanged(this, e); };
             }
             if (probeManager != null)
             {
-                probeManager.ProbeStateChanged += (s, e) => { ProbeStateChanged?.Invoke(this, e); };
+                probeManager.ProbeStateChanged += (s, e) => { if (ProbeStateChanged != null) ProbeStateChanged(this, e); };
             }
         }
 
@@ -136,11 +140,12 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             measurement.MeasurementDisplayName = GetUniqueDisplayName(measurement.MeasurementName);
             measurement.PlotStateChanged += HandleMeasurementPlotStateChanged;
-            measurement.MeasProgressDataUpdated += (s, e) => { AppStateChanged?.Invoke(s, e); };
+            measurement.MeasProgressDataUpdated += (s, e) => { if (AppStateChanged != null) AppStateChanged(s, e); };
             int oldIndex = selectedMeasurementIndex;
             activeMeasurements.Add(measurement);
             selectedMeasurementIndex = activeMeasurements.Count - 1;
-            ActiveMeasurementListUpdated?.Invoke(this, new ActiveMeasurementEventArgs(oldIndex, selectedMeasurementIndex));
+            if (ActiveMeasurementListUpdated != null)
+                ActiveMeasurementListUpdated(this, new ActiveMeasurementEventArgs(oldIndex, selectedMeasurementIndex));
             return selectedMeasurementIndex;
         }
 
@@ -181,7 +186,8 @@ namespace Beltara.Scope.Applications.DPOPower
             activeMeasurements.Clear();
             int oldIndex = selectedMeasurementIndex;
             selectedMeasurementIndex = -1;
-            ActiveMeasurementListUpdated?.Invoke(this, new ActiveMeasurementEventArgs(oldIndex, -1));
+            if (ActiveMeasurementListUpdated != null)
+                ActiveMeasurementListUpdated(this, new ActiveMeasurementEventArgs(oldIndex, -1));
         }
 
         public void RemoveMeasurementFromActiveList(int measurementIndex)
@@ -200,7 +206,8 @@ namespace Beltara.Scope.Applications.DPOPower
             measurement.Dispose();
             int oldIndex = selectedMeasurementIndex;
             selectedMeasurementIndex = Math.Min(selectedMeasurementIndex, activeMeasurements.Count - 1);
-            ActiveMeasurementListUpdated?.Invoke(this, new ActiveMeasurementEventArgs(oldIndex, selectedMeasurementIndex));
+            if (ActiveMeasurementListUpdated != null)
+                ActiveMeasurementListUpdated(this, new ActiveMeasurementEventArgs(oldIndex, selectedMeasurementIndex));
         }
 
         private static void ClearScopeParameters(IMeasurement measurement)
@@ -225,8 +232,9 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (value >= 0 && value < activeMeasurements.Count && value != selectedMeasurementIndex)
                 {
                     selectedMeasurementIndex = value;
-                    SelectedMeasurementUpdate?.Invoke(this,
-                        new SelectedMeasurementEventArgs(Constants.PROPERTY_CHANGE_SELECTED_MEASUREMENT_INDEX, value));
+                    if (SelectedMeasurementUpdate != null)
+                        SelectedMeasurementUpdate(this,
+                            new SelectedMeasurementEventArgs(Constants.PROPERTY_CHANGE_SELECTED_MEASUREMENT_INDEX, value));
                 }
             }
         }
@@ -276,7 +284,8 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             measurement.MeasurementDisplayName = measDisplayName;
             measurement.UpdatePlotTitles();
-            MeasurementDisplayNameUpdate?.Invoke(this, new MeasurementDisplayNameEventArgs(selectedMeasurementIndex, measDisplayName));
+            if (MeasurementDisplayNameUpdate != null)
+                MeasurementDisplayNameUpdate(this, new MeasurementDisplayNameEventArgs(selectedMeasurementIndex, measDisplayName));
             return 0;
         }
 
@@ -302,7 +311,8 @@ namespace Beltara.Scope.Applications.DPOPower
                     measurement.SetSource(i, sourceName);
                 }
             }
-            ActiveMeasurementListUpdated?.Invoke(this, new ActiveMeasurementEventArgs(selectedMeasurementIndex, selectedMeasurementIndex));
+            if (ActiveMeasurementListUpdated != null)
+                ActiveMeasurementListUpdated(this, new ActiveMeasurementEventArgs(selectedMeasurementIndex, selectedMeasurementIndex));
         }
 
         /// <summary>
@@ -330,7 +340,8 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
                 }
             }
-            ActiveMeasurementListUpdated?.Invoke(this, new ActiveMeasurementEventArgs(selectedMeasurementIndex, selectedMeasurementIndex));
+            if (ActiveMeasurementListUpdated != null)
+                ActiveMeasurementListUpdated(this, new ActiveMeasurementEventArgs(selectedMeasurementIndex, selectedMeasurementIndex));
             return true;
         }
 
@@ -378,7 +389,8 @@ namespace Beltara.Scope.Applications.DPOPower
                 return;
             }
             lastSequenceMode = seqMode;
-            SequenceModeChanged?.Invoke(this, new ActiveSequenceModeEventArgs(seqMode));
+            if (SequenceModeChanged != null)
+                SequenceModeChanged(this, new ActiveSequenceModeEventArgs(seqMode));
             // Each run draws its plots anew, also after a closed plot form cancelled the earlier updates.
             plotManager.SetupPlotUpdationCancellationTokenSource();
             worker.StartProcessing(activeMeasurements, seqMode);
@@ -414,7 +426,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             if (measurement != null)
             {
-                measurement.MeasProgressDataUpdated += (s, e) => { AppStateChanged?.Invoke(s, e); };
+                measurement.MeasProgressDataUpdated += (s, e) => { if (AppStateChanged != null) AppStateChanged(s, e); };
                 worker.StartProcessing(new List<IMeasurement> { measurement }, seqMode);
             }
         }
@@ -466,7 +478,8 @@ namespace Beltara.Scope.Applications.DPOPower
             // while a sequence runs, it resets the sequencer itself when it ends.
             if (clearType == ClearType.Clear && !worker.IsProcessing)
             {
-                ClearResultsOperation?.Invoke(this, EventArgs.Empty);
+                if (ClearResultsOperation != null)
+                    ClearResultsOperation(this, EventArgs.Empty);
             }
             return true;
         }
@@ -475,7 +488,8 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             IMeasurement measurement = GetMeasurement(measurementIndex);
             bool cleared = measurement != null && measurement.ClearResults(clearType);
-            ClearResultsOperation?.Invoke(this, EventArgs.Empty);
+            if (ClearResultsOperation != null)
+                ClearResultsOperation(this, EventArgs.Empty);
             return cleared;
         }
 
@@ -491,7 +505,8 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             else
             {
-                PlotStateChanged?.Invoke(sender, e);
+                if (PlotStateChanged != null)
+                    PlotStateChanged(sender, e);
             }
         }
 
@@ -543,7 +558,7 @@ namespace Beltara.Scope.Applications.DPOPower
             if (measurement != null)
             {
                 IPlotInfo plotInfo = measurement.GetPlotInfo(plotDispName);
-                PlotTypeClass supported = measurement.SuportedPlotTypes?.FirstOrDefault(p => p.DisplayName == plotDispName);
+                PlotTypeClass supported = measurement.SuportedPlotTypes != null ? measurement.SuportedPlotTypes.FirstOrDefault(p => p.DisplayName == plotDispName) : null;
                 PlotType plotType = supported != null ? supported.PlotType : plotInfo != null ? plotInfo.PlotType : default(PlotType);
                 plotManager.AddPlot(measurement.MeasurementDisplayName, plotType, plotDispName);
                 // A plot info the measurement holds itself (the shared SOA overlay) is drawn as it stands.
@@ -675,13 +690,15 @@ namespace Beltara.Scope.Applications.DPOPower
 
         public bool ShowAboutDialog()
         {
-            AppStateChanged?.Invoke(this, new AppEventArgs(AppEventArgs.SHOW_ABOUT_OCW, string.Empty, string.Empty));
+            if (AppStateChanged != null)
+                AppStateChanged(this, new AppEventArgs(AppEventArgs.SHOW_ABOUT_OCW, string.Empty, string.Empty));
             return true;
         }
 
         public bool ShowHelpFile()
         {
-            AppStateChanged?.Invoke(this, new AppEventArgs(AppEventArgs.SHOW_HELP_FILE, string.Empty, string.Empty));
+            if (AppStateChanged != null)
+                AppStateChanged(this, new AppEventArgs(AppEventArgs.SHOW_HELP_FILE, string.Empty, string.Empty));
             return true;
         }
 
@@ -713,7 +730,8 @@ namespace Beltara.Scope.Applications.DPOPower
         /// </summary>
         public void SaveReport()
         {
-            ReportOperation?.Invoke(this, new ReportOperationArgs(ReportActionType.Save));
+            if (ReportOperation != null)
+                ReportOperation(this, new ReportOperationArgs(ReportActionType.Save));
         }
 
         public void ChangeReportState(string reportProp, object propValue)
@@ -732,7 +750,8 @@ namespace Beltara.Scope.Applications.DPOPower
 
         public virtual void PreRecallDefaultSetup()
         {
-            DefaultSetupIsBeingDone?.Invoke(this, EventArgs.Empty);
+            if (DefaultSetupIsBeingDone != null)
+                DefaultSetupIsBeingDone(this, EventArgs.Empty);
             RemoveAllMeasurementsFromActiveList();
         }
 
@@ -778,13 +797,14 @@ namespace Beltara.Scope.Applications.DPOPower
                 }
                 section.SetAttribute("name", MEASUREMENT_SECTION + i);
                 measurement.PlotStateChanged += HandleMeasurementPlotStateChanged;
-                measurement.MeasProgressDataUpdated += (s, e) => { AppStateChanged?.Invoke(s, e); };
+                measurement.MeasProgressDataUpdated += (s, e) => { if (AppStateChanged != null) AppStateChanged(s, e); };
                 activeMeasurements.Add(measurement);
             }
             int selected;
             int.TryParse(SaveRecallXmlUtility.GetValue(listSection, "Selected"), out selected);
             selectedMeasurementIndex = Math.Min(selected, activeMeasurements.Count - 1);
-            ActiveMeasurementListUpdated?.Invoke(this, new ActiveMeasurementEventArgs(-1, selectedMeasurementIndex));
+            if (ActiveMeasurementListUpdated != null)
+                ActiveMeasurementListUpdated(this, new ActiveMeasurementEventArgs(-1, selectedMeasurementIndex));
         }
 
         /// <summary>
@@ -844,7 +864,8 @@ namespace Beltara.Scope.Applications.DPOPower
 
         protected void RaiseSequencerControlsUpdated(bool recalc, bool single, bool run)
         {
-            SequencerControlsUpdated?.Invoke(this, new SequencerControlsEventArgs(recalc, single, run));
+            if (SequencerControlsUpdated != null)
+                SequencerControlsUpdated(this, new SequencerControlsEventArgs(recalc, single, run));
         }
     }
 }

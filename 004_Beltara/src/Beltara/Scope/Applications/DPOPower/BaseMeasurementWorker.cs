@@ -181,8 +181,10 @@ namespace Beltara.Scope.Applications.DPOPower
                         measurement.RunPlots(plotInfo);
                     }
                 }
-                MeasurementSummaryResultsUpdated?.Invoke(measurement, new MeasurementSummaryResultsUpdateEventArgs(true));
-                MeasurementAccumulatedResultsUpdated?.Invoke(measurement, new MeasurementAccumulatedResultsUpdateEventArgs(true));
+                if (MeasurementSummaryResultsUpdated != null)
+                    MeasurementSummaryResultsUpdated(measurement, new MeasurementSummaryResultsUpdateEventArgs(true));
+                if (MeasurementAccumulatedResultsUpdated != null)
+                    MeasurementAccumulatedResultsUpdated(measurement, new MeasurementAccumulatedResultsUpdateEventArgs(true));
             }
             catch (Exception ex)
             {
@@ -237,14 +239,16 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 errorCode = (int)UserMessageCodes.NoWfmExecErr;
             }
-            ErrorStateUpdated?.Invoke(this, new WorkerErrorEventArgs(errorCode, ex.Message));
+            if (ErrorStateUpdated != null)
+                ErrorStateUpdated(this, new WorkerErrorEventArgs(errorCode, ex.Message));
         }
 
         private void ChangeState(WorkerState newState, SequenceMode sequenceMode)
         {
             WorkerState oldState = state;
             state = newState;
-            StateChanged?.Invoke(this, new WorkerStateEventArgs(oldState, newState, sequenceMode));
+            if (StateChanged != null)
+                StateChanged(this, new WorkerStateEventArgs(oldState, newState, sequenceMode));
         }
 
         private static WorkerState WorkerStateFor(SequenceMode sequenceMode)
