@@ -31,10 +31,6 @@ namespace ScopeStandIn
         private readonly Dictionary<string, INormalizedVector> mWaveforms = new Dictionary<string, INormalizedVector>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, long> mToc = new Dictionary<string, long>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, string> mScpiSettings = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-        private readonly List<string> mLog = new List<string>();
-
-        /// <summary>Raised for each line added to the log (setting writes, SCPI commands, unknown commands).</summary>
-        public event Action<string> Logged;
 
         /// <summary>Raised after each acquisition.</summary>
         public event EventHandler Acquired;
@@ -87,14 +83,9 @@ namespace ScopeStandIn
 
         #region Log
 
-        public IList<string> Log { get { lock (mLock) return mLog.ToList(); } }
-
         internal void Write(string line)
         {
-            lock (mLock) mLog.Add(line);
             System.Diagnostics.Trace.WriteLine("[scope] " + line);
-            var handler = Logged;
-            if (handler != null) handler(line);
         }
 
         #endregion
