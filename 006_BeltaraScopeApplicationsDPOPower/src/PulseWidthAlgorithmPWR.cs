@@ -189,9 +189,8 @@ namespace Beltara.Scope.Applications.DPOPower
             // Results are appended to any existing collection rather than replacing it, so
             // repeated runs on one instance accumulate widths.
             if (mOutput == null) mOutput = new ResultCollection();
-            // The upper bound subtracts vIndex so that cIndex+1 stays inside the edge list when
-            // pairing starts at the second edge.
-            for (; cIndex < vIndexEnd - 1 - vIndex; cIndex = cIndex + 2)
+            // The upper bound keeps cIndex+1 inside the edge list.
+            for (; cIndex < vIndexEnd - 1; cIndex = cIndex + 2)
             {
                  // res is read without the start offset, so pairs are taken from the beginning of
                  // the full edge list.

@@ -108,9 +108,12 @@ namespace DPOPower.Tests
         [Fact]
         public void NegativePolarityMeasuresTheLowTime()
         {
+            // Ending high, the record has 39 edges and 19 complete low times, the last from 1850 to 1920 us.
+            Scene.Load(1940, 1e-6, Scene.Source("CH1", "V", Pulses(0)));
             BaseBeltaraMeasurement m = RunSingle("Pulse Width", meas =>
-                ((BaseBeltaraMeasurement)meas).MeasConfigurationData[0].SetProperty("Polarity", "Negative"));
+                ((BaseBeltaraMeasurement)meas).MeasConfigurationData[0].SetProperty("Polarity", "Negative"), false);
             Assert.Equal(70e-6, m.ResultStatisticsInfo.MeanCurrentAcq, 9);
+            Assert.Equal(19, m.ResultStatisticsInfo.PopulationCurrentAcq);
         }
 
         [Theory]
