@@ -78,6 +78,30 @@ namespace DPOPower.Tests
             Assert.Contains("<td>100.0µs</td>", html);
         }
 
+        /// <summary>Save As with the plot images unticked writes the report all the same.</summary>
+        [Fact]
+        public void SaveAsWithoutPlotImagesWritesTheReport()
+        {
+            PowerMeasurementManager manager = RunPeriod();
+            string name = "dpopower-saveas-" + Guid.NewGuid().ToString("N") + ".mht";
+            string report = Path.Combine(Path.GetTempPath(), name);
+            manager.ChangeReportState(ReportConfigType.ViewReportAfterGenerating.ToString(), false);
+            manager.ChangeReportState(ReportConfigType.IncludePlotImage.ToString(), false);
+            manager.ChangeReportState(ReportConfigType.CurrentFilePath.ToString(), Path.GetTempPath().TrimEnd('/') + "\\" + name);
+            manager.ChangeReportState(ReportConfigType.ActionType.ToString(), ReportActionType.SaveAs);
+            string text = null;
+            for (int i = 0; i < 300 && (text == null || !text.EndsWith("--\r\n")); i++)
+            {
+                Thread.Sleep(100);
+                text = File.Exists(report) ? File.ReadAllText(report) : null;
+            }
+            manager.ChangeReportState(ReportConfigType.IncludePlotImage.ToString(), true);
+
+            Assert.NotNull(text);
+            Assert.Contains("<td>100.0µs</td>", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(
+                text.Split(new[] { "\r\n\r\n" }, StringSplitOptions.None)[3])));
+        }
+
         /// <summary>Save after one run, Append after a second: the report holds both entries, each with its comment.</summary>
         [Fact]
         public void AppendedReportHoldsBothRuns()

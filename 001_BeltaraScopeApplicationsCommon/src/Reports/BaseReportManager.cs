@@ -333,11 +333,11 @@ namespace Beltara.Scope.Applications.Common.Reports
                     {
                         Directory.Delete(resourceFolder, true);
                     }
-
-                    // Recreated at once because GenerateReportData writes plots into this folder
-                    // next.
-                    Directory.CreateDirectory(resourceFolder);
                 }
+
+                // Created at once because GenerateReportData writes plots, and SerializeXML the
+                // XML, into this folder next.
+                Directory.CreateDirectory(resourceFolder);
 
                 // Step 3: get report data to save
                 ReportData reportDataInfo = this.GenerateReportData(resourceFolder);
