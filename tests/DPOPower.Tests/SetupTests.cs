@@ -25,10 +25,11 @@ namespace DPOPower.Tests
         }
 
         /// <summary>Runs a pre-requisite and returns the codes of the messages it gave.</summary>
-        private static List<int> RunPreRequisite(PowerMeasurementManager manager, PreRequisiteType type)
+        private static List<int> RunPreRequisite(PowerMeasurementManager manager, PreRequisiteType type,
+            ErrorDialogResult answer = ErrorDialogResult.OK)
         {
             List<int> codes = new List<int>();
-            ErrorResponseEventHandler handler = (s, e) => { codes.Add(e.ErrorData.ErrorCode); return ErrorDialogResult.OK; };
+            ErrorResponseEventHandler handler = (s, e) => { codes.Add(e.ErrorData.ErrorCode); return answer; };
             manager.ErrorResponseStateUpdated += handler;
             manager.ProcessMeasurements(type);
             Assert.True(manager.Worker.Wait(120000));
@@ -55,6 +56,21 @@ namespace DPOPower.Tests
 
             Assert.Equal(5e-9, ScopeDevice.Instance.GetNumber("tposMgr.UIchannelDeskew", 1), 12);
             Assert.Contains(1791, codes);
+        }
+
+        /// <summary>Cancel, the confirmer's No, at "Do you want to Autoset?" (1797) deskews without an autoset.</summary>
+        [Fact]
+        public void CancelAtTheAutosetQuestionSkipsTheAutoset()
+        {
+            Scene.Load(1000, 1e-9, Scene.Source("CH1", "V", Scene.Square(0, 10, 200)), Scene.Source("CH2", "V", Scene.Square(0, 10, 200)));
+            PowerMeasurementManager manager = Start("Period", SourceName.Ch1);
+            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
+            global.DeskewSelected = "Deskew Real Time";
+            global.ObjDeskewRealTime.SourceType = "External";
+            int logged = ScopeDevice.Instance.Log.Count;
+
+            Assert.Contains(1797, RunPreRequisite(manager, PreRequisiteType.Deskew, ErrorDialogResult.Cancel));
+            Assert.DoesNotContain(ScopeDevice.Instance.Log.Skip(logged), line => line.Contains("AUTOSET"));
         }
 
         [Fact]

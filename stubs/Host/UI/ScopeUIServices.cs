@@ -10,7 +10,7 @@ using Zalrotor.Scope.UI.Interface;
 
 namespace Zalrotor.Scope.UI.Constants
 {
-    public enum ErrorDialogResult { OK = 0, Ok = 0, Cancel = 1, DialogResultCancel = 1, Yes = 2, No = 3, Close = 4, Skip = 5 }
+    public enum ErrorDialogResult { OK = 0, Ok = 0, Cancel = 1, DialogResultCancel = 1, Yes = 0, No = 1, Close = 4, Skip = 5 }
 
     public enum ErrorDialogType { Notifier, Confirmer, TimedNotifier }
 
