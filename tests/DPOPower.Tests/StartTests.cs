@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Beltara.Scope.Applications.DPOPower;
 using Xunit;
 using Zalrotor.Scope.Applications.AILClassLibrary;
+using Zalrotor.Scope.Applications.UI.CommonControls;
 using Zalrotor.Scope.UI.CommonControls;
 
 namespace DPOPower.Tests
@@ -12,13 +13,14 @@ namespace DPOPower.Tests
     /// <summary>
     /// The start: the application object creates the control window with its five panes. It runs in an
     /// application domain of its own, as a started program has its own manager, so the window it leaves
-    /// subscribed to the manager doesn't reach the other tests.
+    /// subscribed to the manager doesn't reach the other tests. Run with nothing selected gives message 502
+    /// and leaves Run, not Stop, on the sequencer.
     /// </summary>
     [Collection("Scope")]
     public class StartTests
     {
         [Fact]
-        public void StartShowsFivePanesAndTheSelectPaneListsTheCategories()
+        public void StartShowsFivePanesTheCategoriesAndRunWithNothingSelectedKeepsRun()
         {
             AppDomain domain = AppDomain.CreateDomain("Start", null, AppDomain.CurrentDomain.SetupInformation);
             try
@@ -52,6 +54,11 @@ namespace DPOPower.Tests
                 BeltaraTab categories = Descendants(all.OfType<SelectNavigationBasePane>().Single()).OfType<BeltaraTab>().First();
                 Assert.Equal(new[] { "Switching Analysis", "Timing Analysis", "Magnetics", "Input Analysis", "Output Analysis", "Amplitude" },
                     categories.Items);
+
+                AppSequencerControl sequencer = all.OfType<AppSequencerControl>().Single();
+                sequencer.RunBtnHandle.PerformClick();
+                Application.DoEvents();
+                Assert.True(sequencer.RunBtnHandle.Visible);
             }
         }
 

@@ -375,6 +375,8 @@ namespace Beltara.Scope.Applications.DPOPower
             if (activeMeasurements.Count == 0)
             {
                 NotifyError(NO_MEASUREMENT_SELECTED);
+                // Run has already turned into Stop: Idle puts the sequencer back as after a sequence.
+                if (WorkerStateChanged != null) { WorkerStateChanged(this, new WorkerStateEventArgs(WorkerState.Idle, WorkerState.Idle)); }
                 return;
             }
             lastSequenceMode = seqMode;
