@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Xml;
 using Beltara.Scope.Applications.Common;
@@ -67,10 +69,13 @@ namespace DPOPower.Tests
             MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
             global.DeskewSelected = "Deskew Real Time";
             global.ObjDeskewRealTime.SourceType = "External";
-            int logged = ScopeDevice.Instance.Log.Count;
+            StringWriter trace = new StringWriter();
+            TextWriterTraceListener listener = new TextWriterTraceListener(trace);
+            Trace.Listeners.Add(listener);
 
             Assert.Contains(1797, RunPreRequisite(manager, PreRequisiteType.Deskew, ErrorDialogResult.Cancel));
-            Assert.DoesNotContain(ScopeDevice.Instance.Log.Skip(logged), line => line.Contains("AUTOSET"));
+            Trace.Listeners.Remove(listener);
+            Assert.DoesNotContain("AUTOSET", trace.ToString());
         }
 
         [Fact]
