@@ -1,15 +1,54 @@
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using Beltara.Scope.Applications.Common.Interfaces;
+using Beltara.Scope.Applications.DPOPower;
 using Xunit;
 using Zalrotor.Components.Common.Plot;
+using Zalrotor.Scope.UI.Constants;
 
 namespace DPOPower.Tests
 {
     /// <summary>
-    /// The 2-D plot job: a data series drawn by an XY plot on its PlotCtrl2D.
+    /// The plot jobs: a data series drawn by an XY plot on its PlotCtrl2D; plots added on the Plots tab.
     /// </summary>
+    [Collection("Scope")]
     public class PlotTests
     {
+        /// <summary>
+        /// Five Period measurements each press Time Trend on the Plots tab: the fifth gives 503 and adds nothing;
+        /// the first's Time Trend again gives 504.
+        /// </summary>
+        [Fact]
+        public void PlotsTabRefusesARepeatAndAFifthPlot()
+        {
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            List<int> codes = new List<int>();
+            ErrorResponseEventHandler handler = (s, e) => { codes.Add(e.ErrorData.ErrorCode); return ErrorDialogResult.OK; };
+            manager.ErrorResponseStateUpdated += handler;
+            for (int i = 0; i < 5; i++)
+            {
+                manager.AddMeasurementToActiveList("Period");
+            }
+            using (PlotsNavigationBasePane pane = new PlotsNavigationBasePane())
+            {
+                foreach (int index in new[] { 0, 1, 2, 3, 4, 0 })
+                {
+                    manager.SelectedMeasurementIndex = index;
+                    pane.UpdatePlotsPanel();
+                    pane.Controls["mPlotsButtonPad"].Controls.OfType<Button>().Single().PerformClick();
+                }
+            }
+            manager.ErrorResponseStateUpdated -= handler;
+
+            // 1836: a Time Trend added before a run has no trend to draw yet.
+            Assert.Equal(new[] { 503, 504 }, codes.Where(code => code != 1836));
+            Assert.Equal(4, manager.PlotCount);
+            manager.RemoveAllPlots();
+        }
+
         [Fact]
         public void XYPlotDrawsItsSeriesOnPlotCtrl2D()
         {

@@ -670,7 +670,18 @@ namespace Beltara.Scope.Applications.DPOPower
 
             string measurementName = activeMeasurement.MeasurementDisplayName;
             string plotName = ((BeltaraPushButton)p_objParent).ButtonText;
-            PowerMeasurementManager.Instance.AddPlot(measurementName, UIUtilityClass.GetPlotType(plotName), plotName);
+            if (activeMeasurement.SelectedPlotInfoList.Exists(plotInfo => plotInfo.DisplayName == plotName))
+            {
+                PowerMeasurementManager.Instance.NotifyError(504);
+            }
+            else if (PowerMeasurementManager.Instance.PlotCount >= MAXPLOTCOUNT)
+            {
+                PowerMeasurementManager.Instance.NotifyError(503);
+            }
+            else
+            {
+                PowerMeasurementManager.Instance.AddPlot(measurementName, UIUtilityClass.GetPlotType(plotName), plotName);
+            }
         }
 
         private void mClearAllButton_Click(object sender, EventArgs e)
