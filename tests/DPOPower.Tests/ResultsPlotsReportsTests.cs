@@ -4,6 +4,8 @@ using System.IO;
 using System.Threading;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
+using Beltara.Scope.Applications.Common.Plots;
+using Beltara.Scope.Applications.Common.UserInterface.Plots;
 
 using Beltara.Scope.Applications.DPOPower;
 using Zalrotor.Scope.UI.Constants;
@@ -115,7 +117,8 @@ namespace DPOPower.Tests
 
         /// <summary>
         /// A 1 V 10 kHz sine on CH1, 1000 samples at 1 us: the Spectrum plot's details panel saves the plotted
-        /// points, 1 kHz apart, with the tone at 10 kHz reading 707.1 mV rms.
+        /// points, 1 kHz apart, with the tone at 10 kHz reading 707.1 mV rms, and -3.0 dB (RMStodB) once the
+        /// Vertical Scale is dB.
         /// </summary>
         [Fact]
         public void SpectrumSaveDataWritesThePlottedPoints()
@@ -126,16 +129,29 @@ namespace DPOPower.Tests
             manager.AddPlot("Spectral Analysis", PlotType.FrequencyDomain, "Spectrum");
             IPlotInfo plotInfo = Measure.Single(spectral).SelectedPlotInfoList[0];
             string csv = Path.Combine(Path.GetTempPath(), "dpopower-spectrum-" + Guid.NewGuid().ToString("N") + ".csv");
+            using (BasePlotForm form = new BasePlotForm(null, manager))
+            {
+                // The plot window shows each plot the manager reports, the Spectrum's details panel under it.
+                EventHandler<PlotStateEventArgs> show = (s, e) => { if (e.Plot != null) { form.UpdatePlots(e.Plot, e.PlotInfo); } };
+                manager.PlotStateChanged += show;
+                manager.ShowPlots();
+                BasePlotUserControl details = (BasePlotUserControl)form.Controls["mPlotDetailsPanel"].Controls[0];
 
-            new Beltara.Scope.Applications.DPOPower.Plots.SpectralAnalysisPlotDataHandling(
-                plotInfo.X_Axis, plotInfo.Y_Axis, "V", 0).HandleSavePlot(csv);
+                details.PlotDataHandling.HandleSavePlot(csv);
+                string[] lines = File.ReadAllLines(csv);
+                Assert.Equal("X-Axis Data,Y-Axis Data", lines[3]);
+                Assert.Equal(plotInfo.X_Axis.Length + 4, lines.Length);
+                string[] tone = lines[4 + 10].Split(',');
+                Assert.Equal(10000, double.Parse(tone[0]), 6);
+                Assert.Equal(0.7071, double.Parse(tone[1]), 4);
 
-            string[] lines = File.ReadAllLines(csv);
-            Assert.Equal("X-Axis Data,Y-Axis Data", lines[3]);
-            Assert.Equal(plotInfo.X_Axis.Length + 4, lines.Length);
-            string[] tone = lines[4 + 10].Split(',');
-            Assert.Equal(10000, double.Parse(tone[0]), 6);
-            Assert.Equal(0.7071, double.Parse(tone[1]), 4);
+                // Vertical Scale dB: the measurement hands its dB arrays to the plot info and the window shows the new plot.
+                spectral.VertScaleDropDownIndex = 1;
+                spectral.UpdatePlotInfo(plotInfo);
+                manager.PlotStateChanged -= show;
+                details.PlotDataHandling.HandleSavePlot(csv);
+                Assert.Equal(-3.0, double.Parse(File.ReadAllLines(csv)[4 + 10].Split(',')[1]), 3);
+            }
             manager.RemoveAllPlots();
         }
 

@@ -248,7 +248,8 @@ namespace Beltara.Scope.Applications.Common.Plots
 
         /// <summary>
         /// Shows the measurement's details panel for the plot under the plots. A plot updated
-        /// within the same run keeps its panel (its view, table and selection), given the new plot.
+        /// within the same run keeps its panel (its view, table and selection), given the new plot
+        /// and its points.
         /// </summary>
         private void ShowPlotDetails(string plotTitle)
         {
@@ -261,6 +262,12 @@ namespace Beltara.Scope.Applications.Common.Plots
                 if (shownDetails != null && plotTitle == mDetailsTitle && measurement != null && measurement.ExecutionResult == mDetailsResult)
                 {
                     shownDetails.Initialize(measurement, plotInfo, plot);
+                    // The marker and Save Data read the points of the new plot (e.g. in dB after a scale change).
+                    BasePlotUserControl plotDetailsControl = shownDetails as BasePlotUserControl;
+                    if (plotDetailsControl != null)
+                    {
+                        plotDetailsControl.SetupPlotDataForPostProcessing();
+                    }
                     return;
                 }
 
