@@ -2,7 +2,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
+using Beltara.Scope.Applications.Common.Plots;
 using Beltara.Scope.Applications.DPOPower;
 using Xunit;
 using Zalrotor.Components.Common.Plot;
@@ -47,6 +49,26 @@ namespace DPOPower.Tests
             Assert.Equal(new[] { 503, 504 }, codes.Where(code => code != 1836));
             Assert.Equal(4, manager.PlotCount);
             manager.RemoveAllPlots();
+        }
+
+        /// <summary>The plot window opens where the Plots tab places it, at (0, 25), 1025 x 425, each time it opens.</summary>
+        [Fact]
+        public void PlotWindowOpensWhereThePlotsTabPlacesIt()
+        {
+            using (PlotsNavigationBasePane pane = new PlotsNavigationBasePane())
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    PlotStateEventArgs e = new PlotStateEventArgs(PlotStateEventArgs.SHOW_PLOT);
+                    e.PlotInfo = new BasePlotInfo(PlotType.XY, "X-Y") { PlotTitle = "X-Y" };
+                    e.Plot = PlotFactory.CreateWaveformPlot(new PlotDataSource(), false, true);
+                    pane.HandleMeasurementManager_PlotStateChangedEvent(this, e);
+
+                    Form form = Application.OpenForms.OfType<BasePlotForm>().Single();
+                    Assert.Equal(new Rectangle(0, 25, 1025, 425), form.Bounds);
+                    form.Close();
+                }
+            }
         }
 
         [Fact]

@@ -334,6 +334,7 @@ namespace Beltara.Scope.Applications.Common.Plots
             this.Controls.Add(this.mPlotDetailsPanel);
             this.Name = "BasePlotForm";
             this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.ResumeLayout(false);
 
         }
