@@ -71,6 +71,27 @@ namespace DPOPower.Tests
             }
         }
 
+        /// <summary>
+        /// The plot window gets the Inductance curve, then the BH Curve: full view shows the BH Curve, the
+        /// Inductance curve is out of view.
+        /// </summary>
+        [Fact]
+        public void PlotWindowShowsThePlotJustAdded()
+        {
+            using (BasePlotForm form = new BasePlotForm(null, PowerMeasurementManager.Instance))
+            {
+                IPlot inductance = PlotFactory.CreateWaveformPlot(new PlotDataSource(), false, true);
+                IPlot bh = PlotFactory.CreateWaveformPlot(new PlotDataSource(), false, true);
+                form.UpdatePlots(inductance, new BasePlotInfo(PlotType.TimeTrend, "Inductance curve") { PlotTitle = "Inductance : Inductance curve" });
+                form.UpdatePlots(bh, new BasePlotInfo(PlotType.XY, "BH Curve") { PlotTitle = "Magnetic Property : BH Curve" });
+
+                Rectangle view = bh.PlotControl2D.ClientRectangle;
+                Point middle = new Point(view.Width / 2, view.Height / 2);
+                Assert.True(bh.BoundingBox.Contains(middle));
+                Assert.False(inductance.BoundingBox.Contains(middle));
+            }
+        }
+
         [Fact]
         public void XYPlotDrawsItsSeriesOnPlotCtrl2D()
         {

@@ -71,9 +71,10 @@ namespace Beltara.Scope.Applications.Common.Plots
             }
             if (!this.multiPlotContainer.Contains(plot))
             {
-                this.multiPlotContainer.AddPlot(plot);
-                // Full view shows the selected plot: the plot just added is the one shown.
+                // Full view lays the plots out around the selected plot: the plot is selected before it
+                // is added, so the plot just added is the one shown.
                 this.multiPlotContainer.SelectedPlot = plot;
+                this.multiPlotContainer.AddPlot(plot);
             }
             mPlots[title] = plot;
             mPlotInfos[title] = plotInfo;
