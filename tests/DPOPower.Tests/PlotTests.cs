@@ -1,15 +1,97 @@
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using Beltara.Scope.Applications.Common;
+using Beltara.Scope.Applications.Common.Interfaces;
+using Beltara.Scope.Applications.Common.Plots;
+using Beltara.Scope.Applications.DPOPower;
 using Xunit;
 using Zalrotor.Components.Common.Plot;
+using Zalrotor.Scope.UI.Constants;
 
 namespace DPOPower.Tests
 {
     /// <summary>
-    /// The 2-D plot job: a data series drawn by an XY plot on its PlotCtrl2D.
+    /// The plot jobs: a data series drawn by an XY plot on its PlotCtrl2D; plots added on the Plots tab.
     /// </summary>
+    [Collection("Scope")]
     public class PlotTests
     {
+        /// <summary>
+        /// Five Period measurements each press Time Trend on the Plots tab: the fifth gives 503 and adds nothing;
+        /// the first's Time Trend again gives 504.
+        /// </summary>
+        [Fact]
+        public void PlotsTabRefusesARepeatAndAFifthPlot()
+        {
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            List<int> codes = new List<int>();
+            ErrorResponseEventHandler handler = (s, e) => { codes.Add(e.ErrorData.ErrorCode); return ErrorDialogResult.OK; };
+            manager.ErrorResponseStateUpdated += handler;
+            for (int i = 0; i < 5; i++)
+            {
+                manager.AddMeasurementToActiveList("Period");
+            }
+            using (PlotsNavigationBasePane pane = new PlotsNavigationBasePane())
+            {
+                foreach (int index in new[] { 0, 1, 2, 3, 4, 0 })
+                {
+                    manager.SelectedMeasurementIndex = index;
+                    pane.UpdatePlotsPanel();
+                    pane.Controls["mPlotsButtonPad"].Controls.OfType<Button>().Single().PerformClick();
+                }
+            }
+            manager.ErrorResponseStateUpdated -= handler;
+
+            // 1836: a Time Trend added before a run has no trend to draw yet.
+            Assert.Equal(new[] { 503, 504 }, codes.Where(code => code != 1836));
+            Assert.Equal(4, manager.PlotCount);
+            manager.RemoveAllPlots();
+        }
+
+        /// <summary>The plot window opens where the Plots tab places it, at (0, 25), 1025 x 425, each time it opens.</summary>
+        [Fact]
+        public void PlotWindowOpensWhereThePlotsTabPlacesIt()
+        {
+            using (PlotsNavigationBasePane pane = new PlotsNavigationBasePane())
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    PlotStateEventArgs e = new PlotStateEventArgs(PlotStateEventArgs.SHOW_PLOT);
+                    e.PlotInfo = new BasePlotInfo(PlotType.XY, "X-Y") { PlotTitle = "X-Y" };
+                    e.Plot = PlotFactory.CreateWaveformPlot(new PlotDataSource(), false, true);
+                    pane.HandleMeasurementManager_PlotStateChangedEvent(this, e);
+
+                    Form form = Application.OpenForms.OfType<BasePlotForm>().Single();
+                    Assert.Equal(new Rectangle(0, 25, 1025, 425), form.Bounds);
+                    form.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The plot window gets the Inductance curve, then the BH Curve: full view shows the BH Curve, the
+        /// Inductance curve is out of view.
+        /// </summary>
+        [Fact]
+        public void PlotWindowShowsThePlotJustAdded()
+        {
+            using (BasePlotForm form = new BasePlotForm(null, PowerMeasurementManager.Instance))
+            {
+                IPlot inductance = PlotFactory.CreateWaveformPlot(new PlotDataSource(), false, true);
+                IPlot bh = PlotFactory.CreateWaveformPlot(new PlotDataSource(), false, true);
+                form.UpdatePlots(inductance, new BasePlotInfo(PlotType.TimeTrend, "Inductance curve") { PlotTitle = "Inductance : Inductance curve" });
+                form.UpdatePlots(bh, new BasePlotInfo(PlotType.XY, "BH Curve") { PlotTitle = "Magnetic Property : BH Curve" });
+
+                Rectangle view = bh.PlotControl2D.ClientRectangle;
+                Point middle = new Point(view.Width / 2, view.Height / 2);
+                Assert.True(bh.BoundingBox.Contains(middle));
+                Assert.False(inductance.BoundingBox.Contains(middle));
+            }
+        }
+
         [Fact]
         public void XYPlotDrawsItsSeriesOnPlotCtrl2D()
         {

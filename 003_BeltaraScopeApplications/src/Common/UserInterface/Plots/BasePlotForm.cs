@@ -71,9 +71,10 @@ namespace Beltara.Scope.Applications.Common.Plots
             }
             if (!this.multiPlotContainer.Contains(plot))
             {
-                this.multiPlotContainer.AddPlot(plot);
-                // Full view shows the selected plot: the plot just added is the one shown.
+                // Full view lays the plots out around the selected plot: the plot is selected before it
+                // is added, so the plot just added is the one shown.
                 this.multiPlotContainer.SelectedPlot = plot;
+                this.multiPlotContainer.AddPlot(plot);
             }
             mPlots[title] = plot;
             mPlotInfos[title] = plotInfo;
@@ -248,7 +249,8 @@ namespace Beltara.Scope.Applications.Common.Plots
 
         /// <summary>
         /// Shows the measurement's details panel for the plot under the plots. A plot updated
-        /// within the same run keeps its panel (its view, table and selection), given the new plot.
+        /// within the same run keeps its panel (its view, table and selection), given the new plot
+        /// and its points.
         /// </summary>
         private void ShowPlotDetails(string plotTitle)
         {
@@ -261,6 +263,12 @@ namespace Beltara.Scope.Applications.Common.Plots
                 if (shownDetails != null && plotTitle == mDetailsTitle && measurement != null && measurement.ExecutionResult == mDetailsResult)
                 {
                     shownDetails.Initialize(measurement, plotInfo, plot);
+                    // The marker and Save Data read the points of the new plot (e.g. in dB after a scale change).
+                    BasePlotUserControl plotDetailsControl = shownDetails as BasePlotUserControl;
+                    if (plotDetailsControl != null)
+                    {
+                        plotDetailsControl.SetupPlotDataForPostProcessing();
+                    }
                     return;
                 }
 
@@ -327,6 +335,7 @@ namespace Beltara.Scope.Applications.Common.Plots
             this.Controls.Add(this.mPlotDetailsPanel);
             this.Name = "BasePlotForm";
             this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.ResumeLayout(false);
 
         }
