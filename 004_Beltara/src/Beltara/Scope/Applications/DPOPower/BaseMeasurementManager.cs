@@ -387,7 +387,8 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 NotifyError(NO_MEASUREMENT_SELECTED);
                 // Run has already turned into Stop: Idle puts the sequencer back as after a sequence.
-                if (WorkerStateChanged != null) { WorkerStateChanged(this, new WorkerStateEventArgs(WorkerState.Idle, WorkerState.Idle)); }
+                if (WorkerStateChanged != null)
+                    WorkerStateChanged(this, new WorkerStateEventArgs(WorkerState.Idle, WorkerState.Idle));
                 return;
             }
             lastSequenceMode = seqMode;
