@@ -29,6 +29,25 @@ namespace DPOPower.Tests
             return PowerMeasurementManager.Instance;
         }
 
+        /// <summary>Waits for a finished report (the MIME closing boundary) other than the one given.</summary>
+        private static string Written(string report, string previous)
+        {
+            string text = null;
+            for (int i = 0; i < 300 && (text == null || text == previous || !text.EndsWith("--\r\n")); i++)
+            {
+                Thread.Sleep(100);
+                text = File.Exists(report) ? File.ReadAllText(report) : null;
+            }
+            return text;
+        }
+
+        /// <summary>The HTML part of an MHT report.</summary>
+        private static string ReportHtml(string text)
+        {
+            return System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(
+                text.Split(new[] { "\r\n\r\n" }, StringSplitOptions.None)[3]));
+        }
+
         [Fact]
         public void SummaryTableHoldsTheMeasuredPeriod()
         {
@@ -68,13 +87,7 @@ namespace DPOPower.Tests
             manager.ChangeReportState(ReportConfigType.UserComment.ToString(), "bench note");
 
             manager.ChangeReportState(ReportConfigType.ActionType.ToString(), ReportActionType.Save);
-            for (int i = 0; i < 300 && !File.Exists(report); i++)
-            {
-                Thread.Sleep(100);
-            }
-
-            string html = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(
-                File.ReadAllText(report).Split(new[] { "\r\n\r\n" }, StringSplitOptions.None)[3]));
+            string html = ReportHtml(Written(report, null));
             Assert.Contains("bench note", html);
             // The configuration line names the source once and separates every setting.
             Assert.Contains("<td>V:Ch1; EdgeSource Unit: Percentage; RefLevel: 50.00%; Hysteresis: 5.000%; EdgeType: Rise; </td>", html);
@@ -92,17 +105,10 @@ namespace DPOPower.Tests
             manager.ChangeReportState(ReportConfigType.IncludePlotImage.ToString(), false);
             manager.ChangeReportState(ReportConfigType.CurrentFilePath.ToString(), Path.GetTempPath().TrimEnd('/') + "\\" + name);
             manager.ChangeReportState(ReportConfigType.ActionType.ToString(), ReportActionType.SaveAs);
-            string text = null;
-            for (int i = 0; i < 300 && (text == null || !text.EndsWith("--\r\n")); i++)
-            {
-                Thread.Sleep(100);
-                text = File.Exists(report) ? File.ReadAllText(report) : null;
-            }
+            string text = Written(report, null);
             manager.ChangeReportState(ReportConfigType.IncludePlotImage.ToString(), true);
 
-            Assert.NotNull(text);
-            Assert.Contains("<td>100.0µs</td>", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(
-                text.Split(new[] { "\r\n\r\n" }, StringSplitOptions.None)[3])));
+            Assert.Contains("<td>100.0µs</td>", ReportHtml(text));
         }
 
         /// <summary>Save after one run, Append after a second: the report holds both entries, each with its comment.</summary>
@@ -112,28 +118,16 @@ namespace DPOPower.Tests
             PowerMeasurementManager manager = RunPeriod();
             string name = "dpopower-append-" + Guid.NewGuid().ToString("N") + ".mht";
             string report = Path.Combine(Path.GetTempPath(), name);
-            // Waits for a finished report (the MIME closing boundary) other than the one given.
-            Func<string, string> written = previous =>
-            {
-                string text = null;
-                for (int i = 0; i < 300 && (text == null || text == previous || !text.EndsWith("--\r\n")); i++)
-                {
-                    Thread.Sleep(100);
-                    text = File.Exists(report) ? File.ReadAllText(report) : null;
-                }
-                return text;
-            };
             manager.ChangeReportState(ReportConfigType.ViewReportAfterGenerating.ToString(), false);
             manager.ChangeReportState(ReportConfigType.CurrentFilePath.ToString(), Path.GetTempPath().TrimEnd('/') + "\\" + name);
             manager.ChangeReportState(ReportConfigType.UserComment.ToString(), "first run");
             manager.ChangeReportState(ReportConfigType.ActionType.ToString(), ReportActionType.Save);
-            string saved = written(null);
+            string saved = Written(report, null);
 
             RunPeriod();
             manager.ChangeReportState(ReportConfigType.UserComment.ToString(), "second run");
             manager.ChangeReportState(ReportConfigType.ActionType.ToString(), ReportActionType.Append);
-            string html = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(
-                written(saved).Split(new[] { "\r\n\r\n" }, StringSplitOptions.None)[3]));
+            string html = ReportHtml(Written(report, saved));
 
             Assert.Contains("first run", html);
             Assert.Contains("second run", html);
