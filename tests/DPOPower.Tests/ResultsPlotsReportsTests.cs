@@ -29,6 +29,18 @@ namespace DPOPower.Tests
             return PowerMeasurementManager.Instance;
         }
 
+        /// <summary>
+        /// A new report path, given to the manager as the scope's file chooser gives it (folder, backslash, file
+        /// name), with the report not viewed after generating; returns the file's own path.
+        /// </summary>
+        private static string ReportPath(PowerMeasurementManager manager, string prefix)
+        {
+            string name = prefix + Guid.NewGuid().ToString("N") + ".mht";
+            manager.ChangeReportState(ReportConfigType.ViewReportAfterGenerating.ToString(), false);
+            manager.ChangeReportState(ReportConfigType.CurrentFilePath.ToString(), Path.GetTempPath().TrimEnd('/') + "\\" + name);
+            return Path.Combine(Path.GetTempPath(), name);
+        }
+
         /// <summary>Waits for a finished report (the MIME closing boundary) other than the one given.</summary>
         private static string Written(string report, string previous)
         {
@@ -79,11 +91,7 @@ namespace DPOPower.Tests
         public void SavedReportHoldsSummarySettingsAndComment()
         {
             PowerMeasurementManager manager = RunPeriod();
-            // The report path is given as the scope's file chooser gives it: folder, backslash, file name.
-            string name = "dpopower-report-" + Guid.NewGuid().ToString("N") + ".mht";
-            string report = Path.Combine(Path.GetTempPath(), name);
-            manager.ChangeReportState(ReportConfigType.ViewReportAfterGenerating.ToString(), false);
-            manager.ChangeReportState(ReportConfigType.CurrentFilePath.ToString(), Path.GetTempPath().TrimEnd('/') + "\\" + name);
+            string report = ReportPath(manager, "dpopower-report-");
             manager.ChangeReportState(ReportConfigType.UserComment.ToString(), "bench note");
 
             manager.ChangeReportState(ReportConfigType.ActionType.ToString(), ReportActionType.Save);
@@ -99,11 +107,8 @@ namespace DPOPower.Tests
         public void SaveAsWithoutPlotImagesWritesTheReport()
         {
             PowerMeasurementManager manager = RunPeriod();
-            string name = "dpopower-saveas-" + Guid.NewGuid().ToString("N") + ".mht";
-            string report = Path.Combine(Path.GetTempPath(), name);
-            manager.ChangeReportState(ReportConfigType.ViewReportAfterGenerating.ToString(), false);
+            string report = ReportPath(manager, "dpopower-saveas-");
             manager.ChangeReportState(ReportConfigType.IncludePlotImage.ToString(), false);
-            manager.ChangeReportState(ReportConfigType.CurrentFilePath.ToString(), Path.GetTempPath().TrimEnd('/') + "\\" + name);
             manager.ChangeReportState(ReportConfigType.ActionType.ToString(), ReportActionType.SaveAs);
             string text = Written(report, null);
             manager.ChangeReportState(ReportConfigType.IncludePlotImage.ToString(), true);
@@ -116,10 +121,7 @@ namespace DPOPower.Tests
         public void AppendedReportHoldsBothRuns()
         {
             PowerMeasurementManager manager = RunPeriod();
-            string name = "dpopower-append-" + Guid.NewGuid().ToString("N") + ".mht";
-            string report = Path.Combine(Path.GetTempPath(), name);
-            manager.ChangeReportState(ReportConfigType.ViewReportAfterGenerating.ToString(), false);
-            manager.ChangeReportState(ReportConfigType.CurrentFilePath.ToString(), Path.GetTempPath().TrimEnd('/') + "\\" + name);
+            string report = ReportPath(manager, "dpopower-append-");
             manager.ChangeReportState(ReportConfigType.UserComment.ToString(), "first run");
             manager.ChangeReportState(ReportConfigType.ActionType.ToString(), ReportActionType.Save);
             string saved = Written(report, null);
