@@ -325,7 +325,7 @@ namespace Beltara.Scope.Applications.DPOPower
 				measObj.Hysterisys_pct = irc.HysteresisValuePercentage;
 				measObj.Hysteresys_abs = irc.HysteresisValueAbsolute;
 				// Set the default status
-				status = ResultStatus.Success;
+				status = ResultStatus.None;
 
 				try
 				{
@@ -545,12 +545,12 @@ namespace Beltara.Scope.Applications.DPOPower
         #region Clear results
         public override bool ClearResults(ClearType cleanUpType)
         {
-            // The base class clears its state first. Status is then Success, the value a passing
-            // Execute also sets.
+            // The base class clears its state first. Status is then None, not Success, so the result
+            // panels and plots stay unavailable until the next Execute.
             base.ClearResults(cleanUpType);
             try
             {
-                mMeasurementStatus = ResultStatus.Success; 
+                mMeasurementStatus = ResultStatus.None; 
                 return true;
             }
             catch (Exception ex)

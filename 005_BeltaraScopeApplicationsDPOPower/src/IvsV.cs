@@ -245,7 +245,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			measObj.Am503sRange = measurementGlobalCofig.ProbeSetting.Range;
 			measObj.CurrentChannel = measurementGlobalCofig.ProbeSetting.CurrentSource;
             // Set the default status
-            status = ResultStatus.Success;
+            status = ResultStatus.None;
 			try
             {
                 setting["srcchannel"] = inputWFMs[0].SourceName;
@@ -304,7 +304,7 @@ namespace Beltara.Scope.Applications.DPOPower
             base.ClearResults(cleanUpType);
             try
             {
-                mMeasurementStatus = ResultStatus.Success; 
+                mMeasurementStatus = ResultStatus.None; 
                 return true;
             }
             catch (Exception ex)

@@ -487,7 +487,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 measObj.StopIndex = (int)(measObj.StartIndex + 12500000.0);
             }
             // Execute the measurement
-            status = ResultStatus.Success;
+            status = ResultStatus.None;
             try
             {
                 measObj.Execute();
@@ -819,7 +819,7 @@ namespace Beltara.Scope.Applications.DPOPower
         /// <returns>true/false - bool</returns>
         public override bool ClearResults(ClearType cleanUpType)
         {
-            // The base results are cleared before the algorithm object. Status returns to Success
+            // The base results are cleared before the algorithm object. Status returns to None
             // unless the clear throws.
             base.ClearResults(cleanUpType);
             try
@@ -829,7 +829,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     measObj.ClearResults();
                 }
-                mMeasurementStatus = ResultStatus.Success;
+                mMeasurementStatus = ResultStatus.None;
                 return true;
             }
             catch (Exception ex)

@@ -121,6 +121,20 @@ namespace DPOPower.Tests
         }
 
         [Fact]
+        public void InRushCurrentDetailsAreGoneAfterClearUntilTheNextRun()
+        {
+            Scene.Load(Count, Step, Scene.Source("CH1", "A", i => 30 * Math.Sin(W * i)));
+            BaseBeltaraMeasurement meas = Measure.Single("In Rush Current", SourceName.Ch1);
+            Assert.NotNull(meas.GetResultsPanel(ResultsType.DetailedResults));
+
+            PowerMeasurementManager.Instance.ClearMeasurementResults(ClearType.Clear);
+            Assert.Null(meas.GetResultsPanel(ResultsType.DetailedResults));
+
+            Measure.Single(meas);
+            Assert.NotNull(meas.GetResultsPanel(ResultsType.DetailedResults));
+        }
+
+        [Fact]
         public void InRushCurrentOnAMathSourceIsMeasured()
         {
             // Math1 = Ch1, a 10 A square wave: the in-rush peak is 10 A (the autoset is for live channels only).
