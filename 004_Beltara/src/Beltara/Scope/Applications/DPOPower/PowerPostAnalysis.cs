@@ -17,15 +17,21 @@ namespace Beltara.Scope.Applications.DPOPower
         public PowerPostAnalysis(DataStore dataStore) : base(dataStore) { resetParams = null; }
         protected override void UpdatePlots()
         {
-            PowerMeasurementManager.Instance.Worker.StartProcessing(new List<IMeasurement> { postAnalysisOnMeas }, SequenceMode.ReCalc);
+            AnalyseAgain();
         }
 
         protected override void UpdateCursors()
         {
-            PowerMeasurementManager.Instance.Worker.StartProcessing(new List<IMeasurement> { postAnalysisOnMeas }, SequenceMode.ReCalc);
+            AnalyseAgain();
         }
 
         protected override void UpdateZoom()
+        {
+            AnalyseAgain();
+        }
+
+        /// <summary>Runs the measurement through the worker's Recalc path, on the held acquisition.</summary>
+        private void AnalyseAgain()
         {
             PowerMeasurementManager.Instance.Worker.StartProcessing(new List<IMeasurement> { postAnalysisOnMeas }, SequenceMode.ReCalc);
         }
