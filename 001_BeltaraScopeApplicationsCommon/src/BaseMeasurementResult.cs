@@ -47,7 +47,7 @@ namespace Beltara.Scope.Applications.Common
             // with column 0 holding the measurement name. Example: Mean is column 3 and Status
             // reads column 7, "Result". The cast to string holds because the table columns are
             // created without a type and so store strings.
-            if (mSummary != null)
+            if (mSummary != null && mSummary.Rows.Count > 0)
             {
                 switch (field)
                 {
@@ -91,7 +91,7 @@ namespace Beltara.Scope.Applications.Common
         {
             // Same column layout as the summary table, read from the first row of the accumulated
             // table.
-            if (mSummary != null)
+            if (mAccumulatedResults != null && mAccumulatedResults.Rows.Count > 0)
             {
                 switch (field)
                 {
