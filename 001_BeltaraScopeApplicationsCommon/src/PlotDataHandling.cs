@@ -403,9 +403,10 @@ namespace Beltara.Scope.Applications.Common
                         //if the measurements do not match
                         throw new Exception("1789");
                     }
-                    // The stored scale becomes the file's scale line, still carrying the "Mode: "
+                    // The stored scale becomes the file's scale line, without the "Mode: "
                     // prefix that DumpArray wrote.
-                    mVScale = recalScale;
+                    mVScale = (recalScale != null && recalScale.StartsWith("Mode: "))
+                        ? recalScale.Substring("Mode: ".Length) : recalScale;
                 }
             }
             DebugTracer.WriteDebug(this.GetType().ToString(), "HandleRecallPlot", "Exit");
