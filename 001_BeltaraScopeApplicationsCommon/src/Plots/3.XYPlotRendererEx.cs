@@ -223,8 +223,15 @@ namespace Beltara.Scope.Applications.Common.Plots
                 //if yes cancell the temp bitmap and dont assign it to plot image
                 if (IsCancellationRequested() == false)
                 {
-                    // The previous bitmap is replaced without being disposed here.
-                    PlotImage = tempBitmap;
+                    // The previous bitmap is disposed and replaced here.
+                    lock (bitmapLock)
+                    {
+                        if (plotImage != null)
+                        {
+                            plotImage.Dispose();
+                        }
+                        plotImage = tempBitmap;
+                    }
                     // The flag means ownership has passed to PlotImage, so the finally block must
                     // not dispose the bitmap.
                     dispose = true;
@@ -298,10 +305,13 @@ namespace Beltara.Scope.Applications.Common.Plots
             {
                             
 
-                if (PlotImage != null)
+                lock (bitmapLock)
                 {
-                    //Drawing the cached bitmap onto the graphics object
-                    _graphics.DrawImageUnscaled(PlotImage, ((System.Windows.Forms.Control)plot.PlotControl2D).ClientRectangle);
+                    if (plotImage != null)
+                    {
+                        //Drawing the cached bitmap onto the graphics object
+                        _graphics.DrawImageUnscaled(plotImage, ((System.Windows.Forms.Control)plot.PlotControl2D).ClientRectangle);
+                    }
                 }
 
                 if (bitmapUpdateInProgress == true)
@@ -573,11 +583,11 @@ namespace Beltara.Scope.Applications.Common.Plots
             double y1 = double.NaN;
             int hitCount = 0;
 
-            if (series.XAxisData == null || series.YAxisData == null)
+            if (series.XAxisData == null || series.YAxisData == null || series.XAxisData.Length == 0 || series.YAxisData.Length == 0)
             {
                 return hitCount;
             }
-            // An empty series throws here on index 0; the caller's catch handles it.
+            // An empty series returns above, so index 0 exists here.
             x1 = (float)plot.XAxis.Scale.DataVal2Pixel(series.XAxisData[0]);
             y1 = (float)plot.YAxis.Scale.DataVal2Pixel(series.YAxisData[0]);
 
@@ -648,7 +658,7 @@ namespace Beltara.Scope.Applications.Common.Plots
             double y0 = double.NaN;
             double x1 = double.NaN;
             double y1 = double.NaN;
-            if (series.XAxisData == null || series.YAxisData == null)
+            if (series.XAxisData == null || series.YAxisData == null || series.XAxisData.Length == 0 || series.YAxisData.Length == 0)
             {
                 return;
             }
@@ -758,10 +768,13 @@ namespace Beltara.Scope.Applications.Common.Plots
             {
                 if (plotUpdationCancellationTokenSource.IsCancellationRequested)
                 {
-                    if (PlotImage != null)
+                    lock (bitmapLock)
                     {
-                        PlotImage.Dispose();
-                        PlotImage = null;
+                        if (plotImage != null)
+                        {
+                            plotImage.Dispose();
+                            plotImage = null;
+                        }
                     }
                     return true;
                 }
