@@ -40,6 +40,11 @@ namespace Beltara.Scope.Applications.Common.Plots
                 delta *= 10;
             }
 
+            if (delta <= 0)
+            {
+                return;
+            }
+
             for (float t = boundaryBegin; t <= boundaryEnd; t += delta)
             {
                 if (axis.AxisType == AxisType.X_AXIS)
