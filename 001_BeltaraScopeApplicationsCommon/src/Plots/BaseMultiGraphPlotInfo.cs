@@ -55,7 +55,10 @@ namespace Beltara.Scope.Applications.Common.Plots
                 {
                     // Replacing an existing trace disposes the old data first; the key keeps its
                     // original position in the name order.
-                    m_graphData[keyName].Dispose();
+                    if (!object.ReferenceEquals(m_graphData[keyName], value))
+                    {
+                        m_graphData[keyName].Dispose();
+                    }
                     m_graphData[keyName] = value;
                 }
                 else
