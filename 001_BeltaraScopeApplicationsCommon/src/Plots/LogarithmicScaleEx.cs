@@ -250,10 +250,9 @@ namespace Beltara.Scope.Applications.Common.Plots
             {
                 dataOffset = value;
 
-                // Keeps pixelOffset in step with the new data offset, measured as a pixel distance
-                // from the linear midpoint of the data range.
-                pixelOffset = DataVal2Pixel(dataMin + (dataMax - dataMin) / 2.0 + dataOffset) -
-                              DataVal2Pixel(dataMin + (dataMax - dataMin) / 2.0);
+                // The new data offset is applied in log units to min and max by UpdateDisplayRange,
+                // so no further pixel shift is kept for the conversions.
+                pixelOffset = 0;
 
                 UpdateDisplayRange();
             }
