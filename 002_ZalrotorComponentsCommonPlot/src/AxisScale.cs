@@ -257,8 +257,9 @@ namespace Zalrotor.Components.Common.Plot
 
         public virtual void Dispose()
         {
-            // Throws if no axis was ever set.
-            this.axis.Updated -= new EventHandler(OnAxisUpdate);
+            // Does nothing if no axis was ever set.
+            if (this.axis != null)
+                this.axis.Updated -= new EventHandler(OnAxisUpdate);
         }
 
         #endregion
