@@ -49,9 +49,9 @@ namespace Zalrotor.Components.Common.Plot
             // step is the value's share of the range; equal min and max divide by zero and give
             // infinity or NaN.
             double step = (_position - _minPosition) / (_maxPosition - _minPosition);
-            // Rounding picks the nearest slot; e.g. step 0.3 with 4 colours gives index 1, clamped
+            // Flooring picks the slot containing the value; e.g. step 0.3 with 4 colours gives index 1, clamped
             // into the array.
-            int index1 = (int)Math.Round(step * colors.Length);
+            int index1 = (int)Math.Floor(step * colors.Length);
             index1 = index1 < 0 ? 0 : index1;
             index1 = index1 >= colors.Length ? colors.Length - 1 : index1;
 
@@ -84,7 +84,7 @@ namespace Zalrotor.Components.Common.Plot
             if (_brush == null)
                 return;
 
-            // Same index selection as GetColor; only the two neighbouring colours are set on the
+            // Index selection like GetColor, but rounding to the nearest slot; only the two neighbouring colours are set on the
             // brush, with no blend position applied.
             double step = (_position - _minPosition) / (_maxPosition - _minPosition);
             int index1 = (int)Math.Round(step * colors.Length);
