@@ -292,7 +292,7 @@ namespace Zalrotor.Components.Common.Plot
 			{
 				Point autoPos = rect.Location;
 				// Each axis is adjusted on its own by the gap between the plot and the client
-				// edge. Example: client X 0..800 and plot X 1000..1300 give X 1000 + 200 = 1200; Y
+				// edge. Example: client X 0..800 and plot X 1000..1300 give X 1300 - 800 = 500; Y
 				// stays as it is when it already overlaps.
 				if (rect.Right < client.Left)
 				{
@@ -300,7 +300,7 @@ namespace Zalrotor.Components.Common.Plot
 				}
 				else if (rect.Left > client.Right)
 				{
-					autoPos.X += rect.Left - client.Right;
+					autoPos.X = rect.Right - client.Right;
 				}
 
 				if (rect.Bottom < client.Top)
