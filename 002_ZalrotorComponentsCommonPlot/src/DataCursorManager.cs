@@ -259,9 +259,9 @@ namespace Zalrotor.Components.Common.Plot
                 location = GetDefaultPosition();
                 if (!axis.IsValidData(dataCursor.DataValue))
                     dataCursor.DataValue = axis.DataMin + ((axis.DataMax - axis.DataMin) / 2);
-                if (alignment == DataCursorAlignment.Left || alignment == DataCursorAlignment.Bottom)
+                if (alignment == DataCursorAlignment.Top || alignment == DataCursorAlignment.Bottom)
                 {
-                    // Left and Bottom alignment move the cursor along X; Top and Right move it
+                    // Top and Bottom alignment move the cursor along X; Left and Right move it
                     // along Y.
                     location.X = (float)axis.Scale.DataVal2Pixel(dataCursor.DataValue);
                 }
