@@ -5,8 +5,8 @@ using System.Linq;
 namespace Zalrotor.Components.Common.Plot
 {
     /// <summary>
-    /// A filled polygon mask in data coordinates, with cached extents computed once at
-    /// construction.
+    /// A filled polygon mask in data coordinates, with cached extents computed at
+    /// construction and whenever the coordinates are replaced.
     /// </summary>
     public class DataMask : IDataMask, IDisposable
     {
@@ -76,9 +76,8 @@ namespace Zalrotor.Components.Common.Plot
         }
 
         /// <summary>
-        /// Silently ignores assignment when read-only. Even when writable, setting new coordinates
-        /// does not call UpdateMinMax, so the extents keep describing the coordinates given at
-        /// construction.
+        /// Silently ignores assignment when read-only. When writable, setting new coordinates
+        /// calls UpdateMinMax so the extents describe the new coordinates.
         /// </summary>
         public virtual IDataCoordinate[] DataMaskDataCoordinates
         {
@@ -88,6 +87,7 @@ namespace Zalrotor.Components.Common.Plot
                 if (!isReadOnly)
                 {
                     dataCoordinates = value;
+                    UpdateMinMax();
                 }
             }
         }
