@@ -214,11 +214,13 @@ namespace Zalrotor.Components.Common.Plot
             set
             {
                 // Assigning the same render info again does nothing. Otherwise the new one is
-                // initialised, but event subscription is not moved to it.
+                // initialised, and event subscription is moved to it.
                 if (renderInfo != null && renderInfo.Equals(value))
                     return;
+                UnsubscribeFromRenderInfoEvents();
                 renderInfo = value;
                 renderInfo.Init(this);
+                SubscribeToRenderInfoEvents();
             }
         }
         #region getters for data
