@@ -82,7 +82,12 @@ namespace Zalrotor.Components.Common.Plot
         public IPlotDataSource DataSource
         {
             get { return dataSource; }
-            set { dataSource = value; }
+            set
+            {
+                UnsubscribeFromDatasourceEvents();
+                dataSource = value;
+                SubscribeToDatasourceEvents();
+            }
         }
 
         protected IAxis xAxis;
@@ -388,9 +393,9 @@ namespace Zalrotor.Components.Common.Plot
         protected virtual void UpdateBoundingBox()
         {
             // With autoSize on, the bounding box always follows the 2D control's client rectangle,
-            // and any value set through BoundingBox is replaced here. This requires plotCtrl2D to
-            // be set.
-            if (autoSize)
+            // and any value set through BoundingBox is replaced here. While plotCtrl2D is not set,
+            // the current bounding box is kept.
+            if (autoSize && plotCtrl2D != null)
                 boundingBox = plotCtrl2D.ClientRectangle;
             Rectangle dim = boundingBox;
 
@@ -525,7 +530,12 @@ namespace Zalrotor.Components.Common.Plot
         protected virtual void OnPlotCtrlMouseUp(object sender, MouseEventArgs e)
         {
             if (!Contains(e.Location))
+            {
+                isDragInProgress = false;
+                isDataCursorDrag = false;
+                Invalidate();
                 return;
+            }
 
             mouseUpPos = e.Location;
             if (mouseDragMode == MouseDragMode.SELECTZOOM && isDragInProgress)
@@ -557,16 +567,24 @@ namespace Zalrotor.Components.Common.Plot
             // Pixel positions are turned into data values before the scale is changed. The Y range
             // is read bottom to top because screen Y grows downward, so the lower pixel gives the
             // smaller data value.
-            double rangeStart = xAxis.Scale.Pixel2DataVal(selectBox.Left);
-            double rangeEnd = xAxis.Scale.Pixel2DataVal(selectBox.Right);
-            // A selection narrower than MinDragDelta leaves that axis unchanged, so a near-click
-            // zooms neither axis, or only the one with enough extent.
-            if (selectBox.Width >= Defaults.MinDragDelta)
-                xAxis.Scale.SetMinMax(rangeStart, rangeEnd);
-            rangeStart = yAxis.Scale.Pixel2DataVal(selectBox.Bottom);
-            rangeEnd = yAxis.Scale.Pixel2DataVal(selectBox.Top);
-            if (selectBox.Height >= Defaults.MinDragDelta)
-                yAxis.Scale.SetMinMax(rangeStart, rangeEnd);
+            double rangeStart = 0;
+            double rangeEnd = 0;
+            if (xAxis != null)
+            {
+                rangeStart = xAxis.Scale.Pixel2DataVal(selectBox.Left);
+                rangeEnd = xAxis.Scale.Pixel2DataVal(selectBox.Right);
+                // A selection narrower than MinDragDelta leaves that axis unchanged, so a near-click
+                // zooms neither axis, or only the one with enough extent.
+                if (selectBox.Width >= Defaults.MinDragDelta)
+                    xAxis.Scale.SetMinMax(rangeStart, rangeEnd);
+            }
+            if (yAxis != null)
+            {
+                rangeStart = yAxis.Scale.Pixel2DataVal(selectBox.Bottom);
+                rangeEnd = yAxis.Scale.Pixel2DataVal(selectBox.Top);
+                if (selectBox.Height >= Defaults.MinDragDelta)
+                    yAxis.Scale.SetMinMax(rangeStart, rangeEnd);
+            }
         }
 
         protected virtual void RaiseMouseMoveEvent(MouseEventArgs e)
@@ -859,6 +877,8 @@ namespace Zalrotor.Components.Common.Plot
             // The rendered size is truncated to whole pixels, so 200.7 becomes 200.
             int height = (int)PlotControl3D.RenderSize.Height;
             int width = (int)PlotControl3D.RenderSize.Width;
+            width = (width == 0) ? 1 : width;
+            height = (height == 0) ? 1 : height;
 
             // The 3D control is rendered at 96 DPI through a VisualBrush into a Pbgra32 target,
             // then encoded as BMP so it can be loaded as a System.Drawing Bitmap.
