@@ -10,6 +10,11 @@ namespace Zalrotor.Components.Common.Plot
         public static IPlot CreateBarGraphPlot(IPlotDataSource _dataSrc, Boolean _show3D = false, Boolean _show2D = true)
         {
             BarGraphPlot plot = new BarGraphPlot(_dataSrc);
+            if (!_show3D)
+                plot.Renderer3D = null;
+            if (!_show2D)
+                plot.Renderer2D = null;
+
             InitPlot(plot, "Bar Graph", "", "", "", "", "", "");
             return plot;
         }
