@@ -51,10 +51,9 @@ namespace Zalrotor.Components.Common.Plot
         /// </param>
         public virtual void Invalidate(Graphics _graphics)
         {
-            // The title length is read before Renderer2D is checked, so a null Title throws here
-            // instead of returning.
+            // A null or empty title returns before Renderer2D is checked.
             if (this.plot == null ||
-                this.plot.Title.Length == 0 ||
+                string.IsNullOrEmpty(this.plot.Title) ||
                 this.plot.Renderer2D == null ||
                 !this.plot.Renderer2D.ShowTitle)
             {
