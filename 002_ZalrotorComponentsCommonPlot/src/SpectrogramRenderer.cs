@@ -31,6 +31,7 @@ namespace Zalrotor.Components.Common.Plot
         public SpectrogramRenderer(Position _titlePosition = Position.TopCenter)
             : base(_titlePosition)
         {
+            InitColorMap();
         }
 
         /// <summary>
@@ -94,8 +95,8 @@ namespace Zalrotor.Components.Common.Plot
                 for (int seriesCounter = 0; seriesCounter < dataSeriesCount; seriesCounter++)
                 {
                     series = plot.DataSource.GetDataSeries(seriesCounter);
-                    // Series are not null-checked before their arrays are read here.
-                    int numOfPoints = series.XAxisData.Length;
+                    // A null series is treated as having no points.
+                    int numOfPoints = series == null ? 0 : series.XAxisData.Length;
                     if (numOfPoints == 0)
                     {
                         continue;
@@ -160,12 +161,13 @@ namespace Zalrotor.Components.Common.Plot
 
                                 if (useLinearGradientBrush)
                                 {
-                                    // A new gradient brush is created for every point and is not
-                                    // disposed here.
+                                    // A new gradient brush is created for every point and is
+                                    // disposed after use.
                                     grBrush = new LinearGradientBrush(
                                     rect, Color.Yellow, Color.Yellow, 0.0f);
                                     colorMap.SetColor(ref grBrush, series.YAxisData[pointCounter], dataRangeMin, dataRangeMax);
                                     _graphics.FillRectangle(grBrush, rect);
+                                    grBrush.Dispose();
                                 }
                                 else
                                 {
