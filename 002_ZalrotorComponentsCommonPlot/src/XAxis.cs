@@ -93,6 +93,12 @@ namespace Zalrotor.Components.Common.Plot
 			//Handle data scaling using min/max values which is either the same or min/max is 0
 			if (this.dataMax == this.dataMin)
 			{
+				if (this.dataMin == 0)
+				{
+					this.dataMax = 1;
+					this.dataMin = -1;
+				}
+				else
 					this.dataMin = -this.dataMin;
 			}
 		}
