@@ -91,7 +91,11 @@ namespace Zalrotor.Components.Common.Plot
 			//Handle data scaling using min/max values which is either the same or min/max is 0
 			if (this.dataMax == this.dataMin)
 			{
-					this.dataMin = -this.dataMin;
+					double extent = Math.Abs(this.dataMax);
+					if (extent == 0)
+						extent = 1;
+					this.dataMax = extent;
+					this.dataMin = -extent;
 			}
 
 		}
