@@ -138,7 +138,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots
         protected void Initialize(bool nextButton, bool prevButton, bool table, bool verDropDown)
         {
             // SetMaxThreads changes the limit for the whole process thread pool, not only this
-            // control. That includes the tasks started by unit changes.
+            // control. That includes tasks started by other components.
             ThreadPool.SetMaxThreads(4, 4);
             // The constructor that takes a configuration does not build the child controls. This
             // method must run before any of the m... controls are touched.
@@ -397,10 +397,9 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots
                 {
                     isVerticalScaleChanged = true;
                 }
-                // The rescale runs on a thread pool task so the drop-down event returns at once.
-                // This catch only covers starting the task. Errors inside the work are logged by
-                // ChangePlotScalesWorkItem.
-                Task.Factory.StartNew(() => ChangePlotScalesWorkItem(p_strValue));
+                // The rescale runs on the UI thread because it reads and updates the controls.
+                // Errors inside the work are logged by ChangePlotScalesWorkItem.
+                ChangePlotScalesWorkItem(p_strValue);
             }
             catch (Exception e)
             {
