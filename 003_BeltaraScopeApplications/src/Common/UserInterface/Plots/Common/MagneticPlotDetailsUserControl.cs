@@ -340,11 +340,11 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
         {
             if (m_PlotInfo != null && Measurement != null && m_PlotDataHandling != null)
             {
-                // With more than two series, series 1 and series 3 feed the two point sets.
+                // With more than three series, series 1 and series 3 feed the two point sets.
                 // Otherwise only the selected series is used, and Xpoint2/Ypoint2 are left as they
                 // were.
                 int count = Plot.DataSource.DataSeriesCount;
-                if (count > 2)
+                if (count > 3)
                 {
                     m_PlotDataHandling.Xpoint = Plot.DataSource.GetDataSeries(1).XAxisData;
                     m_PlotDataHandling.Ypoint = Plot.DataSource.GetDataSeries(1).YAxisData;
