@@ -353,8 +353,8 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
             tasks.Clear();
 
             DebugTracer.WriteDebug(this.GetType().ToString(), "mNextButton_ClickHandle", "Starting the thread");
-            // The click itself runs on a thread-pool task, not on the UI thread.
-            tasks.Add(Task.Factory.StartNew(() => { mNextButton_Click(sender, e); }));
+            // The click itself runs as a task scheduled on the UI thread.
+            tasks.Add(Task.Factory.StartNew(() => { mNextButton_Click(sender, e); }, System.Threading.CancellationToken.None, TaskCreationOptions.None, TaskScheduler.FromCurrentSynchronizationContext()));
 
             
             DebugTracer.WriteDebug(this.GetType().ToString(), "mNextButton_ClickHandle", "Exit");
@@ -374,7 +374,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
             tasks.Clear();
 
             DebugTracer.WriteDebug(this.GetType().ToString(), "mPrevButton_ClickHandle", "Starting the thread");
-            tasks.Add(Task.Factory.StartNew(() => { mPrevButton_Click(sender, e); }));
+            tasks.Add(Task.Factory.StartNew(() => { mPrevButton_Click(sender, e); }, System.Threading.CancellationToken.None, TaskCreationOptions.None, TaskScheduler.FromCurrentSynchronizationContext()));
 
             DebugTracer.WriteDebug(this.GetType().ToString(), "mPrevButton_ClickHandle", "Exit");
 
@@ -394,7 +394,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
             tasks.Clear();
 
             DebugTracer.WriteDebug(this.GetType().ToString(), "mVerScaleDropDown_ChangeStringHandling", "Starting the thread");
-            tasks.Add(Task.Factory.StartNew(() => { mVerScaleDropDown_ChangeString(p_objParent, p_strValue); }));
+            tasks.Add(Task.Factory.StartNew(() => { mVerScaleDropDown_ChangeString(p_objParent, p_strValue); }, System.Threading.CancellationToken.None, TaskCreationOptions.None, TaskScheduler.FromCurrentSynchronizationContext()));
 
             
             DebugTracer.WriteDebug(this.GetType().ToString(), "mVerScaleDropDown_ChangeStringHandling", "Exit");
