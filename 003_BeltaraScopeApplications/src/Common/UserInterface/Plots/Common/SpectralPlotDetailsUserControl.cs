@@ -89,9 +89,8 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
             {
 
                 int dataSeriesCount = Plot.DataSource.DataSeriesCount;
-                // With more than two series, series 1 and series 3 are used as the two traces.
-                // This assumes at least four series, and GetDataSeries(3) is not checked.
-                if (dataSeriesCount > 2)
+                // With at least four series, series 1 and series 3 are used as the two traces.
+                if (dataSeriesCount > 3)
                 {
                     m_PlotDataHandling.Xpoint = Plot.DataSource.GetDataSeries(1).XAxisData;
                     m_PlotDataHandling.Ypoint = Plot.DataSource.GetDataSeries(1).YAxisData;
