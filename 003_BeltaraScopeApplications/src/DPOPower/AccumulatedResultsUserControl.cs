@@ -29,6 +29,7 @@ namespace Beltara.Scope.Applications.DPOPower
         IMeasurementResult config;
         private ResultsNavigationEH eventHandler;
         private DataTable accumulatedResultsTable;
+        private bool isRebinding;
 	    private string mstrSelectedMeasurementDsiplayName;
         private IMeasurementManager mMeasurementManager = PowerMeasurementManager.Instance;
         #endregion
@@ -134,11 +135,12 @@ namespace Beltara.Scope.Applications.DPOPower
         private void mSelectedMeasurementList_SelectionChanged(object sender, EventArgs e)
         {
             DebugTracer.WriteDebug(CLASS_NAME, "mSelectedMeasurementList_SelectionChanged", "Enter");
-            if (mSelectedMeasurementList.SelectedRows.Count > 0)
+            // The rows the grid selects while it is rebound are not the user's choice.
+            if (mSelectedMeasurementList.SelectedRows.Count > 0 && !isRebinding)
             {
-                // The manager's selected index is used, not the clicked grid row, so the grid row
-                // order and the ActiveMeasurements order are assumed to match.
-                int measurementIndex = mMeasurementManager.SelectedMeasurementIndex;
+                // The clicked grid row index is used, so the grid row order and the
+                // ActiveMeasurements order are assumed to match.
+                int measurementIndex = mSelectedMeasurementList.SelectedRows[0].Index;
                 mMeasurementManager.SelectedMeasurementDisplayName = mMeasurementManager.ActiveMeasurements[measurementIndex].MeasurementDisplayName; ;
                 
             }
@@ -167,6 +169,7 @@ namespace Beltara.Scope.Applications.DPOPower
              // default table, and UpdatActiveMeasurement then does nothing because the table is
              // null.
              eventHandler.BuildAccumulatedResultsTable(mMeasurementManager, ref accumulatedResultsTable);
+             isRebinding = true;
               if (accumulatedResultsTable != null)
                  mSelectedMeasurementList.DataSource = accumulatedResultsTable;
              else
@@ -176,6 +179,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 // Rebinding the data source clears the grid selection, so the manager's selected
                 // measurement is reselected after each rebuild.
                 UpdatActiveMeasurement(measselectedname);
+             isRebinding = false;
              DebugTracer.WriteDebug(CLASS_NAME, "UpdateAccumulatedResultsTable", "Exit");
        
 
