@@ -842,9 +842,8 @@ namespace Beltara.Scope.Applications.DPOPower
                 measurementGridView.Rows.Add(new object[] { tempMeasName, tempSource });
             }
 
-            // The selected index from the manager is used without a range check. If it is negative
-            // or not less than the row count, the indexer throws an exception.
-            if (measurementGridView.Rows.Count > 0)
+            // The selected row is set only when the manager's index lies within the grid.
+            if (index >= 0 && index < measurementGridView.Rows.Count)
             {
                 measurementGridView.Rows[index].Selected = true;
                 measurementGridView.CurrentCell = measurementGridView.Rows[index].Cells[0];
