@@ -201,7 +201,9 @@ namespace Beltara.Scope.Applications.DPOPower
                         this.Controls[mMainConfigPanelName].Controls.Clear();
                         // The child controls are reparented into the host panel rather than the
                         // panel itself being added.
-                        foreach (System.Windows.Forms.Control item in actConfigPanel.Controls)
+                        System.Windows.Forms.Control[] items = new System.Windows.Forms.Control[actConfigPanel.Controls.Count];
+                        actConfigPanel.Controls.CopyTo(items, 0);
+                        foreach (System.Windows.Forms.Control item in items)
                         {
                             this.Controls[mMainConfigPanelName].Controls.Add(item);
                         }
