@@ -470,7 +470,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     // to draw Table
                     else
                     {
-                        if (cols <= 5) // one header row, data starts at second row
+                        if (cols != 8) // one header row, data starts at second row
                             i = 1;
                         else
                             i = 2;  // two header rows, data starts at third row
@@ -676,6 +676,8 @@ namespace Beltara.Scope.Applications.DPOPower
             // The export always writes the unfiltered table for the current unit and margin. The
             // All, Even or Odd filter shown on screen is not applied.
             DataTable tempTable = getDataSource();
+            if (tempTable == null)
+                return;
 
             // To write the highter Header
             if (MeasurementName.Contains(PowerConstants.DPOPWRConstants.CurrHarmType[1]))
