@@ -116,7 +116,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             else
             {
-                m_toSourceDropDown.SelectedIndex = 0;
+                m_toSourceDropDown.SelectedIndex = 1;
                 MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance().DeskewStaticConfig.ToSource = "Ch2";
             }
 
@@ -431,6 +431,10 @@ namespace Beltara.Scope.Applications.DPOPower
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                UnsubscribeConfigChangedEvent();
+            }
             // The components container is disposed only on an explicit Dispose, not from a
             // finalizer.
             if (disposing && (components != null))
