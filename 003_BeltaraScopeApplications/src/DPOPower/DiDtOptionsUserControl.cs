@@ -193,9 +193,6 @@ namespace Beltara.Scope.Applications.DPOPower
             this.mpkModelRefLowPercnt.CoarseResolution = 0.01;
             double refLowValuePercentage = (double)GetConfiguration("RefLowPercentageValue");
             this.mpkModelRefLowPercnt.Value = refLowValuePercentage;
-            // This overwrites the stored value just read, so the low percentage always starts at
-            // 1, the model minimum.
-            this.mpkModelRefLowPercnt.Value = 1;
             this.mpkModelRefLowPercnt.Units = "%";
             this.mpkModelRefLowPercnt.IsFineResolution = true;
             m_RefLowPercentageBeltaraDisplay.UICurrentStringValue = mpkModelRefLowPercnt.Process();
