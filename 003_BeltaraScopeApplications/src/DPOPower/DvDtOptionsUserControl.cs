@@ -198,9 +198,11 @@ namespace Beltara.Scope.Applications.DPOPower
                 double refLowValuePercentage = (double)RefLowValuePercent;
                 this.mpkModelRefLowPercnt.Value = refLowValuePercentage;
             }
-
-            // This overrides any stored low percentage, so the display always starts at 1.
-            this.mpkModelRefLowPercnt.Value = 1;
+            else
+            {
+                // Without a stored low percentage, the display starts at 1.
+                this.mpkModelRefLowPercnt.Value = 1;
+            }
             this.mpkModelRefLowPercnt.Units = "%";
             this.mpkModelRefLowPercnt.IsFineResolution = true;
             m_RefLowPercentageBeltaraDisplay.UICurrentStringValue = mpkModelRefLowPercnt.Process();
