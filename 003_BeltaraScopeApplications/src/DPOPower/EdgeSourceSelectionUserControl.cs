@@ -75,11 +75,14 @@ namespace Beltara.Scope.Applications.DPOPower
                 if (mPropertyName == "InductanceSources")
                 {
                     // The list is replaced before the edge source is written, so the first new
-                    // entry is already present to be selected. Each new source list resets the
-                    // edge source to that first entry.
+                    // entry is already present to be selected. Each non-empty new source list
+                    // resets the edge source to that first entry.
                     mEdgeSourceDropDown.Items = (string[])mPropertyValue;
                     string[] mDropDownItems = (string[])mPropertyValue;
-                    SetConfiguration("EdgeSource", mDropDownItems[0]);
+                    if (mDropDownItems.Length > 0)
+                    {
+                        SetConfiguration("EdgeSource", mDropDownItems[0]);
+                    }
                 }
             }
             
