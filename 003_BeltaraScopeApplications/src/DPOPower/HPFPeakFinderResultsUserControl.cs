@@ -527,16 +527,21 @@ namespace Beltara.Scope.Applications.DPOPower
 
             if (obj != null)
             {
-                this.mPeakValueDataGridView.DataSource = (DataTable)obj;
+                DataTable peakTab = (DataTable)obj;
+                this.mPeakValueDataGridView.DataSource = peakTab;
 
                 // Until Update is pressed, the filtered arrays are plain copies of the full ones.
                 // UpdateCurrentIndexAndValue can then index them as soon as the grid is first
-                // shown.
+                // shown. A stored filtered table keeps its stored filtered arrays.
                 double[] temp_PeakValuesArray = (double[])GetConfiguration(PeakValueArrayPropName);
                 int[] temp_PeakIndexSortedArray = (int[])GetConfiguration(PeakIndexArraySortedPropName);
 
-                SetConfiguration(ResizedPeakTabPropName, temp_PeakValuesArray);
-                SetConfiguration(ResizedPeakIndexArraySortedPropName, temp_PeakIndexSortedArray);
+                if (temp_PeakValuesArray == null || peakTab.Rows.Count == temp_PeakValuesArray.Length
+                    || GetConfiguration(ResizedPeakTabPropName) == null)
+                {
+                    SetConfiguration(ResizedPeakTabPropName, temp_PeakValuesArray);
+                    SetConfiguration(ResizedPeakIndexArraySortedPropName, temp_PeakIndexSortedArray);
+                }
             }
         }
         #endregion
@@ -956,17 +961,18 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // The defaults copy the whole table when no crossing is found, with BeginRefIndex 0
             // and BeginIndex equal to the row count.
-            int BeginIndex = objNew_Tab.Rows.Count;
+            int rowCount = objNew_Tab != null ? objNew_Tab.Rows.Count : 0;
+            int BeginIndex = rowCount;
             int BeginRefIndex = 0;
             int minIndexSoFar = 1;
             // PeakValueArray is expected to be sorted in descending order. A boundary is where one
             // value is above a limit and the next is below it, using strict comparisons. A value
             // exactly equal to a limit therefore never marks a boundary.
-            for (int index = minIndexSoFar; index < objNew_Tab.Rows.Count - 1; index++)
+            for (int index = minIndexSoFar; index < rowCount - 1; index++)
             {
                 // For example, with values {9, 7, 5, 3, 1}, Start 4 and End 8: End is crossed at
-                // index 1, so BeginRefIndex is 0. Start is crossed at index 3, so BeginIndex is 3.
-                // Rows 0 to 2 are copied, giving 9, 7 and 5.
+                // index 1, so BeginRefIndex is 1. Start is crossed at index 3, so BeginIndex is 3.
+                // Rows 1 to 2 are copied, giving 7 and 5.
                 if ((PeakValueArray[index - 1] > startRange) && (PeakValueArray[index] < startRange))
                 {
                     BeginIndex = index;
@@ -974,7 +980,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 if ((PeakValueArray[index - 1] > endRange) && (PeakValueArray[index] < endRange))
                 {
-                    BeginRefIndex = index - 1;
+                    BeginRefIndex = index;
                 }
             }
             //Building arrays inside new ranges for future Peak navigation 
