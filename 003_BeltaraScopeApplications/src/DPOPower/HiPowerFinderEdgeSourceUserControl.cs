@@ -256,6 +256,8 @@ namespace Beltara.Scope.Applications.DPOPower
             this.m_filterCurrentCheckBox.TabIndex = 45;
             this.m_filterCurrentCheckBox.Text = "Filter Current";
             this.m_filterCurrentCheckBox.Click += new System.EventHandler(this.m_filterCurrentCheckBox_Click);
+            this.mMainPanel.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
         #endregion
     }
