@@ -274,13 +274,13 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 // Convert table string to it's int value and check accordingly
                 int tableValue = Convert.ToInt32(tableStr);
-                // Table takes the parsed value before the 1..10 check. The recall below then uses
-                // whatever value parsed, and a failed parse keeps the previous table.
-                this.Table = tableValue;
+                // Table takes the parsed value only after the 1..10 check. A failed parse or an
+                // out-of-range number keeps the previous table.
 
                 // throw expection if the table does not exist
                 if (tableValue < 1 || tableValue > 10)
                     throw new Exception();
+                this.Table = tableValue;
             }
             catch (Exception exception)
             {
