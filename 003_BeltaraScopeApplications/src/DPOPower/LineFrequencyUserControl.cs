@@ -108,7 +108,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             else if (freqType.ToLower().Contains("custom"))
             {
-                Convert.ToDouble(GetConfiguration("LineFrequencyValue"));
+                SetBeltaraDisplayValue(m_CustomLineFrequencyBeltaraDisplay, Convert.ToDouble(GetConfiguration(PropertyNameUserLineFrequency)));
                 this.SetValueForButtonPad(m_LineFrequencyButtonPad, PowerConstants.DPOPWRConstants.CurrHarmFreqType[1]);           
             }
             else 
