@@ -97,6 +97,10 @@ namespace Beltara.Scope.Applications.DPOPower
             // and the first item is then shown.
             int nSelectedIndex = FindItemInDropDown(m_objCurrentSourceDropDown, strSelection);
             m_objCurrentSourceDropDown.SelectedIndex = nSelectedIndex > -1 ? nSelectedIndex : 0; // if no index is found, select first one by default
+            if (nSelectedIndex < 0)
+            {
+                strSelection = strSources[0];
+            }
 
             // The possibly remapped selection is written back so the model agrees with the shown
             // dropdown before any user change.
