@@ -317,11 +317,12 @@ namespace Beltara.Scope.Applications.DPOPower
                     DataRow lastRow = m_maskTable.Rows[m_maskTable.Rows.Count - 1];
                     double lastIndexMaskX = Convert.ToDouble(lastRow.ItemArray[0]);
                     double lastIndexMaskY = Convert.ToDouble(lastRow.ItemArray[1]);
-                    // The point is added only if it differs from the last grid row. This keeps a
-                    // notification for a point that is already at the end of the table from adding
-                    // it twice. Only the last row is compared, so a copy of an earlier point is
-                    // still added.
-                    if (maskConfig.MaskValues[maskConfig.CurrentIndex].MaskX != lastIndexMaskX ||
+                    // The point is added when the grid has fewer rows than the model, or when it
+                    // differs from the last grid row. This keeps a repeated notification for a
+                    // point that is already at the end of the table from adding it twice, while a
+                    // new model point equal to the last one still gets its own row.
+                    if (m_maskTable.Rows.Count < maskConfig.MaskValues.Count ||
+                        maskConfig.MaskValues[maskConfig.CurrentIndex].MaskX != lastIndexMaskX ||
                         maskConfig.MaskValues[maskConfig.CurrentIndex].MaskY != lastIndexMaskY)
                     {
 					m_maskTable.Rows.Add(new Object[] { maskConfig.MaskValues[maskConfig.CurrentIndex].MaskX, 
@@ -419,6 +420,9 @@ namespace Beltara.Scope.Applications.DPOPower
                     m_maskTable.Rows[m_maskDataGridView.CurrentRow.Index].ItemArray = new string[] { maskConfig.MaskValues[maskConfig.CurrentIndex].MaskX.ToString(), 
                                                                 maskConfig.MaskValues[maskConfig.CurrentIndex].MaskY.ToString() };
 				}
+                // The grid row always takes the value the model holds, so the two stay in step.
+                m_maskTable.Rows[currentRow].ItemArray = new string[] { maskConfig.MaskValues[maskConfig.CurrentIndex].MaskX.ToString(),
+                                                                maskConfig.MaskValues[maskConfig.CurrentIndex].MaskY.ToString() };
 	
 
                 m_maskDataGridView.Refresh();
@@ -587,6 +591,9 @@ namespace Beltara.Scope.Applications.DPOPower
                                         maskFilesFolderPath = Path.GetDirectoryName(openFileDialog.FileName);
                                         SetConfiguration("MaskFile", openFileDialog.FileName);
                                         UpdateMaskFileLabel(openFileDialog.FileName,ACTION_RECALL);
+                                        // A recall that loads points counts as saved, so changing
+                                        // the scale afterwards does not ask the user before clearing.
+                                        hasMaskBeenSaved = true;
                                     }
                                 }
                                 else if (scaleType == DPOPWRConstants.LinearLog[0] || scaleType == DPOPWRConstants.LinearLog[1])
@@ -609,6 +616,7 @@ namespace Beltara.Scope.Applications.DPOPower
                                             maskFilesFolderPath = Path.GetDirectoryName(openFileDialog.FileName);
                                             SetConfiguration("MaskFile", openFileDialog.FileName);
                                             UpdateMaskFileLabel(openFileDialog.FileName,ACTION_RECALL);
+                                            hasMaskBeenSaved = true;
                                         }
                                     }
                                 }
@@ -639,9 +647,6 @@ namespace Beltara.Scope.Applications.DPOPower
                         // If selected file is not present at the source.
                         ScopeUtility.Notifier(PowerResources.InvalidMSKFilePathError);
                     }
-                    // A successful confirm in the dialog counts as saved, so changing the scale
-                    // afterwards does not ask the user before clearing.
-                    hasMaskBeenSaved = true;
                 }
             }
             catch (XmlException xmlE)
