@@ -63,6 +63,7 @@ namespace Beltara.Scope.Applications.DPOPower
             // stay hidden.
             SetBeltaraDropDownState();
             SetRefLevelBeltaraDisplayState();
+            SetHysBeltaraDisplayState();
             SetMaskLbl_EditorBtnState();
             SetUtilityLbl_OverlayBtnState();
             SetBeltaraLine1State();
@@ -70,7 +71,7 @@ namespace Beltara.Scope.Applications.DPOPower
             SetFilterCurrentChkBoxState();
             SetEnableChkBoxState();
 
-            // Reapplies the stored unit and the percentage values.
+            // Reapplies the stored unit and the percentage and absolute values.
             SetDefaults();
             // Requires "FilterCurrent" to exist in the configuration as a bool when the panel is
             // built.
@@ -157,6 +158,7 @@ namespace Beltara.Scope.Applications.DPOPower
             // The unit goes first so the right display pair is visible before values are written.
             UpdateUnit();
             UpdateForPercent();
+            UpdateForAbs();
         }
         private void UpdateUnit()
         {
