@@ -206,6 +206,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         // Update plot title in the plotsgrid
                         IPlotInfo oldPlotInfo = e.OldValue as IPlotInfo;
                         UpdatePlotGidPlotDisplayNames(oldPlotInfo, plotInfo);
+                        UpdatePlotTitle(oldPlotInfo, plotInfo);
                         break;
 
                     case "Remove Plot":
@@ -265,6 +266,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 int index = GetPlotIndex(oldPlotInfo, out selectPlotIndex);
                 if (selectPlotIndex)
                 {
+                    mSelectedPlotsList[0, index].Value = newPlotInfo.DisplayName;
                     mSelectedPlotsList[1, index].Value = rowValueMeasName;
                     mSelectedPlotsList.Rows[index].Selected = true;
                 }
