@@ -34,8 +34,8 @@ namespace Beltara.Scope.Applications.DPOPower
         }
 
         /// <summary>
-        /// Initialize reads from the manager straight away, so it must be non-null; the null check
-        /// here only traces and does not stop construction.
+        /// Initialize reads from the manager only when it is non-null; the null check here only
+        /// traces and does not stop construction.
         /// </summary>
         public ReportNavigationBasePane(IMeasurementManager measManager)
         {
@@ -61,6 +61,11 @@ namespace Beltara.Scope.Applications.DPOPower
             SetStyle(ControlStyles.ResizeRedraw, true);
             SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             SetStyle(ControlStyles.UserPaint, true);
+
+            if (measManager == null)
+            {
+                return;
+            }
 
             // The stored report path must contain a directory, because InitializeFileChooser
             // derives a folder from it and creates that folder.
