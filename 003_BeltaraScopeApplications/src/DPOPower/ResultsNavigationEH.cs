@@ -148,6 +148,15 @@ namespace Beltara.Scope.Applications.DPOPower
                     // A null summaryTable takes its schema from the first measurement's table;
                     // otherwise rows are appended to what the caller passed in.
                     summaryTable = measSummaryTable.Copy();
+                    if (summaryTable.Rows.Count == 0)
+                    {
+                        DataTable measSummaryTableEmpty = new BaseMeasurementResult(meas.MeasurementDisplayName).Summary;
+                        foreach (DataRow row in measSummaryTableEmpty.Rows)
+                        {
+                            summaryTable.ImportRow(row);
+                        }
+                        measSummaryTableEmpty.Dispose();
+                    }
                 }
                 else
                 {
