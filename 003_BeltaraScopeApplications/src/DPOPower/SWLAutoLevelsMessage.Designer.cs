@@ -43,6 +43,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 this.backGroundPanel.SuspendLayout();
                 this.SuspendLayout();
                 this.backGroundPanel.Size = new System.Drawing.Size(250, 150);
+                this.message.MaximumSize = new System.Drawing.Size(220, 0);
                 this.message.Size = new System.Drawing.Size(220, 100);
                 this.okButton.Location = new System.Drawing.Point(180, 110);
                 this.topCloseButton.Location = new System.Drawing.Point(270, 5);
