@@ -104,6 +104,21 @@ namespace Beltara.Scope.Applications.DPOPower
             }
 
             this.m_FilterCheckBox.Checked = (bool)GetConfiguration("SpectralFilter");
+            if (this.m_FilterCheckBox.Checked)
+            {
+                m_FilterCheckBox.Text = "Filter *";
+                this.filterNoteBeltaraLabel.Visible = true;
+                this.m_Math_Dest_DropDown.Visible = true;
+                this.m_poeFilterDropDown.Visible = true;
+                this.beltaraLine8.Visible = true;
+
+                this.m_RBWDropDown.Enabled = false;
+                this.m_updatePushButtom.Enabled = false;
+                this.m_autoSetupCheckBox.Enabled = false;
+                this.m_windowTypeDropDown.Enabled = false;
+                this.m_startBeltaraDisplay.Enabled = false;
+                this.m_stopBeltaraDisplay.Enabled = false;
+            }
             object obj = GetConfiguration("SpectralFilterType");
             // An unknown filter type or math destination falls back to the first item.
             int itemIndex = FindItemInDropDown(this.m_poeFilterDropDown, obj.ToString());
