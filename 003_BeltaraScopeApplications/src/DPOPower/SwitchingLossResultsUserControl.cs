@@ -71,7 +71,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // The energy and average tables are indexed without a check, so they are expected to
             // have at least as many rows as the loss table.
-            if (this.mSwitchingLossResultsTable.Rows.Count > 0 && switchingLossTableSrc.Rows.Count >0)
+            if (this.mSwitchingLossResultsTable.Rows.Count > 0 && switchingLossTableSrc != null && switchingLossTableSrc.Rows.Count > 2)
             {
                 mSwitchingLossResultsTable.Rows[2].Cells[1].Value = switchingLossTableSrc.Rows[0][1];
                 mSwitchingLossResultsTable.Rows[2].Cells[2].Value = switchingLossTableSrc.Rows[0][2];
