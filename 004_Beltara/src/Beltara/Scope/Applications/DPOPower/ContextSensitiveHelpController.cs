@@ -389,12 +389,12 @@ namespace Beltara.Scope.Applications.DPOPower {
                 if (m_objContextSensitiveHelpType.Equals(SELECT) || m_objContextSensitiveHelpType.Equals(CONFIG))
                 {
                     string defaultKey = string.Empty;
-                    m_objHelpID = (string)(m_objMeasTable[defaultKey]);
+                    m_objHelpID = FindContextID(defaultKey);
                 }
                 else if (m_objContextSensitiveHelpType.Equals(RESULT))
                 {
                     string defaultKey = string.Empty;
-                    m_objHelpID = (string)(m_objResultTable[defaultKey]);
+                    m_objHelpID = FindContextID_SummaryResults(defaultKey);
                 }
                 else if (m_objContextSensitiveHelpType.Equals(SOA_MASK))
                 {
