@@ -225,8 +225,10 @@ namespace Beltara.Scope.Applications.DPOPower
 			{
 				// Stores the left and right edges of the gate: the min and max of the two bars,
 				// not cursor 1 and cursor 2 themselves.
-				Cursor1Position = ScopeUtility.GetCursor1Position();
-				Cursor2Position = ScopeUtility.GetCursor2Position();
+				double firstCursor = ScopeUtility.GetCursor1Position();
+				double secondCursor = ScopeUtility.GetCursor2Position();
+				Cursor1Position = Math.Min(firstCursor, secondCursor);
+				Cursor2Position = Math.Max(firstCursor, secondCursor);
 			}
 
 		}
