@@ -116,12 +116,13 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
 
         private void ApplyConfigurations(IList<INormalizedVector> inputWFMs)
         {
-            // An empty list returns early and leaves the algorithm object from the previous run,
-            // or null on the first run, for Execute to use.
+            // An empty list returns early with a fresh algorithm object that has no waveform,
+            // so Execute reports no result from an earlier run.
             if (null != inputWFMs)
             {
                 if (inputWFMs.Count < 1)
                 {
+                    measObj = new AmplitudeMinMaxAlgorithm();
                     return;
                 }
             }
