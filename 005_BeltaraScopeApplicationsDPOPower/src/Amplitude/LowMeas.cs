@@ -96,9 +96,10 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             catch (Exception ex)
             {
                 DebugTracer.WriteError(this.GetType().ToString(), "Execute", ex.Message);
-                // The error code is parsed from the exception text; a non-numeric message throws
-                // again from inside the catch.
-                this.NotifyError(Convert.ToInt32(ex.Message));
+                // The error code is parsed from the exception text; a non-numeric message is
+                // reported as the generic code 100.
+                int errorCode;
+                this.NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
             }
             finally
             {
