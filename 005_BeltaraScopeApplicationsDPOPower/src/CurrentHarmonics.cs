@@ -99,7 +99,8 @@ namespace Beltara.Scope.Applications.DPOPower
                 status = ResultStatus.Error;
                 DebugTracer.WriteDebug(typeof(CurrentHarmonics).ToString(), "Execute", ex.ToString());
                 // The exception message is expected to be a numeric error code.
-                NotifyError(Convert.ToInt32(ex.Message));
+                int errorCode;
+                NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
             }
 
             finally
