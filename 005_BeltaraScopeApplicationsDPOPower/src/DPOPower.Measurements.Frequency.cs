@@ -301,9 +301,9 @@ namespace Beltara.Scope.Applications.DPOPower
                 status = ResultStatus.Error;
                 DebugTracer.WriteDebug(typeof(CurrentHarmonics).ToString(), "Execute", e.ToString());
                 // The exception message is converted to an int as an error code. A message that is
-                // not numeric makes Convert.ToInt32 throw from inside this catch. The finally
-                // block still runs, but that new exception then leaves Execute.
-                this.NotifyError(Convert.ToInt32(e.Message));
+                // not numeric is reported as the generic code 100.
+                int errorCode;
+                this.NotifyError(int.TryParse(e.Message, out errorCode) ? errorCode : 100);
             }
             finally
             {
