@@ -346,6 +346,7 @@ namespace Beltara.Scope.Applications.DPOPower
             ((ISymbolTable)settings)["toprobeindex"] = toProbeIndex;
             double skewValue;
 
+            deskewSuccess = true;
             PerformDeskew(settings, fromWaveform, toWaveform, out skewValue);
 
             //Display message in the table - Deskew "value"
@@ -475,9 +476,9 @@ namespace Beltara.Scope.Applications.DPOPower
                 toDelay *= 1e-09;
             }
 
-            // The absolute value makes static skew never negative. For example, delays of 5 ns and
-            // 12 ns give 7e-9 whichever probe is the target.
-            skewValue = Math.Abs(toDelay - fromDelay);
+            // This is a signed difference: positive when the target probe delay is larger. For
+            // example, delays of 5 ns and 12 ns give 7e-9 when the 12 ns probe is the target.
+            skewValue = toDelay - fromDelay;
         }
         #endregion Calculate Static De-skew
 
@@ -573,7 +574,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
             // Only to-edges with the selected slope add a skew. Collection stops once the
             // requested number is reached.
-            for (int index = 0; index < toEdges.Count; index++)
+            for (int index = 0; index + toIndex < toEdges.Count && index + fromIndex < fromEdges.Count; index++)
             {
                 direction = toEdges.Direction[index + toIndex].ToString();
                 if ((slope.Contains("Ris") && direction.Contains("Ris")) || (slope.Contains("Fal") && direction.Contains("Fal")))
