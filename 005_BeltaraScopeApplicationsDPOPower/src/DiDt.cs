@@ -470,8 +470,9 @@ namespace Beltara.Scope.Applications.DPOPower
                         status = ResultStatus.Error;
                         DebugTracer.WriteDebug(typeof(DiDt).ToString(), "Execute", ex.ToString());
                         // The exception message is expected to hold a numeric error code. Any
-                        // other message makes Convert.ToInt32 throw from inside this catch block.
-                        this.NotifyError(Convert.ToInt32(ex.Message));
+                        // other message is reported as the generic code 100.
+                        int errorCode;
+                        this.NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
                     }
                     finally
                     {
