@@ -364,8 +364,9 @@ namespace Beltara.Scope.Applications.DPOPower
                 status = ResultStatus.Error;
                 DebugTracer.WriteDebug(typeof(CurrentHarmonics).ToString(), "Execute", e.ToString());
                 // The exception message is parsed as an error code number; a message that is not a
-                // number throws again from inside the catch.
-                this.NotifyError(Convert.ToInt32(e.Message));
+                // number is reported as the generic code 100.
+                int errorCode;
+                this.NotifyError(int.TryParse(e.Message, out errorCode) ? errorCode : 100);
             }
             finally
             {
