@@ -388,8 +388,9 @@ namespace Beltara.Scope.Applications.DPOPower
                     status = ResultStatus.Error;
                     DebugTracer.WriteDebug(CLASS_NAME, "Execute", e.ToString());
                     // The exception message is read as a numeric error code. A message that is not
-                    // a number makes Convert.ToInt32 throw inside this catch.
-                    NotifyError(Convert.ToInt32(e.Message));
+                    // a number is reported as the generic code 100.
+                    int errorCode;
+                    NotifyError(int.TryParse(e.Message, out errorCode) ? errorCode : 100);
 
                 }
                 finally
