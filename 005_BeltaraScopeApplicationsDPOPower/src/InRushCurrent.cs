@@ -341,7 +341,8 @@ namespace Beltara.Scope.Applications.DPOPower
 					dataObj.Output = null;
 					DebugTracer.WriteDebug(CLASS_NAME, "Execute", ex.ToString());
 					// The exception message is read as a numeric error code for NotifyError.
-					NotifyError(Convert.ToInt32(ex.Message));
+					int errorCode;
+					NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
 				}
 				finally
 				{
@@ -386,7 +387,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
 
 				//Return the results
-				return output;
+				return mResult;
 			}
 			else
 			{
