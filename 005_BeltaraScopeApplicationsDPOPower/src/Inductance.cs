@@ -293,8 +293,9 @@ namespace Beltara.Scope.Applications.DPOPower
 				 	status = ResultStatus.Error ;
 					DebugTracer.WriteDebug( typeof(Inductance).ToString(), "Execute", e.ToString() ) ;
     				// The exception message is expected to hold a numeric error code. A
-    				// non-numeric message makes Convert.ToInt32 throw from inside this catch.
-    				NotifyError(Convert.ToInt32(e.Message));
+    				// non-numeric message is reported as the generic code 100.
+    				int errorCode;
+    				NotifyError(int.TryParse(e.Message, out errorCode) ? errorCode : 100);
 				}
                 finally
                 {
