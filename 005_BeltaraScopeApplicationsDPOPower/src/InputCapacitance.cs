@@ -511,7 +511,8 @@ namespace Beltara.Scope.Applications.DPOPower
                         status = ResultStatus.Error;
                         DebugTracer.WriteDebug(
                                 CLASS_NAME, "Execute", ex.ToString());
-                        NotifyError(Convert.ToInt32(ex.Message));
+                        int errorCode;
+                        NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
                     }
                     finally
                     {
