@@ -279,8 +279,9 @@ namespace Beltara.Scope.Applications.DPOPower
                     mMeasurementStatus = ResultStatus.Error;
                     DebugTracer.WriteDebug(typeof(LineRipple).ToString(), "Execute", ex.ToString());
                     // The error code is read from the exception message as an integer. A
-                    // non-numeric message makes Convert.ToInt32 throw from inside this catch.
-                    NotifyError(Convert.ToInt32(ex.Message));
+                    // non-numeric message is reported as the generic code 100.
+                    int errorCode;
+                    NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
                 }
                 finally
                 {
