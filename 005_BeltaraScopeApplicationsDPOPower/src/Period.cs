@@ -346,7 +346,8 @@ namespace Beltara.Scope.Applications.DPOPower
                     status = ResultStatus.Error;
                     DebugTracer.WriteDebug(typeof(MagneticProperty).ToString(), "Execute", "" + ex.ToString());
                     /// Notify the PI about the error
-                    base.NotifyError(Convert.ToInt32(ex.Message));
+                    int errorCode;
+                    base.NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
                 }
                 finally
                 {
