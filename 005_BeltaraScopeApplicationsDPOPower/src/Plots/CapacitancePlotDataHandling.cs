@@ -110,15 +110,15 @@ namespace Beltara.Scope.Applications.DPOPower.Plots
                     double[] voltage = new double[arrayindex];
                     Array.ConstrainedCopy(tempXArray, startIndexes[plotArrayCount], timeArray, 0, arrayindex);
                     Array.ConstrainedCopy(tempYArray, startIndexes[plotArrayCount], voltage, 0, arrayindex);
-                    // The segment's x samples go to Ypoint and its y samples to Xpoint, so the
-                    // marker row takes the largest x value in the segment and the y value at that
+                    // The segment's x samples go to Xpoint and its y samples to Ypoint, so the
+                    // marker row takes the largest y value in the segment and the x value at that
                     // position.
-                    this.Xpoint = voltage;
-                    this.Ypoint = timeArray;
+                    this.Xpoint = timeArray;
+                    this.Ypoint = voltage;
                     if (!(timeArray.Length == 0) & !(voltage.Length == 0))
                     {
-                        double maxValue = timeArray.Max();
-                        double xvalue = voltage[Array.IndexOf(timeArray, maxValue)];
+                        double maxValue = voltage.Max();
+                        double xvalue = timeArray[Array.IndexOf(voltage, maxValue)];
                         this.MarkerValueTable.Rows.Add(GetFormattedValue(xvalue), GetFormattedValue(maxValue));
                     }
                 }
