@@ -245,7 +245,8 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 status = ResultStatus.Error; 
                 DebugTracer.WriteDebug(typeof(PowerQuality).ToString(), "Execute", ex.ToString());
-                NotifyError(Convert.ToInt32(ex.Message));
+                int errorCode;
+                NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
             }
             finally
             {
