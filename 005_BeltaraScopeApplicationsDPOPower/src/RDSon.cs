@@ -105,8 +105,9 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 status = ResultStatus.Error;
                 Trace.Write(e.Message);
-                // The message must be a numeric error code for Convert.ToInt32 to succeed.
-                NotifyError(Convert.ToInt32(e.Message));
+                // A message holding no numeric error code is reported as the generic code 100.
+                int errorCode;
+                NotifyError(int.TryParse(e.Message, out errorCode) ? errorCode : 100);
             }
             finally
             {
