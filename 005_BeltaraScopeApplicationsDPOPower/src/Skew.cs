@@ -238,9 +238,9 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 status = ResultStatus.Error;
                 DebugTracer.WriteDebug(typeof(Skew).ToString(), "Execute", exception.ToString());
-                // The exception message is taken as a numeric code, so a non-numeric message
-                // throws inside this handler.
-                this.NotifyError(Convert.ToInt32(exception.Message));
+                // The exception message is taken as a numeric code when it parses as one, else 100.
+                int errorCode;
+                this.NotifyError(int.TryParse(exception.Message, out errorCode) ? errorCode : 100);
             }
             finally
             {
