@@ -499,7 +499,8 @@ namespace Beltara.Scope.Applications.DPOPower
                 DebugTracer.WriteDebug(typeof(SpectralAnalysis).ToString(), "Execute", e.ToString());
                 // This expects the exception message to be a numeric notifier code, such as the
                 // "1828" that LogSpectralPeaks throws.
-                NotifyError(Convert.ToInt32(e.Message));
+                int errorCode;
+                NotifyError(int.TryParse(e.Message, out errorCode) ? errorCode : 100);
             }
             finally
             {
@@ -563,7 +564,16 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         // The CSV is written only when logging is enabled. Otherwise LogPath stays
                         // empty.
-                        spectralResult.LogPath = LogSpectralPeaks(measObj.SortedArrayFreq, measObj.SortedArrayAmpl, measObj.SortedArraydB, measObj.ResolutionBandwidth, measObj.DCRMS);
+                        try
+                        {
+                            spectralResult.LogPath = LogSpectralPeaks(measObj.SortedArrayFreq, measObj.SortedArrayAmpl, measObj.SortedArraydB, measObj.ResolutionBandwidth, measObj.DCRMS);
+                        }
+                        catch (Exception logEx)
+                        {
+                            DebugTracer.WriteDebug(typeof(SpectralAnalysis).ToString(), "Execute", logEx.ToString());
+                            int logErrorCode;
+                            NotifyError(int.TryParse(logEx.Message, out logErrorCode) ? logErrorCode : 100);
+                        }
                     }
                     spectralResult.SpectralPlotMagnitude_Amp = measObj.AmplitudeArray;
                     spectralResult.SpectralPlotFrequency = measObj.FrequencyArray;
