@@ -270,9 +270,9 @@ namespace Beltara.Scope.Applications.DPOPower
                    
                     DebugTracer.WriteDebug(typeof(SwitchingRipple).ToString(), "Execute", ex.ToString());
                     // The exception message is parsed as an integer error code. A message that is
-                    // not numeric throws again from inside this catch, and the finally block still
-                    // runs.
-                    NotifyError(Convert.ToInt32(ex.Message));
+                    // not numeric is reported as the generic code 100.
+                    int errorCode;
+                    NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
                 }
                 finally
                 {
