@@ -108,8 +108,9 @@ namespace Beltara.Scope.Applications.DPOPower
                 status = Common.ResultStatus.Error;
                 DebugTracer.WriteDebug(typeof(TotalPowerQuality).ToString(), "Execute", ex.ToString());
                 // The exception message is converted to an integer error code; a message that is
-                // not numeric throws again from inside this handler.
-                NotifyError(Convert.ToInt32(ex.Message));
+                // not numeric is reported as the generic code 100.
+                int errorCode;
+                NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
             }
             finally
             {
