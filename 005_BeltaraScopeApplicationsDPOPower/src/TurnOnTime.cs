@@ -578,9 +578,9 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
 
                 }
-                // At least one output waveform must have matched. This line runs before the try
+                // The first matched output waveform, if any, is traced. This line runs before the try
                 // block.
-                string tempEch1 = opData[0].SourceName.ToString();
+                string tempEch1 = opData.Count > 0 ? opData[0].SourceName.ToString() : string.Empty;
                 DebugTracer.WriteDebug(typeof(TurnOnTime).ToString(), "Exited foreach for sources", tempEch1);
                 status = ResultStatus.None;
                 {
@@ -664,9 +664,10 @@ namespace Beltara.Scope.Applications.DPOPower
                         status = ResultStatus.Error;
 
                         DebugTracer.WriteDebug(CLASS_NAME, "Execute", ex.ToString());
-                        // The message must parse as an integer. Exceptions thrown here carry a
-                        // UserMessageCodes value.
-                        NotifyError(Convert.ToInt32(ex.Message));
+                        // Exceptions thrown here carry a UserMessageCodes value as their message;
+                        // other exceptions are reported as the generic code 100.
+                        int msgCode;
+                        NotifyError(int.TryParse(ex.Message, out msgCode) ? msgCode : 100);
                     }
                     finally
                     {
