@@ -226,10 +226,10 @@ namespace Beltara.Scope.Applications.DPOPower
             catch (Exception e)
             {
                 DebugTracer.WriteDebug(typeof(CurrentHarmonics).ToString(), "Execute", e.ToString());
-                // The error number is read from the exception message, so an exception whose
-                // message is not an integer makes Convert.ToInt32 throw a FormatException from
-                // inside this catch.
-                NotifyError(Convert.ToInt32(e.Message));
+                // The error number is read from the exception message; a message that is not an
+                // integer is reported as the generic code 100.
+                int errorCode;
+                NotifyError(int.TryParse(e.Message, out errorCode) ? errorCode : 100);
             }
             finally
             {
