@@ -872,7 +872,7 @@ namespace Beltara.Scope.Applications.DPOPower
             // Near either end, the 8-sample window would run off the waveform, so plain linear
             // interpolation between this sample and the next is used instead. With half_size 4,
             // index 3 takes this path.
-            if ((interpIndex < half_size) || (interpIndex > (wfm.Count - half_size)))
+            if ((interpIndex < half_size) || (interpIndex >= (wfm.Count - half_size)))
             {
                 double p1 = wfm[interpIndex];
                 double p2 = wfm[interpIndex + 1];
@@ -968,9 +968,9 @@ namespace Beltara.Scope.Applications.DPOPower
         private double MeasureLeftOfBit = 40;
         protected double[] PerformInterpolation(IEdges edge1, int edgeindex, double MeasureCenterOfBit, INormalizedVector wfm, int startIdx, int endIdx, int minSamplesPerUI)
         {
-            // This is integer division: 100 / 9 is 11. With MeasureLeftOfBit 40, the ten positions
-            // are 40, 51, 62 and so on up to 139 percent of the interval.
-            double increment = 100 / (NoOfBins - 1);
+            // The positions run from MeasureLeftOfBit to 100 minus MeasureLeftOfBit percent of the
+            // interval. With MeasureLeftOfBit 40, the ten positions span 40 to 60 percent.
+            double increment = (100.0 - 2 * MeasureLeftOfBit) / (NoOfBins - 1);
             double scaledPercent = MeasureCenterOfBit / 100;
             double Res = 0;
             IList<double> BitList = new List<double>();
