@@ -225,12 +225,12 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                // The reference level and hysteresis are written into a scripting-engine
                // expression, as percentages or as absolute values depending on the level type.
-               string edgeExp = "[MPCT = " + reflevel_pct + "%,HYSTPCT = " + hysteresis_pct + "%]source1.edges";
+               string edgeExp = "[MPCT = " + reflevel_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%,HYSTPCT = " + hysteresis_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%]source1.edges";
                edgeData = BeltaraScriptingEngineEx.Evaluate(edgeExp, edgeWaveform) as IEdges;
             }
             else
             {
-               string edgeExp = "[MREF = " + reflevel_pct + ",HYSTREF = " + hysteresis_pct + "]source1.edges";
+               string edgeExp = "[MREF = " + reflevel_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF = " + hysteresis_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges";
                edgeData = BeltaraScriptingEngineEx.Evaluate(edgeExp, edgeWaveform) as IEdges;
             }
             if (edgeData.Count == 0)
