@@ -614,9 +614,8 @@ namespace Beltara.Scope.Applications.DPOPower
         public static string GetMainTrigType()
         {
             CISDBParameter cisdbParameter = CISDBClient.ISDBParameter["trigMgr.mainTriggerType"];
-            // This writes TRIGedge and returns the written value, so the instrument's previous
-            // trigger type is never reported.
-            return cisdbParameter.SyncStringValue = "TRIGedge";
+            // Returns the trigger type currently set on the instrument.
+            return cisdbParameter.SyncStringValue;
         }
 
         /// <summary>
