@@ -498,6 +498,8 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
             pqObj.VoltageWaveform = voltageWaveform;
             pqObj.CurrentWaveform = currentWaveform;
             pqObj.CursorGating = CursorGating;
+            mVoltageWaveform = voltageWaveform;
+            mCurrentWaveform = currentWaveform;
 
             MinNoOfCycle = 10;
 
