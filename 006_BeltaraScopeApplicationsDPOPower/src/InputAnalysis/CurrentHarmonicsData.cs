@@ -25,7 +25,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
 
         public string measurementName; // Ch = Current harmonics, TPQ = True Power quality
 
-        private string className = "ClassA"; // Default class is A from the Application
+        private string className = "Class A"; // Default class is A from the Application
         public string ClassName
         {
             get { return className; }
@@ -837,8 +837,8 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
             }
             else
             {
-                arrayList.Add("HarmonicValues");
                 arrayList.Add("Limits");
+                arrayList.Add("HarmonicValues");
 
             }
 
@@ -1793,7 +1793,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                 // compares it against the entered input power.
                 autoPowerFactorManual = actualTruePower;
                 inputPower = this.inputPower;
-                if (!(autoPowerFactorManual < (1.1 * inputPower) && (autoPowerFactorManual < (0.9 * inputPower))))
+                if ((autoPowerFactorManual < (1.1 * inputPower)) && (autoPowerFactorManual > (0.9 * inputPower)))
                 {
                     autoPowerFactorManual = inputPower;
                 }
