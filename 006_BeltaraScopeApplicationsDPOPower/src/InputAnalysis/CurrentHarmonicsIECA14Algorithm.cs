@@ -212,10 +212,12 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
             harmonicCollectionaAmp.Clear();
             double[] arrayPhase = new double[harmonicOrder];
 
-            // HarmonicArray and arrayPhase are allocated once outside this loop, so every entry
-            // added to the collections refers to the same arrays.
+            // HarmonicArray and arrayPhase are allocated afresh for each chunk, so every entry
+            // added to the collections refers to its own arrays.
             for (int chunkIndex = 0; chunkIndex < numberOfChunks; chunkIndex++)
             {
+                HarmonicArray = new double[harmonicOrder];
+                arrayPhase = new double[harmonicOrder];
                 window = 1;
 
                 for (; window <= harmonicOrder; ++window)
@@ -261,9 +263,8 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                         phase[window - 1] = phase[window - 1] - Math.PI;
                     }
 
-                    // yyy here still holds the sine term of the previous harmonic or chunk,
-                    // because it is assigned only below.
-                    if ((y2 < 0) & (yyy > 0.0))
+                    // y1 holds the sine sum of the current harmonic in this chunk.
+                    if ((y2 < 0) & (y1 > 0.0))
                     {
                         phase[window - 1] = phase[window - 1] + Math.PI;
                     }
@@ -325,9 +326,9 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
             }
 
             // The reported spectrum is the per-order maximum across chunks, with the phase taken
-            // from the chunk that supplied that maximum. The first chunk's array is used as the
-            // starting point and updated in place.
-            harmonicArrayAmp = (double[])harmonicCollectionaAmp[0];
+            // from the chunk that supplied that maximum. A copy of the first chunk's array is the
+            // starting point, so the chunk entries averaged later keep their own values.
+            harmonicArrayAmp = (double[])((double[])harmonicCollectionaAmp[0]).Clone();
             phaseArrayAmp = (double[])phaseCollectionaAmp[0];
 
             for (int j = 1; j < this.harmonicCollectionaAmp.Count; j++)
@@ -409,9 +410,8 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
         }
 
         /// <summary>
-        /// Every chunk here reads the first dftN gated samples, and orders run from 1 to
-        /// harmonicOrder-1. The last entry of harmonicArrayVolt therefore comes only from what the
-        /// collection holds.
+        /// Each chunk reads the next dftN gated samples, and orders run from 1 to
+        /// harmonicOrder.
         /// </summary>
         public void volCalculateHarmonics(INormalizedVector voltageWaveform, double harmonicOrder, int frequency, int StartIndex, int StopIndex)
         {
@@ -440,7 +440,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
             // dftN and the coefficient tables come from the preceding initialize call, so that
             // call must come first.
             nodft = dftN;
-            k21 = nodft;
+            k21 = 0;
             k22 = nodft;
             N2 = nodft;
 
@@ -458,14 +458,15 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
             harmonicCollectionaVolt.Clear();
             for (int chunkIndex = 0; chunkIndex < numberOfChunks; chunkIndex++)
             {
+                HarmonicArray = new double[(int)harmonicOrder];
                 window = 1;
 
-                for (; window < harmonicOrder; ++window)
+                for (; window <= harmonicOrder; ++window)
                 {
                     y2 = 0.0;
                     y1 = 0.0;
                     k1 = 0;
-                    for (k2 = 0; k2 < nodft; ++k2)
+                    for (k2 = k21; k2 < k22; ++k2)
                     {
                         y2 += cosCoef[k1] * inPutSignal[k2];
                         y1 -= sinCoef[k1] * inPutSignal[k2];
@@ -482,7 +483,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                     if ((y2 < 0) & (y1 < 0))
                         phase[window - 1] = phase[window - 1] - Math.PI;
 
-                    if ((y2 < 0) & (yyy > 0.0))
+                    if ((y2 < 0) & (y1 > 0.0))
                         phase[window - 1] = phase[window - 1] + Math.PI;
 
                     angle = phase[window - 1] * 180 / Math.PI;
