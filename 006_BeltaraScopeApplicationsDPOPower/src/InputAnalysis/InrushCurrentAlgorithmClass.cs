@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using Beltara.Scope.Support;
 
 namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
@@ -162,7 +163,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
             start_indexes = null;
             stop_indexes = null;
             type = null;            
-            string newKey = "[MREF = " + reference + ",HYSTREF = " + hyst + "]source1.edges";            
+            string newKey = "[MREF = " + reference.ToString(CultureInfo.InvariantCulture) + ",HYSTREF = " + hyst.ToString(CultureInfo.InvariantCulture) + "]source1.edges";            
             var edges = (IEdges)BeltaraScriptingEngineEx.Evaluate(newKey, new object[] { waveform });            
             IList<int> start_indexes_list = new List<int>();
             IList<int> stop_indexes_list = new List<int>();
