@@ -257,8 +257,14 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                 obj.Cursor2Pos = settings.GetNumber("test", "cursor2position", 100);
             }
             MeasurementStatus status= obj.Execute();
-           // This only reassigns the parameter, so the caller's collection does not receive the
-           // results.
+           // Execute makes a new output collection, so its results are copied into the caller's.
+           if (result != null)
+           {
+               foreach (Result r in obj.mOutput)
+                   result.Add(r);
+               result.VUnits = obj.mOutput.VUnits;
+               result.Commit();
+           }
            result = obj.mOutput;
         }
         #endregion
@@ -300,9 +306,10 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
 
             for (int index = 0; index < powerPlottingArray.Length; ++index)
             {
-                // Each sample's power is added times dt/2, so the running energy is half of a
-                // plain rectangle sum.
-                e1 += dt * powerPlottingArray[index] * 0.5;
+                // Each interval adds the mean of its two neighbouring power samples times dt
+                // (trapezoidal rule).
+                if (index > 0)
+                    e1 += dt * (powerPlottingArray[index - 1] + powerPlottingArray[index]) * 0.5;
                 energyPlottingArray[index] = e1;
                 plottingx[index] = voltageWaveform.Horizontal.IndexToValue(index + startIndex);
             }
