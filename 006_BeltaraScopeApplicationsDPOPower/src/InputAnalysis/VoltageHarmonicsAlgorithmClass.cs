@@ -26,8 +26,8 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
         public System.Data.DataTable ResultTableDb;
         /// <summary>
         /// Holds one row per harmonic up to HarmonicOrder, with the harmonic number, its frequency
-        /// and its magnitude in volts; rows are appended on every call to GetResultDataTables and
-        /// never cleared here.
+        /// and its magnitude in volts; rows are cleared and refilled on every call to
+        /// GetResultDataTables.
         /// </summary>
         public System.Data.DataTable ResultTableVolt;
         public System.Data.DataTable SmallResultTable;
@@ -272,8 +272,8 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
            // vertical units.
            mOutput.Commit();
 
-            // Appends rows to the volt, dB and summary tables on every run; earlier rows are not
-            // removed, so repeated runs accumulate.
+            // Refills the volt, dB and summary tables on every run; earlier rows are removed
+            // first, so repeated runs do not accumulate.
             this.GetResultDataTables();
 
             return MeasurementStatus.Pass;
@@ -308,6 +308,9 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
         public IList<System.Data.DataTable> GetResultDataTables()
         {
             IList<System.Data.DataTable> sfhistDataTable = new List<System.Data.DataTable>();
+            this.ResultTableDb.Rows.Clear();
+            this.ResultTableVolt.Rows.Clear();
+            this.SmallResultTable.Rows.Clear();
 
             for (int i = 0; i < this.HarmonicOrder; i++)
             {
