@@ -111,11 +111,11 @@ namespace Beltara.Scope.Applications.DPOPower.Magnetics
             int k = 0;
             if (CursorGating)
             {
-                // A stop index at the record length would run past the integral, which is one
-                // sample shorter.
-                voltageIntegralData = new double[mStopIndex - mStartIndex];
+                // The integral is one sample shorter than the record, so the window ends one
+                // sample early, matching the shifted current series below.
+                voltageIntegralData = new double[mStopIndex - mStartIndex - 1];
 
-                for (int i = mStartIndex; i < mStopIndex; i++)
+                for (int i = mStartIndex; i < mStopIndex - 1; i++)
                 {
                     voltageIntegralData[k] = (double)interArray[i];
                     k = k + 1;
@@ -168,7 +168,7 @@ namespace Beltara.Scope.Applications.DPOPower.Magnetics
         {
             // Method to retrieve the Channel Number from Channel Name (eg. Ch1 - 1)
             int chNum = 1;
-            switch (channel)
+            switch (channel.ToLower())
             {
                 case "ch1":
                     chNum = 1;
