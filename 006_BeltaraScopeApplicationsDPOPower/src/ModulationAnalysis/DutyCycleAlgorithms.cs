@@ -110,8 +110,8 @@ namespace Beltara.Scope.Applications.DPOPower.ModulationAnalysis
 
             DutyCycle dType = DutyCycle.negative;
             // Any polarity other than "positive" (case-insensitive) counts as negative, including
-            // an empty string; a null polarity throws here.
-            if (polarity.ToLower() == "positive")
+            // an empty or null string.
+            if (polarity != null && polarity.ToLower() == "positive")
             {
                 dType = DutyCycle.positive;
             }
@@ -121,7 +121,7 @@ namespace Beltara.Scope.Applications.DPOPower.ModulationAnalysis
             }
             // Matching on "ris" means any text containing it selects rising edges and everything
             // else selects falling.
-            if (edgeTypeStr.ToLower().Contains("ris"))
+            if (edgeTypeStr != null && edgeTypeStr.ToLower().Contains("ris"))
                 edgeType = EdgeDirection.rising;
             else
                 edgeType = EdgeDirection.falling;
