@@ -29,7 +29,7 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis
         mStatus = MeasurementStatus.Error;
       }
 
-      return MeasurementStatus.Fail;
+      return mStatus;
     }
 
 
@@ -69,7 +69,7 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis
           frequencyArray[i] = frequencyRes * i;
         }
 
-        return MeasurementStatus.Fail;
+        return MeasurementStatus.Pass;
       }
 
       double[] amplitudeArray;
