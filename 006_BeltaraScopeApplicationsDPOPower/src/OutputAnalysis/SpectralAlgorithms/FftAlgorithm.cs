@@ -320,8 +320,8 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis.SpectralAlgorithms
 		/// </returns>
 		public virtual double computeRBW()
 		{
-			// RBW is the window's width in bins times the gate width over the sample rate.
-			double tempRBW = SpectralWindow.RbwInBins * GateWidth / SampleRate;
+			// RBW is the window's width in bins times the sample rate over the gate width.
+			double tempRBW = SpectralWindow.RbwInBins * SampleRate / GateWidth;
 			
 			return tempRBW;
 		}
@@ -592,7 +592,7 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis.SpectralAlgorithms
 			// not the names passed to each window.
 			Hashtable tempWindowObjectsHashtable = System.Collections.Hashtable.Synchronized(new System.Collections.Hashtable());
 			int size = 500;
-			tempWindowObjectsHashtable["Retangular"] = new WindowRectangular("Rectangular", size);
+			tempWindowObjectsHashtable["Rectangular"] = new WindowRectangular("Rectangular", size);
 			tempWindowObjectsHashtable["Hamming"] = new WindowCosineSeries("Hamming", size);
 			tempWindowObjectsHashtable["Hanning"] = new WindowCosineSeries("Hanning", size);
 			tempWindowObjectsHashtable["KaiserBessel"] = new WindowCosineSeries("KaiserBessel", size);
