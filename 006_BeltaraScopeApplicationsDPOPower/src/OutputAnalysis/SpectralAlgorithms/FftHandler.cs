@@ -73,7 +73,7 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis.SpectralAlgorithms
 				tempLength = validLengths[n];
 			}
 			
-			return (int) validLengths[n];
+			return (int) validLengths[Math.Max(n, 0)];
 		}
 		
 		/// <summary> Initializes the FFT handler.</summary>
