@@ -140,6 +140,7 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis.SpectralAlgorithms
 			
 			// The base call windows, zero-fills and scrambles; the basis tables have to be ready
 			// before the butterflies.
+			aWindow = w;
 			base.execute(data, w);
 			// Setup required complex basis functions (must be done first)
 			if (getComplexBasisFlag())
@@ -192,8 +193,8 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis.SpectralAlgorithms
 		}
 		
 		/// <summary>
-		/// The real spectrum lives in the selector's window data buffer; aWindow is null until the
-		/// waveform execute runs.
+		/// The real spectrum lives in the selector's window data buffer; aWindow is null until an
+		/// execute runs.
 		/// </summary>
 		public override double[] getRealX()
 		{
