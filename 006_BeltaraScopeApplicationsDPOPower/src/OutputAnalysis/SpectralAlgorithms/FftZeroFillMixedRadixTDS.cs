@@ -49,9 +49,9 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis.SpectralAlgorithms
 			{
 				desired = (fftLength / 2.0) - outputIndex;
 			}
-			// The index is worked out again from the trimmed span, so a fallback to 0.0 above does
-			// not survive here; the result can still come out negative.
-			outputIndex = fftLength * (CenterFreq / SampleRate) - (desired / 2.0);
+			// The index is worked out again from the trimmed span and held at zero or above,
+			// so it cannot come out negative.
+			outputIndex = System.Math.Max(0.0, fftLength * (CenterFreq / SampleRate) - (desired / 2.0));
 			// Truncation toward zero: 204.8 becomes 204.
 			OutputIndex = (int)outputIndex;
 		} // computeOutputIndexAndLength
