@@ -218,7 +218,7 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis.SpectralAlgorithms
 			}
 			else
 			{
-				if (ValueUnits.Equals("Degrees") || ValueUnits.Equals("Group Delay"))
+				if (ValueUnits.Equals("Degrees") || ValueUnits.Equals("Deg") || ValueUnits.Equals("deg") || ValueUnits.Equals("Group Delay"))
 				{
 					// Radians become degrees. Every other unit is left in radians.
 					degreeScale = 360.0 / twoPi;
@@ -370,15 +370,15 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis.SpectralAlgorithms
 		private float[] phaseUnwrap(float[] phase, int length, double factor)
 		{
 			double unwrapped = phase[0];
-			double outputResult = phase[0];
+			double outputResult = 0.0;
 			double delta = 0.0;
 			int nMinusOne = length - 1;
 			int i = 0;
 			double rolloverPt2Pi = twoPi * factor;
 			double rolloverPtPi = pi * factor;
-			// The results are written one index late (phase[i-1]) so that each original value is
-			// read before it is overwritten.
-			for (i = 1; i < length - 1; i++)
+			// The result for bin i is written after phase[i] and phase[i + 1] are read, so that
+			// each original value is read before it is overwritten.
+			for (i = 0; i < length - 1; i++)
 			{
 				if (nMinusOne == 0)
 				{
@@ -398,7 +398,7 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis.SpectralAlgorithms
 				{
 					outputResult -= rolloverPt2Pi;
 				}
-				phase[i - 1] = (float)(unwrapped);
+				phase[i] = (float)(unwrapped);
 				unwrapped = outputResult + phase[i + 1];
 			} // for (i = 0; i < ...
 			phase[i] = (float)(unwrapped);
