@@ -80,10 +80,10 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis.SpectralAlgorithms
 			}
 			else
 			{
-				for (int windowIndex = 0; windowIndex < halfLengthIndex; windowIndex++)
+				for (int windowIndex = 0; windowIndex <= halfLengthIndex; windowIndex++)
 				{
-					// For odd N index 0 is never written here, and the mirror then copies that
-					// stale value to aW[N-1].
+					// For odd N the loop includes halfLengthIndex, so aW[0] is written before
+					// the mirror copies it to aW[N-1].
 					aW[halfLengthIndex - windowIndex] = (float)(twoGaussSigLevel * System.Math.Exp(gaussMultiplier * windowIndex * windowIndex));
 				}
 				for (int windowIndex = 0; windowIndex < halfLengthIndex; windowIndex++)
