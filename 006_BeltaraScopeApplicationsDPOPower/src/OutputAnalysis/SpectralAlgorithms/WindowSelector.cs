@@ -106,8 +106,8 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis.SpectralAlgorithms
 			}
 
 			int dlength;
-			// Only rectangular is limited to the buffer size. The other windows write aLength
-			// entries, which overruns Data if it is shorter.
+			// Every window is limited to the buffer size, so none writes past the end of
+			// Data if it is shorter than aLength.
 			if (aLength > Data.Length)
 			{
 				dlength = data.Length;
@@ -124,13 +124,13 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis.SpectralAlgorithms
 			{
 				// The getters return whatever the setters stored, and a window that was never set
 				// is null.
-				getGaussian().execute(aLength, Data);
+				getGaussian().execute(dlength, Data);
 			}
 			else
 			{
 				if (tstype.Equals("pickerd"))
 				{
-					getPickerd().execute(aLength, Data);
+					getPickerd().execute(dlength, Data);
 				}
 				else
 				{
@@ -145,7 +145,7 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis.SpectralAlgorithms
 							// The cosine-series lookup uses the original case, such as "Hanning",
 							// and not the lower-case string.
 							getCosineSeries().WindowType = Type;
-							getCosineSeries().execute(aLength, Data);
+							getCosineSeries().execute(dlength, Data);
 						}
 					}
 				}
