@@ -57,7 +57,7 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis
                 mStatus = MeasurementStatus.Error;
             }
 
-            return MeasurementStatus.Fail;
+            return mStatus;
 
         }
         
@@ -142,6 +142,7 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis
                                                                                 10000.0);
             }
             switchingRippleAlgorithmClass.VoltageWaveform = voltageWaveform;
+            switchingRippleAlgorithmClass.mOutput = output;
             switchingRippleAlgorithmClass.Execute();
             output = switchingRippleAlgorithmClass.Output;
 
