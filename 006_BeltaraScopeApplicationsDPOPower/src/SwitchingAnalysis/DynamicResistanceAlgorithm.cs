@@ -248,6 +248,10 @@ namespace Beltara.Scope.Applications.DPOPower.SwitchingAnalysis
 
                     int correctionIndexStop = i;
 
+                    // A run reaching an unfilled last slot holds the last good value.
+                    if (resistance[correctionIndexStop] == 0)
+                        resistance[correctionIndexStop] = resistance[correctionIndexStart - 1];
+
                     // Span in samples from the last good point to the next good point; a single
                     // zero between two good values gives 2.
                     double timeWindow = correctionIndexStop - (correctionIndexStart - 1);
