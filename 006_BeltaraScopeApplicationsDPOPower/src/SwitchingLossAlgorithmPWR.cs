@@ -385,7 +385,7 @@ namespace Beltara.Scope.Applications.DPOPower
 		public bool checkWfmnegative(INormalizedVector inpWfm)
 		{
 			int startIndex = 1;
-			int stopIndex = (int)inpWfm.Count;
+			int stopIndex = (int)inpWfm.Count - 1;
 
 			double minDataV = 0;
 			double maxDataV = 0;
@@ -551,6 +551,7 @@ namespace Beltara.Scope.Applications.DPOPower
 					int firstEdge = 0, lastEdge = edges.Count - 1;
 					double[] EdgeBuffer = edges.ToArray();
 					int count = 0;
+					switchingFreq = 0;
 					// Averages the time between every second edge, which is the edge-to-same-edge
 					// period, then inverts it to get a frequency. For example, with edges at 0, 5,
 					// 10 and 15 µs, the period is 10 µs and the frequency is 100 kHz.
@@ -1095,7 +1096,7 @@ namespace Beltara.Scope.Applications.DPOPower
 							// For the first cycle the threshold is rescaled from the peak between
 							// this edge and the next same-type edge. Later cycles use the window
 							// that begins at the current OFF edge.
-							tenIlevel = mCurrentMax * userIlevel;
+							tenIlevel = (levelUnits == "Percentage") ? mCurrentMax * userIlevel : iLevelAbs;
 						}
 						else
 						{
@@ -1122,7 +1123,7 @@ namespace Beltara.Scope.Applications.DPOPower
 								}
 								else
 								{
-									tenIlevel = mCurrentMax * userIlevel;
+									tenIlevel = (levelUnits == "Percentage") ? mCurrentMax * userIlevel : iLevelAbs;
 								}
 							}
 							firstLoopCondn += 2;
@@ -3374,6 +3375,8 @@ namespace Beltara.Scope.Applications.DPOPower
 				Vopt = V; Iopt = I;                                        //entire data is taken as its size is smaller than 8000
 			}
 
+			VEdgesList.Clear();
+			IEdgesList.Clear();
 			foreach (double f in PCTArray)
 			{
 				double PCTLevel = (double)f;
@@ -3408,13 +3411,13 @@ namespace Beltara.Scope.Applications.DPOPower
 					if (diff < 2 && (VHistColumn[i] == VHistColumn.Max() || IHistColumn[j] == IHistColumn.Max()))       // if the level count matches and one of them is max..					
 					{
 						// This also checks the next level up and moves to it when it also matches.
-						// This needs j + 1 and i + 1 to stay inside the lists.
-						diff = (percVal - IEdgesList[j + 1]);
+						// The look-ahead is skipped at the last level.
+						diff = (j + 1 < IHistColumn.Length) ? (percVal - IEdgesList[j + 1]) : 2;
 						if (diff < 2 && (VHistColumn[i] == VHistColumn.Max() || IHistColumn[j + 1] == IHistColumn.Max()))
 						{
 							j = j + 1;
 						}
-						diff = (VEdgesList[i + 1] - IEdgesList[j]);
+						diff = (i + 1 < VHistColumn.Length) ? (VEdgesList[i + 1] - IEdgesList[j]) : 2;
 						if (diff < 2 && (VHistColumn[i + 1] == VHistColumn.Max() || IHistColumn[j] == IHistColumn.Max()))
 						{
 							i = i + 1;
@@ -3767,14 +3770,14 @@ namespace Beltara.Scope.Applications.DPOPower
 			int stopIndex;
 			// The window reaches 7.5% of the period (NSWL samples) on each side of the edge. For
 			// example, NSWL = 1000 gives Del = 75, so the window runs from edge-75 to edge+75,
-			// clipped to 0 and VLength.
+			// clipped to the record ends.
 			Del = (int)((0.15 * NSWL) / 2);
 			startIndex = StartInd;
 			int VlengthRound = 0;
 			VlengthRound = startIndex + Del;
-			if (VlengthRound > VLength)
+			if (VlengthRound > VLength - 2)
 			{
-				VlengthRound = VLength;
+				VlengthRound = VLength - 2;
 			}
 			stopIndex = startIndex - Del;
 			// When only the current reference is used, the window reaches back 10% of the period
@@ -4411,7 +4414,7 @@ namespace Beltara.Scope.Applications.DPOPower
 						{
 							integerIndexMS = IndexBetTwoMiss;
 							integerIndexME = IndexBetTwoMiss;
-							locatePowerLossRegionAndLossComputation(nSWL, ref integerIndexMS, ref integerIndexME, "ON");
+							locatePowerLossRegionAndLossComputation(nSWL, ref integerIndexMS, ref integerIndexME, "TOn");
 							startIndexONnew.Add(integerIndexMS);
 							stopIndexONnew.Add(integerIndexME);
 						}
@@ -4445,25 +4448,26 @@ namespace Beltara.Scope.Applications.DPOPower
 			integerIndexME = 0;
 			integerIndexMS = 0;
 			int indexLocate = index;
+			int edgeLocate = index * 2;
 			double nSWL = 0.0;
 
-			if ((indexLocate < indexFromEdgeP.Length))
+			if ((edgeLocate < indexFromEdgeP.Length))
 			{
-				nSWL = indexFromEdgeP[indexLocate + 2] - indexFromEdgeP[indexLocate];
+				nSWL = indexFromEdgeP[edgeLocate + 2] - indexFromEdgeP[edgeLocate];
 			}
 			if ((startTOnOFFList[indexLocate] == "ON"))
 			{
-				integerIndexMS = (int)indexFromEdgeP[indexLocate];
-				integerIndexME = (int)indexFromEdgeP[indexLocate + 1];
-				locatePowerLossRegionAndLossComputation(nSWL, ref integerIndexMS, ref integerIndexME, "ON");
+				integerIndexMS = (int)indexFromEdgeP[edgeLocate];
+				integerIndexME = (int)indexFromEdgeP[edgeLocate + 1];
+				locatePowerLossRegionAndLossComputation(nSWL, ref integerIndexMS, ref integerIndexME, "TOn");
 				startIndexONnew.Add(integerIndexMS);
 				stopIndexONnew.Add(integerIndexME);
 			}
 			if ((startTOnOFFList[indexLocate] == "OFF"))
 			{
 
-				integerIndexMS = (int)indexFromEdgeP[indexLocate];
-				integerIndexME = (int)indexFromEdgeP[indexLocate + 1];
+				integerIndexMS = (int)indexFromEdgeP[edgeLocate];
+				integerIndexME = (int)indexFromEdgeP[edgeLocate + 1];
 				integerIndexMS = (integerIndexMS + integerIndexME) / 2;
 				integerIndexME = integerIndexMS;
 				locatePowerLossRegionAndLossComputation(nSWL, ref integerIndexMS, ref integerIndexME, "OFF");
@@ -4495,6 +4499,7 @@ namespace Beltara.Scope.Applications.DPOPower
 				int X = (int)(indexFromEdgeP[i + 2] - indexFromEdgeP[i]);
 				int Y = (int)(0.1 * X);
 				int count1 = 0;
+				int labelCount = StartTOnOFF.Count;
 				Start = Start - Y;
 				if (Start < 0)
 				{
@@ -4522,7 +4527,7 @@ namespace Beltara.Scope.Applications.DPOPower
 						}
 					}
 				}
-				if (getOFFEdgeState == true)
+				if (getOFFEdgeState == true && StartTOnOFF.Count == labelCount)
 				{
 					for (int j = End; j > Start; j--)
 					{
