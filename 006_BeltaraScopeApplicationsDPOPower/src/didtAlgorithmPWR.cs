@@ -386,7 +386,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         // disagree with the direction counts.
                         if (risingEdgeCount < rcount)
                         {
-                            riseXArr[risingEdgeCount] = edgeData[loopCounter - 1].Begin;
+                            riseXArr[risingEdgeCount] = edgeData[startedgeNumber + loopCounter - 1].Begin;
                             riseEdgeBeginArray[risingEdgeCount] =  sSignals[0];
                             riseEdgeEndArray[risingEdgeCount] = sSignals[1];
                             risingArray[risingEdgeCount++] = diDt;
@@ -397,7 +397,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         if (fallingEdgeCount < fcount)
                         {
-                            fallXArr[fallingEdgeCount] = edgeData[loopCounter - 1].Begin;
+                            fallXArr[fallingEdgeCount] = edgeData[startedgeNumber + loopCounter - 1].Begin;
                             fallEdgeBeginArray[fallingEdgeCount] = sSignals[0];
                             fallEdgeEndArray[fallingEdgeCount] = sSignals[1];
                             fallingArray[fallingEdgeCount] = diDt;
