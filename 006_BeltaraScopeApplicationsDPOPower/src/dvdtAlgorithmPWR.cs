@@ -363,7 +363,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         // disagree with the direction counts.
                         if (risingEdgeCount < rcount)
                         {
-                            riseXArr[risingEdgeCount] = edgeData[loopCounter - 1].Begin;
+                            riseXArr[risingEdgeCount] = edgeData[startedgeNumber + loopCounter - 1].Begin;
                             riseEdgeBeginArray[risingEdgeCount] = edgeSamples[0];
                             riseEdgeEndArray[risingEdgeCount] = edgeSamples[1];
                             risingArray[risingEdgeCount++] = dvDt;
@@ -375,7 +375,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                         if (fallingEdgeCount < fcount)
                         {
-                            fallXArr[fallingEdgeCount] = edgeData[loopCounter - 1].Begin;
+                            fallXArr[fallingEdgeCount] = edgeData[startedgeNumber + loopCounter - 1].Begin;
                             fallEdgeBeginArray[fallingEdgeCount] = edgeSamples[0];
                             fallEdgeEndArray[fallingEdgeCount] = edgeSamples[1];
                             fallingArray[fallingEdgeCount] = dvDt;
