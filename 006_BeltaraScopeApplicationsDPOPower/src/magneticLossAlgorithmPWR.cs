@@ -60,8 +60,8 @@ namespace Beltara.Scope.Applications.DPOPower
                 }
                 // The cast applies to the product before the division; positions are percentages
                 // of the record.
-                int startIndex = (int)(cursor1position * len) / 100;
-                int stopIndex = (int)(cursor2position * len) / 100;
+                int startIndex = (int)(Math.Min(cursor1position, cursor2position) * len) / 100;
+                int stopIndex = (int)(Math.Max(cursor1position, cursor2position) * len) / 100;
                 int arrlength = stopIndex - startIndex;
                 voltageArray = new double[arrlength];
                 currentArray = new double[arrlength];
@@ -102,13 +102,15 @@ namespace Beltara.Scope.Applications.DPOPower
                 uint length = (uint)voltWfm.Length;
                 double numberOfSamples = voltageWaveform.Horizontal.Spacing;
 
-                // Division by the integer period count drops remainders; for example 1000 samples
-                // over 3 periods gives 333 and then 999 samples.
-                double sampleLength = (length / period.Count);
+                // Samples per period come from the mean period and the sample spacing; only the
+                // whole periods that fit in the array are kept.
+                double sampleLength = period.Mean / numberOfSamples;
 
-                double numOfCycles = period.Count;
+                double numOfCycles = Math.Floor(length / sampleLength);
                             
                 samplesInMeas = (int)(sampleLength * numOfCycles);
+                if (period.Count == 0 || samplesInMeas < 1)
+                    samplesInMeas = (int)length;
                 aSumSq = 0;
                 vSumSq = 0;
                 pSum = 0;
@@ -132,7 +134,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 rmsV = Math.Sqrt(vSumSq / samplesInMeas);
                 rmsA = Math.Sqrt(aSumSq / samplesInMeas);
                 // True power is the mean of v·i over whole periods only, so a partial trailing
-                // cycle does not bias the loss.
+                // cycle does not bias the loss; with no whole period the full array is used.
                 trueP = pSum / samplesInMeas;
 
                 return true;
