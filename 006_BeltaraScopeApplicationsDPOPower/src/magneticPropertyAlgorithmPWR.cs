@@ -1104,7 +1104,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 int fallCurrentStartIndex = edgeIndex;
                 int fallCurrentStopIndex = edgeIndex;
 
-                if ((edgeIndex > wfmCycleStartIndex) || (edgeIndex < wfmCycleStopIndex))
+                if ((edgeIndex > wfmCycleStartIndex) && (edgeIndex < wfmCycleStopIndex))
                 {
                     // Walks back from the edge while the current is below the upper level, and
                     // forward while it is above the lower level. The results are swapped so that
@@ -1143,7 +1143,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 int riseCurrentStopIndex = edgeIndex;
                 int riseCurrentStartIndex = edgeIndex;
 
-                if ((edgeIndex > wfmCycleStartIndex) || (edgeIndex < wfmCycleStopIndex))
+                if ((edgeIndex > wfmCycleStartIndex) && (edgeIndex < wfmCycleStopIndex))
                 {
                     // For a rise, the stop walks forward until the current reaches the upper
                     // level, and the start walks back until it drops to the lower level. Both stay
@@ -1185,7 +1185,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 double sumY = 0;
                 double xy = 0;
                 double xx = 0;
-                int ctr = stopIndex - startIndex + 1;
+                int ctr = stopIndex - startIndex;
                 for (int i = startIndex; i < stopIndex; i++)
                 {
                     xvalue = xAxisWfm[i];
