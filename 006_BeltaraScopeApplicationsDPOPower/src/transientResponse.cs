@@ -253,7 +253,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     wfmNextLevel = inpWaveform[indexRef+1];
 
                 } while ((wfmLevel > refLevelValue && wfmLevel - refLevelValue > 1e-15
-                 && (indexRef+1 <= indexStop) && (wfmLevel > wfmNextLevel || wfmLevel - wfmNextLevel < 1e-15)));
+                 && (indexRef+1 <= indexStop) && (wfmLevel > wfmNextLevel || Math.Abs(wfmLevel - wfmNextLevel) < 1e-15)));
 
                 // Returns one past the last qualifying sample, which is the first sample that
                 // crossed or ended the walk.
@@ -351,7 +351,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 }
                 while ((wfmLevel < refLevelValue && refLevelValue - wfmLevel > 1e-15
-                 && (indexRef+1 <= indexStop) && (wfmNextLevel > wfmLevel || wfmNextLevel - wfmLevel < 1e-15)));
+                 && (indexRef+1 <= indexStop) && (wfmNextLevel > wfmLevel || Math.Abs(wfmNextLevel - wfmLevel) < 1e-15)));
 
                 index =index + 1;
                 return true;
