@@ -53,8 +53,8 @@ namespace Beltara.Scope.Applications.DPOPower
 
             double turnOnTime = 0;
 
-            // Per-output delays are stored in a three-element array, so at most three outputs fit.
-            outResults = new double[3];
+            // Per-output delays are stored in an array with one element per output.
+            outResults = new double[outputList.Count];
 
             double[] inputArray = inputWaveform.ToArray();
             double diff = 0;
