@@ -74,6 +74,10 @@ namespace Autodeskew
                       //Exception thrown when the Probe_Delays.xml file is edited
                       Console.WriteLine("Probe_Delays.xml file is been edited ");
                 }
+                finally
+                {
+                    textReader.Close();
+                }
         }
 
 
