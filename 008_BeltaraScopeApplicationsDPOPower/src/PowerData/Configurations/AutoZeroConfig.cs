@@ -32,9 +32,9 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
                 m_AutoZeroArray = new double[MaxChInBeltara];
             }
 
-            // Out-of-range channels are ignored without error. The upper bound is the scope's
-            // channel count, not the array length.
-            if (ch >= 0 && ch < MaxChInBeltara)
+            // Out-of-range channels are ignored without error. The upper bound is the smaller of the
+            // scope's channel count and the array length.
+            if (ch >= 0 && ch < MaxChInBeltara && ch < m_AutoZeroArray.Length)
             {
                 m_AutoZeroArray[ch] = value;
             }
