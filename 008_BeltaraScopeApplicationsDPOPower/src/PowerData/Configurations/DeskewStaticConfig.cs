@@ -490,15 +490,18 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
                 bIsTo = true;
             }
 
-            // Both indexes are reset, so the side not being restored loses its selection.
-            m_iFromProbeIndex = 0;
-            m_iToProbeIndex = 0;
+            // Only the side being restored is reset; the other side keeps its selection.
+            if (bIsFrom)
+                m_iFromProbeIndex = 0;
+            if (bIsTo)
+                m_iToProbeIndex = 0;
 
             ScopeUtilities utilScope = new ScopeUtilities("ProbeList");
 
             double[] delaysList = null;
-            // This local delaysList hides the field, so the stored delays are left unchanged.
+            // This local delaysList hides the field, so it is copied to the field after detection.
             utilScope.DetectProbeTypes(out m_strArrProbeList, out delaysList);
+            this.delaysList = delaysList;
 
             for (int i = 0; i < m_strArrProbeList.Length; i++)
             {
