@@ -147,11 +147,14 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
 
 
         /// <summary>
-        /// Uses the limits data as last filled in; changes made through Class, InputPower or
-        /// PowerFactor are not copied to it here.
+        /// Copies the current Class, InputPower and PowerFactor into the limits data before the
+        /// table is built.
         /// </summary>
         private void RestoreTables()
         {
+            CHLimitsFileDataobj.InputPower = m_dInputPower;
+            CHLimitsFileDataobj.PowerFactor = m_dPowerFactor;
+            CHLimitsFileDataobj.Class = m_strClass;
             CHStandardLimitsProvider CHStandardLimitsProviderObj = new CHStandardLimitsProvider(HarmonicOrder);
             double[] limitsTable = CHStandardLimitsProviderObj.GenerateLimitTable(CHLimitsFileDataobj);
             m_dtLimitsDataTable = CreateLimitsDataTable(limitsTable);
