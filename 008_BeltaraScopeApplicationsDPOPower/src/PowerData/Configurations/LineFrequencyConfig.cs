@@ -69,7 +69,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             set
             {
                 // Writes go to the auto store, or under a fixed type to the fixed store only for
-                // exactly 50 or 60. Other types drop the value.
+                // exactly 50 or 60. Other types write the user value.
                 if (FreqType.ToLower().Contains("auto"))
                 {
                     this.m_dAutoLineFrequency = value;
@@ -79,6 +79,10 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
                     if ((value == 50.0) || (value == 60.0))
                         this.m_dLineFrequency = value;
                     else this.m_dUserLineFrequency = value;
+                }
+                else
+                {
+                    this.m_dUserLineFrequency = value;
                 }
              }
         }
