@@ -74,8 +74,8 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
         {
             get
             {
-                // FreqType always returns the non-MIL type, so the auto and custom checks here use
-                // that type even for MIL standards.
+                // The auto and custom checks use the MIL type for MIL standards and the
+                // non-MIL type otherwise.
                 if (this.FreqType.ToLower().Contains("auto"))
                 {
                     return AutoLineFrequency;
@@ -123,10 +123,9 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
         {
             get
             {
-                return m_strFreqType;
+                return StandardType.ToLower().Contains("mil") ? m_strMILFreqType : m_strFreqType;
             }
-            // Under a MIL standard the value goes to the MIL type, yet the getter still returns
-            // the non-MIL type.
+            // Under a MIL standard the value goes to the MIL type, and the getter returns it too.
             set
             {
                 if (StandardType.ToLower().Contains("mil"))
@@ -265,6 +264,8 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             SaveRecallXmlUtility.SetValue(srXmlDocument, xmlElement, "LineFrequency", Convert.ToString(LineFrequency));
             SaveRecallXmlUtility.SetValue(srXmlDocument, xmlElement, "HarmonicsOrder", Convert.ToString(HarmonicsOrder));
             SaveRecallXmlUtility.SetValue(srXmlDocument, xmlElement, "StandardType", Convert.ToString(StandardType));
+            SaveRecallXmlUtility.SetValue(srXmlDocument, xmlElement, "FreqType", Convert.ToString(m_strFreqType));
+            SaveRecallXmlUtility.SetValue(srXmlDocument, xmlElement, "MILFreqType", Convert.ToString(MILFreqType));
 
             DebugTracer.WriteDebug("StanderdConfig", "SetProperties", "Exit ");
             
