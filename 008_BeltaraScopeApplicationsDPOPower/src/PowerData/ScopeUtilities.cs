@@ -510,14 +510,15 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData
             {
                 // With only two or three peaks (three or four when the first peak is OFF), there
                 // is no further pair to step to, so both Next and Previous are disabled.
-                // isDisableBoth is an instance field that nothing in this class resets to false,
-                // so once it is set it stays set for later calls on this instance.
+                // isDisableBoth is recomputed on every call, so an earlier dataset does not carry over.
+                isDisableBoth = false;
                 if (lastPeakIndex + 1 == 2 || lastPeakIndex + 1 == 3)
                     isDisableBoth = true;
 
             }
             else
             {
+                isDisableBoth = false;
                 if (lastPeakIndex + 1 == 3 || lastPeakIndex + 1 == 4)
                     isDisableBoth = true;
             }
