@@ -273,6 +273,7 @@ using System;
             }
 
             this.Vrms = dVrms;
+            this.Irms = dIrms;
             // dTruePower here is the field, not a parameter, so TruePower keeps whatever value the
             // field already holds.
             this.TruePower = dTruePower;
@@ -280,7 +281,7 @@ using System;
             this.ICrestFactor = dICrestFactor;
             this.Frequency = dFrequency;
 
-            // Irms is written into the voltage table but not stored in the Irms property by this
+            // Irms is written into the voltage table and also stored in the Irms property by this
             // method.
             this.VoltageTable.Rows.Add(new object[] { "Vrms", UtilityClass.GetFormattedValue(dVrms,4) + strVrmsUnit });
             this.VoltageTable.Rows.Add(new object[] { "Irms", UtilityClass.GetFormattedValue(dIrms,4) + strIrmsUnit });
@@ -320,6 +321,7 @@ using System;
             // current values again.
             this.Irms = dIrms;
             this.AppntPower = dAppntPower;
+            this.TruePower = dTruePower;
             this.ICrestFactor = dICrestFactor;
             this.PowerFactor = dPowerFactor;
             this.PhaseAngle = dPhaseAngle;
