@@ -99,7 +99,10 @@ namespace Zalrotor.Components.Common.Plot
 					this.dataMin = -1;
 				}
 				else
-					this.dataMin = -this.dataMin;
+				{
+					this.dataMax = Math.Abs(this.dataMax);
+					this.dataMin = -this.dataMax;
+				}
 			}
 		}
 
