@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
@@ -133,6 +134,67 @@ namespace DPOPower.Tests
                     Assert.Equal(Color.Yellow.ToArgb(), image.GetPixel(px, py).ToArgb());
                 }
             }
+        }
+
+        /// <summary>A series of one point at the origin: both axes span -1 to 1.</summary>
+        [Fact]
+        public void PointAtTheOriginGivesAxesFromMinusOneToOne()
+        {
+            double[] x = { 0 };
+            double[] y = { 0 };
+            double[] z = null;
+            IDataSeries series = new DataSeries();
+            series.Update(ref x, ref y, ref z);
+            PlotDataSource dataSource = new PlotDataSource();
+            dataSource.AddDataSeries(series);
+
+            IPlot plot = PlotFactory.CreateWaveformPlot(dataSource, false, true);
+            Assert.Equal(-1, plot.XAxis.DataMin);
+            Assert.Equal(1, plot.XAxis.DataMax);
+            Assert.Equal(-1, plot.YAxis.DataMin);
+            Assert.Equal(1, plot.YAxis.DataMax);
+        }
+
+        /// <summary>
+        /// A plot 125 pixels wide, as the Plots tab makes it (AxisRendererEx), has only margins and the Y axis:
+        /// its X axis of no width draws and returns.
+        /// </summary>
+        [Fact]
+        public void AxisOfNoWidthDraws()
+        {
+            IPlot plot = PlotFactory.CreatePlot(new PlotDataSource(), new XYPlotRendererEx(), null, new AxisRendererEx(), new AxisRendererEx());
+            plot.AutoSize = false;
+            plot.BoundingBox = new Rectangle(0, 0, 125, 400);
+            Assert.Equal(0, plot.PlotArea.Width);
+            using (Bitmap image = new Bitmap(125, 400))
+            using (Graphics graphics = Graphics.FromImage(image))
+            {
+                Assert.True(Task.Run(() => plot.XAxis.Renderer.Invalidate(graphics)).Wait(10000));
+            }
+        }
+
+        /// <summary>
+        /// A log X axis (LogarithmicScaleEx, as on the SOA plot) over data from 0.001 to 1, set to 0.1 .. 1: 0.1 lies
+        /// on the axis's left end and 1 on its right end.
+        /// </summary>
+        [Fact]
+        public void LogAxisSetToARangeShowsThatRange()
+        {
+            double[] x = { 0.001, 1 };
+            double[] y = { 1, 2 };
+            double[] z = null;
+            IDataSeries series = new DataSeries();
+            series.Update(ref x, ref y, ref z);
+            PlotDataSource dataSource = new PlotDataSource();
+            dataSource.AddDataSeries(series);
+
+            IPlot plot = PlotFactory.CreatePlot(dataSource, new XYPlotRendererEx(), null, new AxisRendererEx(), new AxisRendererEx());
+            plot.AutoSize = false;
+            plot.BoundingBox = new Rectangle(0, 0, 500, 400);
+            plot.XAxis.Scale = new LogarithmicScaleEx();
+            plot.XAxis.Scale.SetMinMax(0.1, 1);
+            Assert.Equal(plot.XAxis.PixelMin, plot.XAxis.Scale.DataVal2Pixel(0.1), 3);
+            Assert.Equal(plot.XAxis.PixelMax, plot.XAxis.Scale.DataVal2Pixel(1), 3);
         }
     }
 }
