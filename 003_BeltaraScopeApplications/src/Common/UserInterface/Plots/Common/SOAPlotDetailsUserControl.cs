@@ -334,7 +334,7 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
             tasks.Clear();
             DebugTracer.WriteDebug(this.GetType().ToString(), "mVerScaleDropDown_ChangeStringHandling", "Starting the thread");
             // Only the newest task is kept in the list, so the next change waits on just this one.
-            tasks.Add(Task.Factory.StartNew(() => ChangePlotScalesWorkItem(p_strValue)));
+            tasks.Add(Task.Factory.StartNew(() => ChangePlotScalesWorkItem(p_strValue), System.Threading.CancellationToken.None, TaskCreationOptions.None, TaskScheduler.FromCurrentSynchronizationContext()));
             DebugTracer.WriteDebug(this.GetType().ToString(), "mVerScaleDropDown_ChangeStringHandling", "Exit");
         }
 
