@@ -442,9 +442,9 @@ namespace Beltara.Scope.Applications.Common.UserInterface.Plots.Common
             {
                 int seriesCount = Plot.DataSource.DataSeriesCount;
 
-                // With more than two series, series 1 and 3 supply the two bar sets, and this
-                // assumes that at least four exist. Otherwise the selected series alone is used.
-                if (seriesCount > 2)
+                // With at least four series, series 1 and 3 supply the two bar sets. Otherwise the
+                // selected series alone is used.
+                if (seriesCount > 3)
                 {
                     m_PlotDataHandling.Xpoint = this.Plot.DataSource.GetDataSeries(1).XAxisData;
                     m_PlotDataHandling.Ypoint = this.Plot.DataSource.GetDataSeries(1).YAxisData;
