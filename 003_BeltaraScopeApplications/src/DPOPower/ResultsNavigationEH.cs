@@ -84,6 +84,15 @@ namespace Beltara.Scope.Applications.DPOPower
                     // The first table fixes the schema that rows from later measurements are
                     // imported into.
                     accumulatedResultsTable = accumulatedSingleResultsTable.Copy();
+                    if (accumulatedResultsTable.Rows.Count == 0)
+                    {
+                        DataTable accumulatedEmptyResultsTable = new BaseMeasurementResult(meas.MeasurementDisplayName).AccumulatedResults;
+                        foreach (DataRow row in accumulatedEmptyResultsTable.Rows)
+                        {
+                            accumulatedResultsTable.ImportRow(row);
+                        }
+                        accumulatedEmptyResultsTable.Dispose();
+                    }
                 }
                 else
                 {
