@@ -223,5 +223,31 @@ namespace DPOPower.Tests
             Assert.Equal(ResultStatus.Error, m.MeasurementStatus);
             Assert.Equal(1795, m.GetLastError().ErrorCode);
         }
+
+        /// <summary>The Switching Loss results panel opens on a result that has no loss tables yet.</summary>
+        [Fact]
+        public void SwitchingLossResultsPanelOpensBeforeAnyLossTable()
+        {
+            Assert.Null(Record.Exception(() => new SwitchingLossResultsUserControl(new SwitchingLossResults()).Dispose()));
+        }
+
+        /// <summary>Hi-Power Finder peaks 9, 7, 5, 3, 1 W, Start 4 W, End 8 W: Update lists the peaks between, 7 and 5 W.</summary>
+        [Fact]
+        public void HiPowerFinderUpdateListsThePeaksBetweenStartAndEnd()
+        {
+            HiPowerFinderResults r = new HiPowerFinderResults();
+            r.AddSummaryResults(9, "W", 1, "W", 5);
+            r.AddPeakResults(new double[] { 9, 7, 5, 3, 1 });
+            r.PeakIndexArraySorted = new[] { 0, 1, 2, 3, 4 };
+            using (HPFPeakFinderResultsUserControl panel = new HPFPeakFinderResultsUserControl(r))
+            {
+                r.StartRange = 4;
+                r.EndRange = 8;
+                ((System.Windows.Forms.Button)panel.Controls.Find("mUpdateButton", true)[0]).PerformClick();
+            }
+
+            Assert.Equal(2, r.TempPeakValueTable.Rows.Count);
+            Assert.Equal(7, r.SelectedValue);
+        }
     }
 }
