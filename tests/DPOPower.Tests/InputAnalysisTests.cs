@@ -106,6 +106,20 @@ namespace DPOPower.Tests
             Assert.Equal(23.0, Convert.ToDouble(results.ResultHarmonicsADiffTable.Rows[2][2]), 3);
         }
 
+        /// <summary>The Voltage Harmonics line frequency panel shows a saved custom frequency of 55 Hz.</summary>
+        [Fact]
+        public void LineFrequencyPanelShowsTheSavedCustomFrequency()
+        {
+            var config = new Beltara.Scope.Applications.DPOPower.PowerData.Configurations.LineFrequencyConfig();
+            config.FreqType = "Custom";
+            config.UserLineFrequency = 55;
+            using (LineFrequencyUserControl panel = new LineFrequencyUserControl(config))
+            {
+                var custom = (Zalrotor.Scope.UI.CommonControls.BeltaraDisplay)panel.Controls.Find("m_CustomLineFrequencyBeltaraDisplay", true)[0];
+                Assert.Equal("55 Hz", custom.UICurrentStringValue);
+            }
+        }
+
         [Fact]
         public void InRushCurrentGivesThePeakOfEachCycle()
         {
