@@ -381,10 +381,9 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 status = ResultStatus.Error;
                 DebugTracer.WriteDebug(typeof(SOA).ToString(), "Execute", ex.ToString());
-                // Convert.ToInt32 expects the exception message to be an error code. A non-numeric
-                // message throws again inside the catch, and the finally block still runs before
-                // that exception propagates.
-                NotifyError(Convert.ToInt32(ex.Message));
+                // The exception message is taken as an error code when it parses as one, else 100.
+                int errorCode;
+                NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
             }
             finally
             {
