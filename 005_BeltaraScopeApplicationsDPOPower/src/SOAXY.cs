@@ -325,9 +325,10 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 DebugTracer.WriteDebug(this.GetType().Name, "ClearResults", "Exception -\n" + ex.ToString());
                 mMeasurementStatus = ResultStatus.Fail;
-                // The exception message is parsed as an error code. A non-numeric message makes
-                // Convert.ToInt32 throw from inside this catch block.
-                NotifyError((Convert.ToInt32(ex.Message)));
+                // The exception message is parsed as an error code. A non-numeric message is
+                // reported as the generic code 100.
+                int errorCode;
+                NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
                 return false;
             }
         }
