@@ -177,7 +177,8 @@ namespace Beltara.Scope.Applications.DPOPower
                 DebugTracer.WriteDebug(typeof(MagneticLoss).ToString(), "Execute", e.ToString());
                 status = ResultStatus.Error;
                 // This indicates Algo failures.
-                NotifyError(Convert.ToInt32(e.Message));
+                int errorCode;
+                NotifyError(int.TryParse(e.Message, out errorCode) ? errorCode : 100);
             }
             finally
             {
