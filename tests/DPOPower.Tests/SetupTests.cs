@@ -96,6 +96,25 @@ namespace DPOPower.Tests
         }
 
         [Fact]
+        public void StaticDeskewWritesANegativeSkewWhenTheReferenceProbeHasTheDelay()
+        {
+            // TCP305 (5 ns) on CH1, the reference; CH2's probe has no delay: CH2 is 5 ns early, -5 ns on CH2.
+            Installer.InstallDataFiles();
+            Scene.Load(1000, 1e-9, Scene.Source("CH1", "A", Scene.Square(0, 2, 200)), Scene.Source("CH2", "V", Scene.Square(0, 10, 200)));
+            ScopeDevice.Instance.SetParameter("signalPathMgr.probeType", 0, "TCP305");
+            PowerMeasurementManager manager = Start("Period", SourceName.Ch2);
+            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
+            global.DeskewSelected = "Deskew Static";
+            global.DeskewStaticConfig.FromSource = "Ch1";
+            global.DeskewStaticConfig.ToSource = "Ch2";
+            global.DeskewStaticConfig.RestoreToCurrentValues();
+            Assert.Equal("5ns", global.DeskewStaticConfig.FromProbeValue);
+
+            Assert.Contains(1791, RunPreRequisite(manager, PreRequisiteType.Deskew));
+            Assert.Equal(-5e-9, ScopeDevice.Instance.GetNumber("tposMgr.UIchannelDeskew", 1), 12);
+        }
+
+        [Fact]
         public void DeskewOfAChannelAgainstItselfWarnsWith1772AndGoesOn()
         {
             Scene.Load(1000, 1e-9, Scene.Source("CH1", "V", Scene.Square(0, 10, 200)));
