@@ -193,9 +193,9 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis
         lineRipObj.LineFrequency = (double)settings.GetNumber(output.Name, "LineFrequency", 50.0);
       }
       lineRipObj.VoltageWaveform = voltageWaveform;
+      lineRipObj.Output = output;
       lineRipObj.Execute();
-      // Reassigns only the local parameter, so the caller's output reference is not replaced by
-      // this assignment.
+      // Execute has added the results to the caller's output.
       output = lineRipObj.Output;
     }
 
