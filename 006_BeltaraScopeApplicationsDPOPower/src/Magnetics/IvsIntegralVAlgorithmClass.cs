@@ -159,8 +159,15 @@ namespace Beltara.Scope.Applications.DPOPower.Magnetics
             _test.VoltageWaveform = voltagewaveform;
             _test.CurrentWaveform = currentWaveform;
             _test.Execute();
-            // The parameter is passed by value, so this assignment does not reach the caller's
-            // collection.
+            // The measurement makes a new output collection, so its results are copied into the
+            // caller's.
+            if (output != null && _test.Output != null)
+            {
+                foreach (Result r in _test.Output)
+                    output.Add(r);
+                output.VUnits = _test.Output.VUnits;
+                output.Commit();
+            }
             output = _test.Output;
         }
 
