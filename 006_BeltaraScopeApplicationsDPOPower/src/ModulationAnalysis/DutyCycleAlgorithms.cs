@@ -88,8 +88,14 @@ namespace Beltara.Scope.Applications.DPOPower.ModulationAnalysis
 
             objDuty.mVoltageWaveform = m_voltageWaveform;
             objDuty.Execute();
-            // This rebinds only the local parameter, so the caller's collection is not replaced;
-            // Commit runs on the algorithm's own results.
+            // The measurement makes a new output collection, so its results are copied into the
+            // caller's.
+            if (m_output != null)
+            {
+                foreach (Result r in objDuty.mOutput)
+                    m_output.Add(r);
+                m_output.Commit();
+            }
             m_output = objDuty.mOutput;
             m_output.Commit();
         }
