@@ -115,8 +115,14 @@ namespace Beltara.Scope.Applications.DPOPower.SwitchingAnalysis
 
             if (measStatus == MeasurementStatus.Pass)
             {
-                // Reassigning the parameter only changes the local copy; the caller's collection
-                // is not replaced, so the commit acts on the algorithm's own results.
+                // The algorithm makes a new output collection, so its results are copied into the
+                // caller's.
+                if (output != null)
+                {
+                    foreach (Result r in algo.mOutput)
+                        output.Add(r);
+                    output.Commit();
+                }
                 output = algo.mOutput;
                 output.Commit();
             }
