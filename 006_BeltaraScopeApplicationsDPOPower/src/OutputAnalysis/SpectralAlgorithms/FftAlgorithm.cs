@@ -246,7 +246,7 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis.SpectralAlgorithms
 				tempLength = validLengths[n];
 			}
 			
-			return (int) validLengths[n];
+			return (int) validLengths[Math.Max(n, 0)];
 		}
 		/// <summary> Computing Interpolation Ratio using the desired gate width i.e., requestedSpan.
 		/// 
