@@ -206,9 +206,9 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                 periodObj = null;
 
             double directionofskew = 1;
-            string newKey = "[MREF = " + mReference_abs + ",HYSTREF = " + mHysteresys_abs + "]source1.edges";
+            string newKey = "[MREF = " + mReference_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF = " + mHysteresys_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges";
             IEdges edgesV = (IEdges)BeltaraScriptingEngineEx.Evaluate(newKey, new object[] { mVoltageWaveform });
-            string newKey1 = "[MREF = " + mReference_abs + ",HYSTREF = " + mHysteresys_abs + "]source1.edges";
+            string newKey1 = "[MREF = " + mReference_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF = " + mHysteresys_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges";
             IEdges edgesI = (IEdges)BeltaraScriptingEngineEx.Evaluate(newKey1, new object[] { mCurrentWaveform });
             double startVoltage = edgesV.Begin;
             double startCurrent = edgesI.Begin;
