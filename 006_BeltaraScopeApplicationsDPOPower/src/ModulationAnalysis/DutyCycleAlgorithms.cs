@@ -131,7 +131,7 @@ namespace Beltara.Scope.Applications.DPOPower.ModulationAnalysis
                 edgeType = EdgeDirection.rising;
             else
                 edgeType = EdgeDirection.falling;
-            string expr = ("[MREF=" + mReference_abs.ToString() +",HYSTREF=" + mHysteresys_abs.ToString() + "]source1.edges");
+            string expr = ("[MREF=" + mReference_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) +",HYSTREF=" + mHysteresys_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges");
             var pulsewidth = (IEdges)BeltaraScriptingEngineEx.Evaluate(expr, waveform);
             
             IList<double> yArray = new List<double>();
