@@ -488,7 +488,7 @@ namespace Beltara.Scope.Applications.DPOPower
             IResultCollection resultCollection = new ResultCollection();
             // Periods are measured on the voltage waveform. The gate times come from the waveform
             // argument, so both are expected to share the same time axis.
-            string evalString = string.Format("[MREF = {0},HYSTREF = {1}]source1.period", absoluteReference, absolutHyst);
+            string evalString = string.Format(System.Globalization.CultureInfo.InvariantCulture, "[MREF = {0},HYSTREF = {1}]source1.period", absoluteReference, absolutHyst);
             resultCollection = BeltaraScriptingEngineEx.Evaluate(evalString, this.mVoltageWaveform) as IResultCollection;
             IList<int> foundIndices = new List<int>();
             double gatingStart = waveform.Horizontal.IndexToValue(mStartIndex);
