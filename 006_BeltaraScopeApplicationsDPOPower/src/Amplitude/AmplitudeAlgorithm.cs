@@ -252,7 +252,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
 
             IEdges edges1 = null;
             ValidateAndApplyEdgeRefUnits(src);
-            string code = "[MREF = " + mReference_abs + ",HYSTREF = " + mHysteresys_abs + "]source1.edges";
+            string code = "[MREF = " + mReference_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF = " + mHysteresys_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges";
             // Edges are found on the gated waveform src, but samples are read from the ungated
             // waveform using these indices.
             edges1 = (IEdges)(BeltaraScriptingEngineEx.Evaluate(code, src));
