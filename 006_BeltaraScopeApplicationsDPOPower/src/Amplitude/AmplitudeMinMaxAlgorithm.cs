@@ -217,7 +217,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
         {
             // Create the edges source
             ValidateAndApplyEdgeRefUnits(this.mVoltageWaveform);
-            string code = "[MPCT?=" + mReference_pct + "%,HYSTPCT?=" + mHysteresys_pct + "%,EdgeMethod?=:Histogram" + "]source1.edges";
+            string code = "[MPCT?=" + mReference_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%,HYSTPCT?=" + mHysteresys_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%,EdgeMethod?=:Histogram" + "]source1.edges";
             IEdges edges1 = (IEdges)(BeltaraScriptingEngineEx.Evaluate(code, this.mVoltageWaveform));
 
             // Return if there are no edges
