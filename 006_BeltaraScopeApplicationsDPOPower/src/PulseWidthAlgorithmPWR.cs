@@ -81,7 +81,7 @@ namespace Beltara.Scope.Applications.DPOPower
             INormalizedVector wfm = createGatedWaveforms(this.mVoltageWaveform);
 
 
-            string expr1 = "[MREF = " + Reference_abs + ",HYSTREF = " + Hysteresys_abs + "]source1.edges";
+            string expr1 = "[MREF = " + Reference_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF = " + Hysteresys_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges";
            
 
             var res = (IEdges)BeltaraScriptingEngineEx.Evaluate(expr1, wfm);
