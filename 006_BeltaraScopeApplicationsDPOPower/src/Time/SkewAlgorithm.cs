@@ -285,7 +285,7 @@ namespace Beltara.Scope.Applications.DPOPower.Time
         ValidateAndApplyEdgeRefUnits(VoltageWaveform);
 
         // Compute edge detector
-        string edges1Script = "[MREF = " + mReference_abs + ",HYSTREF = " + mHysteresys_abs + "]source1.edges";
+        string edges1Script = "[MREF = " + mReference_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF = " + mHysteresys_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges";
         edges1 = (IEdges)BeltaraScriptingEngineEx.Evaluate(edges1Script, VoltageWaveform);
       }
       else
@@ -294,7 +294,7 @@ namespace Beltara.Scope.Applications.DPOPower.Time
         ValidateAndApplyEdgeRefUnits(mVoltageWaveform);
 
         // Compute edge detector
-        string edges1Script = "[MREF = " + mReference_abs + ",HYSTREF = " + mHysteresys_abs + "]source1.edges";
+        string edges1Script = "[MREF = " + mReference_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF = " + mHysteresys_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges";
         edges1 = (IEdges)BeltaraScriptingEngineEx.Evaluate(edges1Script, mVoltageWaveform);
       }
 
@@ -322,7 +322,7 @@ namespace Beltara.Scope.Applications.DPOPower.Time
         ValidateAndApplyEdgeRefUnits(CurrentWaveform);
 
         // Compute edge detector
-        string edges2Script = "[MREF = " + mReference_abs + ",HYSTREF = " + mHysteresys_abs + "]source1.edges";
+        string edges2Script = "[MREF = " + mReference_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF = " + mHysteresys_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges";
         edges2 = (IEdges)BeltaraScriptingEngineEx.Evaluate(edges2Script, CurrentWaveform);
       }
       else
@@ -331,7 +331,7 @@ namespace Beltara.Scope.Applications.DPOPower.Time
         ValidateAndApplyEdgeRefUnits(mCurrentWaveform);
 
         // Compute edge detector
-        string edges2Script = "[MREF = " + mReference_abs + ",HYSTREF = " + mHysteresys_abs + "]source1.edges";
+        string edges2Script = "[MREF = " + mReference_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF = " + mHysteresys_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges";
         edges2 = (IEdges)BeltaraScriptingEngineEx.Evaluate(edges2Script, mCurrentWaveform);
       }
 
