@@ -73,21 +73,21 @@ namespace Beltara.Scope.Applications.DPOPower
                 double mrefHysMaxAmp = (hysteresis * minMaxDiffInInputWaveform / 100);
 
 
-                string mrefArg = "[MREF= " + mrefMaxAmp + ",HYSTREF=" + mrefHysMaxAmp + "]source1.edges";
+                string mrefArg = "[MREF= " + mrefMaxAmp.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF=" + mrefHysMaxAmp.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges";
                 edges = (IEdges)BeltaraScriptingEngineEx.Evaluate(mrefArg, edgeWaveform);
                  
 
                 // Searches the same edges again at reference minus hysteresis (4 V in the example)
                 // to get an earlier crossing for falling edges.
                 mrefMaxAmp = mrefMaxAmp - mrefHysMaxAmp;
-                string mrefArgFall = "[MREF= " + mrefMaxAmp + ",HYSTREF=" + mrefHysMaxAmp + "]source1.edges";
+                string mrefArgFall = "[MREF= " + mrefMaxAmp.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF=" + mrefHysMaxAmp.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges";
                 IEdges fallingEdge = (IEdges)BeltaraScriptingEngineEx.Evaluate(mrefArgFall, edgeWaveform);
                 
                 // Adds twice the band to move from reference minus hysteresis to reference plus
                 // hysteresis (6 V in the example) for the rising-edge search.
                 mrefMaxAmp = mrefMaxAmp + 2 * mrefHysMaxAmp;
 
-                string mrefArgRisi = "[MREF= " + mrefMaxAmp + ",HYSTREF=" + mrefHysMaxAmp + "]source1.edges";
+                string mrefArgRisi = "[MREF= " + mrefMaxAmp.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF=" + mrefHysMaxAmp.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges";
                 IEdges risingEdge = (IEdges)BeltaraScriptingEngineEx.Evaluate(mrefArgRisi, edgeWaveform);
 
                 if (edges.Count == 0 || fallingEdge.Count == 0 || risingEdge.Count == 0)
@@ -133,7 +133,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 // In any mode other than percentage, the level and hysteresis are passed through
                 // as absolute values.
-                string mrefArg = "[MREF= " + referenceLevel + ",HYSTREF=" + hysteresis + "]source1.edges";
+                string mrefArg = "[MREF= " + referenceLevel.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF=" + hysteresis.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges";
                 edges = (IEdges)BeltaraScriptingEngineEx.Evaluate(mrefArg, edgeWaveform);
                 edgeBuffer = edges.ToArray();
             }
