@@ -500,10 +500,10 @@ namespace Beltara.Scope.Applications.DPOPower
             string sourceType = settings.GetString("test", "sourcetype", "External");
             string slope = settings.GetString("test", "slope", "Rise");
 
-            string fromExpression = "[MPCT = " + fromRefLevel + "%,HYSTPCT = " + fromHysteresis + "%]source1.edges";
+            string fromExpression = "[MPCT = " + fromRefLevel.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%,HYSTPCT = " + fromHysteresis.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%]source1.edges";
             fromEdges = (IEdges)BeltaraScriptingEngineEx.Evaluate(fromExpression, fromWaveform);
 
-            string toExpression = "[MPCT = " + toRefLevel + "%,HYSTPCT = " + toHysteresis + "%]source1.edges";
+            string toExpression = "[MPCT = " + toRefLevel.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%,HYSTPCT = " + toHysteresis.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%]source1.edges";
             toEdges = (IEdges)BeltaraScriptingEngineEx.Evaluate(toExpression, toWaveform);
 
             // With no crossing on either source there is nothing to pair, so this stops with an
