@@ -80,7 +80,7 @@ namespace Beltara.Scope.Applications.DPOPower
             this.ValidateWaveform(this.mVoltageWaveform); 
             this.ValidateAndApplyEdgeRefUnits(this.mVoltageWaveform); 
             this.ValidateAndApplyCursorGating(this.mVoltageWaveform);
-            string expr = "[MREF= " + Reference_abs + ",HYSTREF=" + Hysteresys_abs + "]source1.edges";
+            string expr = "[MREF= " + Reference_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF=" + Hysteresys_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges";
             var res = (IEdges)BeltaraScriptingEngineEx.Evaluate(expr, this.mVoltageWaveform);
             double[] indexes = res.ToArray();
             double[] temp = new double[res.Count];
