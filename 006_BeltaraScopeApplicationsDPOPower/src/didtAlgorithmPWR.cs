@@ -167,10 +167,10 @@ namespace Beltara.Scope.Applications.DPOPower
                 {
                     refPercentage = midRefLevel;
 
-                    string expression = "[EdgeMethod = \"Histogram\", HPCT = " + upperRefLevel + "%," +
-                                                                "MPCT = " + midRefLevel + "%," +
-                                                                "LPCT = " + lowerRefLevel + "%," +
-                                                                "HYSTPCT = " + hysteresis + "%]source1.edges";
+                    string expression = "[EdgeMethod = \"Histogram\", HPCT = " + upperRefLevel.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%," +
+                                                                "MPCT = " + midRefLevel.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%," +
+                                                                "LPCT = " + lowerRefLevel.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%," +
+                                                                "HYSTPCT = " + hysteresis.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%]source1.edges";
                     edgeData =
                         (IEdges)(BeltaraScriptingEngineEx.Evaluate(expression, currentWaveform));
 
@@ -186,8 +186,8 @@ namespace Beltara.Scope.Applications.DPOPower
                     temp.computePercentageValues(currentWaveform, refAmplitude, out refPercentage);
                     
                     
-                    string expression1 = "[HREF = " + upperRefLevel + ",MREF = " + midRefLevel + ",LREF = " + lowerRefLevel +
-                                                               ",HYSTREF = " + hysteresis + "]source1.edges";
+                    string expression1 = "[HREF = " + upperRefLevel.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",MREF = " + midRefLevel.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",LREF = " + lowerRefLevel.ToString(System.Globalization.CultureInfo.InvariantCulture) +
+                                                               ",HYSTREF = " + hysteresis.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges";
                     edgeData =
                         (IEdges)(BeltaraScriptingEngineEx.Evaluate(expression1, currentWaveform));
                 }
