@@ -228,18 +228,18 @@ namespace Beltara.Scope.Applications.DPOPower
                 referencevalue = (referenceMagnitude * edgewfmrange) / 100 + Enumerable.Min(edgeWaveform.ToArray());
                 hysteresisvalue = (hysteresis * edgewfmrange) / 100;
 
-                string edgestring = "[MREF= " + referencevalue + ",HYSTREF=" + hysteresisvalue + "]" + "source1" + ".edges";
+                string edgestring = "[MREF= " + referencevalue.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF=" + hysteresisvalue.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]" + "source1" + ".edges";
                 edgesFinding = (IEdges)BeltaraScriptingEngineEx.Evaluate(edgestring, edgeWaveform);
 
                 // Edges are found again with the reference lowered by the hysteresis, and then
                 // raised by it. For a range of 0 to 10 at 50 % with 10 % hysteresis, the reference
                 // is 5, the lower search uses 4 and the upper search uses 6.
                 referencevalue = referencevalue - hysteresisvalue;
-                string edgestring1 = "[MREF= " + referencevalue + ",HYSTREF=" + hysteresisvalue + "]" + "source1" + ".edges";
+                string edgestring1 = "[MREF= " + referencevalue.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF=" + hysteresisvalue.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]" + "source1" + ".edges";
                 IEdges edgefindingF = (IEdges)BeltaraScriptingEngineEx.Evaluate(edgestring1, edgeWaveform);
 
                 referencevalue = referencevalue + 2 * hysteresisvalue;
-                string edgeringstring2 = "[MREF= " + referencevalue + ",HYSTREF=" + hysteresisvalue + "]" + "source1" + ".edges";
+                string edgeringstring2 = "[MREF= " + referencevalue.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF=" + hysteresisvalue.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]" + "source1" + ".edges";
                 IEdges edgeFindingRise = (IEdges)BeltaraScriptingEngineEx.Evaluate(edgeringstring2, edgeWaveform);
 
                 // If any of the three searches finds no edge, the run stops, because the blending
@@ -306,7 +306,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 // In voltage mode the reference and hysteresis are passed on as they are, and edge
                 // times are not blended.
-                string edgestring = "[MREF= " + referenceMagnitude + ",HYSTREF=" + hysteresis + "]" + "source1" + ".edges";
+                string edgestring = "[MREF= " + referenceMagnitude.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF=" + hysteresis.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]" + "source1" + ".edges";
                 edgesFinding = (IEdges)BeltaraScriptingEngineEx.Evaluate(edgestring, edgeWaveform);
                 edgeRefalreadyTaken = edgesFinding.ToArray();
             }
@@ -1271,17 +1271,17 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
 
                     // edge event-to calculate cross over points when the current hits 0 mark in the cycle which we want to evaluate
-                    string edgestring = "[MREF= " + offsetOfTempCurrent + ",HYSTREF=" + remnanceHysteresis + "]" + "source1" + ".edges";
+                    string edgestring = "[MREF= " + offsetOfTempCurrent.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF=" + remnanceHysteresis.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]" + "source1" + ".edges";
                     // The three edge searches use the same strings. Changing referenceValue
                     // between them does not change what they find.
                     IEdges edges = (IEdges)BeltaraScriptingEngineEx.Evaluate(edgestring, tempCurrWfm);
                     referenceValue = referenceValue - referenceHysteresis;
 
-                    string edgestring1 = "[MREF= " + offsetOfTempCurrent + ",HYSTREF=" + remnanceHysteresis + "]" + "source1" + ".edges";
+                    string edgestring1 = "[MREF= " + offsetOfTempCurrent.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF=" + remnanceHysteresis.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]" + "source1" + ".edges";
                     IEdges edges1 = (IEdges)BeltaraScriptingEngineEx.Evaluate(edgestring1, tempCurrWfm);
                     referenceValue = referenceValue + 2 * referenceHysteresis;
                     //Edges for Rising
-                    string edgestring2 = "[MREF= " + offsetOfTempCurrent + ",HYSTREF=" + remnanceHysteresis + "]" + "source1" + ".edges";
+                    string edgestring2 = "[MREF= " + offsetOfTempCurrent.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF=" + remnanceHysteresis.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]" + "source1" + ".edges";
                     IEdges edges2 = (IEdges)BeltaraScriptingEngineEx.Evaluate(edgestring2, tempCurrWfm);
                     EdgeDirection[] directions1 = edges.Direction.ToArray();
                     double[] correctEdgePos = new double[edges.Count];
@@ -1372,7 +1372,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         tempVoltWaveform[k1] = voltageWaveform[i];
                         k1++;
                     }
-                    string edgeString = "[MREF = " + referenceValue1 + "%,HYSTREF = " + hysteresiscoercive + "%]" + "source1" + ".edges";
+                    string edgeString = "[MREF = " + referenceValue1.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%,HYSTREF = " + hysteresiscoercive.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%]" + "source1" + ".edges";
                     IEdges edgeCoercive = (IEdges)BeltaraScriptingEngineEx.Evaluate(edgeString, tempVoltWaveform);
                     double[] coerciveEdgeArr = edgeCoercive.ToArray();
                     double[] coerciveEdgeBufferArr = new double[edgeCoercive.Count];
