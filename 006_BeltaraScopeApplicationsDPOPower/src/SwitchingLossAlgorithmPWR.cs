@@ -417,7 +417,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			{
 				return false;
 			}
-			string cmdStr = "[MPCT = " + mReference_pct + "%" + ",HYSTPCT = " + mHysteresys_pct + "%" + "]source1.edges";
+			string cmdStr = "[MPCT = " + mReference_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + ",HYSTPCT = " + mHysteresys_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + "]source1.edges";
 			IEdges edges = (IEdges)BeltaraScriptingEngineEx.Evaluate(cmdStr, waveform);
 			if (edges == null || edges.Count <= 1)
 			{
@@ -532,7 +532,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
 			// Edges use absolute reference and hysteresis values and are taken from the edge
 			// waveform, which may be a gate signal.
-			String cmdString = "[MREF = " + mReference_abs + ",HYSTREF = " + mHysteresys_abs + "]source1.edges";
+			String cmdString = "[MREF = " + mReference_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF = " + mHysteresys_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges";
 			this.edges = (IEdges)BeltaraScriptingEngineEx.Evaluate(cmdString, edgeWaveform);
 			EdgeDirection[] direction = edges.Direction.ToArray();
 
@@ -3380,10 +3380,10 @@ namespace Beltara.Scope.Applications.DPOPower
 			foreach (double f in PCTArray)
 			{
 				double PCTLevel = (double)f;
-				String cmdStrVol = @"[MPCT?=" + PCTLevel + "%" + ",HYSTPCT?=" + mHysteresys_pct + "%" + ",EdgeMethod?=:Histogram]source1.edges";
+				String cmdStrVol = @"[MPCT?=" + PCTLevel.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + ",HYSTPCT?=" + mHysteresys_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + ",EdgeMethod?=:Histogram]source1.edges";
 				edgesV = (IEdges)BeltaraScriptingEngineEx.Evaluate(cmdStrVol, Vopt);
 				VEdgesList.Add(edgesV.Count);
-				String cmdStrIcur = @"[MPCT?=" + PCTLevel + "%" + ",HYSTPCT?=" + mHysteresys_pct + "%" + ",EdgeMethod?=:Histogram]source1.edges";
+				String cmdStrIcur = @"[MPCT?=" + PCTLevel.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + ",HYSTPCT?=" + mHysteresys_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + ",EdgeMethod?=:Histogram]source1.edges";
 				edgesI = (IEdges)BeltaraScriptingEngineEx.Evaluate(cmdStrIcur, Iopt);
 				IEdgesList.Add(edgesI.Count);
 			}
@@ -3520,14 +3520,14 @@ namespace Beltara.Scope.Applications.DPOPower
 			// only lower them, so centerIndex is the smallest count over both signals.
 			if ((mIsVRefApplicable))
 			{
-				string cmdStrVol = @"[MPCT?=" + mVReference_pct + "%" + ",HYSTPCT?=" + mHysteresys_pct + "%" + ",EdgeMethod?=:Histogram]source1.edges";
+				string cmdStrVol = @"[MPCT?=" + mVReference_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + ",HYSTPCT?=" + mHysteresys_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + ",EdgeMethod?=:Histogram]source1.edges";
 				edgesV = (IEdges)BeltaraScriptingEngineEx.Evaluate(cmdStrVol, V);
 				noOfEdgesOfV = edgesV.Rise.Count();
 				noOfEdgesOfI = edgesV.Fall.Count();
 			}
 			if ((mIsIRefApplicable))
 			{
-				string cmdStrVol = @"[MPCT?=" + mIReference_pct + "%" + ",HYSTPCT?=" + mHysteresys_pct + "%" + ",EdgeMethod?=:Histogram]source1.edges";
+				string cmdStrVol = @"[MPCT?=" + mIReference_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + ",HYSTPCT?=" + mHysteresys_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + ",EdgeMethod?=:Histogram]source1.edges";
 				edgesI = (IEdges)BeltaraScriptingEngineEx.Evaluate(cmdStrVol, I);
 				if (noOfEdgesOfV > edgesI.Rise.Count())
 				{
@@ -4220,10 +4220,10 @@ namespace Beltara.Scope.Applications.DPOPower
 			foreach (double f in PCTArray)
 			{
 				double PCTLevel = (double)f;
-				String cmdStrVol = @"[MPCT?=" + PCTLevel + "%" + ",HYSTPCT?=" + mHysteresys_pct + "%" + ",EdgeMethod?=:Histogram]source1.edges";
+				String cmdStrVol = @"[MPCT?=" + PCTLevel.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + ",HYSTPCT?=" + mHysteresys_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + ",EdgeMethod?=:Histogram]source1.edges";
 				edgesV = (IEdges)BeltaraScriptingEngineEx.Evaluate(cmdStrVol, Vopt);
 				VEdgesListOfAcycle.Add(edgesV.Count);
-				String cmdStrIcur = @"[MPCT?=" + PCTLevel + "%" + ",HYSTPCT?=" + mHysteresys_pct + "%" + ",EdgeMethod?=:Histogram]source1.edges";
+				String cmdStrIcur = @"[MPCT?=" + PCTLevel.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + ",HYSTPCT?=" + mHysteresys_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + ",EdgeMethod?=:Histogram]source1.edges";
 				edgesI = (IEdges)BeltaraScriptingEngineEx.Evaluate(cmdStrIcur, Iopt);
 				IEdgesListOfAcycle.Add(edgesI.Count);
 			}
@@ -4305,7 +4305,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			int indexBetweenMissing = 0;
 			if (mIsIRefApplicable)
 			{
-				String cmdStrIcur = @"[MPCT?=" + mIReference_pct + "%" + ",HYSTPCT?=" + mHysteresys_pct + "%" + ",EdgeMethod?=:Histogram]source1.edges";
+				String cmdStrIcur = @"[MPCT?=" + mIReference_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + ",HYSTPCT?=" + mHysteresys_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + ",EdgeMethod?=:Histogram]source1.edges";
 				edgesI = (IEdges)BeltaraScriptingEngineEx.Evaluate(cmdStrIcur, Iopt);
 				double[] iTemp = edgesI.ToArray();
 				if (MissingRegion == "ON")
@@ -4333,7 +4333,7 @@ namespace Beltara.Scope.Applications.DPOPower
 			}
 			else if (mIsVRefApplicable)
 			{
-				String cmdStrVol = @"[MPCT?=" + mVReference_pct + "%" + ",HYSTPCT?=" + mHysteresys_pct + "%" + ",EdgeMethod?=:Histogram]source1.edges";
+				String cmdStrVol = @"[MPCT?=" + mVReference_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + ",HYSTPCT?=" + mHysteresys_pct.ToString(System.Globalization.CultureInfo.InvariantCulture) + "%" + ",EdgeMethod?=:Histogram]source1.edges";
 				edgesV = (IEdges)BeltaraScriptingEngineEx.Evaluate(cmdStrVol, Vopt);
 				double[] vTemp = edgesV.ToArray();
 				if (MissingRegion == "ON")
@@ -4701,7 +4701,7 @@ namespace Beltara.Scope.Applications.DPOPower
 		#endregion
 		public void computePowerPeaksusingThreshold(double thresholdLvl)
 		{
-			String cmdStr = @"[MREF = " + thresholdLvl + @",HYSTREF = " + 0.0 + "]source1.edges";
+			String cmdStr = @"[MREF = " + thresholdLvl.ToString(System.Globalization.CultureInfo.InvariantCulture) + @",HYSTREF = " + 0.0 + "]source1.edges";
 			edgesP = (IEdges)BeltaraScriptingEngineEx.Evaluate(cmdStr, powerWfm);
 		}
 		/// <summary>
