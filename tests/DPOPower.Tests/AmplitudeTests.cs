@@ -81,6 +81,15 @@ namespace DPOPower.Tests
         }
 
         [Fact]
+        public void HighLowOfANarrowLowHalfIsInterpolatedInsideThatHalf()
+        {
+            // 19 samples low (1 V), 81 high (5 V): the centre 10 % of the low half holds no whole sample, so its
+            // level is interpolated at 40 to 60 % of that half, which lies wholly at 1 V. Nine cycles of 4 V.
+            BaseBeltaraMeasurement highLow = Run("High Low", i => i % 100 < 19 ? 1 : 5);
+            Assert.Equal(4.0, highLow.ResultStatisticsInfo.MeanCurrentAcq, 3);
+        }
+
+        [Fact]
         public void CursorGatingTakesTheCyclesBetweenTheScopesCursorBars()
         {
             // The scope's bars stand at 10 % and 90 % (samples 100 and 900): the first edge from there is the
