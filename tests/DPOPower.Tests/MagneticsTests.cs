@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.DPOPower;
+using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
 using Xunit;
 using Zalrotor.Scope.UI.Constants;
@@ -134,6 +135,26 @@ namespace DPOPower.Tests
             LoadInductor();
             BaseBeltaraMeasurement locus = Run("I vs \u222BV");
             Assert.Equal(4.9e-4, locus.ResultStatisticsInfo.MeanCurrentAcq, 6);
+        }
+
+        /// <summary>With cursor gating over the whole record (bars at 0 % and 100 %) the peak flux is the same.</summary>
+        [Fact]
+        public void IvsIntegralVGatedOverTheWholeRecordGivesPeakFlux()
+        {
+            LoadInductor();
+            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
+            global.CursorGating = CursorGating.ON;
+            ScopeStandIn.ScopeDevice.Instance.SetParameter("cursorMgr.cursor1VBarPos", 0, "0");
+            ScopeStandIn.ScopeDevice.Instance.SetParameter("cursorMgr.cursor2VBarPos", 0, "100");
+            try
+            {
+                BaseBeltaraMeasurement locus = Run("I vs \u222BV");
+                Assert.Equal(4.9e-4, locus.ResultStatisticsInfo.MeanCurrentAcq, 6);
+            }
+            finally
+            {
+                global.CursorGating = CursorGating.OFF;
+            }
         }
 
         /// <summary>
