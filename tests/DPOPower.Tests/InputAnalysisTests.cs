@@ -82,6 +82,26 @@ namespace DPOPower.Tests
         }
 
         [Fact]
+        public void Am14ClassDLimitsFollowTheMeasuredPowerFarFromTheEnteredOne()
+        {
+            // The currents above at 100 samples a cycle for 80 cycles (AM14 takes 15 windows of 4 cycles). The true
+            // power, 230 W, is far from the 100 W entered, so Class D allows 3.4 mA/W * 230 W = 0.782 A for the 3rd
+            // and 1.9 mA/W * 230 W = 0.437 A for the 5th.
+            double w = 2 * Math.PI / 100;
+            Scene.Load(8000, 200e-6,
+                Scene.Source("CH1", "V", i => 230 * Math.Sqrt(2) * Math.Sin(w * i)),
+                Scene.Source("CH2", "A", i => Math.Sqrt(2) * (Math.Sin(w * i) + 0.9 * Math.Sin(3 * w * i) + 0.3 * Math.Sin(5 * w * i))));
+            IMeasurement meas = Measure.Select("Current Harmonics", SourceName.Ch1, SourceName.Ch2);
+            meas.MeasConfigurationData[0].SetProperty("StandardType", "AM14");
+            meas.MeasConfigurationData[2].SetProperty("Class", "Class D");
+            Measure.Single((BaseBeltaraMeasurement)meas);
+
+            DataTable harmonics = ((CurrentHarmonicsResults)meas.MeasResultData[0]).ResultHarmonicsADiffTable;
+            Assert.Equal(0.782, (double)harmonics.Rows[2][2], 3);
+            Assert.Equal(0.437, (double)harmonics.Rows[4][2], 3);
+        }
+
+        [Fact]
         public void TotalPowerQualityGivesPowerAndHarmonics()
         {
             LoadMains();
