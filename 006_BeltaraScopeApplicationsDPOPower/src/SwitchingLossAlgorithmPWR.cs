@@ -3514,6 +3514,7 @@ namespace Beltara.Scope.Applications.DPOPower
 		{
 			edgesV = null;
 			edgesI = null;
+			switchingFreq = 0;
 			int noOfEdgesOfV = 0, noOfEdgesOfI = 0, centerIndex = 0;
 			double dt = V.Horizontal.Spacing;
 			// The voltage edges give both rise and fall counts here. The current edges below can
