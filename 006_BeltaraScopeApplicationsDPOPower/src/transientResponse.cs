@@ -303,7 +303,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 }
                 while ((wfmLevel > refLevelvalue && wfmLevel - refLevelvalue > 1e-15
-                 && (indexRef-1 >= indexStop) && (wfmLevel > wfmNextLevel || wfmLevel - wfmNextLevel < 1e-15)));
+                 && (indexRef-1 >= indexStop) && (wfmLevel > wfmNextLevel || Math.Abs(wfmLevel - wfmNextLevel) < 1e-15)));
 
                 // Returns one before the last qualifying sample, which is the first sample past it
                 // in the backward direction.
@@ -397,7 +397,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 }
                 while ((wfmLevel < refLevelValue && refLevelValue - wfmLevel > 1e-15
-                    && (indexRef-1 >= indexStop) && (wfmLevel < wfmNextLevel || wfmNextLevel - wfmLevel < 1e-15)));
+                    && (indexRef-1 >= indexStop) && (wfmLevel < wfmNextLevel || Math.Abs(wfmNextLevel - wfmLevel) < 1e-15)));
 
                 index =index - 1;
                 return true;
