@@ -75,6 +75,18 @@ namespace DPOPower.Tests
         }
 
         [Fact]
+        public void SwitchingLossOfAPChannelDeviceOnPositiveSignalsComputesTheConductionLoss()
+        {
+            LoadSwitchingPair();
+            BaseBeltaraMeasurement m = Measure.Select("Switching Loss", SourceName.Ch1, SourceName.Ch2);
+            ((HiPowerFinderOnOffLevelConfig)m.MeasConfigurationData[1]).OnOffLevelDeviceType = "P-Channel";
+            Measure.Single(m);
+
+            // Neither signal is negative, so the P-Channel check passes them: 9.6 uJ as for an N-Channel device.
+            Assert.Equal("9.600µJ", ((SwitchingLossResults)m.MeasResultData[0]).EnergyTable.Rows[2]["Average"]);
+        }
+
+        [Fact]
         public void DvDtMeasuresEveryRisingAndFallingEdge()
         {
             LoadSwitchingPair();
