@@ -128,6 +128,15 @@ namespace DPOPower.Tests
             Assert.InRange(loss.ResultStatisticsInfo.MeanCurrentAcq, 0.99, 1.01);
         }
 
+        /// <summary>A DC record holds no whole period, so the loss is the mean power of the record: 10 V * 0.1 A = 1 W.</summary>
+        [Fact]
+        public void MagneticLossOfADcRecordIsItsMeanPower()
+        {
+            Scene.Load(Count, Step, Scene.Source("CH1", "V", i => 10.0), Scene.Source("CH2", "A", i => 0.1));
+            BaseBeltaraMeasurement loss = Run("Magnetic Loss");
+            Assert.Equal(1.0, loss.ResultStatisticsInfo.MeanCurrentAcq, 9);
+        }
+
         /// <summary>The integral of V rises over each +10 V half cycle by 10 V * 49 us = 4.9e-4 Vs (= L dI).</summary>
         [Fact]
         public void IvsIntegralVGivesPeakFlux()
