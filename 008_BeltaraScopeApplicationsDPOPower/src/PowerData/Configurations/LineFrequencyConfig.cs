@@ -140,8 +140,8 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             XmlNodeList xmlNodeList;
             XmlNode xmlNode;
 
-            // As in AmplitudeEdgeConfig, this writes into the last "section" element. FreqType and
-            // the auto frequency are not written.
+            // As in AmplitudeEdgeConfig, this writes into the last "section" element. The auto
+            // frequency is not written.
             xmlNodeList = srXmlDocument.GetElementsByTagName("section");
             xmlNode = xmlNodeList.Item(xmlNodeList.Count - 1);
             string methodName = xmlNode.Attributes.Item(0).Value;
@@ -150,6 +150,7 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             SaveRecallXmlUtility.SetValue(srXmlDocument, srSection, "LineFrequency", System.Convert.ToString(this.LineFrequency));
             SaveRecallXmlUtility.SetValue(srXmlDocument, srSection, "UserLineFrequency", System.Convert.ToString(this.UserLineFrequency));
             SaveRecallXmlUtility.SetValue(srXmlDocument, srSection, "HarmonicsOrder", System.Convert.ToString(this.HarmonicsOrder));
+            SaveRecallXmlUtility.SetValue(srXmlDocument, srSection, "FreqType", System.Convert.ToString(this.FreqType));
             DebugTracer.WriteDebug("LineFrequencyConfig", "SetProperties", "Exit ");
         }
     }
