@@ -102,6 +102,20 @@ namespace DPOPower.Tests
         }
 
         [Fact]
+        public void CurrentHarmonicsUnderMilUsesItsCustomLineFrequency()
+        {
+            // MIL 1399 with the frequency type set to Custom at 60 Hz: the run uses 60 Hz, not the 50 Hz measured.
+            LoadMains();
+            IMeasurement meas = Measure.Select("Current Harmonics", SourceName.Ch1, SourceName.Ch2);
+            meas.MeasConfigurationData[0].SetProperty("StandardType", "MIL 1399");
+            meas.MeasConfigurationData[0].SetProperty("FreqType", "Custom");
+            meas.MeasConfigurationData[0].SetProperty("UserLineFrequency", 60.0);
+            Measure.Single((BaseBeltaraMeasurement)meas);
+
+            Assert.EndsWith(" 60)", ((CurrentHarmonicsResults)meas.MeasResultData[0]).MeasurementName);
+        }
+
+        [Fact]
         public void TotalPowerQualityGivesPowerAndHarmonics()
         {
             LoadMains();

@@ -192,6 +192,23 @@ namespace DPOPower.Tests
         }
 
         [Fact]
+        public void RecallRestoresTheLineFrequencyTypes()
+        {
+            PowerMeasurementManager manager = Start("Current Harmonics", SourceName.Ch1);
+            manager.AddMeasurementToActiveList("Voltage Harmonics");
+            manager.GetMeasurement(0).MeasConfigurationData[0].SetProperty("FreqType", "Custom");
+            manager.GetMeasurement(1).MeasConfigurationData[0].SetProperty("FreqType", "Custom");
+            XmlDocument setup = new XmlDocument();
+            manager.SetProperties(setup);
+
+            manager.SetDefaultProperties(new XmlDocument());
+            manager.LoadProperties(setup);
+
+            Assert.Equal("Custom", manager.GetMeasurement(0).MeasConfigurationData.OfType<StandardConfig>().Single().FreqType);
+            Assert.Equal("Custom", manager.GetMeasurement(1).MeasConfigurationData.OfType<LineFrequencyConfig>().Single().FreqType);
+        }
+
+        [Fact]
         public void ApplyLikeSourcesAndRenameRules()
         {
             PowerMeasurementManager manager = Start("Period", SourceName.Ch1);
