@@ -309,7 +309,7 @@ namespace Zalrotor.Components.Common.Plot
 				}
 				else if (rect.Top > client.Bottom)
 				{
-					autoPos.Y += rect.Top - client.Bottom;
+					autoPos.Y = rect.Bottom - client.Bottom;
 				}
 				contentPanel.AutoScrollPosition = autoPos;				
 			}
