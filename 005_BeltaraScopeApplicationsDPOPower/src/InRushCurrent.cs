@@ -311,8 +311,6 @@ namespace Beltara.Scope.Applications.DPOPower
 
 			if (null != irc)
 			{
-				//Create the IResultCollection output object
-				IResultCollection output = new ResultCollection();
 				//Create Setting collection
 				Settings settings = new Settings();				
 				// Only the first input waveform is used, and it must be the current source.
