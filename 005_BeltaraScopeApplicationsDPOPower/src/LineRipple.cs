@@ -275,7 +275,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 }
                 catch (Exception ex)
                 {
-                    //BMte64758 - Status has to be explicitly updated
+                    //Status has to be explicitly updated
                     mMeasurementStatus = ResultStatus.Error;
                     DebugTracer.WriteDebug(typeof(LineRipple).ToString(), "Execute", ex.ToString());
                     // The error code is read from the exception message as an integer. A

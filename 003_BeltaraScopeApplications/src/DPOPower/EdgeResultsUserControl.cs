@@ -308,7 +308,7 @@ namespace Beltara.Scope.Applications.DPOPower
             // rising-edge selection and cursor link are therefore reapplied afterwards.
             UpdateGridView("FallingEdgesTable", mFallingEdges);
             UpdateGridView("RisingEdgesTable", mRisingEdges);
-            // Bug 297178: Fixing issue around - after exit from the dialog, rising/falling edge not sleceted
+            // Fixing issue around - after exit from the dialog, rising/falling edge not sleceted
             SetInitialCursorsPosition();
         }
 

@@ -81,7 +81,7 @@ namespace Beltara.Scope.Applications.DPOPower
             mMeasurementConfiguration = confogiration;
 
             // Bind min, max and default values to MPKDisplay controls
-            // PW-18316 - mask table header name changed
+            // mask table header name changed
             m_maskTable.Columns.Add("X (V)");
             m_maskTable.Columns.Add("Y (Amp)");
             // The display limits depend on the stored scale. Log starts at 0.000001 with a default

@@ -416,10 +416,8 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData
 
             double[] peakValues = result.GetProperty(PeakValuesPropName) as double[];
             int[] resizedPeakIndexArraySorted = result.GetProperty(ResizedPeakIndexArraySortedPropName) as int[]; 
-            //POW-217 changes
             if (resizedPeakIndexArraySorted == null)
                 resizedPeakIndexArraySorted = result.GetProperty(ActualPeakIndexArraySortedPropName) as int[];
-            //POW-217 changes
             int[]   peakIndexArrayActual = result.GetProperty(PeakIndexArrayActualPropName) as int[];
             string  ichannel = result.GetProperty(IChannelPropName) as string;
             ichannel = "WFM" + ichannel.ToLower();
