@@ -71,10 +71,10 @@ namespace Zalrotor.Components.Common.Plot
             int colCount = Math.Max(ui.ClientRectangle.Width / preferredPlotSize.Width, 1);
 
             // Number of rows should be number of plots/number of cols fit into current UI width
-            int rowCount = ((container.PlotCount + colCount - 1) / colCount) * preferredPlotSize.Height;
+            int requiredHeight = ((container.PlotCount + colCount - 1) / colCount) * preferredPlotSize.Height;
             // The height is plots divided by columns, rounded up, times plot height: 5 plots in 2
             // columns give 3 × 300 = 900.
-            RequiredContainerSize = new Size(width, rowCount);
+            RequiredContainerSize = new Size(width, requiredHeight);
         }
 
         /// <summary>

@@ -100,11 +100,11 @@ namespace Beltara.Scope.Applications.DPOPower
                 period = (IResultCollection)BeltaraScriptingEngineEx.Evaluate("source1.period", voltageWaveform);
                 cycleFrequency = (1 / period.Mean);
                 uint length = (uint)voltWfm.Length;
-                double numberOfSamples = voltageWaveform.Horizontal.Spacing;
+                double sampleSpacing = voltageWaveform.Horizontal.Spacing;
 
                 // Samples per period come from the mean period and the sample spacing; only the
                 // whole periods that fit in the array are kept.
-                double sampleLength = period.Mean / numberOfSamples;
+                double sampleLength = period.Mean / sampleSpacing;
 
                 double numOfCycles = Math.Floor(length / sampleLength);
                             
