@@ -588,6 +588,16 @@ namespace Beltara.Scope.Applications.DPOPower
             PowerMeasurementManager.Instance.NotifyError(errorCode);
         }
 
+        /// <summary>
+        /// Notifies the error code that the exception's message holds; any other message is
+        /// reported as the generic code 100.
+        /// </summary>
+        public void NotifyError(Exception e)
+        {
+            int errorCode;
+            NotifyError(int.TryParse(e.Message, out errorCode) ? errorCode : 100);
+        }
+
         public void SetLastError(int errorCode)
         {
             mLastError = PowerMeasurementManager.Instance.GetErrorInformation(errorCode);

@@ -99,8 +99,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 status = ResultStatus.Error;
                 DebugTracer.WriteDebug(typeof(CurrentHarmonics).ToString(), "Execute", ex.ToString());
                 // The exception message is expected to be a numeric error code.
-                int errorCode;
-                NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
+                NotifyError(ex);
             }
 
             finally

@@ -302,8 +302,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 DebugTracer.WriteDebug(typeof(CurrentHarmonics).ToString(), "Execute", e.ToString());
                 // The exception message is converted to an int as an error code. A message that is
                 // not numeric is reported as the generic code 100.
-                int errorCode;
-                this.NotifyError(int.TryParse(e.Message, out errorCode) ? errorCode : 100);
+                this.NotifyError(e);
             }
             finally
             {

@@ -471,8 +471,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         DebugTracer.WriteDebug(typeof(DiDt).ToString(), "Execute", ex.ToString());
                         // The exception message is expected to hold a numeric error code. Any
                         // other message is reported as the generic code 100.
-                        int errorCode;
-                        this.NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
+                        this.NotifyError(ex);
                     }
                     finally
                     {

@@ -365,8 +365,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 DebugTracer.WriteDebug(typeof(CurrentHarmonics).ToString(), "Execute", e.ToString());
                 // The exception message is parsed as an error code number; a message that is not a
                 // number is reported as the generic code 100.
-                int errorCode;
-                this.NotifyError(int.TryParse(e.Message, out errorCode) ? errorCode : 100);
+                this.NotifyError(e);
             }
             finally
             {

@@ -389,8 +389,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     DebugTracer.WriteDebug(CLASS_NAME, "Execute", e.ToString());
                     // The exception message is read as a numeric error code. A message that is not
                     // a number is reported as the generic code 100.
-                    int errorCode;
-                    NotifyError(int.TryParse(e.Message, out errorCode) ? errorCode : 100);
+                    NotifyError(e);
 
                 }
                 finally

@@ -339,8 +339,7 @@ namespace Beltara.Scope.Applications.DPOPower
 					dataObj.Output = null;
 					DebugTracer.WriteDebug(CLASS_NAME, "Execute", ex.ToString());
 					// The exception message is read as a numeric error code for NotifyError.
-					int errorCode;
-					NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
+					NotifyError(ex);
 				}
 				finally
 				{

@@ -294,8 +294,7 @@ namespace Beltara.Scope.Applications.DPOPower
 					DebugTracer.WriteDebug( typeof(Inductance).ToString(), "Execute", e.ToString() ) ;
     				// The exception message is expected to hold a numeric error code. A
     				// non-numeric message is reported as the generic code 100.
-    				int errorCode;
-    				NotifyError(int.TryParse(e.Message, out errorCode) ? errorCode : 100);
+    				NotifyError(e);
 				}
                 finally
                 {

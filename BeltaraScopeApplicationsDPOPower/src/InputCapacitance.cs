@@ -511,8 +511,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         status = ResultStatus.Error;
                         DebugTracer.WriteDebug(
                                 CLASS_NAME, "Execute", ex.ToString());
-                        int errorCode;
-                        NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
+                        NotifyError(ex);
                     }
                     finally
                     {

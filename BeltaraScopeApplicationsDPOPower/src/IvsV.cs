@@ -259,8 +259,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 status = ResultStatus.Error;
 				DebugTracer.WriteDebug ( typeof ( IvsV ).ToString () , "Execute" , ex.ToString () );
 				// Display an error dialog to notify the user about this error condition.
-				int errorCode;
-				NotifyError ( int.TryParse ( ex.Message, out errorCode ) ? errorCode : 100 );
+				NotifyError ( ex );
             }
             finally
             {

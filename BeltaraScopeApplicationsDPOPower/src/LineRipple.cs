@@ -280,8 +280,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     DebugTracer.WriteDebug(typeof(LineRipple).ToString(), "Execute", ex.ToString());
                     // The error code is read from the exception message as an integer. A
                     // non-numeric message is reported as the generic code 100.
-                    int errorCode;
-                    NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
+                    NotifyError(ex);
                 }
                 finally
                 {

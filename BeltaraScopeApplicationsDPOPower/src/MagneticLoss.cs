@@ -177,8 +177,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 DebugTracer.WriteDebug(typeof(MagneticLoss).ToString(), "Execute", e.ToString());
                 status = ResultStatus.Error;
                 // This indicates Algo failures.
-                int errorCode;
-                NotifyError(int.TryParse(e.Message, out errorCode) ? errorCode : 100);
+                NotifyError(e);
             }
             finally
             {

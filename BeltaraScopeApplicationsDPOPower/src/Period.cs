@@ -346,8 +346,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     status = ResultStatus.Error;
                     DebugTracer.WriteDebug(typeof(MagneticProperty).ToString(), "Execute", "" + ex.ToString());
                     /// Notify the PI about the error
-                    int errorCode;
-                    base.NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
+                    base.NotifyError(ex);
                 }
                 finally
                 {

@@ -245,8 +245,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 status = ResultStatus.Error; 
                 DebugTracer.WriteDebug(typeof(PowerQuality).ToString(), "Execute", ex.ToString());
-                int errorCode;
-                NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
+                NotifyError(ex);
             }
             finally
             {

@@ -106,8 +106,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 status = ResultStatus.Error;
                 Trace.Write(e.Message);
                 // A message holding no numeric error code is reported as the generic code 100.
-                int errorCode;
-                NotifyError(int.TryParse(e.Message, out errorCode) ? errorCode : 100);
+                NotifyError(e);
             }
             finally
             {

@@ -382,8 +382,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 status = ResultStatus.Error;
                 DebugTracer.WriteDebug(typeof(SOA).ToString(), "Execute", ex.ToString());
                 // The exception message is taken as an error code when it parses as one, else 100.
-                int errorCode;
-                NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
+                NotifyError(ex);
             }
             finally
             {

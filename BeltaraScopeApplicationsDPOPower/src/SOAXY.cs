@@ -327,8 +327,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 mMeasurementStatus = ResultStatus.Fail;
                 // The exception message is parsed as an error code. A non-numeric message is
                 // reported as the generic code 100.
-                int errorCode;
-                NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
+                NotifyError(ex);
                 return false;
             }
         }

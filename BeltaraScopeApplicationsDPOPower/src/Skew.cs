@@ -239,8 +239,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 status = ResultStatus.Error;
                 DebugTracer.WriteDebug(typeof(Skew).ToString(), "Execute", exception.ToString());
                 // The exception message is taken as a numeric code when it parses as one, else 100.
-                int errorCode;
-                this.NotifyError(int.TryParse(exception.Message, out errorCode) ? errorCode : 100);
+                this.NotifyError(exception);
             }
             finally
             {

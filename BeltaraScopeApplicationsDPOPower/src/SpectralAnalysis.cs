@@ -499,8 +499,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 DebugTracer.WriteDebug(typeof(SpectralAnalysis).ToString(), "Execute", e.ToString());
                 // This expects the exception message to be a numeric notifier code, such as the
                 // "1828" that LogSpectralPeaks throws.
-                int errorCode;
-                NotifyError(int.TryParse(e.Message, out errorCode) ? errorCode : 100);
+                NotifyError(e);
             }
             finally
             {
@@ -571,8 +570,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         catch (Exception logEx)
                         {
                             DebugTracer.WriteDebug(typeof(SpectralAnalysis).ToString(), "Execute", logEx.ToString());
-                            int logErrorCode;
-                            NotifyError(int.TryParse(logEx.Message, out logErrorCode) ? logErrorCode : 100);
+                            NotifyError(logEx);
                         }
                     }
                     spectralResult.SpectralPlotMagnitude_Amp = measObj.AmplitudeArray;

@@ -271,8 +271,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     DebugTracer.WriteDebug(typeof(SwitchingRipple).ToString(), "Execute", ex.ToString());
                     // The exception message is parsed as an integer error code. A message that is
                     // not numeric is reported as the generic code 100.
-                    int errorCode;
-                    NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
+                    NotifyError(ex);
                 }
                 finally
                 {

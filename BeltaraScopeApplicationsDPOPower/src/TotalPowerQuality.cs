@@ -109,8 +109,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 DebugTracer.WriteDebug(typeof(TotalPowerQuality).ToString(), "Execute", ex.ToString());
                 // The exception message is converted to an integer error code; a message that is
                 // not numeric is reported as the generic code 100.
-                int errorCode;
-                NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
+                NotifyError(ex);
             }
             finally
             {

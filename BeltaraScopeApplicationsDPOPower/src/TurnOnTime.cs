@@ -666,8 +666,7 @@ namespace Beltara.Scope.Applications.DPOPower
                         DebugTracer.WriteDebug(CLASS_NAME, "Execute", ex.ToString());
                         // Exceptions thrown here carry a UserMessageCodes value as their message;
                         // other exceptions are reported as the generic code 100.
-                        int msgCode;
-                        NotifyError(int.TryParse(ex.Message, out msgCode) ? msgCode : 100);
+                        NotifyError(ex);
                     }
                     finally
                     {

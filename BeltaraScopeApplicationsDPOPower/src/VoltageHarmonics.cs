@@ -228,8 +228,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 DebugTracer.WriteDebug(typeof(CurrentHarmonics).ToString(), "Execute", e.ToString());
                 // The error number is read from the exception message; a message that is not an
                 // integer is reported as the generic code 100.
-                int errorCode;
-                NotifyError(int.TryParse(e.Message, out errorCode) ? errorCode : 100);
+                NotifyError(e);
             }
             finally
             {

@@ -101,8 +101,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                 DebugTracer.WriteError(this.GetType().ToString(), "Execute", ex.Message);
                 // The error code is parsed from the exception text; a non-numeric message is
                 // reported as the generic code 100.
-                int errorCode;
-                this.NotifyError(int.TryParse(ex.Message, out errorCode) ? errorCode : 100);
+                this.NotifyError(ex);
             }
             finally
             {
