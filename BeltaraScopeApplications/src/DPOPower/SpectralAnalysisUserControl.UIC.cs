@@ -106,18 +106,7 @@ namespace Beltara.Scope.Applications.DPOPower
             this.m_FilterCheckBox.Checked = (bool)GetConfiguration("SpectralFilter");
             if (this.m_FilterCheckBox.Checked)
             {
-                m_FilterCheckBox.Text = "Filter *";
-                this.filterNoteBeltaraLabel.Visible = true;
-                this.m_Math_Dest_DropDown.Visible = true;
-                this.m_poeFilterDropDown.Visible = true;
-                this.beltaraLine8.Visible = true;
-
-                this.m_RBWDropDown.Enabled = false;
-                this.m_updatePushButtom.Enabled = false;
-                this.m_autoSetupCheckBox.Enabled = false;
-                this.m_windowTypeDropDown.Enabled = false;
-                this.m_startBeltaraDisplay.Enabled = false;
-                this.m_stopBeltaraDisplay.Enabled = false;
+                this.ShowFilterSelection(true);
             }
             object obj = GetConfiguration("SpectralFilterType");
             // An unknown filter type or math destination falls back to the first item.
@@ -465,8 +454,20 @@ namespace Beltara.Scope.Applications.DPOPower
         {
             if (selection)
             {
-                m_FilterCheckBox.Text = "Filter *";
                 this.filterChangeStartStopFreqForSelectedFilter(0);
+            }
+            this.ShowFilterSelection(selection);
+        }
+
+        /// <summary>
+        /// Shows the filter's own controls while the filter is on, and locks the manual spectral
+        /// controls.
+        /// </summary>
+        private void ShowFilterSelection(bool selection)
+        {
+            if (selection)
+            {
+                m_FilterCheckBox.Text = "Filter *";
             }
             else
             {
