@@ -266,6 +266,40 @@ namespace DPOPower.Tests
             }
         }
 
+        /// <summary>
+        /// A message given with a code shows in that alert only; a code not in the catalogue shows the generic
+        /// measurement error 100.
+        /// </summary>
+        [Fact]
+        public void AlertMessageShowsOnceAndAnUnknownCodeShowsTheGenericError()
+        {
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            IErrorData shown = null;
+            Beltara.Scope.Applications.Common.Interfaces.ErrorResponseEventHandler notifier = (s, e) =>
+            {
+                shown = e.ErrorData;
+                return ErrorDialogResult.OK;
+            };
+            manager.ErrorResponseStateUpdated += notifier;
+            try
+            {
+                manager.NotifyError(511, "report.mht");
+                Assert.Equal("report.mht", shown.Message);
+                manager.NotifyError(511);
+                Assert.Null(shown.Message);
+
+                manager.NotifyError(99999);
+                Assert.Equal(100, shown.ErrorCode);
+                manager.NotifyError(99999, " (99999)");
+                Assert.Equal(100, shown.ErrorCode);
+                Assert.Equal(" (99999)", shown.Message);
+            }
+            finally
+            {
+                manager.ErrorResponseStateUpdated -= notifier;
+            }
+        }
+
         /// <summary>Closing the plot window cancels the plot updates (as Single's clear does); the next run draws again.</summary>
         [Fact]
         public void RunDrawsItsPlotAgainAfterThePlotWindowCancelledTheUpdates()

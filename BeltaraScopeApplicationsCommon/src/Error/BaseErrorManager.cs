@@ -42,20 +42,21 @@ namespace Beltara.Scope.Applications.Common.Error
 
         public ErrorDialogResult Notify(int errorCode)
         {
-            //Get Error Info
-            IErrorData errorData = errorBuilder.GetErrorInformation(errorCode);
+            //Get Error Info; a code not in the catalogue is reported as the generic measurement error 100
+            IErrorData errorData = errorBuilder.GetErrorInformation(errorCode) ?? errorBuilder.GetErrorInformation(100);
 
            return errorNotifier.Notify(errorData);
         }
 
         public ErrorDialogResult Notify(int errorCode, string message)
         {
-            //Get Error Info
-            IErrorData errorData = errorBuilder.GetErrorInformation(errorCode);
+            //Get Error Info; a code not in the catalogue is reported as the generic measurement error 100
+            IErrorData entry = errorBuilder.GetErrorInformation(errorCode) ?? errorBuilder.GetErrorInformation(100);
 
-            // An unknown code gives null from the lookup, so this line throws
-            // NullReferenceException; the message is also written onto the shared registry entry,
-            // so it persists into later notifications of the same code.
+            // The message goes on a copy of the catalogue entry, so later notifications of the same
+            // code do not show it again.
+            IErrorData errorData = new ErrorData(entry.ErrorCode, entry.ErrorModule, entry.ErrorType, entry.ErrorDescription,
+                entry.ErrorPossibleCause, entry.ErrorPossibleResolution);
             errorData.Message = message;
             return errorNotifier.Notify(errorData);
         }

@@ -23,7 +23,7 @@ namespace Beltara.Scope.Applications.Common.Error
             
             if (errorManager != null)
             {
-                // The errorData is passed even when it is null, as happens for an unknown code.
+                // The errorData is passed even when it is null.
                 ErrorEventArgs e = new ErrorEventArgs(errorData,true);
                 result=errorManager.NotifyError(e);
             }
