@@ -275,9 +275,12 @@ namespace Beltara.Scope.Applications.Common
             double measSumMeasMinusMeanSq = SumMeasMinusMeanSquare(standardDeviationCurrentAcq, populationCurrentAcq);
 
             double meanChange = meanAcuumulatedAcq - oldMean;
-            // The term is old count times the squared mean change. Example: old mean 10 over 4
-            // points, new mean 12, adds 4*2*2 = 16.
-            measSumMeasMinusMeanSq = measSumMeasMinusMeanSq + oldSumMeasMinusMeanSq + (populationAcuumulatedAcq * meanChange * meanChange);
+            double currentMeanOffset = meanCurrentAcq - meanAcuumulatedAcq;
+            // Each part adds its count times the squared distance of its mean from the new mean.
+            // Example: old mean 10 over 4 points, current mean 14 over 4 points, new mean 12, adds
+            // 4*2*2 + 4*2*2 = 32.
+            measSumMeasMinusMeanSq = measSumMeasMinusMeanSq + oldSumMeasMinusMeanSq + (populationAcuumulatedAcq * meanChange * meanChange)
+                + (populationCurrentAcq * currentMeanOffset * currentMeanOffset);
             // This must follow the line above, which needs the count from before this acquisition.
             populationAcuumulatedAcq += populationCurrentAcq;
 

@@ -398,5 +398,22 @@ namespace DPOPower.Tests
                 Assert.Equal(4, ((Zalrotor.Scope.UI.CommonControls.BeltaraTab)pane.Controls["mResultsTab"]).TabText.Count);
             }
         }
+
+        /// <summary>Two acquisitions of different means accumulate the mean and deviation of all their values.</summary>
+        [Fact]
+        public void AccumulatedStatisticsOfTwoAcquisitionsAreThoseOfAllTheirValues()
+        {
+            ResultStatisticsInfo statistics = new ResultStatisticsInfo();
+            foreach (double[] values in new[] { new[] { 1.0, 2, 3 }, new[] { 11.0, 12, 13 } })
+            {
+                Beltara.Scope.Support.ResultCollection result = new Beltara.Scope.Support.ResultCollection();
+                foreach (double value in values)
+                    result.Add(new Beltara.Scope.Support.Result(0, 0, 0, value));
+                statistics.UpdateStatistics(result, false);
+            }
+            // 1, 2, 3, 11, 12, 13: mean 7, squared deviations 36+25+16+16+25+36 = 154 over 5.
+            Assert.Equal(7, statistics.MeanAcuumulatedAcq, 9);
+            Assert.Equal(Math.Sqrt(154 / 5.0), statistics.StandardDeviationAccumulatedAcq, 9);
+        }
     }
 }
