@@ -311,8 +311,7 @@ namespace Beltara.Scope.Applications.Common
         }
 
         /// <summary>
-        /// sumCurrentAcq is not recomputed here, so the accumulated sum keeps the value left by the
-        /// last collection that set it.
+        /// The collection holds no values, so sumCurrentAcq is rebuilt from its mean and population.
         /// </summary>
         private void UpdateCurrentAcqStats(CustomResultCollection result)
         {
@@ -322,6 +321,7 @@ namespace Beltara.Scope.Applications.Common
             peak2PeakCurrentAcq = result.PeakToPeak;
             populationCurrentAcq = (long)result.Population;
             standardDeviationCurrentAcq = result.StandardDeviation;
+            sumCurrentAcq = result.Mean * populationCurrentAcq;
         }
 
         private void UpdateCurrentAcqStats(IResultCollection result)

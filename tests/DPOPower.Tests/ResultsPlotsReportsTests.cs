@@ -415,5 +415,16 @@ namespace DPOPower.Tests
             Assert.Equal(7, statistics.MeanAcuumulatedAcq, 9);
             Assert.Equal(Math.Sqrt(154 / 5.0), statistics.StandardDeviationAccumulatedAcq, 9);
         }
+
+        /// <summary>The same two acquisitions given only as their statistics accumulate the same mean and deviation.</summary>
+        [Fact]
+        public void AccumulatedStatisticsOfTwoRecordedAcquisitionsAreThoseOfAllTheirValues()
+        {
+            ResultStatisticsInfo statistics = new ResultStatisticsInfo();
+            statistics.UpdateStatistics(new CustomResultCollection(1, 3, 2, 2, 1, 3, "2", "V"), false);
+            statistics.UpdateStatistics(new CustomResultCollection(11, 13, 12, 2, 1, 3, "12", "V"), false);
+            Assert.Equal(7, statistics.MeanAcuumulatedAcq, 9);
+            Assert.Equal(Math.Sqrt(154 / 5.0), statistics.StandardDeviationAccumulatedAcq, 9);
+        }
     }
 }
