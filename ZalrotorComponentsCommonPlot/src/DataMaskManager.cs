@@ -256,8 +256,8 @@ namespace Zalrotor.Components.Common.Plot
         #region Public Methods
 
         /// <summary>
-        /// Rotates the list left by the mask's index until it reaches index 0. An unknown id
-        /// rotates by one.
+        /// Rotates the list left by index + 1, so the mask ends up at the last index, which is
+        /// drawn last, on top. An unknown id is treated as index 1.
         /// </summary>
         public virtual void BringToFront(string _id)
         {
@@ -266,7 +266,7 @@ namespace Zalrotor.Components.Common.Plot
                 int _index = IndexOf(_id);
                 _index = (_index < 0) ? 1 : _index;
                 // Re-order. Bring the mask with the _id to the front
-                for (int i = 0; i < _index; i++)
+                for (int i = 0; i <= _index; i++)
                 {
                     // Move the 0 index mask to last index
                     IDataMask _tempMask = dataMaskList[0];
@@ -278,8 +278,8 @@ namespace Zalrotor.Components.Common.Plot
         }
 
         /// <summary>
-        /// Rotates the list left by index + 1, so the mask ends up at the last index. An unknown id
-        /// is treated as index 1.
+        /// Rotates the list left by the mask's index until it reaches index 0, which is drawn
+        /// first, behind the others. An unknown id rotates by one.
         /// </summary>
         public virtual void SendToBack(string _id)
         {
@@ -287,13 +287,13 @@ namespace Zalrotor.Components.Common.Plot
             {
                 int _index = IndexOf(_id);
                 _index = (_index < 0) ? 1 : _index;
-                if(_index == dataMaskList.Count - 1)
+                if(_index == 0)
                 {
-                    // already at the end
+                    // already at the back
                     return;
                 }
-                // Re-order. Send the mask with the _id to the end
-                for (int i = 0; i <= _index; i++)
+                // Re-order. Send the mask with the _id to the back
+                for (int i = 0; i < _index; i++)
                 {
                     // Move the 0 index mask to last index
                     IDataMask _tempMask = dataMaskList[0];

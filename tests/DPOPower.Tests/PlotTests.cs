@@ -174,6 +174,30 @@ namespace DPOPower.Tests
         }
 
         /// <summary>
+        /// Three masks, drawn in DataMaskIDList order (the last on top): Bring to Front and Select put a mask last,
+        /// Send to Back puts it first.
+        /// </summary>
+        [Fact]
+        public void MaskBroughtToFrontIsDrawnLastAndMaskSentToBackFirst()
+        {
+            DataMaskManager masks = new DataMaskManager();
+            string[] ids = new string[3];
+            for (int i = 0; i < 3; i++)
+            {
+                ids[i] = masks.AddDataMask(new IDataCoordinate[] { new DataCoordinate(i, 0, 0), new DataCoordinate(i + 2, 0, 0), new DataCoordinate(i + 1, 2, 0) }, true);
+            }
+
+            masks.BringToFront(ids[0]);
+            Assert.Equal(ids[0], masks.DataMaskIDList.Last());
+            masks.Select(ids[1]);
+            Assert.Equal(ids[1], masks.DataMaskIDList.Last());
+            masks.SendToBack(ids[1]);
+            Assert.Equal(ids[1], masks.DataMaskIDList.First());
+            masks.SendToBack(ids[2]);
+            Assert.Equal(ids[2], masks.DataMaskIDList.First());
+        }
+
+        /// <summary>
         /// A log X axis (LogarithmicScaleEx, as on the SOA plot) over data from 0.001 to 1, set to 0.1 .. 1: 0.1 lies
         /// on the axis's left end and 1 on its right end.
         /// </summary>
