@@ -288,10 +288,14 @@ namespace Zalrotor.Components.Common.Plot
 			{
 				SelectedPlot = plotList[0];
 			}
-            // Parent must be set here. MinimumSize is set before Size so that the control fills
-            // the parent's client area and cannot shrink below it while in full view.
-            this.MinimumSize = this.Parent.ClientSize;
-			this.Size = this.Parent.ClientSize;
+			// Without a parent the control keeps its own size. MinimumSize is set before Size so
+			// that the control fills the parent's client area and cannot shrink below it while in
+			// full view.
+			if (this.Parent != null)
+			{
+				this.MinimumSize = this.Parent.ClientSize;
+				this.Size = this.Parent.ClientSize;
+			}
 
 			UpdateContainerRect();
 
@@ -378,8 +382,8 @@ namespace Zalrotor.Components.Common.Plot
 				}
 				else
 				{
-					// The last plot in the list: full view then selects the first plot left.
-					selectedPlot = null;
+					// The last plot in the list: the first plot left, if any.
+					selectedPlot = (selectedIndex > 0) ? plotList[0] : null;
 				}
 			}
 			UnsubscribeFromPlotEvents(_plot);
@@ -624,7 +628,10 @@ namespace Zalrotor.Components.Common.Plot
 			// clamps Size to MinimumSize, so the control can end up larger than its parent.
 			this.MinimumSize = new Size(layoutEngine.RequiredContainerSize.Width,
 				layoutEngine.RequiredContainerSize.Height);
-			this.Size = this.Parent.ClientSize;
+			if (this.Parent != null)
+			{
+				this.Size = this.Parent.ClientSize;
+			}
 			UpdateContainerRect();
 		}
 

@@ -198,6 +198,54 @@ namespace DPOPower.Tests
         }
 
         /// <summary>
+        /// A plot container takes plots before it is placed on a form, in full view (its default) and in a flow
+        /// layout.
+        /// </summary>
+        [Fact]
+        public void PlotContainerTakesPlotsBeforeItHasAParent()
+        {
+            using (MultiPlotContainer2D container = new MultiPlotContainer2D())
+            {
+                IPlot plot = PlotFactory.CreateWaveformPlot(new PlotDataSource(), false, true);
+                container.AddPlot(plot);
+                Assert.Same(plot, container.SelectedPlot);
+            }
+            using (MultiPlotContainer2D container = new MultiPlotContainer2D())
+            {
+                container.PlotLayoutEngine = new FlowLayoutEngine();
+                container.IsLayoutApplied = true;
+                container.AddPlot(PlotFactory.CreateWaveformPlot(new PlotDataSource(), false, true));
+                Assert.Equal(1, container.PlotCount);
+            }
+        }
+
+        /// <summary>
+        /// In a plot container with its layout applied, the selected plot, last of two, is removed: the first plot
+        /// is selected and Zoom In zooms it.
+        /// </summary>
+        [Fact]
+        public void RemovingTheSelectedLastPlotSelectsTheFirst()
+        {
+            using (Form form = new Form())
+            using (MultiPlotContainer2D container = new MultiPlotContainer2D())
+            {
+                form.Controls.Add(container);
+                IPlot first = PlotFactory.CreateWaveformPlot(new PlotDataSource(), false, true);
+                IPlot last = PlotFactory.CreateWaveformPlot(new PlotDataSource(), false, true);
+                container.AddPlot(first);
+                container.AddPlot(last);
+                container.IsLayoutApplied = true;
+                container.SelectedPlot = last;
+
+                container.RemovePlot(last);
+                Assert.Same(first, container.SelectedPlot);
+                double zoom = first.XAxis.Scale.ZoomValue;
+                container.ToolStripItems.Single(item => item.Text == "Zoom In").PerformClick();
+                Assert.True(first.XAxis.Scale.ZoomValue < zoom);
+            }
+        }
+
+        /// <summary>
         /// A log X axis (LogarithmicScaleEx, as on the SOA plot) over data from 0.001 to 1, set to 0.1 .. 1: 0.1 lies
         /// on the axis's left end and 1 on its right end.
         /// </summary>
