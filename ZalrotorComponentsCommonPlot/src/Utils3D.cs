@@ -44,14 +44,20 @@ namespace Zalrotor.Components.Common.Plot
         public static ImageBrush GetImageBrush(System.Drawing.Bitmap _image)
         {
             // Converts the GDI bitmap through an HBITMAP into a WPF BitmapSource at its native
-            // size.
-            return
+            // size. The BitmapSource holds its own copy, so the HBITMAP is deleted afterwards.
+            IntPtr _hBitmap = _image.GetHbitmap();
+            ImageBrush _brush =
                 new ImageBrush()
                 {
                     ImageSource = Imaging.CreateBitmapSourceFromHBitmap
-                    (_image.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions())
+                    (_hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions())
                 };
+            DeleteObject(_hBitmap);
+            return _brush;
         }
+
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr _hObject);
         /// <summary>
         /// Creates image brush from path
         /// </summary>
