@@ -25,8 +25,8 @@ namespace Beltara.Scope.Applications.DPOPower
         }
 
         /// <summary>
-        /// A degauss failure never changes status, and the retry message sits behind a second Fail
-        /// test, so it is never shown. NotAvailable (no TCP probe present) falls through to success.
+        /// A degauss failure gives Fail, with the retry message naming the probe's channel when the user went on.
+        /// NotAvailable (no TCP probe present) falls through to success.
         /// </summary>
         public override IResultCollection Execute(IList<INormalizedVector> inputWFMs, out ResultStatus status)
         {
@@ -38,7 +38,7 @@ namespace Beltara.Scope.Applications.DPOPower
             {
                 status = ResultStatus.Success;
             }
-            else if (degaussstatus == ResultStatus.Fail)
+            else if (degaussstatus == ResultStatus.Fail && !yesClicked)
             {
                 status = ResultStatus.Fail;
             }
@@ -125,9 +125,16 @@ namespace Beltara.Scope.Applications.DPOPower
                             case "ch4": index = 3; break;
                             default: break;
                         }
-                        // status and failedChannel are overwritten on each call, so only the last
-                        // probe's outcome reaches Execute.
-                        DeGaussProbe(index, probeAvailable[chNum], out status, out failedChannel);
+                        // Once a probe has failed, its status and channel are kept, so a later
+                        // probe that degausses does not hide the failure from Execute.
+                        ResultStatus probeStatus;
+                        string probeChannel;
+                        DeGaussProbe(index, probeAvailable[chNum], out probeStatus, out probeChannel);
+                        if (status != ResultStatus.Fail)
+                        {
+                            status = probeStatus;
+                            failedChannel = probeChannel;
+                        }
                     }
                 }
                 else
@@ -148,7 +155,7 @@ namespace Beltara.Scope.Applications.DPOPower
 
         /// <summary>
         /// Starts a degauss only when the probe does not already report OK, then polls every 5 s.
-        /// tempStatus stays Success even on Failed or on timeout.
+        /// Failed or a timeout gives Fail with the channel in failedChannel.
         /// </summary>
         private void DeGaussProbe(int chNum, string channel, out ResultStatus tempStatus, out string failedChannel)
         {            
@@ -181,11 +188,15 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         DebugTracer.WriteDebug(GetType().Name, "DeGaussProbe ", "It is so hard to degauss a probe man");
                         stopwatch.Stop();
+                        tempStatus = ResultStatus.Fail;
+                        failedChannel = channel;
                         break;
                     }
                     if (stopwatch.ElapsedMilliseconds > 60000)
                     {
                         DebugTracer.WriteDebug(GetType().Name, "DeGaussProbe ", "taking too long");
+                        tempStatus = ResultStatus.Fail;
+                        failedChannel = channel;
                         break;
                     }
                     System.Threading.Thread.Sleep(5000);

@@ -9,6 +9,7 @@ using Beltara.Scope.Applications.DPOPower;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
 using ScopeStandIn;
 using Xunit;
+using Zalrotor.Scope.ISDBClient;
 using Zalrotor.Scope.UI.Constants;
 
 namespace DPOPower.Tests
@@ -155,6 +156,44 @@ namespace DPOPower.Tests
 
             Assert.Contains(1025, codes);
             Assert.Equal("DEGAUSSOK", ScopeDevice.Instance.GetParameter("signalPathMgr.probeDegaussStatus", 0));
+        }
+
+        /// <summary>
+        /// Of two current probes, CH1's reports Failed after its degauss and CH2's degausses: the retry message 1021
+        /// names CH1.
+        /// </summary>
+        [Fact]
+        public void AFailedDegaussGivesTheRetryMessageForItsChannel()
+        {
+            Scene.Load(1000, 1e-9, Scene.Source("CH1", "A", Scene.Square(0, 2, 200)), Scene.Source("CH2", "A", Scene.Square(0, 2, 200)));
+            PowerMeasurementManager manager = Start("Skew", SourceName.Ch1);
+            ((BaseBeltaraMeasurement)manager.GetMeasurement()).SetSource(1, SourceName.Ch2);
+            for (int i = 0; i < 2; i++)
+            {
+                ScopeDevice.Instance.SetParameter("signalPathMgr.probeType", i, "TCP0030A");
+                ScopeDevice.Instance.SetParameter("signalPathMgr.probeDegaussStatus", i, "DEGAUSSneeded");
+            }
+            ISDBParameterNotify failCh1 = d =>
+            {
+                if (d.ParameterIndex == 0) ScopeDevice.Instance.SetParameter("signalPathMgr.probeDegaussStatus", 0, "DEGAUSSFailed");
+            };
+            List<string> messages = new List<string>();
+            ErrorResponseEventHandler handler = (s, e) => { messages.Add(e.ErrorData.ErrorCode + " " + e.ErrorData.Message); return ErrorDialogResult.OK; };
+            ScopeDevice.Instance.AddNotification("signalPathMgr.probeDegauss", failCh1);
+            manager.ErrorResponseStateUpdated += handler;
+            try
+            {
+                manager.ProcessMeasurements(PreRequisiteType.DeGauss);
+                Assert.True(manager.Worker.Wait(120000));
+            }
+            finally
+            {
+                manager.ErrorResponseStateUpdated -= handler;
+                ScopeDevice.Instance.RemoveNotification("signalPathMgr.probeDegauss", failCh1);
+            }
+
+            Assert.Equal("DEGAUSSOK", ScopeDevice.Instance.GetParameter("signalPathMgr.probeDegaussStatus", 1));
+            Assert.Contains("1021 CH1. Check the probe and degauss again", messages);
         }
 
         [Fact]
