@@ -795,9 +795,10 @@ namespace Beltara.Scope.Applications.DPOPower
                     }
                     magnetic.ShouldBeExec = false;
                 }
-                // This overwrites the status computed in finally. The caller sees Success even when
-                // the measurement failed or gave no results.
-                status = ResultStatus.Success;
+                else
+                {
+                    status = ResultStatus.Error;
+                }
                 return results;
             }
 

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.DPOPower;
 using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Beltara.Scope.Applications.DPOPower.PowerData.Configurations;
+using Beltara.Scope.Support;
 using Xunit;
 using Zalrotor.Scope.UI.Constants;
 
@@ -117,6 +119,20 @@ namespace DPOPower.Tests
             Assert.Equal(1795, Run("Inductance").GetLastError().ErrorCode);
 
             Assert.Equal(1769, RunMagneticProperty("Ch3").GetLastError().ErrorCode);
+        }
+
+        /// <summary>A Magnetic Property run that fails (edge source Ch3, message 1769) gives its caller the status it stores, not Success.</summary>
+        [Fact]
+        public void AFailedMagneticPropertyRunGivesItsCallerNoSuccess()
+        {
+            BaseBeltaraMeasurement property = RunMagneticProperty("Ch3");
+            DataStore store = new DataStore();
+            ResultStatus status;
+            property.Execute(new List<INormalizedVector> { (INormalizedVector)store.Open("CH1"), (INormalizedVector)store.Open("CH2") },
+                out status, new CancellationTokenSource(), SequenceMode.SingleRun);
+
+            Assert.Equal(ResultStatus.NotAvailable, property.MeasurementStatus);
+            Assert.Equal(ResultStatus.NotAvailable, status);
         }
     
         /// <summary>With 100 ohm across the winding the loss is V^2 / R = 100 / 100 = 1 W; the inductor adds none.</summary>
