@@ -359,6 +359,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 measObj.Mask = maskconfig.EnableMask;
             }
 
+            status = ResultStatus.None;
             try
             {
                 //Execute block
@@ -396,7 +397,7 @@ namespace Beltara.Scope.Applications.DPOPower
                     status = ResultStatus.NotAvailable;
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Measurement returned no results");
                 }
-                else
+                else if (status != ResultStatus.Error)
                 {
                     DebugTracer.WriteDebug(this.GetType().Name, "Execute", "Updating detailed results");                     
                     status = ResultStatus.Success;

@@ -191,6 +191,17 @@ namespace DPOPower.Tests
         }
 
         [Fact]
+        public void SoaWithoutACurrentWaveformIsAnError()
+        {
+            LoadSwitchingPair();
+            // The scene holds nothing on CH3: the algorithm stops at its 1004 after it has set up an empty output.
+            BaseBeltaraMeasurement m = Measure.Single("SOA", SourceName.Ch1, SourceName.Ch3);
+
+            Assert.Equal(1004, m.GetLastError().ErrorCode);
+            Assert.Equal(ResultStatus.Error, m.MeasurementStatus);
+        }
+
+        [Fact]
         public void SoaXySwitchesTheDisplayToXyAndClearRestoresIt()
         {
             LoadSwitchingPair();
