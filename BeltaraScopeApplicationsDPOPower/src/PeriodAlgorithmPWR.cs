@@ -48,7 +48,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 // to callers.
                 throw (new Exception(ex.Message));
             }
-            return MeasurementStatus.NotImplemented;
+            return MeasurementStatus.Pass;
         }
 
 

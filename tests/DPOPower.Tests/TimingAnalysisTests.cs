@@ -2,6 +2,7 @@ using System;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.DPOPower;
+using Beltara.Scope.Support;
 using Xunit;
 
 namespace DPOPower.Tests
@@ -140,6 +141,18 @@ namespace DPOPower.Tests
             Scene.Load(1000, 1e-6, Scene.Source("CH1", "V", i => 1.0));
             BaseBeltaraMeasurement m = RunSingle(name, null, false);
             Assert.Equal(1795, m.GetLastError().ErrorCode);
+        }
+
+        /// <summary>The period algorithm, as the harmonics measurements run it on a source, reports a good period as Pass.</summary>
+        [Fact]
+        public void PeriodAlgorithmReportsAGoodPeriodAsPass()
+        {
+            Scene.Load(2000, 1e-6, Scene.Source("CH1", "V", Pulses(0)));
+            PeriodAlgorithmPWR period = new PeriodAlgorithmPWR();
+            period.VoltageWaveform = (INormalizedVector)new DataStore().Open("CH1");
+
+            Assert.Equal(MeasurementStatus.Pass, period.Execute());
+            Assert.Equal(100e-6, period.Output.Mean, 9);
         }
     }
 }
