@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.DPOPower.OutputAnalysis;
@@ -104,6 +105,29 @@ namespace DPOPower.Tests
 
             SpectralAnalysisAlgorithmClass algorithm = new SpectralAnalysisAlgorithmClass();
             Assert.Equal(-3.0, algorithm.RMStodB(1 / Math.Sqrt(2), 1), 6);
+        }
+
+        /// <summary>
+        /// The scripted entry on the two tones with the range 0 to 20 kHz (RBW 1 kHz): the caller's
+        /// collection gets the 10 kHz peak and not the 30 kHz one, which lies past the stop frequency.
+        /// </summary>
+        [Fact]
+        public void SpectralScriptEntryFillsTheCallersCollectionUpToTheStopFrequency()
+        {
+            var wave = new Beltara.Scope.Support.NormalizedVector(Enumerable.Range(0, 1000)
+                .Select(i => Math.Sin(2 * Math.PI * i / 100.0) + 0.5 * Math.Sin(2 * Math.PI * i / (100.0 / 3))).ToArray());
+            wave.Horizontal.Spacing = 1e-6;
+            var settings = new Beltara.Scope.Support.Settings();
+            settings["startfrequency"] = 0.0;
+            settings["stopfrequency"] = 20000.0;
+            settings["rbw"] = 1000.0;
+            var output = new Beltara.Scope.Support.ResultCollection();
+
+            new SpectralAnalysisAlgorithmClass().SpectralAnalysisAlgorithm(settings, null, output, wave);
+
+            double[] peaks = output.Select(r => (double)r.Value).ToArray();
+            Assert.Contains(10000.0, peaks);
+            Assert.DoesNotContain(30000.0, peaks);
         }
 
         /// <summary>A stop frequency under one bin (1 kHz here) gives the code's message 1784.</summary>

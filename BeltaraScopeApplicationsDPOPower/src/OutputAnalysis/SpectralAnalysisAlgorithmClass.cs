@@ -783,14 +783,26 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis
             {
                 spectralAnalysisAlgorithmClass.ResolutionBandwidth = settings.GetNumber("", "rbw", 0);
                 spectralAnalysisAlgorithmClass.StartFrequency = settings.GetNumber("", "startfrequency", 0);
-                spectralAnalysisAlgorithmClass.StopFrequency = settings.GetNumber("", "rbw", 0);
+                spectralAnalysisAlgorithmClass.StopFrequency = settings.GetNumber("", "stopfrequency", 0);
                 spectralAnalysisAlgorithmClass.Window = settings.GetString("", "window", "Rectangular");
             }
             SpectralResolutionBandwidth.GetRBW();
             var settings1 = new Settings();
 
             spectralAnalysisAlgorithmClass.VoltageWaveform = volWave;
+            // The analysed range is the whole record, as the measurement sets it without cursor
+            // gating.
+            spectralAnalysisAlgorithmClass.ValidateAndApplyCursorGating(volWave);
             spectralAnalysisAlgorithmClass.Execute();
+            // The measurement makes a new output collection, so its results are copied into the
+            // caller's.
+            if (output != null && spectralAnalysisAlgorithmClass.Output != null)
+            {
+                foreach (Result r in spectralAnalysisAlgorithmClass.Output)
+                    output.Add(r);
+                output.VUnits = spectralAnalysisAlgorithmClass.Output.VUnits;
+                output.Commit();
+            }
 
         }
 
