@@ -140,6 +140,23 @@ namespace DPOPower.Tests
             Assert.Equal(23.0, Convert.ToDouble(results.ResultHarmonicsADiffTable.Rows[2][2]), 3);
         }
 
+        /// <summary>
+        /// Voltage Harmonics with the fixed 60 Hz chosen as the line frequency panel sets it (the frequency, then the
+        /// type "Fixed"): the harmonics are taken at 60 Hz, not at the 50 Hz measured.
+        /// </summary>
+        [Fact]
+        public void VoltageHarmonicsUsesTheChosenFixedLineFrequency()
+        {
+            LoadMains();
+            IMeasurement meas = Measure.Select("Voltage Harmonics", SourceName.Ch1);
+            meas.MeasConfigurationData[0].SetProperty("LineFrequency", 60.0);
+            meas.MeasConfigurationData[0].SetProperty("FreqType", "Fixed");
+            Measure.Single((BaseBeltaraMeasurement)meas);
+
+            DataTable overview = ((VoltageHarmonicsResults)meas.MeasResultData[0]).ResultSmallTable;
+            Assert.Contains(overview.Rows.Cast<DataRow>(), r => "Harmonic Frequency".Equals(r[0]) && "60.00Hz".Equals(r[1]));
+        }
+
         /// <summary>The Voltage Harmonics line frequency panel shows a saved custom frequency of 55 Hz.</summary>
         [Fact]
         public void LineFrequencyPanelShowsTheSavedCustomFrequency()

@@ -26,8 +26,8 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
             get { return m_strFreqType; }
             set 
             {
-                   // "auto" and "custom" match case-insensitively. Any other text except exactly
-                   // "50" or "60" leaves FreqType unchanged, and a null value throws.
+                   // "auto", "custom" and "fixed" match case-insensitively. Any other text except
+                   // exactly "50" or "60" leaves FreqType unchanged, and a null value throws.
                    if (value.ToLower().Contains("auto"))
                    {
                         m_strFreqType = "Auto";
@@ -38,6 +38,10 @@ namespace Beltara.Scope.Applications.DPOPower.PowerData.Configurations
                         m_strFreqType = "Custom";
                         
                    }             
+                   else if (value.ToLower().Contains("fixed"))
+                   {
+                        m_strFreqType = "Fixed";
+                   }
                    else  if  ((value.Equals("50")) || (value.Equals("60")))
                    {
                         m_strFreqType = value;
