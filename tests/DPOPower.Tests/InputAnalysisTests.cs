@@ -171,6 +171,20 @@ namespace DPOPower.Tests
             }
         }
 
+        /// <summary>The line frequency panel shows a saved fixed 60 Hz with its 60Hz button checked.</summary>
+        [Fact]
+        public void LineFrequencyPanelShowsTheSavedFixedFrequency()
+        {
+            var config = new Beltara.Scope.Applications.DPOPower.PowerData.Configurations.LineFrequencyConfig();
+            config.LineFrequency = 60;
+            config.FreqType = "Fixed";
+            using (LineFrequencyUserControl panel = new LineFrequencyUserControl(config))
+            {
+                var pad = (Zalrotor.Scope.UI.CommonControls.BeltaraButtonPad)panel.Controls.Find("m_LineFrequencyButtonPad", true)[0];
+                Assert.Equal("60Hz", panel.GetValueForButtonPad(pad));
+            }
+        }
+
         [Fact]
         public void InRushCurrentGivesThePeakOfEachCycle()
         {

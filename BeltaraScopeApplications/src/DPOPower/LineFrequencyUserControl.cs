@@ -117,7 +117,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 // button labels, e.g. 50 gives "50Hz". A value such as 50.5 gives "50.5Hz", which
                 // matches no button and leaves the pad unchecked. Convert.ToString follows the
                 // current culture.
-                double lineFreq = Convert.ToDouble(GetConfiguration("LineFrequencyValue"));
+                double lineFreq = Convert.ToDouble(GetConfiguration("LineFrequency"));
                 string freqValue = Convert.ToString(lineFreq) + "Hz";
                 SetValueForButtonPad(m_LineFrequencyButtonPad, freqValue);
             }
