@@ -1,7 +1,9 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.Common.Plots;
@@ -385,6 +387,53 @@ namespace DPOPower.Tests
             string topic;
             manager.ReturnHelpInformation(out helpFile, out topic);
             Assert.Equal("B_H_ANALYSIS_VIEWING_RESULTS_B_H_ANALYSIS.HTM", topic);
+        }
+
+        /// <summary>dv/dt run once on CH1: five 10 V trapezoids of 200 samples at 10 ns, each edge 20 samples long.</summary>
+        private static BaseBeltaraMeasurement RunDvDt()
+        {
+            Scene.Load(1000, 1e-8, Scene.Source("CH1", "V", i =>
+            {
+                int k = i % 200;
+                return k < 80 ? 0 : k < 100 ? (k - 80) / 2.0 : k < 180 ? 10 : 10 - (k - 180) / 2.0;
+            }));
+            return Measure.Single("dv/dt", SourceName.Ch1);
+        }
+
+        /// <summary>
+        /// The Details panel of dv/dt, shown and refreshed by the next run: its edge tables cannot be sorted, as the
+        /// cursor is linked to the edge by the row's place.
+        /// </summary>
+        [Fact]
+        public void DvDtDetailsTablesCannotBeSorted()
+        {
+            BaseBeltaraMeasurement dvdt = RunDvDt();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(dvdt.GetResultsPanel(ResultsType.DetailedResults));
+                form.Show();
+                Application.DoEvents();
+                Measure.Single(dvdt);
+                Application.DoEvents();
+
+                foreach (string name in new[] { "mRisingEdges", "mFallingEdges" })
+                {
+                    DataGridView grid = (DataGridView)form.Controls.Find(name, true).Single();
+                    Assert.Equal(2, grid.Columns.Count);
+                    Assert.All(grid.Columns.Cast<DataGridViewColumn>(), c => Assert.Equal(DataGridViewColumnSortMode.NotSortable, c.SortMode));
+                }
+            }
+        }
+
+        /// <summary>dv/dt renamed after its run: its Details panel still opens, with the edges of that run.</summary>
+        [Fact]
+        public void DvDtDetailsPanelOpensAfterTheMeasurementIsRenamed()
+        {
+            BaseBeltaraMeasurement dvdt = RunDvDt();
+            Assert.Equal(0, PowerMeasurementManager.Instance.UpdateMeasurementDisplayName("slew A"));
+
+            UserControl panel = dvdt.GetResultsPanel(ResultsType.DetailedResults);
+            Assert.Equal(5, ((DataGridView)panel.Controls.Find("mRisingEdges", true).Single()).Rows.Count);
         }
 
         /// <summary>In Rush Current's Results tab offers Summary, Accumulated, Details and More once each.</summary>

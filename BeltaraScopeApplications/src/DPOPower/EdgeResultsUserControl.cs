@@ -140,6 +140,7 @@ namespace Beltara.Scope.Applications.DPOPower
             dataTable = base.GetConfiguration(dataSourceName) as DataTable;
 
             // update datasource.
+            bool isFirstBinding = gridView.DataSource == null;
             gridView.DataSource = dataTable;
 
             // A null table leaves the grid bound to nothing, so it shows no rows.
@@ -149,7 +150,7 @@ namespace Beltara.Scope.Applications.DPOPower
             }
 
             // subscribe events
-            if (gridView.DataSource == null)
+            if (isFirstBinding)
             {
                 // Clearing the selection after each bind stops the grid's automatic first-row
                 // selection from looking like a user pick.
@@ -185,6 +186,13 @@ namespace Beltara.Scope.Applications.DPOPower
             }
 
             (sender as DataGridView).ClearSelection();
+
+            // A rebind may create the columns anew, sortable again, so sorting is turned off after
+            // every bind as well.
+            foreach (DataGridViewColumn column in (sender as DataGridView).Columns)
+            {
+                column.SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
         }
 
         /// <summary>
@@ -252,10 +260,12 @@ namespace Beltara.Scope.Applications.DPOPower
 
                 int[] linenumbers = new int[4];              
 
-                // If no measurement matches the label text, pMeasurement is null and this call
-                // throws. The click handlers catch and log the exception, but the constructor and
-                // HandlePropertyChanged do not.
-                pMeasurement.LinkCursorOnScope(useCursors, linenumbers, cursorPositions, true, false, Common.CursorPosition.Cycle);
+                // No measurement matches the label text when the results still carry the name
+                // of an earlier run (the measurement has been renamed since); no cursor is linked.
+                if (pMeasurement != null)
+                {
+                    pMeasurement.LinkCursorOnScope(useCursors, linenumbers, cursorPositions, true, false, Common.CursorPosition.Cycle);
+                }
             }
 
             gridView2.ClearSelection();
