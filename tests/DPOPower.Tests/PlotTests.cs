@@ -52,6 +52,28 @@ namespace DPOPower.Tests
             manager.RemoveAllPlots();
         }
 
+        /// <summary>Two Period measurements each with a Time Trend; one removed: the Plots tab still has a plot.</summary>
+        [Fact]
+        public void PlotsTabHasPlotsWhileOneIsLeft()
+        {
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.RemoveAllMeasurementsFromActiveList();
+            manager.AddMeasurementToActiveList("Period");
+            manager.AddMeasurementToActiveList("Period");
+            using (PlotsNavigationBasePane pane = new PlotsNavigationBasePane())
+            {
+                foreach (IMeasurement measurement in manager.ActiveMeasurements)
+                {
+                    manager.AddPlot(measurement.MeasurementDisplayName, PlotType.TimeTrend, "Time Trend");
+                }
+                manager.RemovePlot(manager.ActiveMeasurements[0].MeasurementDisplayName, PlotType.TimeTrend, "Time Trend");
+
+                Assert.Equal(1, manager.PlotCount);
+                Assert.True(pane.HasPlots());
+            }
+            manager.RemoveAllPlots();
+        }
+
         /// <summary>The plot window opens where the Plots tab places it, at (0, 25), 1025 x 425, each time it opens.</summary>
         [Fact]
         public void PlotWindowOpensWhereThePlotsTabPlacesIt()

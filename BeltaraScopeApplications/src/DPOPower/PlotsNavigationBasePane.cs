@@ -784,9 +784,8 @@ namespace Beltara.Scope.Applications.DPOPower
         /// <returns>Plot presence</returns>
         public bool HasPlots()
         {
-            // One plot is subtracted from the count before the test, so this is true only with two
-            // or more plots, e.g. PlotCount 1 gives false.
-            return (PowerMeasurementManager.Instance.PlotCount - 1 > 0);
+            // The manager has already dropped a removed plot from its count, so any plot left counts.
+            return (PowerMeasurementManager.Instance.PlotCount > 0);
         }
 
         /// <summary>
