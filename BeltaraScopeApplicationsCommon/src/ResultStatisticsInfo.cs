@@ -259,6 +259,10 @@ namespace Beltara.Scope.Applications.Common
         /// </summary>
         private void UpdateAccumulatedAcqStats()
         {
+            // An acquisition without values is left out: merged first, it would make the mean 0/0
+            // and the deviation NaN, which every later merge would keep.
+            if (populationCurrentAcq == 0)
+                return;
 
             minAcuumulatedAcq = (minAcuumulatedAcq < minCurrentAcq) ? minAcuumulatedAcq : minCurrentAcq;
             maxAcuumulatedAcq = (maxAcuumulatedAcq > maxCurrentAcq) ? maxAcuumulatedAcq : maxCurrentAcq;
@@ -266,7 +270,7 @@ namespace Beltara.Scope.Applications.Common
             double oldMean = meanAcuumulatedAcq;
             sumAccumulatedAcq += sumCurrentAcq;
             // The divisor is the combined count because populationAcuumulatedAcq is not yet
-            // updated. If both counts are zero, this gives NaN (0/0).
+            // updated.
             meanAcuumulatedAcq = (sumAccumulatedAcq) / (populationCurrentAcq + populationAcuumulatedAcq);
 
             // Recovers the sum of squared deviations from a sample standard deviation: s=2 over

@@ -475,5 +475,20 @@ namespace DPOPower.Tests
             Assert.Equal(7, statistics.MeanAcuumulatedAcq, 9);
             Assert.Equal(Math.Sqrt(154 / 5.0), statistics.StandardDeviationAccumulatedAcq, 9);
         }
+
+        /// <summary>An acquisition without values, then one of 1, 2, 3: the accumulated mean 2 and deviation 1 are those of 1, 2, 3.</summary>
+        [Fact]
+        public void AnAcquisitionWithoutValuesAddsNothingToTheAccumulatedStatistics()
+        {
+            ResultStatisticsInfo statistics = new ResultStatisticsInfo();
+            statistics.UpdateStatistics(new Beltara.Scope.Support.ResultCollection(), false);
+            Beltara.Scope.Support.ResultCollection result = new Beltara.Scope.Support.ResultCollection();
+            foreach (double value in new[] { 1.0, 2, 3 })
+                result.Add(new Beltara.Scope.Support.Result(0, 0, 0, value));
+            statistics.UpdateStatistics(result, false);
+
+            Assert.Equal(2, statistics.MeanAcuumulatedAcq, 9);
+            Assert.Equal(1, statistics.StandardDeviationAccumulatedAcq, 9);
+        }
     }
 }
