@@ -220,7 +220,7 @@ namespace Zalrotor.Components.Common.Plot
             mesh.Add(new Point3D(xAxisMin, yAxisMin, zAxisMax));
             AddGridMesh(_model, mesh, System.Windows.Media.Brushes.Yellow, 
                 yAxisMax - yAxisMin, zAxisMax - zAxisMin);
-            AddText(_model, System.Windows.Media.Brushes.LightSkyBlue, "Z-Axis",
+            AddText(_model, System.Windows.Media.Brushes.LightSkyBlue, "Y-Axis",
                        new Vector3D(0, 1, 0), new Vector3D(-1, 0, 0), 
                        new Point3D(xAxisMin - _gap, yAxisMin + (yAxisMax - yAxisMin) / 2, zAxisMax), 8);
             AddTickMarks(_model, Brushes.White, new Vector3D(1, 0, 0), new Vector3D(0, 1, 0), AxisType.Y_AXIS,
@@ -249,7 +249,7 @@ namespace Zalrotor.Components.Common.Plot
             mesh.Add(new Point3D(xAxisMin, yAxisMin, zAxisMin));
             AddGridMesh(_model, mesh, System.Windows.Media.Brushes.PapayaWhip, 
                 yAxisMax - yAxisMin,xAxisMax - xAxisMin);
-            AddText(_model, System.Windows.Media.Brushes.LightSkyBlue, "Y-Axis",
+            AddText(_model, System.Windows.Media.Brushes.LightSkyBlue, "Z-Axis",
                         new Vector3D(0, 0, -1), new Vector3D(-1, 0, 0),
                         new Point3D(xAxisMax + _gap, yAxisMin, zAxisMin + (zAxisMax - zAxisMin) / 2), 8);
             AddTickMarks(_model, Brushes.White, new Vector3D(1, 0, 0), new Vector3D(0, 0, -1),
