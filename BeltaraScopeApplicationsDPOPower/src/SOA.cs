@@ -47,7 +47,7 @@ namespace Beltara.Scope.Applications.DPOPower
         private MaskConfig maskconfig;
         private string maskConfigLinearLog;
         private static IMultiGraphPlotInfo m_overlayPlotInfo = null;
-        private static int soaObjectCount = -1;
+        private static int soaObjectCount = 0;
         private static string plotUpdateEvent = string.Empty;
 
         #endregion
@@ -1024,9 +1024,8 @@ namespace Beltara.Scope.Applications.DPOPower
         /// </summary>
         private void DisposeOverlayPlot()
         {
-            // This counter is static and shared, and the constructor increments it from -1. The
-            // first instance therefore counts as 0 and the second as 1. The shared overlay is
-            // removed when the count returns to 0 on dispose.
+            // This counter is static and shared: it counts the SOA instances not yet disposed. The
+            // shared overlay is removed when the count returns to 0 on dispose, with the last one.
             soaObjectCount--;
 
             if (m_overlayPlotInfo != null && soaObjectCount == 0)

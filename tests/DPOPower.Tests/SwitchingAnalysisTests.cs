@@ -177,6 +177,22 @@ namespace DPOPower.Tests
             Assert.Equal("36", ((SOAResults)m.MeasResultData[0]).MaskHitsTable.Rows[0]["Value"]);
         }
 
+        /// <summary>
+        /// Of two SOA measurements, the second is removed: the first keeps the shared overlay, so the Clear button's
+        /// clear of the plots and the overlay's plot info still work.
+        /// </summary>
+        [Fact]
+        public void SoaKeepsItsOverlayWhenASecondSoaIsRemoved()
+        {
+            BaseBeltaraMeasurement m = Measure.Select("SOA", SourceName.Ch1, SourceName.Ch2);
+            PowerMeasurementManager manager = PowerMeasurementManager.Instance;
+            manager.AddMeasurementToActiveList("SOA");
+            manager.RemoveMeasurementFromActiveList(1);
+
+            manager.ClearMeasurementPlots(ClearType.Clear);
+            Assert.NotNull(m.GetPlotInfo("SOA Overlay"));
+        }
+
         [Fact]
         public void SoaRejectsAMaskOnAStraightLine()
         {
