@@ -178,8 +178,8 @@ namespace Zalrotor.Components.Common.Plot
         }
 
         /// <summary>
-        /// Does not rebuild the id list or reset extents, so DataMaskIDList and the extents still
-        /// describe the removed masks until the next add or remove.
+        /// Rebuilds the id list (now empty) but does not reset extents, so the extents still
+        /// describe the removed masks until the next add, as after removing the last mask.
         /// </summary>
         public virtual void Clear()
         {
@@ -187,6 +187,7 @@ namespace Zalrotor.Components.Common.Plot
             {
                 dataMaskList.Clear();
             }
+            UpdateIdList();
             RaiseDataMaskListChanged();
         }
 

@@ -219,6 +219,17 @@ namespace DPOPower.Tests
             Assert.Equal(ids[2], masks.DataMaskIDList.First());
         }
 
+        /// <summary>After Clear the renderer's id list names no mask.</summary>
+        [Fact]
+        public void ClearedMasksLeaveTheIdListEmpty()
+        {
+            DataMaskManager masks = new DataMaskManager();
+            masks.AddDataMask(new IDataCoordinate[] { new DataCoordinate(0, 0, 0), new DataCoordinate(2, 0, 0), new DataCoordinate(1, 2, 0) }, true);
+
+            masks.Clear();
+            Assert.Empty(masks.DataMaskIDList);
+        }
+
         /// <summary>
         /// A plot container takes plots before it is placed on a form, in full view (its default) and in a flow
         /// layout.
