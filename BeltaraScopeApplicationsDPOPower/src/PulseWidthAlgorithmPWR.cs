@@ -99,8 +99,9 @@ namespace Beltara.Scope.Applications.DPOPower
 
             for (int i = 0; i < res.Count; i++)
             {
-                // Indexes here are relative to the gated copy, not to the original waveform.
-                temp[i] = wfm.Horizontal.ValueToIndex(indexes[i]);
+                // The gated copy starts at mStartIndex, so its indexes are shifted to the original
+                // waveform's, which the gate bounds below are.
+                temp[i] = wfm.Horizontal.ValueToIndex(indexes[i]) + mStartIndex;
             }
 
             if (temp[0] > mStopIndex)

@@ -2,7 +2,9 @@ using System;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.DPOPower;
+using Beltara.Scope.Applications.DPOPower.PowerConstants;
 using Beltara.Scope.Support;
+using ScopeStandIn;
 using Xunit;
 
 namespace DPOPower.Tests
@@ -115,6 +117,26 @@ namespace DPOPower.Tests
                 ((BaseBeltaraMeasurement)meas).MeasConfigurationData[0].SetProperty("Polarity", "Negative"), false);
             Assert.Equal(70e-6, m.ResultStatisticsInfo.MeanCurrentAcq, 9);
             Assert.Equal(19, m.ResultStatisticsInfo.PopulationCurrentAcq);
+        }
+
+        [Fact]
+        public void PulseWidthCursorGatingTakesEveryPulseBetweenTheBars()
+        {
+            // Bars at 12 % and 90 % (samples 240 to 1800): the gate opens high and holds 15 whole pulses.
+            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
+            global.CursorGating = CursorGating.ON;
+            ScopeDevice.Instance.SetParameter("cursorMgr.cursor1VBarPos", 0, "12");
+            ScopeDevice.Instance.SetParameter("cursorMgr.cursor2VBarPos", 0, "90");
+            try
+            {
+                BaseBeltaraMeasurement m = RunSingle("Pulse Width", null);
+                Assert.Equal(30e-6, m.ResultStatisticsInfo.MeanCurrentAcq, 9);
+                Assert.Equal(15, m.ResultStatisticsInfo.PopulationCurrentAcq);
+            }
+            finally
+            {
+                global.CursorGating = CursorGating.OFF;
+            }
         }
 
         [Theory]
