@@ -193,10 +193,9 @@ namespace Beltara.Scope.Applications.DPOPower
             // The upper bound keeps cIndex+1 inside the edge list.
             for (; cIndex < vIndexEnd - 1; cIndex = cIndex + 2)
             {
-                 // res is read without the start offset, so pairs are taken from the beginning of
-                 // the full edge list.
-                 prev = (double)res[cIndex].Value;
-                 cur = (double)res[cIndex + 1].Value;
+                 // cIndex counts from the first selected edge, so res is read from start on.
+                 prev = (double)res[start + cIndex].Value;
+                 cur = (double)res[start + cIndex + 1].Value;
 
                 // Each width is the time from an edge to the next opposite edge; for example 4e-6
                 // s to 7e-6 s gives 3e-6 s.
@@ -205,7 +204,7 @@ namespace Beltara.Scope.Applications.DPOPower
                 tPosition.Add((int)wfm.Horizontal.ValueToIndex(prev));
                 tNegation.Add((int)wfm.Horizontal.ValueToIndex(cur));
 
-                var result = (double)res[cIndex].Value;
+                var result = (double)res[start + cIndex].Value;
                 tArray.Add(result);
             }
 
