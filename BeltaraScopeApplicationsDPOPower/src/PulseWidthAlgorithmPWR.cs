@@ -187,9 +187,9 @@ namespace Beltara.Scope.Applications.DPOPower
             IList<int> tNegation = new List<int>();
             tPosition.Clear();
             tNegation.Clear();
-            // Results are appended to any existing collection rather than replacing it, so
-            // repeated runs on one instance accumulate widths.
-            if (mOutput == null) mOutput = new ResultCollection();
+            // Each run starts a new collection, so a repeated run on one instance holds only its
+            // own widths.
+            mOutput = new ResultCollection();
             // The upper bound keeps cIndex+1 inside the edge list.
             for (; cIndex < vIndexEnd - 1; cIndex = cIndex + 2)
             {
