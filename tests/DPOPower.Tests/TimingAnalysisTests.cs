@@ -66,6 +66,21 @@ namespace DPOPower.Tests
             Assert.Equal(7e-6, m.ResultStatisticsInfo.MeanCurrentAcq, 9);
         }
 
+        [Fact]
+        public void SkewOnBothEdgesTakesEveryEdgeOfARecordEndingHigh()
+        {
+            // 1940 samples end high: each source has 20 rising and 19 falling edges, each 7 us late on CH2.
+            Scene.Load(1940, 1e-6, Scene.Source("CH1", "V", Pulses(0)), Scene.Source("CH2", "V", Pulses(7)));
+            BaseBeltaraMeasurement m = RunSingle("Skew", meas =>
+            {
+                meas.SetSource(1, SourceName.Ch2);
+                ((BaseBeltaraMeasurement)meas).MeasConfigurationData[0].SetProperty("FromEdge", "Both");
+            }, false);
+            Assert.Equal(ResultStatus.Success, m.MeasurementStatus);
+            Assert.Equal(7e-6, m.ResultStatisticsInfo.MeanCurrentAcq, 9);
+            Assert.Equal(39, m.ResultStatisticsInfo.PopulationCurrentAcq);
+        }
+
         /// <summary>The same pulses with edges ramping over 10 samples: up from sample 20 to 30, down from 50 to 60.</summary>
         private static double Ramped(int i)
         {

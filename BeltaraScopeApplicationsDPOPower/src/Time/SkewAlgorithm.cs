@@ -430,11 +430,15 @@ namespace Beltara.Scope.Applications.DPOPower.Time
             srcFrstEdgeDirection = false;
           }
 
-          // Compute Skew
-          skew = ComputeSkewValue(src1OpStart, src2OpStart, edges1, edges2);  
-          mSkewInSec.Add(skew);
-          // Update results
-          UpdateResults(skew, edges1, edges2, src1OpStart, src2OpStart);
+          // Compute Skew where both sources still have an opposite edge; a source that ends on
+          // its primary direction has one opposite edge fewer.
+          if (src1OpStart < edges1.Count && src2OpStart < edges2.Count)
+          {
+            skew = ComputeSkewValue(src1OpStart, src2OpStart, edges1, edges2);  
+            mSkewInSec.Add(skew);
+            // Update results
+            UpdateResults(skew, edges1, edges2, src1OpStart, src2OpStart);
+          }
           // To consider all the successive edges it is +=2
           src1OpStart += 2;
           src2OpStart += 2;
