@@ -81,6 +81,17 @@ namespace DPOPower.Tests
             Assert.Equal(39, m.ResultStatisticsInfo.PopulationCurrentAcq);
         }
 
+        [Fact]
+        public void SkewOfASinglePulseIsMeasured()
+        {
+            // One pulse (samples 20 to 49) on CH1, the same 7 samples later on CH2: one rising edge pair.
+            Scene.Load(100, 1e-6, Scene.Source("CH1", "V", Pulses(0)), Scene.Source("CH2", "V", Pulses(7)));
+            BaseBeltaraMeasurement m = RunSingle("Skew", meas => meas.SetSource(1, SourceName.Ch2), false);
+            Assert.Equal(ResultStatus.Success, m.MeasurementStatus);
+            Assert.Equal(7e-6, m.ResultStatisticsInfo.MeanCurrentAcq, 9);
+            Assert.Equal(1, m.ResultStatisticsInfo.PopulationCurrentAcq);
+        }
+
         /// <summary>The same pulses with edges ramping over 10 samples: up from sample 20 to 30, down from 50 to 60.</summary>
         private static double Ramped(int i)
         {

@@ -539,10 +539,11 @@ namespace Beltara.Scope.Applications.DPOPower.Time
       mSkewInRadian = new double[SkewInSec.Count];
 
       // For single Skew i.e for single cycle rising or falling
-      if (SkewInSec.Count == 1)
+      if (SkewInSec.Count == 1 && (FromInd + 2) < edge1.Count && (ToInd + 2) < edge2.Count)
       {
         // With a single skew the loop may not find a following same-direction edge, so the period
-        // is taken directly from the edge two positions later.
+        // is taken directly from the edge two positions later, where both sources have one;
+        // otherwise no period is known and its degree and radian values stay 0.
         i1 = edge1[FromInd + 2].Begin - edge1[FromInd].Begin;
         i2 = edge2[ToInd + 2].Begin - edge2[ToInd].Begin;
         iAvg = (i1 + i2) / 2;
