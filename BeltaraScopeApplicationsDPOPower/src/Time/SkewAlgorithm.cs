@@ -350,6 +350,9 @@ namespace Beltara.Scope.Applications.DPOPower.Time
       skewArray = new List<double>();
       skewStartIndexList = new List<double>();
       skewStopIndexList = new List<double>();
+      mSkewInSec.Clear();
+      skewStartIndexArray.Clear();
+      skewStopIndexArray.Clear();
 
       // Compute the result
       bool srcFrstEdgeDirection = true;
