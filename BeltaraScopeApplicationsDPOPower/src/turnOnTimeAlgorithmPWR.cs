@@ -44,7 +44,8 @@ namespace Beltara.Scope.Applications.DPOPower
             }
             bool valcondition = true;
             // Sources whose name contains "ref" may have no trigger crossing without raising an
-            // error. Only other sources throw "1815" when no crossing is found.
+            // error; the delay is then taken from time 0. Only other sources throw "1815" when no
+            // crossing is found.
             if (inputWaveform.SourceName.ToLower().Contains("ref"))
                 valcondition = false;
             else
@@ -82,7 +83,8 @@ namespace Beltara.Scope.Applications.DPOPower
                     {
                         throw new Exception("1815");
                     }
-
+                    // A reference input is then timed from its record's trigger point, time 0.
+                    xInputTrigger = 0;
                 }
 
                 // Each output's peak comes from its own key: "outpeak1", "outpeak2" and so on,

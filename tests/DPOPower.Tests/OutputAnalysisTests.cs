@@ -174,5 +174,21 @@ namespace DPOPower.Tests
             Assert.Equal(ResultStatus.Error, turnOn.MeasurementStatus);
             Assert.Equal(1815, turnOn.GetLastError().ErrorCode);
         }
+
+        [Fact]
+        public void TurnOnTimeOfAReferenceInputThatNeverReachesTheTriggerRunsFromTimeZero()
+        {
+            // The same scene saved as references: the 200 V input never crosses 230 V, so the delay
+            // runs from the record's trigger point (0 s) to 3.94 ms, truncated to 3.9 ms.
+            Scene.Load(1000, 10e-6,
+                Scene.Source("REF1", "V", i => i < 100 ? 0 : 200),
+                Scene.Source("REF2", "V", i => Math.Max(0, Math.Min(5, 5 * (i - 305) / 100.0))));
+            BaseBeltaraMeasurement turnOn = Measure.Select("Turn On Time", SourceName.Ref1);
+            turnOn.MeasConfigurationData[(int)ConfigIndex.OutputConfig].SetProperty("Source1", "Ref2");
+            Measure.Single(turnOn);
+
+            Assert.Equal(ResultStatus.Success, turnOn.MeasurementStatus);
+            Assert.Equal(3.9e-3, turnOn.ResultStatisticsInfo.MeanCurrentAcq, 9);
+        }
     }
 }
