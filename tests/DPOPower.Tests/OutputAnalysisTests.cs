@@ -130,6 +130,28 @@ namespace DPOPower.Tests
             Assert.DoesNotContain(30000.0, peaks);
         }
 
+        /// <summary>Runs the spectral algorithm, 0 to 20 kHz, on a 10 kHz tone of the given peak, 1 us per sample.</summary>
+        private static void MeasureTone(SpectralAnalysisAlgorithmClass algorithm, double peak)
+        {
+            var wave = new Beltara.Scope.Support.NormalizedVector(Enumerable.Range(0, 1000)
+                .Select(i => peak * Math.Sin(2 * Math.PI * i / 100.0)).ToArray());
+            wave.Horizontal.Spacing = 1e-6;
+            algorithm.VoltageWaveform = wave;
+            algorithm.ValidateAndApplyCursorGating(wave);
+            algorithm.StopFrequency = 20000;
+            algorithm.Window = "Rectangular";
+            algorithm.Execute();
+        }
+
+        /// <summary>A 1 V (peak) tone is 0.7071 V RMS, 10 mW into 50 ohm: 10 dBm.</summary>
+        [Fact]
+        public void SpectralLogScalesGiveDbmIntoFiftyOhmAndFollowTheLastRun()
+        {
+            SpectralAnalysisAlgorithmClass algorithm = new SpectralAnalysisAlgorithmClass();
+            MeasureTone(algorithm, 1.0);
+            Assert.Equal(10.0, algorithm.GetPlotArrayY(2)[10], 1); // dBm
+        }
+
         /// <summary>A stop frequency under one bin (1 kHz here) gives the code's message 1784.</summary>
         [Fact]
         public void SpectralStopBelowTheResolutionIsReported()

@@ -510,10 +510,10 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis
         /// <returns></returns>
         private double[] convertToLogdBm()
         {
-            // This reference makes an RMS of 0.2236 V give a log argument of exactly 1. Example:
-            // 0.2236 * 1.414 * 3.162 = 1, so log10 is 0 and the result is -3 dB. The shared
+            // The amplitudes are RMS, and 0.2236 V RMS is 1 mW into 50 ohm, so that RMS gives 0 dBm:
+            // 0.2236 * 1.414 * 4.472 = 1.414, which is 3.01 - 3, or about 0 dB. The shared
             // refVfordB field is overwritten on every call.
-            refVfordB = (1 / (SQRT_TWO * 0.2236)); // 0.223607 *Sqrt(2) V
+            refVfordB = (1 / 0.2236); // 0.223607 V RMS
             return LogConvertion();
         }
 
