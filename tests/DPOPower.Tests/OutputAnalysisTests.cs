@@ -143,13 +143,23 @@ namespace DPOPower.Tests
             algorithm.Execute();
         }
 
-        /// <summary>A 1 V (peak) tone is 0.7071 V RMS, 10 mW into 50 ohm: 10 dBm.</summary>
+        /// <summary>
+        /// A 1 V (peak) tone is 0.7071 V RMS, 10 mW into 50 ohm: 10 dBm. On the same algorithm, a
+        /// second run with a 0.5 V tone reads about -9 dB at 10 kHz, not the first run's -3 dB, and
+        /// after Clear there is no dB spectrum.
+        /// </summary>
         [Fact]
         public void SpectralLogScalesGiveDbmIntoFiftyOhmAndFollowTheLastRun()
         {
             SpectralAnalysisAlgorithmClass algorithm = new SpectralAnalysisAlgorithmClass();
             MeasureTone(algorithm, 1.0);
             Assert.Equal(10.0, algorithm.GetPlotArrayY(2)[10], 1); // dBm
+            Assert.Equal(-3.0, algorithm.GetPlotArrayY(1)[10], 1); // dB
+
+            MeasureTone(algorithm, 0.5);
+            Assert.Equal(-9.0, algorithm.GetPlotArrayY(1)[10], 1); // dB
+            algorithm.ClearResults();
+            Assert.Null(algorithm.GetPlotArrayY(1));
         }
 
         /// <summary>A stop frequency under one bin (1 kHz here) gives the code's message 1784.</summary>

@@ -824,6 +824,7 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis
         {
             frequencyArray = null;
             amplitudeArray = null;
+            amplitudeArrayLog = null;
             mOutput.Clear();
             return true;
         }
@@ -922,6 +923,7 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis
             sortedArrayAmpl = null;
             sortedArrayFreq = null;
             amplitudeArray = null;
+            amplitudeArrayLog = null;
             frequencyArray = null;
 
             mOutput = new ResultCollection();
