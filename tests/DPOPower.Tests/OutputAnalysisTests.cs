@@ -130,6 +130,19 @@ namespace DPOPower.Tests
             Assert.DoesNotContain(30000.0, peaks);
         }
 
+        /// <summary>The ripple scene's 12 V DC is 12 V RMS, in the DC row and, from 0 Hz, in the spectrum.</summary>
+        [Fact]
+        public void SpectralDcRowGivesTheDcLevel()
+        {
+            LoadRippleScene();
+            BaseBeltaraMeasurement spectral = RunSingle("Spectral Analysis", SourceName.Ch1,
+                config => config.SetProperty("FrequencyStart", 0.0));
+
+            SpectralAnalysisResults results = (SpectralAnalysisResults)spectral.MeasResultData[0];
+            Assert.Equal("12.00VRms", results.SpecificResultTable.Select("Field = 'DC'")[0][1]);
+            Assert.Equal(12.0, results.SpectralPlotMagnitude_Amp[0], 4);
+        }
+
         /// <summary>Runs the spectral algorithm, 0 to 20 kHz, on a 10 kHz tone of the given peak, 1 us per sample.</summary>
         private static void MeasureTone(SpectralAnalysisAlgorithmClass algorithm, double peak)
         {

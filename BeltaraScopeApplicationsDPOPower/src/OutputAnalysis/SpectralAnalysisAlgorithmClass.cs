@@ -1074,7 +1074,7 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis
             }
 
             fftArray = new double[FFTReal.Length];
-            fftArray[0] = Math.Sqrt((FFTReal[0] * FFTReal[0]) + (FFTImag[0] * FFTImag[0])) / Math.Sqrt(2);
+            fftArray[0] = Math.Sqrt((FFTReal[0] * FFTReal[0]) + (FFTImag[0] * FFTImag[0])); // DC: its level is its RMS
 
             for (int i = 1; i < FFTReal.Length; i++)
             {
