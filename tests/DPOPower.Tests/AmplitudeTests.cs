@@ -111,6 +111,27 @@ namespace DPOPower.Tests
         }
 
         [Fact]
+        public void CursorGatingFromInsideACycleReadsTheHalvesBetweenTheBars()
+        {
+            // Bars at 25 % and 75 % (samples 250 and 750) of the 1 V / 5 V square wave: the gate opens on a low
+            // half, and its rising edges at 299.5 to 599.5 open four high halves of 5 V, centres 322..327 and on.
+            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
+            global.CursorGating = CursorGating.ON;
+            ScopeDevice.Instance.SetParameter("cursorMgr.cursor1VBarPos", 0, "25");
+            ScopeDevice.Instance.SetParameter("cursorMgr.cursor2VBarPos", 0, "75");
+            try
+            {
+                BaseBeltaraMeasurement high = Run("High", Scene.Square(1, 5, 100));
+                Assert.Equal(5.0, high.ResultStatisticsInfo.MeanCurrentAcq, 6);
+                Assert.Equal(4, high.ResultStatisticsInfo.PopulationCurrentAcq);
+            }
+            finally
+            {
+                global.CursorGating = CursorGating.OFF;
+            }
+        }
+
+        [Fact]
         public void AnAbsoluteReferenceOutsideTheSignalGivesTheCodesMessageAndNoResult()
         {
             PowerMeasurementManager manager = PowerMeasurementManager.Instance;

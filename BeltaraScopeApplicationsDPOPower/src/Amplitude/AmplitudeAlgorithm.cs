@@ -174,8 +174,8 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                 mOutput = new ResultCollection();
             }
 
-            // Cycles whose window falls past the end of the gated waveform are dropped, so result,
-            // time, start and stop lists stay the same length.
+            // Cycles whose window falls past the end of the waveform are dropped, so result, time,
+            // start and stop lists stay the same length.
             if ((index1 < src.Count) && (index2 < src.Count))
             {
                 amplitudeArray.Add(ampVal);
@@ -226,7 +226,9 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             double idx_2 = VoltageWaveform.Horizontal.ValueToIndex(edge1[index + 1].Value);
             edge_2_edge_1_Delta_idx = idx_2 - idx_1;
             time_low_portion = edge_2_edge_1_Delta_idx * (percentOfUItoSample / 100);
-            double idx_3 = VoltageWaveform.Horizontal.ValueToIndex(edge1[index].Value);
+            // The edges are times on the gated copy, whose sample 0 is sample mStartIndex of the
+            // waveform, so the window is moved by mStartIndex to index the waveform itself.
+            double idx_3 = VoltageWaveform.Horizontal.ValueToIndex(edge1[index].Value) + mStartIndex;
             midPoint_Idx = edge_2_edge_1_Delta_idx / 2 + idx_3;
             // Ceiling and floor keep the window inside the percentage, so a very short interval
             // can give stop before start.
@@ -253,8 +255,8 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             IEdges edges1 = null;
             ValidateAndApplyEdgeRefUnits(src);
             string code = "[MREF = " + mReference_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",HYSTREF = " + mHysteresys_abs.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]source1.edges";
-            // Edges are found on the gated waveform src, but samples are read from the ungated
-            // waveform using these indices.
+            // Edges are found on the gated waveform src; computeIndiciesPair turns them into
+            // indices of the ungated waveform, from which the samples are read.
             edges1 = (IEdges)(BeltaraScriptingEngineEx.Evaluate(code, src));
 
             // Return if there are no edges
@@ -321,7 +323,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                     {
                         // Do the interpolation and compute Maximum Amplitude
                         int edgeValue2Process = j + 1;
-                        amplitudeValues = PerformInterpolation(edges1, edgeValue2Process, 10d, mVoltageWaveform, index_st, index_sp, minSamplesPerUI);
+                        amplitudeValues = PerformInterpolation(edges1, edgeValue2Process, 10d, src, index_st, index_sp, minSamplesPerUI);
                     }
 
                     if (method.ToLower().Equals("mean"))
@@ -341,7 +343,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                 }
 
                 // Add the amplitude to the output
-                UpdateResults(amplitude, src, index_st, index_sp);
+                UpdateResults(amplitude, mVoltageWaveform, index_st, index_sp);
             }
 
             mOutput.VUnits = mVoltageWaveform.Vertical.Units;
