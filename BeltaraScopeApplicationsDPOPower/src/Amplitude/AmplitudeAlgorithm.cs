@@ -44,7 +44,7 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
 
         /// <summary>
         /// The three mode flags are kept mutually exclusive on set; setting one true clears the
-        /// other two, but setting one false sets the other two true.
+        /// other two, and setting one false leaves the other two as they are.
         /// </summary>
         public bool High_low
         {
@@ -54,8 +54,8 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             }
             set
             {
-                lowMeas = !value;
-                highMeasurement = !value;
+                lowMeas &= !value;
+                highMeasurement &= !value;
                 high_lowMeasuement = value;
             }
         }
@@ -68,8 +68,8 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             }
             set
             {
-                high_lowMeasuement = !value;
-                highMeasurement = !value;
+                high_lowMeasuement &= !value;
+                highMeasurement &= !value;
                 lowMeas = value;
             }
         }
@@ -82,8 +82,8 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             }
             set
             {
-                lowMeas = !value;
-                high_lowMeasuement = !value;
+                lowMeas &= !value;
+                high_lowMeasuement &= !value;
                 highMeasurement = value;
             }
         }

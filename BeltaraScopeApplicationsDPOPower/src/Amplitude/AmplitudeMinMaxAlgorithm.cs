@@ -38,8 +38,8 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             set
             {
                 cycleMin = value;
-                cycleMax = !value;
-                cyclePkPK = !value;
+                cycleMax &= !value;
+                cyclePkPK &= !value;
             }
         }
 
@@ -52,8 +52,8 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             set
             {
                 cycleMax = value;
-                cycleMin = !value;
-                cyclePkPK = !value;
+                cycleMin &= !value;
+                cyclePkPK &= !value;
             }
         }
 
@@ -66,8 +66,8 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
             set
             {
                 cyclePkPK = value;
-                cycleMin = !value;
-                cycleMax = !value;
+                cycleMin &= !value;
+                cycleMax &= !value;
             }
         }
 
