@@ -89,6 +89,16 @@ namespace DPOPower.Tests
             Assert.Equal(4.0, highLow.ResultStatisticsInfo.MeanCurrentAcq, 3);
         }
 
+        [Theory]
+        [InlineData("Low", 1.0)]
+        [InlineData("High Low", 4.0)]
+        public void ANarrowLowHalfThatOpensTheCycleIsInterpolatedInsideThatHalf(string name, double expected)
+        {
+            // 92 samples high (5 V), 8 low (1 V), falling edge first: the centre 10 % of the low half (95.1 to
+            // 95.9) holds no whole sample, so its level is interpolated at 40 to 60 % of that half (to 0.01 V).
+            Assert.Equal(expected, Run(name, i => i % 100 < 92 ? 5 : 1).ResultStatisticsInfo.MeanCurrentAcq, 1);
+        }
+
         [Fact]
         public void CursorGatingTakesTheCyclesBetweenTheScopesCursorBars()
         {

@@ -294,7 +294,16 @@ namespace Beltara.Scope.Applications.DPOPower.Amplitude
                 computeIndiciesPair(edges1, j);
                 index_st = index_st_sp[0];
                 index_sp = index_st_sp[1];
-                amplitudeValues = GetSrcValuesbetweenStAndStopIndicies(mVoltageWaveform, index_st, index_sp);
+                // As for the second half cycle below, a window of zero or negative width is
+                // interpolated instead.
+                if ((index_sp - index_st) > 0)
+                {
+                    amplitudeValues = GetSrcValuesbetweenStAndStopIndicies(mVoltageWaveform, index_st, index_sp);
+                }
+                else
+                {
+                    amplitudeValues = PerformInterpolation(edges1, j, 10d, src, index_st, index_sp, minSamplesPerUI);
+                }
 
                 if (method.ToLower().Equals("mean"))
                 {
