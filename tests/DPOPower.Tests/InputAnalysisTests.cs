@@ -251,5 +251,18 @@ namespace DPOPower.Tests
 
             Assert.InRange(((BaseBeltaraMeasurement)meas).ResultStatisticsInfo.MeanCurrentAcq, 0.995e-3, 1.01e-3);
         }
+
+        [Fact]
+        public void InputCapacitanceOfAShortChargeIsQOverVAtEverySampleOfTheRegion()
+        {
+            // 1 A from sample 100 to 109 (edges at 99.5 and 109.5) into 1 uF, 1 us a sample: the voltage rises 1 V a
+            // sample from 99.5, so Q / V is 1 uF at each of the region's sample steps (and no step gives 0).
+            Scene.Load(1000, 1e-6,
+                Scene.Source("CH1", "V", i => i < 100 ? 0 : i < 110 ? i - 99.5 : 10),
+                Scene.Source("CH2", "A", i => i >= 100 && i < 110 ? 1 : 0));
+            IMeasurement meas = Measure.Single("Input Capacitance", SourceName.Ch1, SourceName.Ch2);
+
+            Assert.Equal(1e-6, ((BaseBeltaraMeasurement)meas).ResultStatisticsInfo.MeanCurrentAcq, 12);
+        }
     }
 }

@@ -273,7 +273,8 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                  // array for its start and stop indexes to line up.
                  if (stopIndex[values.IndexOf(valu)] != startIndex[values.IndexOf(valu)] )
                 {
-                    if (valu.Length != 0)
+                    // A region of one sample has no sample interval, so no capacitance.
+                    if (valu.Length > 1)
                     {
                         double peak = valu.Max();
                         int peakIndex = Array.IndexOf(valu, peak);
@@ -282,7 +283,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                         // it points into the concatenated plot data rather than into the region.
                         peakIndexesList.Add(peakIndex + aggregatedILst.Count);
                        double average=0;
-                        for (int j = startIndex[values.IndexOf(valu)]; j < stopIndex[values.IndexOf(valu)]; j++)
+                        for (int j = startIndex[values.IndexOf(valu)]; j < stopIndex[values.IndexOf(valu)] - 1; j++)
                         {
                             double value = valu[j - startIndex[values.IndexOf(valu)]];
                             // NaN or infinite values still go into the sum, so one of them turns
@@ -297,10 +298,10 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                             }
 
                         }
-                        // The mean divides by the full region length, including the trailing zero
-                        // slot that FindRegionCapacitance never fills. A region with values 4, 6,
-                        // 0 gives a mean of 10 / 3.
-                        average = average / (stopIndex[values.IndexOf(valu)] - startIndex[values.IndexOf(valu)]);
+                        // The trailing slot that FindRegionCapacitance never fills is left out of
+                        // the plot data and the mean. A region with values 4, 6, 0 gives a mean of
+                        // 10 / 2.
+                        average = average / (stopIndex[values.IndexOf(valu)] - startIndex[values.IndexOf(valu)] - 1);
                         mean.Add(average);
 
                     }
