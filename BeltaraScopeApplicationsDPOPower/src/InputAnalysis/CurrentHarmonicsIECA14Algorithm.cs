@@ -34,6 +34,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
 
         protected internal double[] phase;
         protected internal double[] phaseArrayAmp;
+        protected internal double[] phaseArrayVolt;
         protected internal double[] harmonicArrayAmpPer;
         private int numberOfChunks = 15;
         private int NumberOfWindows = 2;
@@ -364,6 +365,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
             harmonicArrayAmp = new double[harmonicOrder];
             harmonicArrayVolt = new double[harmonicOrder];
             phaseArrayAmp = new double[harmonicOrder];
+            phaseArrayVolt = new double[harmonicOrder];
             harmonicArrayAmpPer = new double[harmonicOrder];
 
             measReal = new double[harmonicOrder];
@@ -488,7 +490,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
 
                     angle = phase[window - 1] * 180 / Math.PI;
 
-                    phaseArrayAmp[window - 1] = angle;
+                    phaseArrayVolt[window - 1] = angle;
 
                     xx = (y2) / nodft;
                     yyy = (y1) / nodft;
