@@ -81,24 +81,50 @@ namespace DPOPower.Tests
             Assert.Equal(fifth, harmonics.Rows[4][4]);
         }
 
-        [Fact]
-        public void Am14ClassDLimitsFollowTheMeasuredPowerFarFromTheEnteredOne()
+        /// <summary>
+        /// The currents above at 100 samples a cycle for 80 cycles (AM14 takes 15 windows of 4 cycles or more),
+        /// the AM14 standard chosen.
+        /// </summary>
+        private static IMeasurement SelectAm14()
         {
-            // The currents above at 100 samples a cycle for 80 cycles (AM14 takes 15 windows of 4 cycles). The true
-            // power, 230 W, is far from the 100 W entered, so Class D allows 3.4 mA/W * 230 W = 0.782 A for the 3rd
-            // and 1.9 mA/W * 230 W = 0.437 A for the 5th.
             double w = 2 * Math.PI / 100;
             Scene.Load(8000, 200e-6,
                 Scene.Source("CH1", "V", i => 230 * Math.Sqrt(2) * Math.Sin(w * i)),
                 Scene.Source("CH2", "A", i => Math.Sqrt(2) * (Math.Sin(w * i) + 0.9 * Math.Sin(3 * w * i) + 0.3 * Math.Sin(5 * w * i))));
             IMeasurement meas = Measure.Select("Current Harmonics", SourceName.Ch1, SourceName.Ch2);
             meas.MeasConfigurationData[0].SetProperty("StandardType", "AM14");
+            return meas;
+        }
+
+        [Fact]
+        public void Am14ClassDLimitsFollowTheMeasuredPowerFarFromTheEnteredOne()
+        {
+            // The true power, 230 W, is far from the 100 W entered, so Class D allows 3.4 mA/W * 230 W = 0.782 A for
+            // the 3rd and 1.9 mA/W * 230 W = 0.437 A for the 5th.
+            IMeasurement meas = SelectAm14();
             meas.MeasConfigurationData[2].SetProperty("Class", "Class D");
             Measure.Single((BaseBeltaraMeasurement)meas);
 
             DataTable harmonics = ((CurrentHarmonicsResults)meas.MeasResultData[0]).ResultHarmonicsADiffTable;
             Assert.Equal(0.782, (double)harmonics.Rows[2][2], 3);
             Assert.Equal(0.437, (double)harmonics.Rows[4][2], 3);
+        }
+
+        [Fact]
+        public void Am14GivesTheRmsOfEachHarmonicAndOfTheVoltage()
+        {
+            // Filter off: each harmonic is its RMS in the windows of 5 whole cycles that the 80 cycles give, 1 A,
+            // no 2nd, 0.9 A 3rd and 0.3 A 5th; the voltage's fundamental is 230 V.
+            IMeasurement meas = SelectAm14();
+            meas.MeasConfigurationData[2].SetProperty("Filter", false);
+            Measure.Single((BaseBeltaraMeasurement)meas);
+
+            CurrentHarmonicsResults results = (CurrentHarmonicsResults)meas.MeasResultData[0];
+            Assert.Equal(1.0, (double)results.ResultHarmonicsADiffTable.Rows[0][1], 3);
+            Assert.Equal(0.0, (double)results.ResultHarmonicsADiffTable.Rows[1][1], 3);
+            Assert.Equal(0.9, (double)results.ResultHarmonicsADiffTable.Rows[2][1], 3);
+            Assert.Equal(0.3, (double)results.ResultHarmonicsADiffTable.Rows[4][1], 3);
+            Assert.Contains(results.ResultSmallTable.Rows.Cast<DataRow>(), r => "V⒡ rms".Equals(r[0]) && "230.0V".Equals(r[1]));
         }
 
         [Fact]

@@ -278,9 +278,9 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                     yyy = (probeTableValue * y1) / nodft;
 
                     zz = ((xx * xx) + (yyy * yyy));
-                    // Peak amplitude is √2·|X|/dftN, then divided by NumberOfWindows. For example,
-                    // xx = 3 and yyy = 4 give √(2·25)/2 ≈ 3.54.
-                    HarmonicArray[window - 1] = (Math.Sqrt(2.0 * zz) / NumberOfWindows);
+                    // The RMS amplitude is √2·|X|/dftN over the whole window. For example, xx = 3
+                    // and yyy = 4 give √(2·25) ≈ 7.07.
+                    HarmonicArray[window - 1] = (Math.Sqrt(2.0 * zz));
 
                 }
 
@@ -385,14 +385,15 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
 
             int noOfWholeCycle = numberOfChunks * dftN;
             // The span must hold all numberOfChunks windows, otherwise code 1814 is thrown. A
-            // longer span instead stretches dftN to n/15, using integer division.
+            // longer span instead stretches dftN to the most whole fundamental cycles that n/15
+            // samples hold, as the coefficient table below is made for whole cycles.
             if ((n < (noOfWholeCycle)) || (dftN <= 0))
             {
                 throw new Exception("1814");
             }
             if (n > noOfWholeCycle)
             {
-                dftN = n / numberOfChunks;
+                dftN = (int)(Math.Floor(n / numberOfChunks * frequency / samplingRateA14) * samplingRateA14 / frequency);
             }
 
             // This is the number of fundamental cycles per chunk. For example, 50 × 79,999 /
@@ -496,7 +497,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                     yyy = (y1) / nodft;
 
                     zz = ((xx * xx) + (yyy * yyy));
-                    HarmonicArray[window - 1] = (Math.Sqrt(2.0 * zz)) / (NumberOfWindows);
+                    HarmonicArray[window - 1] = (Math.Sqrt(2.0 * zz));
 
                 }
                 k21 = k21 + nodft;
