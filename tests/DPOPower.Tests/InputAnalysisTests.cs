@@ -128,6 +128,21 @@ namespace DPOPower.Tests
         }
 
         [Fact]
+        public void Am14FilterKeepsTheLevelOfASteadyCurrent()
+        {
+            // Filter on (as by default): smoothing a steady current from its first window, the average (column 1)
+            // and the peak (column 4) of the smoothed values are its level, 0.9 A for the 3rd and 0.3 A for the 5th.
+            IMeasurement meas = SelectAm14();
+            Measure.Single((BaseBeltaraMeasurement)meas);
+
+            DataTable harmonics = ((CurrentHarmonicsResults)meas.MeasResultData[0]).ResultHarmonicsADiffTable;
+            Assert.Equal(0.9, (double)harmonics.Rows[2][1], 3);
+            Assert.Equal(0.9, (double)harmonics.Rows[2][4], 3);
+            Assert.Equal(0.3, (double)harmonics.Rows[4][1], 3);
+            Assert.Equal(0.3, (double)harmonics.Rows[4][4], 3);
+        }
+
+        [Fact]
         public void CurrentHarmonicsUnderMilUsesItsCustomLineFrequency()
         {
             // MIL 1399 with the frequency type set to Custom at 60 Hz: the run uses 60 Hz, not the 50 Hz measured.

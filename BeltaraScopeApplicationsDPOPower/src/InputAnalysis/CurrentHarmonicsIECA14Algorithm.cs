@@ -298,7 +298,9 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
 
 
                 filteredHarmonics.Clear();
-                double[] oldAvgSubgroupHarmonic = new double[harmonicOrder];
+                // The smoothing starts from the first chunk's level, and every chunk, the first
+                // one too, gives one smoothed entry.
+                double[] oldAvgSubgroupHarmonic = (double[])((double[])harmonicCollectionaAmp[0]).Clone();
                 var currSubHarmonics = new double[harmonicOrder];
                 var tempSubHarmonics = new double[harmonicOrder];
 
@@ -307,7 +309,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
                 var τMinus1 = 7.012;
                 
                 int length = harmonicCollectionaAmp.Count;
-                for (int ii = 1; ii < length; ii++)
+                for (int ii = 0; ii < length; ii++)
                 {
                     currSubHarmonics = (double[])harmonicCollectionaAmp[ii];
 
