@@ -104,20 +104,12 @@ namespace DPOPower.Tests
         {
             // The scope's bars stand at 10 % and 90 % (samples 100 and 900): the first edge from there is the
             // falling one at 149.5, the last the rising one at 899.5, eight cycles of 6 V pk-pk (nine ungated).
-            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
-            global.CursorGating = CursorGating.ON;
-            ScopeDevice.Instance.SetParameter("cursorMgr.cursor1VBarPos", 0, "10");
-            ScopeDevice.Instance.SetParameter("cursorMgr.cursor2VBarPos", 0, "90");
-            try
+            Measure.Gated(10, 90, () =>
             {
                 BaseBeltaraMeasurement pkpk = Run("Cycle PkPk", Pulse);
                 Assert.Equal(6.0, pkpk.ResultStatisticsInfo.MeanCurrentAcq, 6);
                 Assert.Equal(8, pkpk.ResultStatisticsInfo.PopulationCurrentAcq);
-            }
-            finally
-            {
-                global.CursorGating = CursorGating.OFF;
-            }
+            });
         }
 
         [Fact]
@@ -125,20 +117,12 @@ namespace DPOPower.Tests
         {
             // Bars at 25 % and 75 % (samples 250 and 750) of the 1 V / 5 V square wave: the gate opens on a low
             // half, and its rising edges at 299.5 to 599.5 open four high halves of 5 V, centres 322..327 and on.
-            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
-            global.CursorGating = CursorGating.ON;
-            ScopeDevice.Instance.SetParameter("cursorMgr.cursor1VBarPos", 0, "25");
-            ScopeDevice.Instance.SetParameter("cursorMgr.cursor2VBarPos", 0, "75");
-            try
+            Measure.Gated(25, 75, () =>
             {
                 BaseBeltaraMeasurement high = Run("High", Scene.Square(1, 5, 100));
                 Assert.Equal(5.0, high.ResultStatisticsInfo.MeanCurrentAcq, 6);
                 Assert.Equal(4, high.ResultStatisticsInfo.PopulationCurrentAcq);
-            }
-            finally
-            {
-                global.CursorGating = CursorGating.OFF;
-            }
+            });
         }
 
         [Fact]

@@ -167,19 +167,11 @@ namespace DPOPower.Tests
         public void IvsIntegralVGatedOverTheWholeRecordGivesPeakFlux()
         {
             LoadInductor();
-            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
-            global.CursorGating = CursorGating.ON;
-            ScopeStandIn.ScopeDevice.Instance.SetParameter("cursorMgr.cursor1VBarPos", 0, "0");
-            ScopeStandIn.ScopeDevice.Instance.SetParameter("cursorMgr.cursor2VBarPos", 0, "100");
-            try
+            Measure.Gated(0, 100, () =>
             {
                 BaseBeltaraMeasurement locus = Run("I vs \u222BV");
                 Assert.Equal(4.9e-4, locus.ResultStatisticsInfo.MeanCurrentAcq, 6);
-            }
-            finally
-            {
-                global.CursorGating = CursorGating.OFF;
-            }
+            });
         }
 
         /// <summary>

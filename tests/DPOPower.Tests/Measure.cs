@@ -1,5 +1,8 @@
 using Beltara.Scope.Applications.Common;
+using System;
 using Beltara.Scope.Applications.DPOPower;
+using Beltara.Scope.Applications.DPOPower.PowerConstants;
+using ScopeStandIn;
 using Xunit;
 
 namespace DPOPower.Tests
@@ -35,6 +38,23 @@ namespace DPOPower.Tests
         public static BaseBeltaraMeasurement Single(string name, params SourceName[] sources)
         {
             return Single(Select(name, sources));
+        }
+
+        /// <summary>Runs the body with cursor gating on and the scope's bars at the given percentages.</summary>
+        public static void Gated(int bar1, int bar2, Action body)
+        {
+            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
+            global.CursorGating = CursorGating.ON;
+            ScopeDevice.Instance.SetParameter("cursorMgr.cursor1VBarPos", 0, bar1.ToString());
+            ScopeDevice.Instance.SetParameter("cursorMgr.cursor2VBarPos", 0, bar2.ToString());
+            try
+            {
+                body();
+            }
+            finally
+            {
+                global.CursorGating = CursorGating.OFF;
+            }
         }
     }
 }

@@ -149,20 +149,12 @@ namespace DPOPower.Tests
         public void PulseWidthCursorGatingTakesEveryPulseBetweenTheBars()
         {
             // Bars at 12 % and 90 % (samples 240 to 1800): the gate opens high and holds 15 whole pulses.
-            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
-            global.CursorGating = CursorGating.ON;
-            ScopeDevice.Instance.SetParameter("cursorMgr.cursor1VBarPos", 0, "12");
-            ScopeDevice.Instance.SetParameter("cursorMgr.cursor2VBarPos", 0, "90");
-            try
+            Measure.Gated(12, 90, () =>
             {
                 BaseBeltaraMeasurement m = RunSingle("Pulse Width", null);
                 Assert.Equal(30e-6, m.ResultStatisticsInfo.MeanCurrentAcq, 9);
                 Assert.Equal(15, m.ResultStatisticsInfo.PopulationCurrentAcq);
-            }
-            finally
-            {
-                global.CursorGating = CursorGating.OFF;
-            }
+            });
         }
 
         [Theory]
