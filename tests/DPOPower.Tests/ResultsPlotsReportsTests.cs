@@ -209,11 +209,8 @@ namespace DPOPower.Tests
         {
             // 50 us periods in the first half of the record, 100 us in the second; the bars gate one half.
             Scene.Load(1000, 1e-6, Scene.Source("CH1", "V", i => Scene.Square(0, 10, i < 500 ? 50 : 100)(i)));
-            MeasurementGlobalConfiguration global = MeasurementGlobalConfiguration.GetMeasurementGlobalConfigurationInstance();
-            global.CursorGating = CursorGating.ON;
-            try
+            Measure.Gated(10, 40, () =>
             {
-                Gate(10, 40);
                 BaseBeltaraMeasurement period = Measure.Single("Period", SourceName.Ch1);
                 Assert.Equal(50e-6, period.ResultStatisticsInfo.MeanCurrentAcq, 9);
 
@@ -225,11 +222,7 @@ namespace DPOPower.Tests
                     Assert.True(PowerMeasurementManager.Instance.Worker.Wait(60000));
                     Assert.Equal(bar < 50 ? 50e-6 : 100e-6, period.ResultStatisticsInfo.MeanCurrentAcq, 9);
                 }
-            }
-            finally
-            {
-                global.CursorGating = CursorGating.OFF;
-            }
+            });
         }
 
         private static void Gate(int bar1, int bar2)
