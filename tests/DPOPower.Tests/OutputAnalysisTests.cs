@@ -143,6 +143,40 @@ namespace DPOPower.Tests
             Assert.Equal(12.0, results.SpectralPlotMagnitude_Amp[0], 4);
         }
 
+        /// <summary>
+        /// 1533 samples at 3.125 MHz: the scope gives a spacing one bit off 0.32 us, whose inverse is
+        /// not exactly 3.125 MHz, and the 500 Hz PoE filter still runs on the 1 V (peak) 1 kHz tone.
+        /// </summary>
+        [Fact]
+        public void SpectralPoEFilterRunsAtARateOf3125MHzGivenInexactly()
+        {
+            Scene.Load(1533, 0.32e-6, Scene.Source("CH1", "V", i => Math.Sin(2 * Math.PI * i * 0.32e-3)));
+            BaseBeltaraMeasurement spectral = RunSingle("Spectral Analysis", SourceName.Ch1,
+                config =>
+                {
+                    config.SetProperty("SpectralFilter", true);
+                    config.SetProperty("SpectralFilterType", "PoE 500Hz");
+                });
+
+            SpectralAnalysisResults results = (SpectralAnalysisResults)spectral.MeasResultData[0];
+            Assert.Equal("795.7mV", results.SpecificResultTable.Select("Field = 'PoE 500Hz'")[0][1]);
+        }
+
+        /// <summary>110 to 120 Hz lies inside one 50 Hz bin of the ripple scene: no bin, so no peak and no error.</summary>
+        [Fact]
+        public void SpectralRangeInsideOneBinGivesNoPeaks()
+        {
+            LoadRippleScene();
+            BaseBeltaraMeasurement spectral = RunSingle("Spectral Analysis", SourceName.Ch1, config =>
+            {
+                config.SetProperty("FrequencyStart", 110.0);
+                config.SetProperty("FrequencyStop", 120.0);
+            });
+
+            Assert.Null(spectral.GetLastError());
+            Assert.Equal(0, ((SpectralAnalysisResults)spectral.MeasResultData[0]).SpectralAnalysisTable.Rows.Count);
+        }
+
         /// <summary>Runs the spectral algorithm, 0 to 20 kHz, on a 10 kHz tone of the given peak, 1 us per sample.</summary>
         private static void MeasureTone(SpectralAnalysisAlgorithmClass algorithm, double peak)
         {

@@ -638,12 +638,16 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis
                 sortedArrayFreq = new double[maxPeakCount];
                 sortedArrayIndexes = new int[maxPeakCount];
                 sortedArraydB = new double[maxPeakCount];
-                sortedArrayAmpl[0] = arrayList[0];
-                sortedArrayFreq[0] = frequencyArray[0];
-                sortedArrayIndexes[0] = (int)index;
-                // The first bin is zeroed before the search, so it can never be chosen as a peak.
-                // The values pre-filled at slot 0 are overwritten by the first loop pass.
-                arrayList[0] = 0;
+                // A range holding no bin (start and stop within one bin) reports no peaks.
+                if (maxPeakCount > 0)
+                {
+                    sortedArrayAmpl[0] = arrayList[0];
+                    sortedArrayFreq[0] = frequencyArray[0];
+                    sortedArrayIndexes[0] = (int)index;
+                    // The first bin is zeroed before the search, so it can never be chosen as a peak.
+                    // The values pre-filled at slot 0 are overwritten by the first loop pass.
+                    arrayList[0] = 0;
+                }
 
                 for (int i = 0; i < maxPeakCount; i++)
                 {
@@ -864,9 +868,9 @@ namespace Beltara.Scope.Applications.DPOPower.OutputAnalysis
             double n = COEFF.ToArray().Length;
             double m = mVoltageWaveform.ToArray().Length;
 
-            // The PoE filters only run at a sample rate of exactly 3.125 MHz, compared as a
-            // floating-point equality. At any other rate the result is 0.
-            if (1 / mVoltageWaveform.Horizontal.Spacing == 3.125e6)//500Hz to 10MHz
+            // The PoE filters only run at a sample rate of 3.125 MHz, rounded to the hertz as the
+            // measurement's sampling rate is. At any other rate the result is 0.
+            if (Math.Round(1 / mVoltageWaveform.Horizontal.Spacing) == 3.125e6)//500Hz to 10MHz
             {
                 // Output starts at sample n, so every output uses a full window of n past input
                 // samples. This skips the filter's start-up region.
