@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Beltara.Scope.Applications.Common;
 using Beltara.Scope.Applications.Common.Interfaces;
 using Beltara.Scope.Applications.DPOPower;
@@ -90,6 +91,28 @@ namespace DPOPower.Tests
             Assert.Equal(ResultStatus.Success, m.MeasurementStatus);
             Assert.Equal(7e-6, m.ResultStatisticsInfo.MeanCurrentAcq, 9);
             Assert.Equal(1, m.ResultStatisticsInfo.PopulationCurrentAcq);
+        }
+
+        [Fact]
+        public void SkewOnRisingAfterARunOnBothEdgesTakesOnlyRisingEdges()
+        {
+            // 2000 samples: 20 rising and 20 falling edges on each source.
+            Func<int, NormalizedVector> wave = delay =>
+            {
+                NormalizedVector v = new NormalizedVector(Enumerable.Range(0, 2000).Select(Pulses(delay)).ToArray());
+                v.Horizontal.Spacing = 1e-6;
+                return v;
+            };
+            var skew = new Beltara.Scope.Applications.DPOPower.Time.SkewAlgorithm
+            {
+                VoltageWaveform = wave(0), CurrentWaveform = wave(7), ToEdge = "Same as From", EdgeRefUnits = "Percentage",
+                Reference_pct = 50, Hysterisys_pct = 5, FromEdge = "Both"
+            };
+            skew.Execute();
+            Assert.Equal(40, skew.Output.Count);
+            skew.FromEdge = "Rising";
+            skew.Execute();
+            Assert.Equal(20, skew.Output.Count);
         }
 
         /// <summary>The same pulses with edges ramping over 10 samples: up from sample 20 to 30, down from 50 to 60.</summary>

@@ -372,6 +372,8 @@ namespace Beltara.Scope.Applications.DPOPower.Time
       // directions.
       if(!mFrmEdge.ToLower().Contains("ris") && !mFrmEdge.ToLower().Contains("fall") )
           bothEdges = true;  
+      else
+          bothEdges = false;
 
       // Computed before the direction choice so every search below uses the same upper bound on
       // edge positions.
