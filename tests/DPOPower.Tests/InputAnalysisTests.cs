@@ -241,6 +241,19 @@ namespace DPOPower.Tests
         }
 
         [Fact]
+        public void InRushPlotDataEndsAfterTheLastCycleAndStartsAgainAtKeyZero()
+        {
+            var data = new Beltara.Scope.Applications.DPOPower.InputAnalysis.InrushCurrrentData(0);
+            data.TimeBase = new[] { new double[] { 1 }, new double[] { 2 } };
+            data.GetPlotDataX(0);
+            Assert.Equal(1, data.GetPlotDataX(1)[0]);
+            Assert.Equal(2, data.GetPlotDataX(2)[0]);
+            Assert.Null(data.GetPlotDataX(3));
+            data.GetPlotDataX(0);
+            Assert.Equal(1, data.GetPlotDataX(1)[0]);
+        }
+
+        [Fact]
         public void InRushCurrentDetailsAreGoneAfterClearUntilTheNextRun()
         {
             Scene.Load(Count, Step, Scene.Source("CH1", "A", i => 30 * Math.Sin(W * i)));

@@ -450,9 +450,9 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
 		/// </summary>
 		public double[] GetPlotDataX(int key)
 		{
-			// Null also for Capacitance measurements. The guard tests before incrementing, so with two
-			// TimeBase entries the third nonzero call reads index 2 and throws.
-			if (plotCount > TimeBase.Count || Meas.Capacitance == meas)
+			// Null also for Capacitance measurements, and for a nonzero key once every TimeBase
+			// entry has been given.
+			if ((key != 0 && plotCount >= TimeBase.Count) || Meas.Capacitance == meas)
 				return null;
 
 			if (key == 0)
@@ -476,7 +476,7 @@ namespace Beltara.Scope.Applications.DPOPower.InputAnalysis
 		/// </summary>
 		public double[] GetPlotDataY(int key)
 		{
-			if (plotCount > TimeBase.Count || Meas.Capacitance == meas)
+			if ((key != 0 && plotCount >= TimeBase.Count) || Meas.Capacitance == meas)
 				return null;
 
 			if (key == 0)
